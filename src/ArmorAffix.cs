@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class ArmorAffix : AttributeAffixBase
+{
+    public ArmorAffix(bool autoRefresh = false)
+    {
+        this.isClear = autoRefresh;
+    }
+
+    protected override void SetEffect(float val)
+    {
+        if (target != null)
+        {
+            BaseAttribute baseAttr = new BaseAttribute();
+            // The value is truncated to an int, so 3.9 gives 3 armor. isClear is passed on to
+            // SetTempAttribute.
+            baseAttr.extAttr.armor = (int)val;
+            target.SetTempAttribute(baseAttr, this.isClear);
+            Debug.Log("ArmorAffix trigger!");
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class ArmorSunderRateAffix : GridRoundAffixBase
+{
+    public ArmorSunderRateAffix()
+    {
+    }
+
+    public override bool AutoWork()
+    {
+        if (!base.AutoWork())
+        {
+            return false;
+        }
+
+        if (sMaskGridTarget != null && sMaskGridTarget.bindObject != null && sMaskGridTarget.bindType == MaskGridBindType.eMonster && !isSuspend)
+        {
+            BaseAttribute baseAttr = new BaseAttribute();
+            baseAttr.extAttr.armorRate = -1 * affectVal;
+            Monster tmpMonster = Actor.GetActor(sMaskGridTarget.bindObject) as Monster;
+            // The negated rate is applied on every call while the grid target is a monster.
+            // Nothing happens while suspended.
+            tmpMonster.AddArmorSunderRate(-1 * affectVal);
+            tmpMonster.SetDebuffState(ActorDebuffState.eArmorSunder, true);
+        }
+
+        Debug.Log("ArmorSunderRateAffix trigger!");
+        return true;
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class AttackRateAffix : AttributeAffixBase
+{
+    public AttackRateAffix(bool autoRefresh = false)
+    {
+        this.isClear = autoRefresh;
+    }
+
+    protected override void SetEffect(float val)
+    {
+        if (target != null)
+        {
+            BaseAttribute baseAttr = new BaseAttribute();
+            // Passes the rolled value as a rate. isClear is passed on to SetTempAttribute.
+            baseAttr.extAttr.atkRate = val;
+            target.SetTempAttribute(baseAttr, this.isClear);
+            Debug.Log("AttackRateAffix trigger!");
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class BlockAffix : AttributeAffixBase
+{
+    public BlockAffix(bool autoRefresh = false)
+    {
+        this.isClear = autoRefresh;
+    }
+
+    protected override void SetEffect(float val)
+    {
+        if (target != null)
+        {
+            BaseAttribute baseAttr = new BaseAttribute();
+            // Passes the rolled value as block rate. isClear is passed on to SetTempAttribute.
+            baseAttr.extAttr.blkRate = val;
+            target.SetTempAttribute(baseAttr, this.isClear);
+            Debug.Log("BlockAffix trigger!");
+        }
+    }
+}

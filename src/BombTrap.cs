@@ -1,0 +1,34 @@
+using UnityEngine;
+using CommunityExpress;
+
+public class BombTrap : TrapBase
+{
+    public float delay;
+
+    protected override void Start()
+    {
+        base.Start();
+        if (IsImmune())
+        {
+            return;
+        }
+        
+        if (TrapEffective)
+        {
+            StartCoroutine(HelpBehavior.GetInstance().ShowBombFx(0.1f, matrixPos, this.transform.localPosition));
+            // The object is also destroyed after delay seconds, so the explosion effect can play
+            // before it disappears.
+            Destroy(this.gameObject, delay);
+            
+            DestroyMyself();
+            // Boom!
+            const int bombLostHp = 2;
+            Hero.GetInstance().GetInjured(bombLostHp);
+            Hero.GetInstance().ShowBubble(bombLostHp.ToString(), Color.red);
+        }
+	}
+	
+	public override void OnRightClick()
+    {
+	}
+}

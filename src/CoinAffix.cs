@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class CoinAffix : AttributeAffixBase
+{
+    public CoinAffix(bool autoRefresh = false)
+    {
+        this.isClear = autoRefresh;
+    }
+
+    protected override void SetEffect(float val)
+    {
+        if (target != null)
+        {
+            BaseAttribute baseAttr = new BaseAttribute();
+            // Passes the rolled value as coin rate. isClear is passed on to SetTempAttribute.
+            baseAttr.extAttr.coinRate = val;
+            target.SetTempAttribute(baseAttr, this.isClear);
+            Debug.Log("CoinAffix trigger!");
+        }
+    }
+}

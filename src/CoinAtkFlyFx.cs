@@ -1,0 +1,15 @@
+using UnityEngine;
+using Holoville.HOTween;
+using Holoville.HOTween.Core;
+
+public class CoinAtkFlyFx : PositionFxBase {
+	public int dmg;
+	protected override void EndWork () {
+		base.EndWork();
+		// Dead targets are skipped. Forcing the hurt state first makes the hit land.
+		if(Target != null && Target.state != ActorState.eDied) {
+			Target.SetDebuffState(ActorDebuffState.eForceBeHurted, true);
+			Target.Dmg(dmg, false, true);
+		}
+	}
+}

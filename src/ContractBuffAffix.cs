@@ -1,0 +1,44 @@
+using UnityEngine;
+
+public class ContractBuffAffix : AttributeAffixBase 
+{
+    public ContractBuffAffix()
+        : base()
+    {
+
+    }
+
+    /// <summary>
+    /// Only the sign of val matters: ±5 to four stats. Upgrading is locked while the buff is
+    /// active.
+    /// </summary>
+    protected override void SetEffect(float val)
+    {
+        int m = 1;
+
+        if (val < 0)
+        {
+            m = -1;
+        }
+
+        BaseAttribute attr = new BaseAttribute();
+        attr.strength = m * 5;
+        attr.dex = m * 5;
+        attr.intelligence = m * 5;
+        attr.stamina = m * 5;
+
+        target.AddAttrBase(attr, true);
+
+        //set reward
+        BloodItem.SetBaseVal(attr.stamina * Hero.Instance.GetItemBloodRate());
+
+        if (m > 0)
+        {
+            Hero.Instance.isCanUpgrade = false;
+        }
+        else
+        {
+            Hero.Instance.isCanUpgrade = true;
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class CriticalAffix : AttributeAffixBase
+{
+    public CriticalAffix(bool autoRefresh = false)
+    {
+        this.isClear = autoRefresh;
+    }
+
+    protected override void SetEffect(float val)
+    {
+        if (target != null)
+        {
+            BaseAttribute baseAttr = new BaseAttribute();
+            // Passes the rolled value as critical rate. isClear is passed on to SetTempAttribute.
+            baseAttr.extAttr.criticalAtkRate = val;
+            target.SetTempAttribute(baseAttr, this.isClear);
+            Debug.Log("Critical Affix trigger!");
+        }
+    }
+}

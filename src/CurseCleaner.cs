@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// Single-use tomb that clears curse affixes and switches to its spent sprite.
+/// </summary>
+public class CurseCleaner : AuxiliaryBase
+{
+    public GameObject fxObj;
+    protected override void Start()
+    {
+        base.Start();
+    }
+
+    public override void OnLeftClick()
+    {
+        base.OnLeftClick();
+        if (isUsed)
+        {
+            return;
+        }
+        isUsed = true;
+        UISprite spr = gameObject.GetComponent<UISprite>();
+        spr.spriteName = "Saint_tomb_2";
+        CurseAffix.Cleaner();
+        StatisticsAuxiliary();
+        fxObj.gameObject.SetActive(true);
+        Singleton2Mono<AudioManager>.GetInstance().PlayCurseCleannerUse();
+    }
+}

@@ -1,0 +1,592 @@
+#define EDITOR_DEVELOP
+
+using System.Collections.Generic;
+using UnityEngine;
+
+public class DMSystem
+{
+    public static string msg = "Just Right \n";
+    
+    public static MaskGrid pal = null;
+    public static MaskGrid busi = null;
+	public static MaskGrid temple = null;
+	public static MaskGrid rando = null;
+	public static MaskGrid furnace = null;
+
+    public static int keyAppear;
+    public static int lastEventLevel;
+    protected static DecideLevel hLevel;
+    protected static DecideLevel sLevel;
+
+    public static int godInterval = 5;
+
+    protected static float levelRate;
+    protected static int totalMonster;
+	protected static int totalScene;
+    protected static float keyRate;
+    
+    protected static int hWeight(){
+		Hero player = Hero.GetInstance ();
+		int hWeight = DMSWeightAttribute.weightMap [DMSWeightType.eHpRate].CalculateWeight(player.calHpRate);		
+		int eqWeight = DMSWeightAttribute.weightMap [DMSWeightType.eMagic].CalculateWeight(player.magic);
+		int mbWeight = DMSWeightAttribute.weightMap [DMSWeightType.eMb].CalculateWeight(MagicBltUI.GetMbLevel ());
+		int prWeight = DMSWeightAttribute.weightMap [DMSWeightType.eProp].CalculateWeight(PropUIManager.GetCurPropsCnt());
+		
+		int eCnt = 0;
+		for (int i = 0; i < player.itemList.Count; i++) {
+			if(player.itemList[i] != null){
+				eCnt++;
+			}
+		}
+		for(int j = 0; j < player.equipList.Count; j++){
+			if(player.equipList[j] != null){
+				eCnt++;
+			}
+		}
+		
+		int equWeight = DMSWeightAttribute.weightMap [DMSWeightType.eEquip].CalculateWeight(eCnt);
+		
+		return hWeight + eqWeight + mbWeight + prWeight + equWeight;
+	}
+		
+    protected static int sWeight()
+    {
+        int sWeight = 0;
+        for (int i = 0; i < GameData.rd.Count; i++)
+        {
+            Monster monster = (Monster)GameData.rd[i];
+            if (monster != null && monster.state != ActorState.eDied)
+            {
+                sWeight += DMSWeightAttribute.weightMap[DMSWeightType.eGeneralMonster].CalculateWeight(1f);
+                if (monster.monsterLvlType == MonsterLevelType.eElite)
+                {
+                    sWeight += DMSWeightAttribute.weightMap[DMSWeightType.eEliteMonsterFix].CalculateWeight(1f);
+                }
+                if (monster.rangeMode == AttackRange.eRemote)
+                {
+                    sWeight += DMSWeightAttribute.weightMap[DMSWeightType.eRemoteMonsterFix].CalculateWeight(1f);
+                }
+            }
+        }
+		
+
+		int sRate = sWeight - DMSWeightAttribute.weightMap [DMSWeightType.eProp].CalculateWeight (GameData.ua.propMax - 1);
+        if (rando != null)
+            sRate -= DMSWeightAttribute.weightMap[DMSWeightType.eRandomItem].CalculateWeight(1f);
+        if (pal != null)
+            sRate -= DMSWeightAttribute.weightMap[DMSWeightType.ePalace].CalculateWeight(1f);
+        if (furnace != null)
+            sRate -= DMSWeightAttribute.weightMap[DMSWeightType.eFurnace].CalculateWeight(1f);
+        if(busi != null)
+            sRate -= DMSWeightAttribute.weightMap[DMSWeightType.eBusinessman].CalculateWeight(1f);
+		if(temple != null)
+			sRate -= DMSWeightAttribute.weightMap[DMSWeightType.eTemple].CalculateWeight (1f);
+        return sRate;
+    }
+    
+    protected static int DecideHLevel()
+    {
+        int hw = hWeight();
+
+        if (hw < GameData.ua.heroL2M) {
+            hLevel = DecideLevel.eLow;
+        } else if (hw >= GameData.ua.heroL2M && hw < GameData.ua.heroM2H) {
+            hLevel = DecideLevel.eMiddle;
+        } else {
+            hLevel = DecideLevel.eHigh;
+        }
+		
+        return hw;
+    }
+    
+    protected static int DecideSLevel(int sw = 0)
+    {
+        int _sw = sw;
+        if (_sw == 0) {
+            _sw = sWeight();
+        }
+
+        if (_sw < GameData.ua.sceneL2M) {
+            sLevel = DecideLevel.eLow;
+        } else if (_sw >= GameData.ua.sceneL2M && _sw < GameData.ua.sceneM2H) {
+            sLevel = DecideLevel.eMiddle;
+        } else {
+            sLevel = DecideLevel.eHigh;
+        }
+		
+        return _sw;
+    }
+
+    protected static void EGMAdd(int sw)
+    {
+        int count = 0;
+        int appearCnt = GameData.ua.generalMonsterMax - GameData.rd.Count;
+        if (appearCnt > 0)
+        {
+            for (int i = 0; i < appearCnt; i++)
+            {
+                if (MonsterFactory.CreateMonster())
+                {
+                    GameData.tt++;
+                    sw = DecideSLevel(sw + DMSWeightAttribute.weightMap[DMSWeightType.eGeneralMonster].CalculateWeight(1f));
+                    count++;
+                }
+                
+                if (SWeightEnlarge(sw))
+                {
+                    msg += "Add " + count.ToString() + " monsters \n";
+                    return;
+                }
+            }
+        }
+		
+        msg += "Add " + count.ToString() + " monsters \n";
+
+        // 升级普通怪
+        count = 0;
+        for (int i = 0; i < GameData.rd.Count; i++)
+        {
+            if (GameData.rl.Count >= GameData.ua.remoteMonsterMax)
+            {
+                break;
+            }
+            
+            Monster monster = (Monster)GameData.rd[i];
+            if (monster.rangeMode == AttackRange.eClose)
+            {
+                if (MonsterFactory.PromoteToRemoteMonster(ref monster))
+                {
+                    monster.RefreshAppearance();
+                    sw = DecideSLevel(sw + DMSWeightAttribute.weightMap[DMSWeightType.eRemoteMonsterFix].CalculateWeight(1f));
+                    count++;
+                }
+            }
+            
+            if (SWeightEnlarge(sw))
+            {
+                msg += "Upgrade " + count.ToString() + " monsters to remote monsters \n";
+                return;
+            }
+        }
+        msg += "Upgrade " + count.ToString() + " monsters to remote monsters \n";
+
+        count = 0;
+
+        int eliteMonsterNum = GameData.GetEliteMonsterNum();
+
+        for (int i = GameData.rd.Count - 1; i >= 0; i--)
+        {
+            if (eliteMonsterNum >= GameData.ua.eliteMonsterMax)
+            {
+                break;
+            }
+            Monster monster = (Monster)GameData.rd[i];
+
+            if (monster.monsterLvlType == MonsterLevelType.eNormal) 
+            {
+                    MonsterFactory.PromoteToEliteMonster(ref monster);
+                    monster.RefreshAppearance();
+                    sw = DecideSLevel(sw + DMSWeightAttribute.weightMap[DMSWeightType.eEliteMonsterFix].CalculateWeight(1f));
+                    count++;
+                    eliteMonsterNum++;
+            }
+            
+            if (SWeightEnlarge(sw))
+            {
+                msg += "Upgrade " + count.ToString() + " monsters to elite monsters \n";
+                return;
+            }
+            
+        }
+        msg += "Upgrade " + count.ToString() + " monsters to elite monsters \n";
+		
+		if(temple != null && GameData.qt.templeProb != 1.0f){
+			temple.DestoryMyself();
+			temple = null;
+			sw = DecideSLevel(sw + DMSWeightAttribute.weightMap [DMSWeightType.eTemple].CalculateWeight (1f));
+			if(SWeightEnlarge(sw)){
+				msg += "Remove Temple \n";
+				return ;
+			}
+		}
+        if (pal != null && GameData.qt.palaceProb != 1.0f)
+        {
+            pal.DestoryMyself();
+            pal = null;
+            sw = DecideSLevel(sw + DMSWeightAttribute.weightMap[DMSWeightType.ePalace].CalculateWeight(1f));
+
+            if (SWeightEnlarge(sw))
+            {
+                msg += "Remove Palace \n";
+                return;
+            }
+        }
+
+        if (rando != null && GameData.qt.randomItemProb != 1.0f)
+        {
+            rando.DestoryMyself();
+            rando = null;
+
+            sw = DecideSLevel(sw + DMSWeightAttribute.weightMap[DMSWeightType.eRandomItem].CalculateWeight(1f));
+            if (SWeightEnlarge(sw))
+            {
+                msg += "Remove Item \n";
+                return;
+            }
+        }
+
+        if (GameData.ua.propMax > 0)
+        {
+            GameData.ua.propMax--;
+            sw = DecideSLevel(sw + DMSWeightAttribute.weightMap[DMSWeightType.eProp].CalculateWeight(1f));
+            if (SWeightEnlarge(sw))
+            {
+                msg += "Downgrad Prop Max to " + GameData.ua.propMax.ToString() + "\n";
+                return;
+            }
+        }
+
+        if (furnace != null && GameData.qt.furnaceProb != 1.0f)
+        {
+            furnace.DestoryMyself();
+            furnace = null;
+            sw = DecideSLevel(sw + DMSWeightAttribute.weightMap[DMSWeightType.eFurnace].CalculateWeight(1f));
+            if (SWeightEnlarge(sw))
+            {
+                msg += "Remove Furnace \n";
+                return;
+            }
+        }
+
+        if (busi != null && GameData.qt.businessmanProb != 1.0f)
+        {
+            busi.DestoryMyself();
+            busi = null;
+            sw = DecideSLevel(sw + DMSWeightAttribute.weightMap[DMSWeightType.eBusinessman].CalculateWeight(1f));
+
+            if (SWeightEnlarge(sw))
+            {
+                msg += "Remove Shop \n";
+                return;
+            }
+        }
+    }
+
+    protected static bool RandomProp()
+    {
+        return false;
+    }
+
+    protected static void EGMDecrease(int sw)
+    {
+        int count = 0;
+        for (int i = GameData.rd.Count - 1; i >= 0; i--)
+        {
+            if (GameData.qu.minAppear >= GameData.rd.Count)
+            {
+                break;
+            }
+
+            Monster monster = (Monster)GameData.rd[i];
+			if (monster.monsterLvlType == MonsterLevelType.eNormal && monster.rangeMode != AttackRange.eRemote)
+            {
+                MaskGrid mg = GridWork.GetMaskGridByPos(monster.MatrixPos);
+                if (mg != null)
+                {
+                    mg.DestoryMyself();
+                    GameData.rd.Remove(monster);
+                    sw = DecideSLevel(sw - DMSWeightAttribute.weightMap[DMSWeightType.eGeneralMonster].CalculateWeight(1f));
+                    count++;
+                }
+            }
+            
+            if (SWeightLessen(sw))
+            {
+                if (RandomProp())
+                {
+                    msg += "Transter " + count.ToString() + " monsters into sub scene \n";
+                }
+                return;
+            }
+            
+        }
+        msg += "Transter " + count.ToString() + " monsters into sub scene \n";
+
+        count = 0;
+
+        for (int i = GameData.rd.Count - 1; i >= 0; i--)
+        {
+            Monster monster = (Monster)GameData.rd[i];
+            
+            if (monster.monsterLvlType == MonsterLevelType.eElite) 
+            {
+                MaskGrid mg = GridWork.GetMaskGridByPos(monster.MatrixPos);
+                if (mg != null)
+                {
+                    mg.DestoryMyself();
+                    GameData.rd.Remove(monster);
+                    sw = DecideSLevel(sw - DMSWeightAttribute.weightMap[DMSWeightType.eGeneralMonster].CalculateWeight(1f) - DMSWeightAttribute.weightMap[DMSWeightType.eEliteMonsterFix].CalculateWeight(1f));
+                    count++;
+                }
+            }
+            
+            if (SWeightLessen(sw))
+            {
+                if (RandomProp())
+                {
+                    msg += "Transter " + count.ToString() + " elite monsters into sub scene \n";
+                }
+                return;
+            }
+            
+        }
+        msg += "Transter " + count.ToString() + " elite monsters into sub scene \n";
+
+        // 把弓箭手怪给删掉
+        count = 0;
+        for (int i = GameData.rl.Count - 1; i >= 0; i--)
+        {
+            Monster remoteMonster = GameData.rl[i];
+			if (remoteMonster.rangeMode == AttackRange.eRemote && remoteMonster.monsterLvlType != MonsterLevelType.eElite) {
+				MaskGrid mg = GridWork.GetMaskGridByPos (remoteMonster.MatrixPos);
+				if (mg != null) {
+					mg.DestoryMyself ();
+					GameData.rd.Remove (remoteMonster);
+					GameData.rl.Remove (remoteMonster);
+					sw = DecideSLevel (sw - DMSWeightAttribute.weightMap [DMSWeightType.eGeneralMonster].CalculateWeight (1f) - DMSWeightAttribute.weightMap [DMSWeightType.eRemoteMonsterFix].CalculateWeight (1f));
+					count++;
+				}
+			}
+            
+            if (SWeightLessen(sw))
+            {
+                if (RandomProp())
+                {
+                    msg += "Transter " + count.ToString() + " remote monsters into sub scene \n";
+                }
+                return;
+            }
+        }
+        msg += "Transter " + count.ToString() + " remote monsters into sub scene \n";
+		
+        RandomProp();
+
+        // 加熔炉
+        if (furnace == null && GameData.qt.furnaceProb != 0.0f)
+        {
+            ElementsFactory.CreateFurnace(1.0f);
+            sw = DecideSLevel(sw - DMSWeightAttribute.weightMap[DMSWeightType.eFurnace].CalculateWeight(1f));
+            if (SWeightLessen(sw))
+            {
+                msg += "Add Furnace \n";
+                return;
+            }
+        }
+		
+        if (busi == null && GameData.qt.businessmanProb != 0.0f)
+        {
+            ElementsFactory.CreateShop(1.0f);
+            sw = DecideSLevel(sw - DMSWeightAttribute.weightMap[DMSWeightType.eBusinessman].CalculateWeight(1f));
+
+            if (SWeightLessen(sw))
+            {
+                msg += "Add Shop \n";
+                return;
+            }
+        }
+    }
+
+    protected static bool SWeightEnlarge(int sw)
+    {
+        if (sw >= totalScene + levelRate)
+        {
+            return true;
+        }
+        return false;
+    }
+
+    protected static bool SWeightLessen(int sw)
+    {
+        if (sw <= totalScene + levelRate)
+        {
+            return true;
+        }
+        return false;
+    }
+    
+    protected static bool NeedJudge()
+    {
+        if (hLevel == sLevel)
+        {
+            return true;
+        }
+        return false;
+    }
+
+    public static void OutputMsg(string msg)
+    {
+        GameObject tips = GameObject.Find("dmsTips");
+        UILabel lbTips = tips.GetComponent<UILabel>();
+        lbTips.text = msg;
+    }
+    
+    protected static void DMSAdjust(int sw)
+    {
+        int lvlDiff = (int)hLevel - (int)sLevel;
+        DMSTransTemplete dmst = DMSTransTemplete.GetTemplete();
+        if (lvlDiff > 0) // hero II > scene I
+        {
+            msg += "Upgrade \n";
+            if (hLevel == DecideLevel.eMiddle && sLevel == DecideLevel.eLow)
+            {
+                levelRate = dmst.M2L;
+            }
+            else if (hLevel == DecideLevel.eHigh && sLevel == DecideLevel.eMiddle) 
+            {
+                levelRate = dmst.H2M;
+            }
+            else if (hLevel == DecideLevel.eHigh && sLevel == DecideLevel.eLow)
+            {
+                levelRate = dmst.H2L;
+            }
+            EGMAdd(sw);
+            OutputMsg("Level Upgrade");
+        }
+        else // hero < scene
+        {
+            msg += "Downgrade \n";
+            if (hLevel == DecideLevel.eLow && sLevel == DecideLevel.eMiddle)
+            {
+                levelRate = dmst.L2M;
+            }
+            else if (hLevel == DecideLevel.eLow && sLevel == DecideLevel.eHigh)
+            {
+                levelRate = dmst.L2H;
+            }
+            else if (hLevel == DecideLevel.eMiddle && sLevel == DecideLevel.eHigh)
+            {
+                levelRate = dmst.M2H;
+            }
+
+            EGMDecrease(sw);
+            OutputMsg("Level Downgrade");
+        }
+    }
+
+    protected static void GameProps()
+    {
+        if (SpecialSceneManager.curSpecialScene == null && SubSceneManager.IsSubScene())
+        {
+            GameData.su = true;
+            keyAppear++;
+        }
+
+        if (GameData.qt.keyProb == 1.0f ||GameData.qt.keyProb == 0.0f)
+        {
+            keyRate = GameData.qt.keyProb;
+        } else{
+            keyRate = GameData.ua.keyProb;
+        }
+        if (CommonUtils.RandomPercent(keyRate))
+        {
+            keyAppear++;
+            if (GameData.gate != null)
+            {
+                GameData.gate.isLocked = true;
+            }
+        }
+        GameMacro.dropManaProb = GameData.ua.manaDropProb;
+
+        GameData.hintDatas = HintAttribute.GetByLevel(GameData.GetLevel());
+        if (GameData.hintDatas != null)
+        {
+            ElementsFactory.CreateExtensionElement();
+        }
+
+        if (GameData.gameMode == GameMode.eNormal)
+        {
+            ElementsFactory.CreateEvent(false);
+        }
+
+        ElementsFactory.CreateAllowScene(GameData.ua.godProb, false);
+
+        ElementsFactory.CreateKeysForMonsters();
+    }
+
+    public static void InitInteractiveRes()
+    {
+        InteractivePool.InitInteractivePool();
+        List<Vector2> aloneVacnacy = GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone);
+        foreach (Vector2 dt in aloneVacnacy)
+        {
+            InteractivePool.PreGenerate(dt);
+        }
+    }
+
+	public static void InitPropRes()
+	{
+		List<Vector2> aloneVacnacy = GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone);
+		foreach (Vector2 dt in aloneVacnacy)
+		{
+			MaskGrid mg = GridWork.GetMaskGridByPos(dt);
+			PropPool.GenerateRandPropPool(mg, false);
+		}
+	}
+
+	public static void RefreshDMS()
+	{
+        
+        if (GameData.ua == null || GameData.qt == null)
+        {
+            return;
+        }
+
+        msg = string.Empty;
+        PropPool.propGenerateCount = 0;
+        keyAppear = 0;
+        SpecialSceneManager.curSpecialScene = null;
+
+        if (!GameData.simulation)
+        {
+#if EDITOR_DEVELOP
+            Debug.Log("special level =>" + GameData.GetLevel());
+#endif
+
+            SpecialSceneManager.PreGenerate(false);
+            if (SpecialSceneManager.curSpecialScene == null && GameData.gameMode == GameMode.eDownthrow)
+            {
+                SkillBaseAttribute sba = new SkillBaseAttribute();
+                sba.round = 99999;
+                sba.mpCost = 0;
+                
+                DisappearinglScene dis = new DisappearinglScene();
+                dis.SetAttribute(sba);
+                dis.SetSource(Hero.GetInstance());
+                dis.SetTarget(Hero.GetInstance());
+            }
+        }
+
+        if (SpecialSceneManager.curSpecialScene == null || SpecialSceneManager.curSpecialScene.type != SpecialSceneType.eWitch)
+        {
+            MonsterDistributionAttribute.GetByLevel(GameData.GetLevel());
+            
+            MonsterFactory.CreateDistrubutionMonsters();
+        }
+        else
+        {
+            MonsterFactory.CreateWitchCopy();
+        }
+        
+        GameData.tt = GameData.rd.Count;
+
+        if (GameData.simulation)
+        {
+            return;
+        }
+
+        GameProps();
+        InitInteractiveRes();
+		InitPropRes ();
+        NpcManager.PreGenerate();
+    }
+}

@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// Prop that sends the hero to the next level, switching back to the main scene first when needed.
+/// </summary>
+public class DrillSkill : PropSkillBase {
+
+	public DrillSkill()
+    {
+        isTargetSelf = true;
+    }
+
+    public override bool CheckIsTrigger(ref string tips)
+    {
+        if (!base.CheckIsTrigger(ref tips))
+        {
+            return false;
+        }
+        // Refused while GameData.sx is set; the tip reuses the boss-level message.
+        if (GameData.sx)
+        {
+            tips = Localization.Get("ppc_boss");
+            return false;
+        }
+        return true;
+    }
+
+    public override bool DoWork()
+    {
+        base.DoWork();
+        if (GameData.sx)
+        {
+            return false;
+        }
+        // The level jump is only made from the main scene, so any other scene is left first.
+        if (GameData.sr != SceneType.eMain)
+        {
+            GameData.bio(SceneType.eMain);
+        }
+        DiabloScene.GotoLevel(GameData.bhq() + 1, null);
+        return true;
+    }
+}

@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class EquipAffixVerify
+{
+    protected static string xmlDirPath = Application.dataPath + @"/Xml_work";
+    public static int workCount = 0;
+
+    /// <summary>
+    /// The counter only holds off a new start while a worker is already running; both threads are
+    /// started at once.
+    /// </summary>
+    public static void Verify()
+    {
+        if (workCount > 0)
+        {
+            return;
+        }
+
+        System.Threading.Thread workMagic = new System.Threading.Thread(new System.Threading.ThreadStart(VerifyMagic));
+        workMagic.Start();
+
+        System.Threading.Thread workRare = new System.Threading.Thread(new System.Threading.ThreadStart(VerifyRare));
+        workRare.Start();
+    }
+
+    protected static void VerifyMagic()
+    {
+        // Raised and lowered from two threads with plain ++ and -- on a shared static.
+        workCount++;
+
+        // Magic quality needs at least one prefix and one suffix at each affix level.
+        EquipAffixInfo badList = GetBadList(1, 1, EquipQuality.eMagic);
+        Save(xmlDirPath + @"/VerifyMagic_" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml", badList);
+
+        workCount--;
+    }
+
+    protected static void VerifyRare()
+    {
+        workCount++;
+
+        // Rare quality needs at least two prefixes and two suffixes.
+        EquipAffixInfo badList = GetBadList(2, 2, EquipQuality.eRare);
+        Save(xmlDirPath + @"/VerifyRare_" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml", badList);
+
+        workCount--;
+    }
+
+    protected static void Save(string path, EquipAffixInfo data)
+    {
+        // if not exist, create file
+        if (!XmlWork.CheckExist(path))
+        {
+            XmlWork.CreateFile(path);
+        }
+
+        XmlWork.Save<EquipAffixInfo>(path, data);
+    }
+
+    /// <summary>
+    /// 获取不满足要求的道具装备
+    /// </summary>
+    /// <returns></returns>
+    protected static EquipAffixInfo GetBadList(int prefixCount, int suffixCount, EquipQuality quality)
+    {
+        EquipAffixInfo badList = new EquipAffixInfo();
+
+        for (int i = 0; i < GameData.qx.Count; i++)
+        {
+            EquipAttribute equip = (EquipAttribute)GameData.qx[i].DeepClone();
+            // The quality is set on the clone so the source template is left as it was.
+            equip.quality = quality;
+            if (equip == null)
+            {
+                continue;
+            }
+
+            for (int affixLvl = 1; affixLvl <= 50; affixLvl++)
+            {
+                List<EquipPrefixAttribute> prefix = EquipDatabase.bgf(affixLvl, equip);
+                List<EquipSuffixAttribute> suffix = EquipDatabase.bgg(affixLvl, equip);
+
+                EquipAffixObject obj = new EquipAffixObject();
+                obj.equipId = equip.id;
+                obj.name = equip.name;
+                obj.affixLvl = affixLvl;
+
+                // A null list counts as zero entries and is recorded as 0.
+                if (prefix == null || prefix.Count < prefixCount)
+                {
+                    obj.isHasPrefix = false;
+                    if (prefix == null)
+                    {
+                        obj.prefixNum = 0;
+                    }
+                    else
+                    {
+                        obj.prefixNum = prefix.Count;
+                    }
+                }
+
+                if (suffix == null || suffix.Count < suffixCount)
+                {
+                    obj.isHasSuffix = false;
+                    if (suffix == null)
+                    {
+                        obj.suffixNum = 0;
+                    }
+                    else
+                    {
+                        obj.suffixNum = suffix.Count;
+                    }
+                }
+
+                // A level lands in the list when either side falls short; levels that pass are
+                // only logged.
+                if (!obj.isHasPrefix || !obj.isHasSuffix)
+                {
+                    badList.rows.Add(obj);
+                }
+                else
+                {
+                    string str = string.Format("equip affix valid: equip name => {0}, equip id => {1}, equip quality => {2}, equip affix level => {3}", equip.name, equip.id, quality.ToString(), affixLvl);
+                    Debug.Log(str);
+                }
+            }
+        }
+
+        return badList;
+    }
+}

@@ -1,0 +1,668 @@
+using Language.Lua;
+using PixelCrushers.DialogueSystem;
+using PixelCrushers.DialogueSystem.Lua;
+using System;
+
+/// <summary>
+/// Applies one quest event outcome to the hero. Most stat cases build a zero delta in a fresh
+/// BaseAttribute and pass it to hl with true, so only the field set in that case changes.
+/// </summary>
+internal class EventResultFactory
+{
+    /// <summary>
+    /// value is truncated toward zero into intValue, so 2.9 becomes 2 and -2.9 becomes -2. Only the
+    /// rate and coin-rate cases use the raw float.
+    /// </summary>
+    public static void mc(QuestEventResultType resultType, float value)
+    {
+        BaseAttribute attr = new BaseAttribute();
+        int intValue = (int)value;
+        // This dereferences EventDispatcher.pg before the switch, so every result type needs a
+        // current event, even though the died case checks pg for null later.
+        GameData.uw(EventDispatcher.pg.name);
+        switch (resultType)
+        {
+            case QuestEventResultType.eCurseOfHp:
+                {
+                    attr.hp -= intValue;
+                    Hero.bdh().hl(attr, true);
+                    break;
+                }
+            case QuestEventResultType.eCurseOfHpByRate:
+                {
+                    // The rate is a float and is not truncated, so a value of 0.25 lowers hpRate
+                    // by 0.25 rather than by zero.
+                    attr.extAttr.hpRate -= value;
+                    Hero.bdh().hl(attr, true);
+                    break;
+                }
+            case QuestEventResultType.eCurseOfMp:
+                {
+                    attr.magic -= intValue;
+                    Hero.bdh().hl(attr, true);
+                    break;
+                }
+            case QuestEventResultType.eCurseOfDex:
+                {
+                    attr.dex -= intValue;
+                    Hero.bdh().hl(attr, true);
+                    break;
+                }
+            case QuestEventResultType.eCurseOfStrength:
+                {
+                    attr.strength -= intValue;
+                    Hero.bdh().hl(attr, true);
+                    break;
+                }
+            case QuestEventResultType.eCurseOfStamina:
+                {
+                    attr.stamina -= intValue;
+                    Hero.bdh().hl(attr, true);
+                    // The blood item base is recomputed from the stamina delta, not the hero's
+                    // total stamina. With a delta of -3 and bdq returning 10, the base is set to
+                    // -30.
+                    BloodItem.SetBaseVal(attr.stamina * Hero.bdh().bdq());
+                    break;
+                }
+            case QuestEventResultType.eCurseOfIntelligence:
+                {
+                    attr.intelligence -= intValue;
+                    Hero.bdh().hl(attr, true);
+                    break;
+                }
+            case QuestEventResultType.eCurseOfDied:
+                {
+                    // The achievement is unlocked only when the dying event is the lich phylactery
+                    // type.
+                    Hero.bdh().hl(1f);
+                    if (EventDispatcher.pg != null && EventDispatcher.pg.type == QuestEventType.ePhylacteryOfLich)
+                    {
+                        Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH53);
+                    }
+                    break;
+                }
+            case QuestEventResultType.eCurseOfAtk:
+                {
+                    // Attack changes adjust dmgAllBuff on the hero directly, without going through
+                    // hl.
+                    Hero.bdh().dmgAllBuff -= intValue;
+                    break;
+                }
+            case QuestEventResultType.eCurseOfLucky:
+                {
+                    attr.extAttr.mf -= intValue;
+                    Hero.bdh().hl(attr, true);
+                    break;
+                }
+            // The same amount comes off each of the four core attributes, so a value of 2 costs 8
+            // points in total.
+            case QuestEventResultType.eCurseOfAllAttr:
+                {
+                    attr.dex -= intValue;
+                    attr.intelligence -= intValue;
+                    attr.stamina -= intValue;
+                    attr.strength -= intValue;
+                    Hero.bdh().hl(attr, true);
+                    break;
+                }
+            case QuestEventResultType.eCurseOfSoul:
+                {
+                    // Soul curses lower the soul gauge's maximum level, not its current value.
+                    // Compare the lose-soul cases below.
+                    MagicBltUI.IncMaxLvl(-1 * intValue);
+                    break;
+                }
+
+            case QuestEventResultType.eBlessOfAtk:
+                {
+                    Hero.bdh().dmgAllBuff += intValue;
+                    break;
+                }
+            case QuestEventResultType.eBlessOfHp:
+                {
+                    attr.hp += intValue;
+                    Hero.bdh().hl(attr, true);
+                    break;
+                }
+            case QuestEventResultType.eBlessOfMp:
+                {
+                    attr.magic += intValue;
+                    Hero.bdh().hl(attr, true);
+                    break;
+                }
+            case QuestEventResultType.eBlessOfExp:
+                {
+                    // Experience is a fixed 100, and the passed value is ignored.
+                    Hero.bdh().iw(100);
+                    break;
+                }
+            case QuestEventResultType.eBlessOfDex:
+                {
+                    attr.dex += intValue;
+                    Hero.bdh().hl(attr, true);
+                    break;
+                }
+            case QuestEventResultType.eBlessOfStrength:
+                {
+                    attr.strength += intValue;
+                    Hero.bdh().hl(attr, true);
+                    break;
+                }
+            case QuestEventResultType.eBlessOfStamina:
+                {
+                    attr.stamina += intValue;
+                    Hero.bdh().hl(attr, true);
+                    // Same blood item recomputation as the stamina curse, with the sign reversed.
+                    BloodItem.SetBaseVal(attr.stamina * Hero.bdh().bdq());
+                    break;
+                }
+            case QuestEventResultType.eBlessOfIntelligence:
+                {
+                    attr.intelligence += intValue;
+                    Hero.bdh().hl(attr, true);
+                    break;
+                }
+            case QuestEventResultType.eBlessOfLucky:
+                {
+                    attr.extAttr.mf += intValue;
+                    Hero.bdh().hl(attr, true);
+                    break;
+                }
+            case QuestEventResultType.eBlessOfAllAttr:
+                {
+                    attr.dex += intValue;
+                    attr.intelligence += intValue;
+                    attr.stamina += intValue;
+                    attr.strength += intValue;
+                    Hero.bdh().hl(attr, true);
+                    break;
+                }
+            case QuestEventResultType.eBlessOfSoul:
+                {
+                    MagicBltUI.IncMaxLvl(intValue);
+                    break;
+                }
+            case QuestEventResultType.eRestoreHp:
+                {
+                    Hero.bdh().hm(intValue);
+                    break;
+                }
+            case QuestEventResultType.eRestoreAllHp:
+                {
+                    Hero.bdh().hw();
+                    break;
+                }
+            case QuestEventResultType.eLoseHp:
+                {
+                    // Repeats the name registration already done above the switch.
+                    GameData.uw(EventDispatcher.pg.name);
+                    Hero.bdh().hx(intValue);
+                    break;
+                }
+            case QuestEventResultType.eLoseAllHp:
+                {
+                    GameData.uw(EventDispatcher.pg.name);
+                    Hero.bdh().hx();
+                    break;
+                }
+            case QuestEventResultType.eRestoreMp:
+                {
+                    Hero.bdh().__nb7586d310e5efb1b7d10a917(intValue);
+                    break;
+                }
+            case QuestEventResultType.eRestoreAllMp:
+                {
+                    Hero.bdh().hz();
+                    break;
+                }
+            case QuestEventResultType.eLoseMp:
+                {
+                    Hero.bdh().ib(intValue);
+                    break;
+                }
+            case QuestEventResultType.eLoseAllMp:
+                {
+                    Hero.bdh().ia();
+                    break;
+                }
+            case QuestEventResultType.eRestoreSoul:
+                {
+                    MagicBltUI.IncreaseVal(intValue);
+                    break;
+                }
+            case QuestEventResultType.eRestoreAllSoul:
+                {
+                    MagicBltUI.IncreaseValToMax();
+                    break;
+                }
+            case QuestEventResultType.eLoseSoul:
+                {
+                    MagicBltUI.DecreaseVal(intValue);
+                    break;
+                }
+            case QuestEventResultType.eLoseAllSoul:
+                {
+                    MagicBltUI.ResetMagicVal();
+                    break;
+                }
+            case QuestEventResultType.eRestoreArmor:
+                {
+                    Hero.bdh().__n7c2f2290b282a9630f38a244(intValue);
+                    break;
+                }
+            case QuestEventResultType.eRestoreAllArmor:
+                {
+                    Hero.bdh().bcv();
+                    break;
+                }
+            case QuestEventResultType.eLoseArmor:
+                {
+                    Hero.bdh().ic(intValue);
+                    break;
+                }
+            case QuestEventResultType.eLoseAllArmor:
+                {
+                    // Passing 1f here mirrors the died case's hl(1f). It reads as a full-fraction
+                    // argument, since no count is given.
+                    Hero.bdh().hy(1f);
+                    break;
+                }
+            case QuestEventResultType.eGiveRadomEquip:
+                {
+                    Hero.bdh().beb(intValue);
+                    break;
+                }
+            case QuestEventResultType.eLoseRadomEquip:
+                {
+                    // eUnknow is used as the quality for the random equipment loss, unlike the
+                    // magic and rare cases.
+                    Hero.bdh().ix(EquipQuality.eUnknow, intValue);
+                    break;
+                }
+            case QuestEventResultType.eGiveMagicEquip:
+                {
+                    Hero.bdh().ir(EquipQuality.eMagic, intValue);
+                    break;
+                }
+            case QuestEventResultType.eLoseMagicEquip:
+                {
+                    Hero.bdh().ix(EquipQuality.eMagic, intValue);
+                    break;
+                }
+            case QuestEventResultType.eGiveRareEquip:
+                {
+                    Hero.bdh().ir(EquipQuality.eRare, intValue);
+                    break;
+                }
+            case QuestEventResultType.eLoseRareEquip:
+                {
+                    Hero.bdh().ix(EquipQuality.eRare, intValue);
+                    break;
+                }
+            case QuestEventResultType.eLoseAllEquip:
+                {
+                    Hero.bdh().js();
+                    break;
+                }
+            case QuestEventResultType.eGiveRandomProp:
+                {
+                    Hero.bdh().jc(intValue);
+                    break;
+                }
+            case QuestEventResultType.eLoseRandomProp:
+                {
+                    Hero.bdh().jd(intValue);
+                    break;
+                }
+            case QuestEventResultType.eLoseAllProp:
+                {
+                    Hero.bdh().ju();
+                    break;
+                }
+            case QuestEventResultType.eDebuffClear:
+                {
+                    CurseAffix.Cleaner();
+                    EtchAffix.Cleaner();
+                    WeakenAffix.Cleaner();
+                    MPosionSkill.ForceUninit();
+                    break;
+                }
+            case QuestEventResultType.eLearnRandomSkill:
+                {
+                    Hero.bdh().bdu(intValue, true);
+                    break;
+                }
+            case QuestEventResultType.eLoseRandomSkill:
+                {
+                    Hero.bdh().bec(intValue);
+                    break;
+                }
+            case QuestEventResultType.eLoseAllSkill:
+                {
+                    Hero.bdh().jt();
+                    break;
+                }
+            case QuestEventResultType.eDeposit:
+                {
+                    // A zero value skips the deposit call, but the arena is still entered.
+                    if (intValue != 0)
+                    {
+                        ArenaScene.aaj(intValue);
+                    }
+                    HelpBehavior.EntryArena(SubSceneEntry.curEntry);
+                    break;
+                }
+            case QuestEventResultType.eLoseCoin:
+                {
+                    // Coins are lost through the same jd call as gains, with the amount negated.
+                    Hero.bdh().jd(-1 * intValue, true);
+                    break;
+                }
+            case QuestEventResultType.eLoseCoinByRate:
+                {
+                    // This takes a fraction of the current gold, floored. With 157 coins and a
+                    // rate of 0.1, 15.7 floors to 15 coins lost.
+                    int num = UnityEngine.Mathf.FloorToInt((float)GameData.tx.goldCoins * value);
+                    Hero.bdh().jd(-1 * num, true);
+                    break;
+                }
+            case QuestEventResultType.eGiveCoin:
+                {
+                    Hero.bdh().jd(intValue, true);
+                    break;
+                }
+            case QuestEventResultType.eGiveRandomRuneStone:
+                {
+                    RuneStoneManager.zw(intValue);
+                    Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH49);
+                    break;
+                }
+            case QuestEventResultType.eLoseRandomRuneStone:
+                {
+                    RuneStoneManager.zx(intValue);
+                    break;
+                }
+            case QuestEventResultType.eGiveGoldRuneStone:
+                {
+                    RuneStoneManager.zw(SceneStarType.eGold, intValue);
+                    Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH49);
+                    break;
+                }
+            case QuestEventResultType.eLoseGoldRuneStone:
+                {
+                    RuneStoneManager.zx(SceneStarType.eGold, intValue);
+                    break;
+                }
+            case QuestEventResultType.eGiveSilverRuneStone:
+                {
+                    RuneStoneManager.zw(SceneStarType.eSilver, intValue);
+                    Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH49);
+                    break;
+                }
+            case QuestEventResultType.eLoseSilverRuneStone:
+                {
+                    RuneStoneManager.zx(SceneStarType.eSilver, intValue);
+                    break;
+                }
+            case QuestEventResultType.eGiveCopperRuneStone:
+                {
+                    RuneStoneManager.zw(SceneStarType.eCopper, intValue);
+                    Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH49);
+                    break;
+                }
+            case QuestEventResultType.eLoseCopperRuneStone:
+                {
+                    RuneStoneManager.zx(SceneStarType.eCopper, intValue);
+                    break;
+                }
+            case QuestEventResultType.eChangeCopperRuneStone:
+                {
+                    // Even chance between the two other tiers, so a copper stone becomes silver or
+                    // gold with equal odds.
+                    if (CommonUtils.acr(0.5f))
+                    {
+                        RuneStoneManager.zy(SceneStarType.eCopper, SceneStarType.eSilver, intValue);
+                    }
+                    else
+                    {
+                        RuneStoneManager.zy(SceneStarType.eCopper, SceneStarType.eGold, intValue);
+                    }
+                    break;
+                }
+            case QuestEventResultType.eChangeSilverRuneStone:
+                {
+                    if (CommonUtils.acr(0.5f))
+                    {
+                        RuneStoneManager.zy(SceneStarType.eSilver, SceneStarType.eCopper, intValue);
+                    }
+                    else
+                    {
+                        RuneStoneManager.zy(SceneStarType.eSilver, SceneStarType.eGold, intValue);
+                    }
+                    break;
+                }
+            case QuestEventResultType.eChangeGoldRuneStone:
+                {
+                    if (CommonUtils.acr(0.5f))
+                    {
+                        RuneStoneManager.zy(SceneStarType.eGold, SceneStarType.eSilver, intValue);
+                    }
+                    else
+                    {
+                        RuneStoneManager.zy(SceneStarType.eGold, SceneStarType.eCopper, intValue);
+                    }
+                    break;
+                }
+            case QuestEventResultType.eSatiGod:
+                {
+                    // intValue is used as a GodType key into GameData.td, so it must be a valid
+                    // key.
+                    Hero.bdh().ir(GameData.td[(GodType)intValue], true);
+                    break;
+                }
+            case QuestEventResultType.eBetrayalGod:
+                {
+                    // jp runs before the null check, so it runs even when no deity is current.
+                    Hero.bdh().jp();
+                    if (GodAttribute.curGod != null)
+                    {
+                        GodAttribute.curGod.Betrayal();
+                    }
+                    break;
+                }
+            case QuestEventResultType.eBetrayalGodWithOutDebuff:
+                {
+                    if (GodAttribute.curGod != null)
+                    {
+                        GodAttribute.curGod.BetrayalByNoDebuff();
+                    }
+                    break;
+                }
+            case QuestEventResultType.eGiveRandomTattoo:
+                {
+                    if (GodAttribute.curGod != null)
+                    {
+                        Hero.bdh().ir(GodAttribute.curGod, true);
+                    }
+                    break;
+                }
+            case QuestEventResultType.eLoseRandomTattoo:
+                {
+                    break;
+                }
+            case QuestEventResultType.eDmgMagicBuff:
+                {
+                    Hero.bdh().dmgMagBuff += intValue;
+                    break;
+                }
+            case QuestEventResultType.eMarkAllMonster:
+                {
+                    HelpBehavior.GetInstance().ShowMonsters(GridWork.yh(MaskGridBindType.eMonster));
+                    break;
+                }
+            case QuestEventResultType.eMarkAllTrap:
+                {
+                    HelpBehavior.GetInstance().ShowTraps(GridWork.yh(MaskGridBindType.eTrap));
+                    break;
+                }
+            case QuestEventResultType.eGoNextLevel:
+                {
+                    DiabloScene.GotoLevel(GameData.bhq() + 1, null);
+                    break;
+                }
+            case QuestEventResultType.eUpgrade:
+                {
+                    Hero.bdh().jf();
+                    break;
+                }
+            case QuestEventResultType.eBeAttackted:
+                {
+                    Hero.bdh().__n2f0fd1e89b8de1d57292742e(intValue, false, true);
+                    break;
+                }
+            case QuestEventResultType.eLeaveSubScene:
+                {
+                    // The object is deactivated while the scene switches back to main, then
+                    // reactivated.
+                    GameData.st.SetActive(false);
+                    GameData.bio(SceneType.eMain);
+                    GameData.st.SetActive(true);
+                    // This needs SubSceneEntry.curEntry to be set when leaving a sub scene.
+                    SubSceneEntry.curEntry.spriteAni.PlayAtSheetIndex(1, false);
+                    break;
+                }
+            case QuestEventResultType.eNothingHappened:
+                {
+                    // Counts "nothing happened" results across sessions in PlayerPrefs.
+                    int @int = UnityEngine.PlayerPrefs.GetInt("NothingHappenedCounts", 0);
+                    @int++;
+                    UnityEngine.PlayerPrefs.SetInt("NothingHappenedCounts", @int);
+                    break;
+                }
+            case QuestEventResultType.eBanRemoteAttack:
+                {
+                    // intValue is cast to a MonsterType, and that type is added to GameData.rv.
+                    GameData.rv.Add((MonsterType)intValue);
+                    break;
+                }
+            case QuestEventResultType.eGiveRareOrMagicEquip:
+                {
+                    // 80% magic, 20% rare.
+                    if (CommonUtils.acr(0.8f))
+                    {
+                        Hero.bdh().ir(EquipQuality.eMagic, intValue);
+                    }
+                    else
+                    {
+                        Hero.bdh().ir(EquipQuality.eRare, intValue);
+                    }
+                    break;
+                }
+            case QuestEventResultType.eGameOver:
+                {
+                    CommonTooltipPanelBase.Clear();
+                    BackpackEquipShopPanel.SetRefresh(true);
+                    BackpackPropShopPanel.SetRefresh(true);
+                    CommonTooltip.Instance.ShowPoem(true);
+                    break;
+                }
+        }
+    }
+
+    /// <summary>
+    /// Overload for results whose payload is a Lua table rather than a number. Only ePlusForever is
+    /// handled, and other types do nothing.
+    /// </summary>
+    public static void mc(QuestEventResultType resultType, LuaTable table)
+    {
+        switch (resultType)
+        {
+            case QuestEventResultType.ePlusForever:
+                {
+                    ApplyPlusForever(table);
+                    break;
+                }
+        }
+    }
+
+    /// <summary>
+    /// The table maps HeroType names to tables of attribute bonuses. A null table is ignored.
+    /// </summary>
+    protected static void ApplyPlusForever(LuaTable table)
+    {
+        if (null == table)
+        {
+            return;
+        }
+        foreach (LuaValue key in table.Keys)
+        {
+            // Each key's string must parse as a HeroType name, or Enum.Parse throws and stops the
+            // remaining keys. Entries whose values are not tables are skipped.
+            HeroType heroType = (HeroType)((int)Enum.Parse(typeof(HeroType), key.ToString()));
+            Result entry = new Result(table.GetValue(key));
+            if (entry.IsTable)
+            {
+                ApplyHeroPlus(heroType, entry.luaValue as LuaTable);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Adds permanent bonuses to the stored plus record for one hero type, then calls op on it.
+    /// </summary>
+    protected static void ApplyHeroPlus(HeroType heroType, LuaTable table)
+    {
+        if (HeroType.eHeroNone == heroType || null == table)
+        {
+            return;
+        }
+        HeroAttrClonePlus attrClonePlus = HeroAttrClonePlus.GetPlusByHeroType(heroType);
+        if (null == attrClonePlus)
+        {
+            return;
+        }
+        foreach (LuaValue key in table.Keys)
+        {
+            int num;
+            Result result = new Result(table.GetValue(key));
+            // Every value is read as an int before the key is checked, so keys that are not
+            // recognised are read and then ignored.
+            num = result.AsInt;
+            switch (key.ToString())
+            {
+                case "eHp":
+                    {
+                        attrClonePlus.hp += num;
+                        break;
+                    }
+                case "eMp":
+                    {
+                        attrClonePlus.magic += num;
+                        break;
+                    }
+                case "eStrength":
+                    {
+                        attrClonePlus.strength += num;
+                        break;
+                    }
+                case "eDex":
+                    {
+                        attrClonePlus.dex += num;
+                        break;
+                    }
+                case "eIntelligence":
+                    {
+                        attrClonePlus.intelligence += num;
+                        break;
+                    }
+                case "eStamina":
+                    {
+                        attrClonePlus.stamina += num;
+                        break;
+                    }
+            }
+        }
+        // op runs once after all keys have been added, rather than once per attribute.
+        attrClonePlus.op(null, null);
+    }
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// 汲血debuff技能
+/// 每次汲取血的回合结束，减少1%的当前血和1%的上限
+/// </summary>
+public class EvilDebuffAffix : AffixSkillBase
+{
+    public EvilDebuffAffix():base()
+    {
+        isTargetSelf = true;	
+    }
+
+    /// <summary>
+    /// Fully heals the hero, then creates an affix named after the current god.
+    /// </summary>
+    protected override bool Init()
+    {
+        Hero.Instance.DoModifyHpRate(1.0f);
+
+        //load skill curse
+        GameData.CreateAffix(GodAttribute.curGod.name);
+
+        return true;
+    }
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class ExchangeExSkill : PropSkillBase {
+
+	public ExchangeExSkill()
+    {
+    }
+
+    /// <summary>
+    /// Swaps the target's base value for its extra value by shifting the difference.
+    /// </summary>
+    public override bool DoWork()
+    {
+        base.DoWork();
+        if (target!=null && target.state!= ActorState.eDied
+            && !target.bda(ActorBuffState.eAllImmune))
+        {
+            int heroNewVal = target.hl(EquipSlot.eUnknow);
+            int targetAtk = target.bbn;
+            // Example: total 12 with a new value of 5 gives a difference of 7, which is removed
+            // here and stored as dmgExtra below.
+            int heroOldExAtk = targetAtk - heroNewVal;
+            if (heroOldExAtk <0)
+            {
+                target.hm(-heroOldExAtk);
+            }else if (heroOldExAtk > 0)
+            {
+                target.hy(heroOldExAtk,1);
+            }
+            BaseAttribute attr = new BaseAttribute();
+            attr.extAttr.dmgExtra = heroOldExAtk;
+            target.hl(attr,true);
+            return true;
+        }
+        // Returns true even when nothing was applied, so the prop is spent on an invalid target.
+        return true;
+    }
+
+    public override bool CheckSkillCanEffectMonster(Monster monster)
+    {
+        if (monster != null && monster.state != ActorState.eDied && !GameData.sx
+            && monster.monsterLvlType != MonsterLevelType.eBoss
+            && monster.monsterLvlType != MonsterLevelType.eElite
+            && !monster.bda(ActorBuffState.eAllImmune))
+        {
+            return true;
+        }
+        return false;
+    }
+}

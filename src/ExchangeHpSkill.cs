@@ -1,0 +1,47 @@
+using UnityEngine;
+
+public class ExchangeHpSkill : PropSkillBase {
+
+	public ExchangeHpSkill()
+    {
+    }
+
+    /// <summary>
+    /// DoWork does no swapping itself; the exchange is done through Exchange with two monsters.
+    /// </summary>
+    public override bool DoWork()
+    {
+        base.DoWork();
+        return true;
+    }
+
+    public override bool CheckSkillCanEffectMonster(Monster monster)
+    {
+        if (monster!=null && monster.state!= ActorState.eDied && !GameData.sx 
+            && monster.monsterLvlType != MonsterLevelType.eBoss 
+            && monster.monsterLvlType != MonsterLevelType.eElite 
+            && !monster.bda(ActorBuffState.eAllImmune))
+        {
+            return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Moves the difference so the two bbn values trade places. Example: 9 and 4 give 5, so the
+    /// first loses 5 and the second gains 5.
+    /// </summary>
+    public void Exchange(Monster monster1, Monster monster2)
+    {
+        int temp = monster1.bbn - monster2.bbn;
+        if (temp >0)
+        {
+            monster1.hx(temp);
+            monster2.hm(temp);
+        }else if (temp <0)
+        {
+            monster1.hm(-temp);
+            monster2.hx(-temp);
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class ExpAffix : AttributeAffixBase
+{
+    public ExpAffix(bool autoRefresh = false)
+    {
+        this.isClear = autoRefresh;
+    }
+
+    protected override void SetEffect(float val)
+    {
+        if (target != null)
+        {
+            BaseAttribute baseAttr = new BaseAttribute();
+            // Passes the rolled value as experience rate. isClear is passed on to
+            // SetTempAttribute.
+            baseAttr.extAttr.expRate = val;
+            target.SetTempAttribute(baseAttr, this.isClear);
+            Debug.Log("ExpAffix trigger!");
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class FlyCutterSkill : PropSkillBase {
+
+	public FlyCutterSkill()
+    {
+    }
+
+    /// <summary>
+    /// Only hits ranged non-boss monsters; anything else returns false.
+    /// </summary>
+    public override bool DoWork()
+    {
+        base.DoWork();
+        if (target != null && target.state != ActorState.eDied )
+        {
+            Monster tar = (Monster)target;
+            if (tar.rangeMode == AttackRange.eRemote && tar.monsterLvlType != MonsterLevelType.eBoss)
+            {
+                SkillFxManager.ps(tar);
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Unlike DoWork, this does not exclude bosses; it blocks every target while GameData.sx is
+    /// set.
+    /// </summary>
+    public override bool CheckSkillCanEffectMonster(Monster monster)
+    {
+        if (monster != null && monster.state != ActorState.eDied 
+            && monster.rangeMode == AttackRange.eRemote
+            && !GameData.sx)
+        {
+            return true;
+        }
+        return false;
+    }
+}

@@ -1,0 +1,1823 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using System;
+using System.Text;
+using System.Reflection;
+
+public class GameData
+{
+    public static GameMode mode = GameMode.eNormal;
+
+    public static bool isGLGame = true;
+    public static Vector2 cartoonOffset = new Vector2();
+    public static string subScene = "cimu_001";
+    public static SceneMode sceneMode = SceneMode.eNormal;
+    public static SceneAttribute sceneAttr = null;
+    public static SceneMonsterAttribute sceneMonsterAttr = null;
+    public static GameObject listenProp = null;
+    public static GameObject playerProp = null;
+   
+    public static List<EquipAttribute> getEquipList = new List<EquipAttribute>();
+    public static Hashtable userLevelMap = new Hashtable();
+
+    public static Dictionary<int, MonsterAttrClone> monsterCloneMap = new Dictionary<int, MonsterAttrClone>();
+    public static Hashtable attrDataMap = new Hashtable();
+    
+    public static Hashtable skillDataMap = new Hashtable();
+    public static Dictionary<LocalizationType, string> L10nMap = new Dictionary<LocalizationType, string>();
+
+    public static ArrayList monsterList = new ArrayList();
+    public static ArrayList monsterAffixList = new ArrayList();
+    public static List<HeroAttrClone> heroAttrCloneList = new List<HeroAttrClone>();
+
+    public static ArrayList gridList = new ArrayList();
+    public static ArrayList visiableMonsterList = new ArrayList();
+
+    //用来出口遮蔽用的。因为出口遮蔽是怪物型，生成顺序非常靠前；所以用网格存储一些数据
+    public static List<MaskGrid> unblockGridList = new List<MaskGrid>();
+    public static List<Vector2> usableGridList = new List<Vector2>();
+    
+    //随侍列表
+    public static ArrayList puppetList = new ArrayList();
+
+    public static List<Monster> remoteMonsterList = new List<Monster>();
+    public static List<MonsterType> monsterAppearList = new List<MonsterType>();
+    public static Dictionary<int, MonsterDistributionAttribute> distributionMap = null;
+
+    public static List<MaskGrid> maskGridList = new List<MaskGrid>();
+
+    //事件、任务列表
+    public static List<EventAttribute> eventLevelList = new List<EventAttribute>();
+    //事件监听bool列表
+    public static Dictionary<QuestEventCondType, bool> mapEventCondition = new Dictionary<QuestEventCondType, bool>();
+
+    //随机任务列表
+    public static List<RandomTask> randomTaskList = new List<RandomTask>();
+    //是否出现弹出框
+    public static bool isShowHintUI = false;
+
+    //本关挑战的怪物，在系统为怪物代理链表；这么做主要是体验要求，怪物的攻击者其实也是熊孩子而不是怪物...
+    public static List<MonsterBase> arenaMonsterList = new List<MonsterBase>();
+    //自动工作列表
+    public static ArrayList levelAutoWorkList = new ArrayList();
+    public static List<MonsterType> arenaTypeList = new List<MonsterType>();
+
+    public static Vector2 touchBeginPos;
+    public static bool isTouching;
+    public static Vector2 touchEndPos;
+    public static Portal curPortal;
+
+    //特效池
+    public static Hashtable sfxPool = new Hashtable();
+    //声音池
+    public static Hashtable soundPool = new Hashtable();
+    //无缩放声音池
+    public static Hashtable soundPoolUI = new Hashtable();
+    //bgm池
+    public static Hashtable bgmPool = new Hashtable();
+    public static Hashtable texturePool = new Hashtable();
+    public static Hashtable prefabPool = new Hashtable();
+    //道具池
+    public static Dictionary<PropType, PropAttribute> propPool = new Dictionary<PropType, PropAttribute>();
+    public static bool isDoorEnabled = false;
+    //必胜条件：一条龙收监牢
+    public static bool isSweepKillMonster = true;
+    public static bool isPropUsed = false;
+    public static ArenaAttribute arenaAttr;
+    //开启格子列表
+    public static List<Vector2> openedGridList = new List<Vector2>();
+    public static Camera mainCamera;
+    public static Camera uiCamera;
+    public static Loading loading;
+    //当前场景
+    public static SceneType curSceneType = SceneType.eMain;
+    //场景信息列表
+    public static Dictionary<SceneType, SceneInfo> sceneInfoMap = new Dictionary<SceneType, SceneInfo>();
+    //底层场景对象
+    public static GameObject preScene = null;
+
+    public static bool isNoShowBoss = false;
+    //开启阵亡提示框
+    public static bool isOpenVanishTips = false;
+    public static bool isDieByTrapEnabled = false;
+    public static bool isShowBoss = false;
+    public static bool isExist3star = false;
+
+    public static HintAttribute hintAttr = null;
+    //本地升级列表
+    public static List<UserStarsAttribute> userStarList = null;
+
+    //buff表
+    public static Dictionary<ActorBuffState, BuffInfoAttribute> buffInfoMap = new Dictionary<ActorBuffState, BuffInfoAttribute>();
+    //debuff表
+    public static Dictionary<ActorDebuffState, DebuffInfoAttribute> debuffInfoMap = new Dictionary<ActorDebuffState, DebuffInfoAttribute>();
+
+    //god表
+    public static Dictionary<GodType, GodAttribute> godMap = null;
+
+    //交互属性
+    public static InteractiveAttribute interactiveAttr = null;
+
+    //机关属性
+    public static Dictionary<TrapType, TrapAttribute> trapMap = null;
+    //附属建筑属性
+    public static Dictionary<AuxiliaryType, AuxiliaryAttribute> auxiliaryMap = null;
+    //地形属性
+    public static Dictionary<TerrainType, TerrainAttribute> terrainMap = null;
+    //图腾属性
+    public static Dictionary<TotemType, TotemAttribute> totemMap = null;
+    //玩家属性
+    public static Dictionary<CarryOverType, UserCarryOverAttribute> userCarryOverMap = null;
+    //player属性
+    public static UserPropertyAttribute userProperty = null;
+
+    //遇BOSS时停留的位置
+    public static GameObject bossPosition = null;
+
+    //英雄死亡原因
+    private static HeroDieType heroDieType = HeroDieType.eMonsterAttack;
+    //怪物死亡时的怪物脚下buff
+    private static ActorBuffState monsterTheLastBuffType = ActorBuffState.eUnknow;
+    //怪物攻击死亡时的怪物引用
+    private static UIAtlas actorAtlas = null;
+    private static string actorName = null;
+    //神死亡时的神名字
+    private static string godName = null;
+
+    //商店状态
+    public static ShopItemAttribute[] shopItems = new ShopItemAttribute[5];
+    //死亡次数
+    public static int diedCounts = 0;
+    //地图连续进段战斗次数
+    public static int levelInCounts = 0;
+    public static int levelKillCounts = 0;
+    //时空场景开启次数
+    public static int dimensionCounts = 0;
+    //当前进度
+    public static int curLvlPoint = 0;
+    //这一关是否是时空场景
+    public static bool isCurLvlByDimension = false;
+    public static DMSAttribute dmsAttr;
+    public static bool[,] gridStateMap;
+    //自动战斗对象列表（英雄、怪物）
+    public static List<Actor> autoList = new List<Actor>();
+    //事件对象列表（棋盘、气泡）
+    public static List<AffixSkillBase> eventList = new List<AffixSkillBase>();
+
+    //战斗延时
+    private static int _combatDelayCounts = 0;
+
+    public static int extraCounts = 0;
+    public static float fl_sp = 0f;
+    public static int cl_sp = 0;
+    public static int cl_breakrate = 0;
+    public static int cl_coin = 0;
+    public static int cl_skillcost = 0;
+    public static int cl_eliteSkill = 0;
+    public static int cl_type = 0;
+    public static float cl_momentum = 0f;
+    public static float equipPriceRate = 0f;
+    public static int cl_extra = 0;
+    public static int totalKillCounts = 0;
+
+    private static float musicVolumn = 1f;
+    private static float soundEffectVolumn = 1f;
+
+    public static HeroDieType GetHeroDieType()
+    {
+        return heroDieType;
+    }
+
+    public static UIAtlas GetActorAtlas()
+    {
+        return actorAtlas;
+    }
+
+    public static string GetActorName()
+    {
+        return actorName;
+    }
+
+    public static string GetGodName()
+    {
+        return godName;
+    }
+
+    public static ActorBuffState GetMonsterTheLastBuffType()
+    {
+        return monsterTheLastBuffType;
+    }
+
+    /// <summary>
+    /// Buffs are checked in order, so eExplode overrides eEliteHp2Atk when the monster has both.
+    /// With neither, the previous value stays.
+    /// </summary>
+    public static void SetHeroDieTypeByMonsterAttack(UIAtlas atlas, string name, Monster monster)
+    {
+        heroDieType = HeroDieType.eMonsterAttack;
+
+        actorAtlas = atlas;
+        actorName = name;
+
+        if (monster.hasBuff(ActorBuffState.eEliteHp2Atk))
+        {
+            SetMonsterTheLastBuffType(ActorBuffState.eEliteHp2Atk);
+        }
+
+        if (monster.hasBuff(ActorBuffState.eExplode))
+        {
+            SetMonsterTheLastBuffType(ActorBuffState.eExplode);
+        }
+    }
+
+    public static void SetMonsterTheLastBuffType(ActorBuffState state)
+    {
+        monsterTheLastBuffType = state;
+    }
+
+    public static void SetHeroDieTypeByTrap(UIAtlas atlas, string name)
+    {
+        heroDieType = HeroDieType.eTrap;
+
+        actorAtlas = atlas;
+        actorName = name;
+    }
+
+    public static void SetHeroDieTypeByLuckyCoin(UIAtlas atlas, string name)
+    {
+        heroDieType = HeroDieType.eLuckyCoin;
+
+        actorAtlas = atlas;
+        actorName = name;
+    }
+
+    public static void SetHeroDieTypeByDropMode()
+    {
+        heroDieType = HeroDieType.eDropMode;
+    }
+
+    public static void SetHeroDieTypeByGod(string name)
+    {
+        heroDieType = HeroDieType.eGod;
+
+        godName = name;
+    }
+
+    /// <summary>
+    /// Event deaths store their name in the same field as god deaths.
+    /// </summary>
+    public static void SetHeroDieTypeByEvent(string name)
+    {
+        heroDieType = HeroDieType.eEvent;
+
+        godName = name;
+    }
+
+    public static bool isChinese
+    {
+        get
+        {
+            return DevelopmentInfo.forceChinese;
+        }
+    }
+
+    public static void OnCombatDelayEnabled()
+    {
+        _combatDelayCounts += 1;
+    }
+
+    public static void SetCombatDelayCounts(int counts)
+    {
+        _combatDelayCounts = counts;
+    }
+
+    public static int GetCombatDelayCounts()
+    {
+        return _combatDelayCounts;
+    }
+
+    public static void OnCombatDelayDisabled()
+    {
+        _combatDelayCounts = 0;
+    }
+
+    /// <summary>
+    /// Combat counts as in state only when no delay steps are pending. OnCombatDelayDisabled resets
+    /// the count to zero.
+    /// </summary>
+    public static bool IsCombatInState()
+    {
+        return (GetCombatDelayCounts() == 0);
+    }
+
+    public static void WaitForGameOverUI()
+    {
+        isSweepKillMonster = true;
+    }
+
+    public static int GetDiedCounts()
+    {
+        return DataFactory.getValue("died_count", 0);
+    }
+
+    /// <summary>
+    /// The value is read and then written back plus one in DataFactory storage, not in the
+    /// diedCounts field.
+    /// </summary>
+    public static void UpdateDiedCounts()
+    {
+        int val = GetDiedCounts();
+        DataFactory.saveValue("died_count", val + 1);
+    }
+
+    /// <summary>
+    /// 清理各种记录
+    /// </summary>
+    public static void CleanBuffers()
+    {
+        levelKillCounts = 0;
+        diedCounts = 0;
+
+        monsterList.Clear();
+        remoteMonsterList.Clear();
+        MonsterBase.allList.Clear();
+
+        gridList.Clear();
+        visiableMonsterList.Clear();
+        usableGridList.Clear();
+        unblockGridList.Clear();
+        maskGridList.Clear();
+
+        GridBase.Clean();
+        randomTaskList.Clear();
+        monsterAppearList.Clear();
+        GridWork.remoteMonsterGridList.Clear();
+        GridWork.trapClearGridList.Clear();
+        isShowHintUI = false;
+
+        //虚拟怪物队列
+        arenaMonsterList.Clear();
+
+        InfoShowFactory.Clean();
+
+        openedGridList.Clear();
+
+        MaskGrid.isDestoryPalaceEnabled = false;
+
+        isOpenVanishTips = false;
+        isDieByTrapEnabled = false;
+        
+        //清空技能发射列表
+        SkillUIBase.JudgeInSkillDirection(true);
+
+        // These two run before sceneInfoMap is cleared and work on whatever autoList and eventList
+        // are currently assigned.
+        ResetAffixSkillTargetInfo();
+        ResetAffixSkillPerLevelInfo();
+
+        RandomTask.UpdateTips(string.Empty);
+
+        InteractivePool.ClearTrap();
+        ResetSkullFlags();
+        ResetEventConditionAll();
+        sceneInfoMap.Clear();
+
+        isShowBoss = false;
+        isExist3star = false;
+        puppetList.Clear();
+
+        Hero.isUseFootstep = true;
+        Portal.isEnable = true;
+        SkillUI.SetAnchorPosition();
+
+        TreasureManager.Reset();
+        CommonTooltipPanelBase.list.Clear();
+
+        MagicBottleLockAffix.refCount = 0;
+        ExitGuardAffix.refCount = 0;
+        SkillLockAffix.refCount = 0;
+        HpRestoreLockAffix.refCount = 0;
+        MpRestoreLockAffix.refCount = 0;
+        MbRestoreLockAffix.refCount = 0;
+
+        AtkAuraAffix.Reset();
+        GuardAllMonsterAffix.Reset();
+        LifeAuraAffix.Reset();
+        ArmorAllMonsterAffix.Reset();
+        ResistAuraAffix.Reset();
+        HurtAuraAffix.Reset();
+        AtkAuraExAffix.Reset();
+        MgAuraAffix.Reset();
+        MgSunderAffix.Reset();
+        HitRateDecAffix.Reset();
+        AllGridBlockAffix.isEnable = false;
+        AllGridBlockAffix.refCount = 0;
+        ExplodeAffix.explodeCount = 0;
+        HeroSuckSkill.isInSuckSkill = false;
+        MagicBltUI.isEnable = true;
+        MagicBltUI.isRestoreEnable = true;
+        
+        BackpackEquipShopPanel.isInitialed = false;
+        BackpackPropShopPanel.isInited = false;
+        BackpackSkillShopPanel.isInited = false;
+        BackpackTatooPanel.isInited = false;
+
+        BallistaAuxiliary.usedList.Clear();
+
+        // Set after the clears so the enter-display condition starts true on every new level.
+        mapEventCondition[QuestEventCondType.eIsDisplayByEnter] = true;
+    }
+
+    /// <summary>
+    /// 清理其他记录
+    /// </summary>
+    public static void WasteBuffers()
+    {
+        curSceneType = SceneType.eMain;
+        levelInCounts = 0;
+        dimensionCounts = 0;
+        curLvlPoint = 0;
+        BloodItem.Reset();
+        totalKillCounts = 0;
+
+        userLevelMap.Clear();
+        attrDataMap.Clear();
+        skillDataMap.Clear();
+        L10nMap.Clear();
+        soundPool.Clear();
+        bgmPool.Clear();
+        prefabPool.Clear();
+        texturePool.Clear();
+        soundPoolUI.Clear();
+        arenaTypeList.Clear();
+        levelAutoWorkList.Clear();
+
+        ClearEventObjects();
+        // ResetMapEventConditionMap sets every condition to false, but the later CleanBuffers call
+        // sets eIsDisplayByEnter back to true.
+        ResetMapEventConditionMap();
+        GodAttribute.curGod = null;
+
+        DMSystem.temperature = 0;
+        GameOverUI.coinBonus = 0;
+
+        CurseAffix.Reset();
+        EtchAffix.Reset();
+        WeakenAffix.Reset();
+
+        GodAttribute.betrayalCounts = 0;
+        GodAttribute.totalTattooes = 0;
+        GodAttribute.satiCounts = 0;
+
+        NpcManager.UninitPreMap();
+        SpecialSceneManager.UninitPreMap();
+
+        SubSceneManager.Reset();
+
+        OnCombatDelayDisabled();
+
+        //圣坛重置
+        InteractivePool.curAltarCount = 0;
+
+        //重置技能属性
+        HeroLifeRestoreByRateSkill.killCount = 0;
+        HeroLifeRestoreSkill.killCount = 0;
+
+        EventManager.Stop();
+
+        SubScene.generateCounts = 0;
+        SubScene.clearCounts = 0;
+
+        PropGiftSkill.Reset();
+
+        fl_sp = 0.0f;
+        cl_sp = 0;
+        cl_breakrate = 0;
+        cl_coin = 0;
+        cl_skillcost = 0;
+        cl_eliteSkill = 0;
+        cl_type = 0;
+        cl_momentum = 0.0f;
+        equipPriceRate = 0.0f;
+        cl_extra = 0;
+
+        Hero.skillCostBuff = 0;
+        PropAttribute.extraSoulCost = 0;
+
+        CleanBuffers();
+    }
+
+    /// <summary>
+    /// Loads static tables. The saved game mode is read only when isGLGame is false. An empty
+    /// string or a stash whose mode is 0 keeps the current mode.
+    /// </summary>
+    public static void Fetch()
+    {
+        if (!isGLGame)
+        {
+            GameStashInfo gameStash = null;
+
+            string readText = PlayerPrefs.GetString("GameStash");
+
+            if (readText.Length > 0)
+            {
+                gameStash = XmlWork.Convert2Obj<GameStashInfo>(readText);
+            }
+
+            if (gameStash != null
+                && gameStash.gameMode != 0)
+            {
+                mode = gameStash.gameMode;
+            }
+        }
+
+        godMap = GodAttribute.GetGodMap();
+        eventLevelList = EventAttribute.GetEventsList();
+
+        ResetMapEventConditionMap();
+
+        trapMap = TrapAttribute.GetTrapMap();
+        auxiliaryMap = AuxiliaryAttribute.GetAuxiliaryMap();
+        terrainMap = TerrainAttribute.GetTerrainMap();
+        totemMap = TotemAttribute.GetTotemMap();
+
+        // userProperty is built only once, so later calls keep the first subScene it was loaded
+        // for.
+        if (userProperty == null)
+            userProperty = UserPropertyAttribute.GetUserProperty(subScene);
+
+        // The pool is initialised only when the localisation map is empty, so repeat calls skip it
+        // after the first load.
+        if (L10nMap.Count <= 0)
+            DataFactory.initPool();
+
+        DataFactory.initSound();
+        DataFactory.initSfx();
+        DataFactory.initBGM();
+        DataFactory.initProp();
+
+        //初始化装备属性数据表
+        EquipDatabase.InitEquipData();
+
+        //初始化英雄属性数据表
+        HeroDatabase.InitHeroData();
+
+        //初始化怪物属性数据表
+        MonsterDatabase.InitMonsterData();
+
+        //初始化怪物初始属性数据表
+        MonsterDatabase.InitMonsterInitData();
+        MonsterDatabase.InitMonsterAffixData();
+        MonsterDatabase.InitMonsterDistributionData();
+    }
+    
+    /// <summary>
+    /// The eNull and eMax sentinels are never stored. Other values are inserted or overwritten.
+    /// </summary>
+    public static void mapEventConditionSet(QuestEventCondType t, bool b)
+    {
+        if (t == QuestEventCondType.eNull || t == QuestEventCondType.eMax)
+            return;
+
+        if (!mapEventCondition.ContainsKey(t))
+        {
+            mapEventCondition.Add(t, b);
+        }
+        else
+        {
+            mapEventCondition[t] = b;
+        }
+    }
+
+    public static void ResetMapEventConditionMap()
+    {
+        if (mapEventCondition == null)
+        {
+            mapEventCondition = new Dictionary<QuestEventCondType, bool>();
+        }
+
+        // Writes false for enum values 1 through 104. Values outside that range keep their old
+        // entries.
+        int start = 1;
+        int end = 105;
+        for (int i = start; i < end; i++)
+        {
+            mapEventConditionSet((QuestEventCondType)i, false);
+        }
+    }
+
+    public static void ResetEventConditionAll()
+    {
+        foreach (EventAttribute attr in eventLevelList)
+        {
+            attr.isChecked = false;
+        }
+    }
+
+    public static EventAttribute GetEventAttrByType(QuestEventType type)
+    {
+        foreach (EventAttribute attr in eventLevelList)
+        {
+            if (attr.type == type)
+            {
+                return attr;
+            }
+        }
+
+        return null;
+    }
+
+    /// <summary>
+    /// Null actors and duplicates are ignored, so each actor appears at most once.
+    /// </summary>
+    public static void AddAutoActor(Actor actor)
+    {
+        if (autoList == null || !actor || autoList.IndexOf(actor) != -1)
+            return;
+
+        autoList.Add(actor);
+    }
+
+    public static void RemoveAutoActor(Actor actor)
+    {
+        if (autoList == null || !actor)
+            return;
+
+        autoList.Remove(actor);
+    }
+
+    public static int GetAutoActorIndex(Actor actor)
+    {
+        if (autoList == null || !actor)
+            return -1;
+
+        return autoList.IndexOf(actor);
+    }
+
+    /// <summary>
+    /// Actors are split first and then put to sleep, monsters before heroes. Sleeping while
+    /// iterating autoList directly could break if OnSleep changes the list.
+    /// </summary>
+    public static void ClearAutoObjects()
+    {
+        List<Actor> arr_hero = new List<Actor>();
+        List<Actor> arr_monster = new List<Actor>();
+        for (int i = 0; i < autoList.Count; i++)
+        {
+            Actor obj = autoList[i];
+            if (obj is Hero)
+            {
+                arr_hero.Add(obj);
+            }
+            else if (obj is MonsterBase)
+            {
+                arr_monster.Add(obj);
+            }
+        }
+
+        for (int j = 0; j < arr_monster.Count; j++)
+        {
+            if (arr_monster[j] != null)
+            {
+                arr_monster[j].OnSleep();
+            }
+        }
+
+        for (int k = 0; k < arr_hero.Count; k++)
+        {
+            if (arr_hero[k] != null)
+            {
+                arr_hero[k].OnSleep();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Walks backwards so RemoveAt does not skip entries. Only actors marked isExistForever survive
+    /// a level change.
+    /// </summary>
+    public static void ResetAffixSkillTargetInfo()
+    {
+        for (int i = autoList.Count - 1; i >= 0; i--)
+        {
+            Actor obj = autoList[i];
+            if (obj && !obj.isExistForever)
+            {
+                autoList.RemoveAt(i);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Stored as AffixSkillBase. Duplicates are ignored.
+    /// </summary>
+    public static void AddEventObject(EventAffixBase affix)
+    {
+        if (eventList == null || affix == null)
+            return;
+
+        if (eventList.IndexOf((AffixSkillBase)affix) == -1)
+        {
+            eventList.Add((AffixSkillBase)affix);
+        }
+    }
+
+    public static void RemoveEventObject(EventAffixBase affix)
+    {
+        if (eventList == null || affix == null)
+            return;
+
+        eventList.Remove((AffixSkillBase)affix);
+    }
+
+    public static int GetEventObjectIndex(EventAffixBase affix)
+    {
+        if (eventList == null || affix == null)
+            return -1;
+
+        return eventList.IndexOf((AffixSkillBase)affix);
+    }
+
+    public static void ResetEventsWorkState()
+    {
+        for (int i = 0; i < eventList.Count; i++)
+        {
+            AffixSkillBase affix = eventList[i];
+            if (affix == null)
+                continue;
+
+            affix.AutoWork();
+        }
+
+        for (int j = 0; j < Hero.GetInstance().skillReleaseStateList.Count; j++)
+        {
+            Hero.GetInstance().skillReleaseStateList[j] = SkillReleaseState.eIdle;
+        }
+    }
+
+    /// <summary>
+    /// Walks backwards because RemoveTarget may take the affix out of eventList.
+    /// </summary>
+    public static void ResetAffixSkillPerLevelInfo()
+    {
+        for (int i = eventList.Count - 1; i >= 0; i--)
+        {
+            AffixSkillBase affix = eventList[i];
+            if (affix != null && affix.isClearByLevel)
+            {
+                affix.RemoveTarget();
+            }
+        }
+    }
+
+    public static void ClearEventObjects()
+    {
+        for (int i = eventList.Count - 1; i >= 0; i--)
+        {
+            AffixSkillBase affix = eventList[i];
+            if (affix != null)
+            {
+                affix.RemoveTarget();
+            }
+        }
+    }
+
+    /// <summary>
+    /// When b is true, the owner's affixes are suspended; when false, they are resumed.
+    /// </summary>
+    public static void SuspendEvent(Actor owner, bool b)
+    {
+        for (int i = eventList.Count - 1; i >= 0; i--)
+        {
+            AffixSkillBase affix = eventList[i];
+            
+            if (affix != null 
+                && (affix.owner == owner))
+            {
+                if (b)
+                {
+                    affix.Suspend();
+                }
+                else
+                {
+                    affix.Resume();
+                }
+            }
+        }
+    }
+
+    public static ArrayList GetMonsterAffixByLevel(int level)
+    {
+        ArrayList list = new ArrayList();
+
+        foreach (MonsterAffixAttribute attr in monsterAffixList)
+        {
+            if (attr != null && attr.level <= level)
+            {
+                list.Add(attr);
+            }
+        }
+
+        return list;
+    }
+
+    /// <summary>
+    /// Ignores curLvl and always returns the current column count.
+    /// </summary>
+    public static int GetMaxMonsterCounts(int curLvl)
+    {
+        return GameMacro.MaxGridColNumber;
+    }
+
+    public static int GetOtherLevelMaxMonsterCounts(int curLvl)
+    {
+        return 0;
+    }
+
+    /// <summary>
+    /// Adds each offset from dArrayByHero to the hero cell and drops cells outside the grid. For
+    /// example, hero (0,0) with offset (-1,0) is skipped.
+    /// </summary>
+    public static List<Vector2> GetUsableGridByHero(Vector2 hero)
+    {
+        List<Vector2> list = new List<Vector2>();
+
+        int x = (int)hero.x;
+        int y = (int)hero.y;
+
+        for (int i = 0; i < GameMacro.dArrayByHero.GetLength(0); ++i)
+        {
+            int _x = x + GameMacro.dArrayByHero[i, 0];
+            int _y = y + GameMacro.dArrayByHero[i, 1];
+
+            if (_x < 0 || _x >= GameMacro.MaxGridRowNumber || _y < 0 || _y >= GameMacro.MaxGridColNumber)
+                continue;
+
+            list.Add(new Vector2(_x, _y));
+        }
+
+        return list;
+    }
+
+    public static List<Vector2> GetUsableGridByMonsterInMagic(Vector2 monster)
+    {
+        List<Vector2> list = new List<Vector2>();
+
+        int x = (int)monster.x;
+        int y = (int)monster.y;
+
+        for (int i = 0; i < GameMacro.dArrayByMonsterInMagic.GetLength(0); ++i)
+        {
+            int _x = x + GameMacro.dArrayByMonsterInMagic[i, 0];
+            int _y = y + GameMacro.dArrayByMonsterInMagic[i, 1];
+
+            if (_x < 0 || _x >= GameMacro.MaxGridRowNumber || _y < 0 || _y >= GameMacro.MaxGridColNumber)
+                continue;
+
+            list.Add(new Vector2(_x, _y));
+        }
+
+        return list;
+    }
+
+    /// <summary>
+    /// Manhattan distance on truncated cell coordinates. For example, (1,2) and (4,0) give 3+2=5.
+    /// </summary>
+    public static int GetGridDistanceUseNormal(Vector2 hero, Vector2 monster)
+    {
+        int x1, x2, y1, y2;
+
+        int d = 0;
+        x1 = (int)hero.x;
+        x2 = (int)monster.x;
+        y1 = (int)hero.y;
+        y2 = (int)monster.y;
+
+        d = Mathf.Abs(x1 - x2) + Mathf.Abs(y1 - y2);
+
+        return d;
+    }
+
+    /// <summary>
+    /// Multiplies by 24*60*60*1000*10000, so one day gives 864,000,000,000, which is tick-sized
+    /// units rather than milliseconds. The float product is computed before the cast to long.
+    /// </summary>
+    public static long standardDateToMilSeconds(float days)
+    {
+        long milSecounds = (long)(days * 24 * 60 * 60 * 1000 * 10000);
+        return milSecounds;
+    }
+
+    public static void ResetGridStateMap()
+    {
+        gridStateMap = new bool[GameMacro.MaxGridRowNumber, GameMacro.MaxGridColNumber];
+    }
+
+    /// <summary>
+    /// Only flips a cell that is still false, so a set cell stays set until ResetSkullFlags. Throws
+    /// if gridStateMap is null.
+    /// </summary>
+    public static void UpdateGridStateAtPosition(Vector2 position, bool state = true)
+    {
+        if (gridStateMap[(int)position.x, (int)position.y] == false)
+        {
+            gridStateMap[(int)position.x, (int)position.y] = state;
+        }
+    }
+
+    public static int GetUsedGridCounts()
+    {
+        int counts = 0;
+        foreach (bool state in gridStateMap)
+        {
+            if (state == true)
+            {
+                counts += 1;
+            }
+        }
+        return counts;
+    }
+
+    /// <summary>
+    /// The null check allows calls before ResetGridStateMap has run.
+    /// </summary>
+    public static void ResetSkullFlags()
+    {
+        if (gridStateMap == null)
+            return;
+
+        for (int i = 0; i < GameMacro.MaxGridRowNumber; i++)
+        {
+            for (int j = 0; j < GameMacro.MaxGridColNumber; j++)
+            {
+                gridStateMap[i, j] = false;
+            }
+        }
+    }
+
+    public static SceneInfo CreateSceneInfo(SceneType t, GameObject so = null)
+    {
+        SceneInfo info = new SceneInfo();
+        info.stack = new SceneStack();
+
+        info.scene = so;
+        info.type = t;
+
+        sceneInfoMap[t] = info;
+
+        return info;
+    }
+
+    /// <summary>
+    /// Lookup creates and registers a fresh entry with no scene object when none exists.
+    /// </summary>
+    public static SceneInfo GetSceneInfo(SceneType t)
+    {
+        return HasSceneInfo(t) ? sceneInfoMap[t] : CreateSceneInfo(t);
+    }
+
+    public static bool HasSceneInfo(SceneType t)
+    {
+        return sceneInfoMap.ContainsKey(t);
+    }
+
+    /// <summary>
+    /// The order matters. The outgoing scene is saved first, then the next scene is loaded, and
+    /// only then is curSceneType changed. GetSceneInfo(curSceneType) must still name the scene
+    /// being left.
+    /// </summary>
+    public static void ShiftSceneProcedure(SceneType type)
+    {
+        SkillUI.JudgeSkillUIButtonEnabled();
+
+        SceneInfo cur = GetSceneInfo(curSceneType);
+        UpdateStackToGlobal(cur.stack);
+        // preScene holds the scene object currently shown. It is stored into the outgoing entry
+        // before being replaced with the next scene's object.
+        cur.scene = preScene;
+
+        // Visible monsters toggle their info display before their list is swapped out. The loop
+        // runs backwards in case the toggle removes entries.
+        for (int i = visiableMonsterList.Count - 1; i >= 0; i--)
+        {
+            Monster monster = (Monster)visiableMonsterList[i];
+            if (monster != null && monster.isVisiable())
+            {
+                monster.ShowOrHideMonsterInfo();
+            }
+        }
+
+        SceneInfo next = GetSceneInfo(type);
+        UpdateGlobalToStack(next.stack);
+        preScene = next.scene;
+
+        curSceneType = type;
+        SkillUI.SetAnchorPosition();
+
+        MaskControl.instance.Flush();
+        // autoList has just been replaced by the next scene's list, so the hero is added again.
+        // AddAutoActor ignores duplicates.
+        AddAutoActor(Hero.GetInstance());
+    }
+
+    /// <summary>
+    /// Saves the live globals into the scene's stack by reference. The globals keep pointing at the
+    /// same lists, so UpdateGlobalToStack has to swap in the other scene's lists afterwards.
+    /// </summary>
+    protected static void UpdateStackToGlobal(SceneStack stack)
+    {
+        stack.monsterList = monsterList;
+        stack.gridList = gridList;
+        stack.visiableMonsterList = visiableMonsterList;
+        stack.unblockGridList = unblockGridList;
+        stack.usableGridList = usableGridList;
+        stack.puppetList = puppetList;
+        stack.remoteMonsterList = remoteMonsterList;
+        stack.monsterAppearList = monsterAppearList;
+        stack.arenaMonsterList = arenaMonsterList;
+        stack.levelAutoWorkList = levelAutoWorkList;
+        stack.openedGridList = openedGridList;
+        stack.skullInfo = gridStateMap;
+        stack.autoList = autoList;
+        stack.eventList = eventList;
+        
+        stack.gridUsedList = GridBase.gridUsedMap;
+        stack.gridEdgeUsedList = GridBase.gridEdgeUsedMap;
+        stack.remoteMonsterGridList = GridWork.remoteMonsterGridList;
+        stack.trapClearGridList = GridWork.trapClearGridList;
+        stack.remoteMonsterListBase = MonsterBase.allList;
+        stack.curMonsterCount = MonsterBase.curMonsterCount;
+        MonsterBase.isChanged = true;
+        Hero.isUseFootstep = true;
+        stack.gridRows = GameMacro.MaxGridRowNumber;
+        stack.gridCols = GameMacro.MaxGridColNumber;
+
+        stack.topList = WallFactory.topList;
+        stack.bottomList = WallFactory.bottomList;
+        stack.leftList = WallFactory.leftList;
+        stack.rightList = WallFactory.rightList;
+        stack.leftTop = WallFactory.leftTop;
+        stack.leftBottom = WallFactory.leftBottom;
+        stack.rightTop = WallFactory.rightTop;
+        stack.leftBottom = WallFactory.leftBottom;
+
+        stack.doneTexture = MaskControl.instance.doneTexture;
+        stack.maskMatrix = MaskControl.instance.maskMatrix;
+
+        stack.armorAllMonsterRefCount = ArmorAllMonsterAffix.refCount;
+        stack.atkAuraRefCount = AtkAuraAffix.refCount;
+        stack.exitGuardRefCount = ExitGuardAffix.refCount;
+        stack.guardAllMonsterRefCount = GuardAllMonsterAffix.refCount;
+        stack.hitRateDecRefCount = HitRateDecAffix.refCount;
+        stack.hpRestoreLockRefCount = HpRestoreLockAffix.refCount;
+        stack.hurtAuraRefCount = HurtAuraAffix.refCount;
+        stack.lifeAuraRefCount = LifeAuraAffix.refCount;
+        stack.magicBottleLockRefCount = MagicBottleLockAffix.refCount;
+        stack.mbRestoreLockRefCount = MbRestoreLockAffix.refCount;
+        stack.mgAuraRefCount = MgAuraAffix.refCount;
+        stack.mgSunderRefCount = MgSunderAffix.refCount;
+        stack.isLockAllGrids = AllGridBlockAffix.isEnable;
+        stack.mpRestoreLockRefCount = MpRestoreLockAffix.refCount;
+        stack.resistAuraRefCount = ResistAuraAffix.refCount;
+        stack.skillLockRefCount = SkillLockAffix.refCount;
+
+        stack.curSpecialScene = SpecialSceneManager.curSpecialScene;
+    }
+
+    /// <summary>
+    /// Restores the saved scene state. The lists are reassigned, not copied, so the stack and the
+    /// globals share the same objects until the next shift.
+    /// </summary>
+    protected static void UpdateGlobalToStack(SceneStack stack)
+    {
+        monsterList = stack.monsterList;
+        gridList = stack.gridList;
+        visiableMonsterList = stack.visiableMonsterList;
+        unblockGridList = stack.unblockGridList;
+        usableGridList = stack.usableGridList;
+        puppetList = stack.puppetList;
+        remoteMonsterList = stack.remoteMonsterList;
+        monsterAppearList = stack.monsterAppearList;
+        arenaMonsterList = stack.arenaMonsterList;
+        levelAutoWorkList = stack.levelAutoWorkList;
+        openedGridList = stack.openedGridList;
+        gridStateMap = stack.skullInfo;
+        autoList = stack.autoList;
+        eventList = stack.eventList;
+        
+        // A null saved value leaves the current static in place, so a stack saved before these
+        // fields existed does not wipe the live grid maps.
+        if (stack.gridUsedList != null)
+            GridBase.gridUsedMap = stack.gridUsedList;
+
+        if (stack.gridEdgeUsedList != null)
+            GridBase.gridEdgeUsedMap = stack.gridEdgeUsedList;
+
+        if (stack.remoteMonsterGridList != null)
+            GridWork.remoteMonsterGridList = stack.remoteMonsterGridList;
+
+        if (stack.trapClearGridList != null)
+            GridWork.trapClearGridList = stack.trapClearGridList;
+
+        MonsterBase.allList = stack.remoteMonsterListBase;
+        MonsterBase.curMonsterCount = stack.curMonsterCount;
+        MonsterBase.isChanged = true;
+        Hero.isUseFootstep = true;
+        // Grid size is restored from the stack, so grid bounds checks after a shift use the target
+        // scene's dimensions.
+        GameMacro.MaxGridRowNumber = stack.gridRows;
+        GameMacro.MaxGridColNumber = stack.gridCols;
+        WallFactory.topList = stack.topList;
+        WallFactory.bottomList = stack.bottomList;
+        WallFactory.leftList = stack.leftList;
+        WallFactory.rightList = stack.rightList;
+        WallFactory.leftTop = stack.leftTop;
+        WallFactory.leftBottom = stack.leftBottom;
+        WallFactory.rightTop = stack.rightTop;
+        WallFactory.leftBottom = stack.leftBottom;
+
+        if (stack.doneTexture != null)
+            MaskControl.instance.doneTexture = stack.doneTexture;
+
+        if (stack.maskMatrix != null)
+            MaskControl.instance.maskMatrix = stack.maskMatrix;
+
+        ArmorAllMonsterAffix.refCount = stack.armorAllMonsterRefCount;
+        AtkAuraAffix.refCount = stack.atkAuraRefCount;
+        // Some affixes are restored through Flush and others by direct assignment. Keep each affix
+        // on the same path that CleanBuffers and UpdateStackToGlobal use for it.
+        ExitGuardAffix.Flush(stack.exitGuardRefCount);
+        GuardAllMonsterAffix.refCount = stack.guardAllMonsterRefCount;
+        HitRateDecAffix.Flush(stack.hitRateDecRefCount);
+        HpRestoreLockAffix.Flush(stack.hpRestoreLockRefCount);
+        HurtAuraAffix.refCount = stack.hurtAuraRefCount;
+        LifeAuraAffix.refCount = stack.lifeAuraRefCount;
+        MagicBottleLockAffix.Flush(stack.magicBottleLockRefCount);
+        MbRestoreLockAffix.Flush(stack.mbRestoreLockRefCount);
+        MgAuraAffix.refCount = stack.mgAuraRefCount;
+        MgSunderAffix.refCount = stack.mgSunderRefCount;
+        MpRestoreLockAffix.Flush(stack.mpRestoreLockRefCount);
+        ResistAuraAffix.refCount = stack.resistAuraRefCount;
+        SkillLockAffix.Flush(stack.skillLockRefCount);
+        AllGridBlockAffix.isEnable = stack.isLockAllGrids;
+        // The lock flag is restored, but its reference count always restarts at zero.
+        AllGridBlockAffix.refCount = 0;
+
+        SpecialSceneManager.curSpecialScene = stack.curSpecialScene;
+    }
+
+    public static DirectionalSkillLayer GetCurrentSkillLayerScript()
+    {
+        GameObject battleLayer21 = GetCurrentTarget("battleLayer21");
+        return battleLayer21.GetComponent<DirectionalSkillLayer>();
+    }
+
+    /// <summary>
+    /// The skill layer is consulted only while the combat delay count is above zero.
+    /// </summary>
+    public static bool IsSkillLayerActiving()
+    {
+        if (GetCombatDelayCounts() > 0)
+        {
+            DirectionalSkillLayer script = GetCurrentSkillLayerScript();
+            if (script == null)
+                return false;
+
+            return script.IsSkillLayerActiving();
+        }
+
+        return false;
+    }
+
+    public static void CancelSelectedState()
+    {
+        DirectionalSkillLayer script = GetCurrentSkillLayerScript();
+        if (script != null)
+        {
+            if (script.GetCurrentType() == DirectionLayerSkillType.eProp)
+            {
+                PropUI.ClearSelectProp();
+            }
+            else if (script.GetCurrentType() == DirectionLayerSkillType.eSkill)
+            {
+                SkillUI.CancelSelectedSkill();
+            }
+        }
+    }
+
+    /// <summary>
+    /// 拿取当前场景中指定名称的物体
+    /// 返回值可能为空
+    /// </summary>
+    /// <returns>The current target index.</returns>
+    /// <param name="name">Name.</param>
+    public static GameObject GetCurrentTarget(string name)
+    {
+        FieldInfo fieldInfo = null;
+        MonoBehaviour script = null;
+
+        switch (curSceneType)
+        {
+            case SceneType.eMain:
+                {
+                    script = Singleton2Mono<DiabloScene>.GetInstance();
+                }
+                break;
+            case SceneType.eSubCommon:
+                {
+                    script = Singleton2Mono<SubScene>.GetInstance();
+                }
+                break;
+            case SceneType.eSubCarnival:
+                {
+                    script = Singleton2Mono<CarnivalScene>.GetInstance();
+                }
+                break;
+            case SceneType.eSubArena:
+                {
+                    script = Singleton2Mono<ArenaScene>.GetInstance();
+                }
+                break;
+            case SceneType.eTutorial:
+                {
+                    script = Singleton2Mono<TutorialScene>.GetInstance();
+                }
+                break;
+        }
+
+        fieldInfo = script.GetType().GetField(name, BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance);
+        if (fieldInfo == null)
+            return null;
+
+        Transform tf = fieldInfo.GetValue(script) as Transform;
+        if (tf == null)
+            return null;
+
+        return tf.gameObject;
+    }
+
+    /// <summary>
+    /// 获取当前怪物中的英雄怪总计
+    /// </summary>
+    /// <returns>The elite count.</returns>
+    public static int CountVisiableEliteMonster()
+    {
+        // Counts every elite in monsterList, whether visible or not.
+        int counts = 0;
+
+        foreach (Monster monster in monsterList)
+        {
+            if (monster.monsterLvlType == MonsterLevelType.eElite)
+            {
+                counts += 1;
+            }
+        }
+
+        return counts;
+    }
+
+    public static string GetUIRootPath(string fileName)
+    {
+        string path = "UI/" + fileName;
+        return path;
+    }
+
+    public static string GetUIRootPrefabPath(string fileName)
+    {
+        string path = "UI/root_prefab/" + fileName;
+        return path;
+    }
+
+    public static string GetBattlePath(string fileName)
+    {
+        var path = "Battle/" + fileName;
+        return path;
+    }
+
+    public static string GetParticlePath(string fileName)
+    {
+        StringBuilder sb = new StringBuilder("Animations/Particle/");
+        sb.Append(fileName);
+        return sb.ToString();
+    }
+
+    public static string GetSheetPath(string fileName)
+    {
+        StringBuilder sb = new StringBuilder("Animations/Sprite_Sheet/");
+        sb.Append(fileName);
+        return sb.ToString();
+    }
+
+    public static string GetSfxPath(string fileName)
+    {
+        return GetParticlePath(fileName);
+    }
+
+    public static string GetFontPath(string fileName)
+    {
+        StringBuilder sb = new StringBuilder("Fonts/");
+        sb.Append(fileName);
+        return sb.ToString();
+    }
+
+    public static string GetSoundPath(string fileName)
+    {
+        StringBuilder sb = new StringBuilder("Sound/Source/soundfx/");
+        sb.Append(fileName);
+        return sb.ToString();
+    }
+
+    public static string GetBGMPath(string fileName)
+    {
+        StringBuilder sb = new StringBuilder("Sound/Source/bg/");
+        sb.Append(fileName);
+        return sb.ToString();
+    }
+
+    public static string GetPropPath(string fileName)
+    {
+        StringBuilder sb = new StringBuilder("Sound/Source/props/");
+        sb.Append(fileName);
+        return sb.ToString();
+    }
+
+    public static string GetMapRootPath(int level)
+    {
+        // The level number is zero-padded to three digits. For example, 7 gives
+        // "Maps/map_007_collection".
+        string str = "Maps/map_" + string.Format("{0:D3}", level) + "_collection";
+        return str;
+    }
+
+    public static string GetMonsterPath(string fileName)
+    {
+        StringBuilder sb = new StringBuilder("Sound/Source/monster/");
+        sb.Append(fileName);
+        return sb.ToString();
+    }
+
+    public static Monster GetPetrochemicalFlaiedMonster()
+    {
+        for (int i = 0; i < eventList.Count; i++)
+        {
+            HpRestoreLockAffix script = eventList[i] as HpRestoreLockAffix;
+            if (script != null)
+            {
+                //怪物已经被石化后就不能继续方程式
+                if (script.owner.hasBuff(ActorDebuffState.ePetrochemical))
+                    continue;
+
+                return script.owner as Monster;
+            }
+        }
+
+        return null;
+    }
+
+    public static Monster GetHpDependMonster(MonsterBase exclude)
+    {
+        for (int i = 0; i < eventList.Count; i++)
+        {
+            MpRestoreLockAffix script = eventList[i] as MpRestoreLockAffix;
+            if (script != null)
+            {
+                if (exclude == script.owner)
+                    continue;
+
+                //怪物已经被石化后就不能继续方程式
+                if (script.owner.hasBuff(ActorDebuffState.ePetrochemical))
+                    continue;
+
+                return script.owner as Monster;
+            }
+        }
+
+        return null;
+    }
+
+    public static Monster GetMpDependMonster(MonsterBase exclude)
+    {
+        for (int i = 0; i < eventList.Count; i++)
+        {
+            MbRestoreLockAffix script = eventList[i] as MbRestoreLockAffix;
+            if (script != null)
+            {
+                if (exclude == script.owner)
+                    continue;
+
+                //怪物已经被石化后就不能继续方程式
+                if (script.owner.hasBuff(ActorDebuffState.ePetrochemical))
+                    continue;
+
+                return script.owner as Monster;
+            }
+        }
+
+        return null;
+    }
+
+    /// <summary>
+    /// Values not listed fall to default and count as not met.
+    /// </summary>
+    public static bool TestConditionIsTrue(SceneStarCondition condition)
+    {
+        switch (condition)
+        {
+            case SceneStarCondition.eUnGetable:
+                {
+                    return false;
+                }
+            case SceneStarCondition.eReach:
+                {
+                    return true;
+                }
+            case SceneStarCondition.eKillAllMonsterBefore:
+                {
+                    return isSweepKillMonster;
+                }
+            case SceneStarCondition.eDoNotUseRelive:
+                {
+                    Hero hero = Hero.GetInstance();
+                    return (!hero.hasRelive());
+                }
+            case SceneStarCondition.eKillAllMonsterAndDoNotUseProp:
+                {
+                    return (isSweepKillMonster && !isPropUsed);
+                }
+            case SceneStarCondition.eKillAllMonsterAndDoNotUseRelive:
+                {
+                    Hero hero = Hero.GetInstance();
+                    return (isSweepKillMonster && !hero.hasRelive());
+                }
+            case SceneStarCondition.eKillCurrentBoss:
+                {
+                    // Needs the boss shown, a three-star flag and all monsters killed.
+                    return (isShowBoss && isExist3star && isSweepKillMonster);
+                }
+            case SceneStarCondition.eNone:
+                {
+                    return true;
+                }
+            default:
+                {
+                    return false;
+                }
+        }
+    }
+
+    /// <summary>
+    /// The order matters. The hero acts, progress is saved, user data is stored, and then the
+    /// autosave writes it all.
+    /// </summary>
+    public static void ApplyAction()
+    {
+        Hero.GetInstance().AutoWork();
+
+        UpdateCurLvlPoint();
+
+        //角色信息存储
+        UserDatabase.StoreUserData();
+
+        //保存
+        DbManagerEx.GetInstance().AutoSave();
+    }
+
+    /// <summary>
+    /// Tutorial progress is never saved. A dead hero has its level point reset and its pause flag
+    /// cleared.
+    /// </summary>
+    public static void UpdateCurLvlPoint()
+    {
+        if (curSceneType == SceneType.eTutorial)
+            return;
+
+        HeroDatabase.SaveHeroData(Hero.GetInstance());
+
+        //开始存储信息
+        userProperty.SaveData(null, null);
+
+        if (Hero.GetInstance().state != ActorState.eDied)
+        {
+            Hero.GetInstance().OnArrivedAtNextLevel();
+        }
+        else
+        {
+            Hero.ResetCurLvlPoint();
+
+            PlayerPrefs.SetInt("GamePause", 0);
+
+            UserPlayInfoAttribute.UpdateCurrentLvl(GameData.subScene, 0);
+        }
+    }
+
+    public static List<PropType> GetOriginPropTypes()
+    {
+        List<PropType> list = new List<PropType>();
+
+        string record = PlayerPrefs.GetString("OriginPropTypes");
+        if (!string.IsNullOrEmpty(record))
+        {
+            string[] strArr = record.Split(',');
+            foreach (string str in strArr)
+            {
+                if (string.IsNullOrEmpty(str))
+                    continue;
+
+                // Enum.Parse throws on a name that is not in PropType. Empty pieces, such as those
+                // from a trailing comma, are skipped first.
+                PropType type = (PropType)System.Enum.Parse(typeof(PropType), str);
+                list.Add(type);
+            }
+        }
+
+        return list;
+    }
+
+    public static GodType GetOriginGodType()
+    {
+        string record = PlayerPrefs.GetString("OriginGodType");
+        if (string.IsNullOrEmpty(record))
+            return GodType.eUnkonw;
+
+        GodType god = (GodType)System.Enum.Parse(typeof(GodType), record);
+        return god;
+    }
+
+    public static void SetOriginGodType(GodType type)
+    {
+        PlayerPrefs.SetString("OriginGodType", type.ToString());    
+    }
+
+    public static Monster GetBossMonster()
+    {
+        foreach (Monster monster in visiableMonsterList)
+        {
+            if (monster.monsterLvlType == MonsterLevelType.eBoss)
+            {
+                return monster;
+            }
+        }
+
+        return null;
+    }
+
+    /// <summary>
+    /// True only in normal mode on the main scene with exactly 19 combat delay steps.
+    /// </summary>
+    public static bool IsThisMainSceneShowPressGuide()
+    {
+        return (mode == GameMode.eNormal
+            && curSceneType == SceneType.eMain
+            && GetCombatDelayCounts() == 19);
+    }
+
+    /// <summary>
+    /// By default this returns the cached value. Passing true reads the saved setting, which
+    /// defaults to 1.
+    /// </summary>
+    public static float GetMusic(bool isMusic = false)
+    {
+        if (isMusic == false)
+            return musicVolumn;
+
+        return PlayerPrefs.GetFloat("MusicVolume", 1);
+    }
+
+    public static void SetMusic(float value)
+    {
+        PlayerPrefs.SetFloat("MusicVolume", value);
+        musicVolumn = value;
+    }
+
+    public static float GetSoundEffect(bool isUseSave = false)
+    {
+        if (isUseSave == true)
+            return PlayerPrefs.GetFloat("SoundEffectVolume", 1);
+        
+        return soundEffectVolumn;
+    }
+
+    public static void SetSoundEffect(float value)
+    {
+        PlayerPrefs.SetFloat("SoundEffectVolume", value);
+        soundEffectVolumn = value;
+    }
+
+    /// <summary>
+    /// Only shop types not yet generated can be added, each with probabilityFactor odds (0.5 by
+    /// default). The matching shop panel is flagged for rebuild.
+    /// </summary>
+    protected static void UpdateBonusList(ShopType shopType, BonusType bonusType,
+        ref List<BonusAttribute> list,
+        float probabilityFactor = 0.5f)
+    {
+        if (NpcManager.generatedShopList.IndexOf(shopType) == -1
+            && CommonUtils.isOccured(probabilityFactor))
+        {
+            switch (shopType)
+            {
+                case ShopType.eEquipShop:
+                    {
+                        //刷新装备店
+                        BackpackEquipShopPanel.isInitialed = false;
+                    }
+                    break;
+                case ShopType.ePropShop:
+                    {
+                        //刷新道具店
+                        BackpackPropShopPanel.isInited = false;
+                    }
+                    break;
+                case ShopType.eSkillShop:
+                    {
+                        //刷新技能店
+                        BackpackSkillShopPanel.isInited = false;
+                    }
+                    break;
+            }
+
+            BonusAttribute attr = new BonusAttribute();
+            attr.type = bonusType;
+            list.Add(attr);
+        }
+    }
+
+    /// <summary>
+    /// Builds up to three rewards. Shop slots come first, then a 5% rune stone, then picks without
+    /// repeats from HP, MP and coin.
+    /// </summary>
+    public static List<BonusAttribute> GetBonusAttrList()
+    {
+        int maxCounts = 3;
+        List<BonusAttribute> list = new List<BonusAttribute>();
+
+        //被动
+        if (SkillUI.instance != null)
+        {
+            UpdateBonusList(ShopType.eSkillShop, BonusType.eSkillShop, ref list);
+        }
+
+        UpdateBonusList(ShopType.ePropShop, BonusType.ePropShop, ref list);
+        UpdateBonusList(ShopType.eEquipShop, BonusType.eEquipShop, ref list);
+
+        if (list.Count == maxCounts)
+        {
+            return list;
+        }
+
+        int counts = maxCounts - list.Count;
+
+        if (CommonUtils.isOccured(0.05f))
+        {
+            BonusAttribute attr = new BonusAttribute();
+            attr.type = BonusType.eRuneStone;
+            attr.val = 1;
+            list.Add(attr);
+
+            counts -= 1;
+
+            if (counts == 0)
+            {
+                return list;
+            }
+        }
+
+        List<BonusAttribute> arr = new List<BonusAttribute>();
+        BonusAttribute hpAttr = new BonusAttribute();
+        hpAttr.type = BonusType.eHp;
+        // For example, max HP 95 gives ceil(19.0)=19 and max MP 10 gives ceil(2.5)=3.
+        hpAttr.val = Mathf.CeilToInt(Hero.GetInstance().curMaxHp * 0.2f);
+        arr.Add(hpAttr);
+        BonusAttribute mpAttr = new BonusAttribute();
+        mpAttr.type = BonusType.eMp;
+        mpAttr.val = Mathf.CeilToInt(Hero.GetInstance().curMaxMp * 0.25f);
+        arr.Add(mpAttr);
+        BonusAttribute coinAttr = new BonusAttribute();
+        coinAttr.type = BonusType.eCoin;
+        coinAttr.val = 10 + GameData.curLvlPoint;
+        arr.Add(coinAttr);
+
+        // counts is at most 3 and arr holds three entries, so every pick finds a remaining entry.
+        // Removing each pick prevents duplicates.
+        for (int i = 0; i < counts; i++)
+        {
+            int sel = UnityEngine.Random.Range(0, arr.Count);
+
+            BonusAttribute attr = arr[sel];
+            list.Add(attr);
+
+            arr.Remove(attr);
+        }
+
+        return list;
+    }
+
+    public static int GetTotalPetrochemicalMonsterCounts()
+    {
+        int counts = 0;
+
+        foreach (Monster monster in visiableMonsterList)
+        {
+            if (monster.state != ActorState.eDied
+                && monster.hasBuff(ActorDebuffState.ePetrochemical))
+            {
+                counts += 1;
+            }
+        }
+
+        return counts;
+    }
+
+    public static bool isSkipCartoon
+    {
+        get
+        {
+            // Any non-empty stored value means the cartoon was already seen. Setting false deletes
+            // the key.
+            string log = PlayerPrefs.GetString("cartoon_showed", null);
+            return !string.IsNullOrEmpty(log);
+        }
+        set
+        {
+            if (value)
+            {
+                PlayerPrefs.SetString("cartoon_showed", "true");
+            }
+            else
+            {
+                PlayerPrefs.DeleteKey("cartoon_showed");
+            }
+        }
+    }
+
+    public static bool isSkipTutorialForce
+    {
+        get
+        {
+            string log = PlayerPrefs.GetString("tutorial_force_showed", null);
+            return !string.IsNullOrEmpty(log);
+        }
+        set
+        {
+            if (value)
+            {
+                PlayerPrefs.SetString("tutorial_force_showed", "true");
+            }
+            else
+            {
+                PlayerPrefs.DeleteKey("tutorial_force_showed");
+            }
+        }
+    }
+
+    public static List<Monster> GetCanUseListenMonster()
+    {
+        List<Monster> arr = new List<Monster>();
+
+        foreach (Monster monster in visiableMonsterList)
+        {
+            if (!monster.hasBuff(ActorDebuffState.ePetrochemical))
+            {
+                arr.Add(monster);
+            }
+        }
+
+        return arr;
+    }
+
+    public static int curMaxLvlPoint
+    {
+        get
+        {
+            return PlayerPrefs.GetInt("MaxPastLevel", 0);
+        }
+        // The setter only raises the stored maximum. Lower values are ignored.
+        set
+        {
+            if (curMaxLvlPoint < value)
+            {
+                PlayerPrefs.SetInt("MaxPastLevel", value);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Applies the discount rate and floors the result, clamping through CommonUtils.Clamp. For
+    /// example, 10 at a 0.25 rate gives floor(7.5)=7.
+    /// </summary>
+    public static int EquipCostConvert(int orgVal)
+    {
+        Debug.Log("equip init price => " + orgVal);
+
+        orgVal = Mathf.FloorToInt(orgVal * (1 - equipPriceRate));
+        CommonUtils.Clamp(ref orgVal, 1);
+
+        if (orgVal == 1)
+        {
+            Debug.Log("equip off price => " + orgVal);
+        }
+
+        return orgVal;
+    }
+}

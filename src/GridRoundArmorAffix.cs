@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// 回合结束，恢复一定量防御.
+/// </summary>
+public class GridRoundArmorAffix : GridTurnOverAffixBase
+{
+    public GridRoundArmorAffix()
+        : base()
+    {
+        isTargetSelf = true;
+    }
+
+    public override bool AutoWork()
+    {
+        if (!base.AutoWork())
+        {
+            return false;
+        }
+
+        // Writes to Hero.Instance directly rather than target, so it only ever affects the hero.
+        if (!isSuspend)
+        {
+            Hero.Instance.SpriteArmorDef((int)affectVal);
+        }
+
+        UnityEngine.Debug.Log("GridRoundMpAffix " + "trigger!");
+
+        return true;
+    }
+}

@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+//翻两倍
+public class GridRoundTwiceAffix : GridRoundAffixBase 
+{
+    public GridRoundTwiceAffix()
+    {
+    }
+
+    public override bool AutoWork()
+    {
+        // Skips the base check used by the other grid effects. Only the current grid and
+        // suspension are tested.
+        if (null == GridRoundAffixBase.currentGrid || isSuspend)
+        {
+            return false;
+        }
+
+        int num = this.attr.targetNum;
+        List<MaskGrid> proto = GameData.allLandGridList;
+        List<MaskGrid> landtemp = null;
+        // With no more land grids than targetNum, every grid is turned.
+        if (proto.Count <= num)
+        {
+            landtemp = proto;
+        }
+        else
+        {
+            // Picks up to targetNum random grids without repeats.
+            landtemp = new List<MaskGrid>();
+            //随机几个数
+            for (int i = 0; i < num; i++)
+            {
+                //随机一个
+                int n = UnityEngine.Random.Range(0, proto.Count);
+                MaskGrid grid = proto[n];
+                // A null entry is skipped without a retry, so fewer than targetNum grids may be
+                // picked.
+                if (null != grid)
+                {
+                    landtemp.Add(grid);
+                    // Removes from GameData.allLandGridList itself, not a copy, so picked grids
+                    // leave the shared list.
+                    proto.Remove(grid);
+                }
+            }
+        }
+        
+        for (int i = 0; i < landtemp.Count; i++)
+        {
+            MaskGrid grid = landtemp[i];
+            grid.TurnOverAround();            
+        }
+        
+        Debug.Log("GridRoundTwiceAffix trigger!");
+        return true;
+    }
+
+}

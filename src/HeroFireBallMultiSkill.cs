@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class HeroFireBallMultiSkill : SkillBase
+{
+    public HeroFireBallMultiSkill()
+    {
+        needRepeat = true;
+    }
+
+    public override void SetTarget(Actor actor)
+    {
+        base.SetTarget(actor);
+
+        if (CheckIsTrigger() && !isWorking)
+        {
+            // Half the current main-hand weapon value, rounded up.
+            int bltVal = Mathf.CeilToInt(Hero.getInstance().getCurWeaponVal(EquipSlot.eMainHand) * 0.5f);
+            int num = 1;
+
+            // Volley size: 8 with about 8% chance, 4 with 12%, 2 with 20%, otherwise 1.
+            float rate = UnityEngine.Random.Range(0.0F, 1.0F);
+            if (rate >= 0 && rate <= 0.08F)
+                num = 8;
+            else if (rate > 0.08F && rate <= 0.20F)
+                num = 4;
+            else if (rate > 0.20F && rate <= 0.40F)
+                num = 2;
+
+            SkillFxManager.ShowFireBall(owner, target, num, bltVal);
+        }
+    }
+}

@@ -1,0 +1,19 @@
+public class HeroFireBallSkill : SkillBase
+{
+    public HeroFireBallSkill()
+    {
+        needRepeat = true;
+    }
+
+    public override void SetTarget(Actor actor)
+    {
+        base.SetTarget(actor);
+
+        if (CheckIsTrigger() && !isWorking)
+        {
+            // Damage is the main-hand weapon value plus the hero's intelligence.
+            int bltVal = Hero.getInstance().getWeaponVal(EquipSlot.eMainHand) + (Hero.getInstance() as Actor).actorProp.intelligence;
+            SkillFxManager.ShowFireBall(owner, target, 1, bltVal);
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class HeroHealSkill : SkillBase
+{
+    protected float hurtRatePlus;
+
+    public HeroHealSkill()
+    {
+        needRepeat = true;
+        isAutoSkill = true;
+        isSingleTarget = true;
+    }
+
+    protected override bool Init()
+    {
+        if (!base.Init())
+            return false;
+
+        DoWork();
+
+        return true;
+    }
+
+    public override bool DoWork()
+    {
+        if (CheckIsTrigger() && !isWorking)
+        {
+            // Heals 10% of max blood plus twice stamina, rounded up: 200 max and 15 stamina give
+            // 50.
+            int staminaVal = Mathf.CeilToInt(target.MaxBlood * 0.1f + target.GetActorAttribute(AttrOperateAction.eGetAll).stamina * 2f);
+
+            target.addHpVal(staminaVal);
+            SkillFxManager.ShowHealFx();
+
+            isWorking = true;
+        }
+
+        return true;
+    }
+}

@@ -1,0 +1,23 @@
+//命中
+public class HitRateAffix : AttributeAffixBase
+{
+    public HitRateAffix(bool autoRefresh = false)
+    {
+        this.autoRefresh = autoRefresh;
+    }
+
+    protected override void SetEffect(float val)
+    {
+        if (null != this.target)
+        {
+            BaseAttribute at = new BaseAttribute();
+            // Only extAttr.hitRate is set on a fresh attribute, so ChangeAttr receives just this
+            // delta.
+            at.extAttr.hitRate = val;
+            this.target.ChangeAttr(at, this.autoRefresh);
+
+            UnityEngine.Debug.Log("HitRateAffix trigger!");
+        }
+    }
+
+}

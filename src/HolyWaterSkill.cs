@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class HolyWaterSkill : PropSkillBase {
+
+	public HolyWaterSkill()
+    {
+        isTargetSelf = true;
+    }
+
+    /// <summary>
+    /// The shared DebuffAntiSkill protects for effectVal rounds, and the affix and poison effects
+    /// already applied are cleared right away.
+    /// </summary>
+    protected static DebuffAntiSkill root = new DebuffAntiSkill();
+    public override bool DoWork()
+    {
+        base.DoWork();
+        if(target != null && target.state != ActorState.eDied)
+        {
+            SkillBaseAttribute skillAttr = new SkillBaseAttribute();
+            skillAttr.mpCost = 0;
+            skillAttr.round = (int)attr.effectVal;
+            root.abn = true;
+            root.abt = false;
+            root.acc(skillAttr);
+            root.acc(Hero.bdh());
+            root.SetTarget(target);
+            CurseAffix.Cleaner();
+            EtchAffix.Cleaner();
+            WeakenAffix.Cleaner();
+            MPosionSkill.ForceUninit();
+            SkillFxManager.qi();
+            return true;
+        }
+        return false;
+    }
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// 生命加成提升. 
+/// </summary>
+public class HpRateAffix : AttributeAffixBase
+{
+    /// <summary>
+    /// autoRefresh is stored in lv and passed through to AddAttrBase.
+    /// </summary>
+    public HpRateAffix(bool autoRefresh = false):base()
+    {
+        lv = autoRefresh;
+    }
+
+    protected override void SetEffect(float val)
+    {
+        if (target != null)
+        {
+            BaseAttribute incAttr = new BaseAttribute();
+            incAttr.extAttr.hpRate = val;
+
+            target.AddAttrBase(incAttr, lv);
+
+            UnityEngine.Debug.Log("HpAffix " + "trigger!");
+        }
+    }
+}

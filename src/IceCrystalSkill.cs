@@ -1,0 +1,64 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class IceCrystalSkill : PropSkillBase
+{
+    public IceCrystalSkill()
+    {
+        isTargetActive = false;
+        isTargetAll = true;
+    }
+
+    /// <summary>
+    /// Shared frost skill, reconfigured for each monster inside the loop.
+    /// </summary>
+    protected static HeroFrostSkill root = new HeroFrostSkill();
+
+    public override bool CheckIsTrigger(ref string tips)
+    {
+        if (!base.CheckIsTrigger(ref tips))
+        {
+            return false;
+        }
+        if (GameData.bhw().Count <= 0)
+        {
+            tips = Localization.Get("ppc_no_monster");
+            return false;
+        }
+        return true;
+    }
+
+    public override bool DoWork()
+    {
+        base.DoWork();
+        SkillFxManager.qe();
+        Hero owner = Hero.bdh();
+        // The coroutine runs on the hero, so the freeze lands 0.5s after the effect starts; if the
+        // hero object is disabled, the freeze does not happen.
+        owner.StartCoroutine(YiedMethod());
+        return true;
+    }
+
+    IEnumerator YiedMethod()
+    {
+        yield return new WaitForSeconds(0.5f);
+        // The monster list is read after the delay, so monsters that die in that time are skipped.
+        List<Monster> monsterList = GameData.bhw();
+        for (int i = 0;i < monsterList.Count;i++)
+        {
+            Monster car = monsterList[i];
+            if (car!=null && car.state!= ActorState.eDied && !car.bda(ActorBuffState.eAllImmune))
+            {
+                SkillBaseAttribute skillAttr = new SkillBaseAttribute();
+                skillAttr.mpCost = 0;
+                skillAttr.round = (int)attr.effectVal;
+                root.abn = true;
+                root.abt = false;
+                root.acc(skillAttr);
+                root.acc(Hero.bdh());
+                root.SetTarget(car);
+            }
+        }
+    }
+}

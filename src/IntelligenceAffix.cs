@@ -1,0 +1,21 @@
+//智力
+public class IntelligenceAffix : AttributeAffixBase
+{
+    public IntelligenceAffix(bool autoRefresh = false)
+    {
+        this.autoRefresh = autoRefresh;
+    }
+
+    protected override void SetEffect(float val)
+    {
+        if (null != this.target)
+        {
+            BaseAttribute at = new BaseAttribute();
+            // Truncated to int.
+            at.intelligence = (int)val;
+            this.target.ChangeAttr(at, this.autoRefresh);
+            UnityEngine.Debug.Log("IntelligenceAffix trigger!");
+        }
+    }
+
+}

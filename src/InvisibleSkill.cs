@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class InvisibleSkill : PropSkillBase {
+
+	public InvisibleSkill()
+    {
+        isTargetSelf = true;
+    }
+
+    public override bool DoWork()
+    {
+        base.DoWork();
+        // target is used without a null check; isTargetSelf is expected to supply the owner.
+        target.hl(ActorBuffState.eInvisible);
+        SkillFxManager.qa();
+        foreach (Monster win in GameData.rh)
+        {
+            if(win!=null && win.state != ActorState.eDied)
+            {
+                GridWork.yh((int)win.matrixPos.x, (int)win.matrixPos.y, true, false, true);
+            }
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// Close-range monsters get their grid flags restored; ranged monsters are left as they are.
+    /// </summary>
+    public static void UnInit(Actor target)
+    {
+        target.hn(ActorBuffState.eInvisible);
+        foreach (Monster win in GameData.rh)
+        {
+            if (win != null && win.state != ActorState.eDied && win.rangeMode == AttackRange.eClose )
+            {
+                GridWork.yh((int)win.matrixPos.x, (int)win.matrixPos.y, true, true, false);
+            }
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class KeyGiftSkill : PropSkillBase {
+
+	public KeyGiftSkill()
+    {
+        isTargetActive = false;
+    }
+
+    public override bool DoWork()
+    {
+        base.DoWork();
+        // Local shadows the field; the cast assumes a Monster target.
+        Monster target = (Monster )this.target;
+        if (target != null && target.state != ActorState.eDied)
+        {
+            // The key is set before the kill call so the death handling can drop it.
+            target.isHasKey = true;
+            target.__n084fed08b978af4d7d196a74(ActorState.eDied, true);
+            return true;
+        }
+        return false;
+    }
+
+    public override bool CheckSkillCanEffectMonster(Monster monster)
+    {
+        if (monster != null && monster.state != ActorState.eDied 
+            && !GameData.sx && monster.monsterLvlType != MonsterLevelType.eBoss 
+            && monster.monsterLvlType != MonsterLevelType.eElite 
+            && !monster.bda(ActorBuffState.eAllImmune))
+        {
+            return true;
+        }
+        return false;
+    }
+}

@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class KillerByRandomSkill : PropSkillBase {
+
+    public KillerByRandomSkill()
+    {
+        isTargetAll = true;
+    }
+
+    /// <summary>
+    /// A monster counts as hurt when bbo is below 1.0; dead ones are excluded.
+    /// </summary>
+    protected List<Monster> GetHurtedMonsters()
+    {
+        List<Monster> hurtedMonsters = new List<Monster>();
+        List<Monster> monsters = GameData.bhw();
+        foreach (Monster monster in monsters)
+        {
+            if (monster.state != ActorState.eDied && monster.bbo < 1.0f)
+            {
+                hurtedMonsters.Add(monster);
+            }
+        }
+        return hurtedMonsters;
+    }
+
+    public override bool CheckIsTrigger(ref string tips)
+    {
+        if (!base.CheckIsTrigger(ref tips))
+        {
+            return false;
+        }
+        // The trigger check ensures the list is non-empty, so Random.Range below has a valid
+        // range.
+        if (GetHurtedMonsters().Count <= 0)
+        {
+            tips = Localization.Get("ppc_no_monster");
+            return false;
+        }
+        return true;
+    }
+
+    public override bool DoWork()
+    {
+        base.DoWork();
+        // The list is rebuilt here; if it is empty now, indexing throws.
+        List<Monster> monsters = GetHurtedMonsters();
+        int index = Random.Range(0, monsters.Count);
+        Monster target = monsters[index];
+        if (target != null && target.state != ActorState.eDied && target.bbo < 1.0f)
+        {
+            target.__n084fed08b978af4d7d196a74(ActorState.eDied, true);
+        } 
+        return true;
+    }
+}

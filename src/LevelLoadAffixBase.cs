@@ -1,0 +1,25 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// 游戏数据加载词缀
+/// </summary>
+public class LevelLoadAffixBase : AffixSkillBase
+{
+    public LevelLoadAffixBase()
+    {
+        usageType = AffixUsageType.eLevelLoad;
+    }
+
+    public override void SetOwner(Actor actor)
+    {
+        base.SetOwner(actor);
+        // Registered in a GameData list, not on the owner. The owner is only stored.
+        GameData.LoadEquipAttrList.Add(this);
+    }
+
+    protected override void UnInit()
+    {
+        GameData.LoadEquipAttrList.Remove(this);
+    }
+}

@@ -1,0 +1,78 @@
+using System;
+using UnityEngine;
+using System.Collections;
+using Random = UnityEngine.Random;
+
+public class LevelManager 
+{
+	#region UP Hero Attr
+	public const int UpAttrPoint = 1;
+
+	public static bool PreCheckUpLevel() 
+	{
+		if (Hero.GetHero ()) 
+		{	
+			Hero hero = Hero.GetHero ();
+			if (hero) 
+			{
+				// In normal mode the hero stops at level 12; other modes have no cap here.
+				if (GameData.gameMode == GameMode.eNormal && hero.level >= 12) 
+				{
+					return false;
+				}
+
+				///////////////////////////////////////////////////////
+				int expTotal = hero.exp;
+				int levelRes = HeroDatabase.CalcHeroLevelByExp(expTotal);
+				///////////////////////////////////////////////////////
+				if (levelRes > hero.level) {
+					// Several levels can be gained at once, and points are given for the whole gap
+					// in one call.
+					int tempDif = levelRes - hero.level;
+					hero.level = levelRes;
+					MainPreUpLevel (hero, tempDif);
+					Singleton2Mono<AudioManager>.GetInstance ().PlayLvlUP ();
+					SkillUI.RefreshSkills();
+					SkillFxManager.RefreshFx();
+					//////////////////////////////////////////////////////
+					hero.StartCoroutine (FxCoroutine());
+					// The bonus and the achievements come once per call, not per level gained, so
+					// a jump past 10 straight to 11 unlocks nothing.
+					DataStatistics.data.extraBonus += 200;
+					if(levelRes == 10)
+					{
+						Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH1);
+					}
+					else if(levelRes == 12)
+					{
+						Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH4);
+					}
+					return true;
+				}
+			}
+		}
+		return false;
+	}
+
+	private static IEnumerator FxCoroutine()
+	{		
+		yield return new WaitForSeconds(1.5f);
+		CommonTooltip.Instance.ShowPointModify(true);
+	}
+
+	protected static void MainPreUpLevel(Hero hero, int point) 
+	{
+		if (hero) 
+		{
+			// With UpAttrPoint = 1, a jump of 3 levels gives 3 attribute points, 3 genius points
+			// and 3 times the hp growth.
+			hero.attrPoints += point * UpAttrPoint;
+
+			hero.geniusPoints += point;
+			hero.baseAttr.hp += point * hero.GetHpGrowth (); //IMPORTANT!!!!!!
+			hero.UpdateAttributes(true, false, false);
+		}
+	}
+
+	#endregion
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class LevelUpgradeSkill : PropSkillBase {
+
+	public LevelUpgradeSkill()
+    {
+        isTargetSelf = true;
+    }
+
+    public override bool DoWork()
+    {
+        base.DoWork();
+        Hero.bdh().jf();
+        return true;
+    }
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+
+/// <summary>
+/// Temple granting a per-level HP affix of 30, 20 or 10 for a gold, silver or copper stone.
+/// </summary>
+public class LifeTempleAuxiliary : TempleAuxiliaryBase
+{
+    protected override void Start()
+    {
+        base.Start();
+    }
+
+    public override void OnLeftClick()
+    {
+        base.OnLeftClick();
+    }
+
+    protected override void GoldEffect()
+    {
+        base.GoldEffect();
+        SetEffect(30);
+    }
+
+    protected override void SilverEffect()
+    {
+        base.SilverEffect();
+        SetEffect(20);
+    }
+
+    protected override void CopperEffect()
+    {
+        base.CopperEffect();
+        SetEffect(10);
+    }
+
+    protected void SetEffect(float val)
+    {
+        AffixBaseAttribute baseAttri = new AffixBaseAttribute();
+        baseAttri.minVal = baseAttri.maxVal = val;
+        HpAffix warriorRootSkill;
+        warriorRootSkill = new HpAffix(true);
+        // The affix is dropped when the level changes, so the buff lasts only one floor.
+        warriorRootSkill.isDeleteInLevel = true;
+        warriorRootSkill.SetAffixAttr(baseAttri);
+        warriorRootSkill.SetOwner(Hero.Instance);
+        warriorRootSkill.SetTarget(Hero.Instance);       
+    }
+}

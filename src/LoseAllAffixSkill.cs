@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class LoseAllAffixSkill : PropSkillBase {
+
+	public LoseAllAffixSkill()
+    {
+        isTargetAll = true;
+    }
+
+    public override bool CheckIsTrigger(ref string tips)
+    {
+        // Refused silently while GameData.sx is set, with no tip.
+        if (!base.CheckIsTrigger(ref tips) || GameData.sx)
+        {
+            return false;
+        }
+        if (GameData.bhw().Count <= 0)
+        {
+            tips = Localization.Get("ppc_no_monster");
+            return false;
+        }
+        return true;
+    }
+
+    public override bool DoWork()
+    {
+        base.DoWork();
+        List<Monster> monsterList = GameData.bhw();
+        for (int i = 0; i < monsterList.Count; i++)
+        {
+            Monster car = monsterList[i];
+            // The eAllAffixLose debuff marks monsters already stripped, so repeat uses skip them.
+            if (car != null && car.state != ActorState.eDied && car.monsterLvlType != MonsterLevelType.eBoss && !car.bdb(ActorDebuffState.eAllAffixLose))
+            {
+                car.__na8b1b4fe0930de4baff9b552();
+                car.__n5c6037e17112ad2502ced33a();
+                car.hl(ActorDebuffState.eAllAffixLose, true);
+            }
+        }
+        return true;
+    }
+}

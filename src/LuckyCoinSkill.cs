@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class LuckyCoinSkill : PropSkillBase {
+
+    protected bool isShaking = false;
+    /// <summary>
+    /// Neither field is read in the code shown.
+    /// </summary>
+    protected float booldLimit = 0.1f;
+
+	public LuckyCoinSkill()
+    {
+        isTargetSelf = true;
+    }
+
+    public override bool CheckIsTrigger(ref string tips)
+    {
+        if (!base.CheckIsTrigger(ref tips))
+        {
+            return false;
+        }
+        return true;
+    }
+
+    public override bool DoWork()
+    {
+        base.DoWork();
+        SkillFxManager.qk();
+        return true;
+    }
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+
+/// <summary>
+/// 终焉卷轴debuffOut，结束后恢复
+/// </summary>
+public class MagicDebuffOutAffix : MagicDebuffAffix
+{
+    public MagicDebuffOutAffix():base()
+    {		
+    }
+
+    /// <summary>
+    /// Overrides the parent, so only intelligence changes here, not magic.
+    /// </summary>
+    protected override bool Init()
+    {
+        SetEffectEx((int)affectVal);
+
+        return true;
+    }
+
+    protected override void UnInit()
+    {
+        base.UnInit();
+
+        SetEffectEx((int)(-1f * affectVal));
+    }
+
+    protected void SetEffectEx(int val)
+    {
+        BaseAttribute badAttr = new BaseAttribute();
+        badAttr.intelligence = val;
+
+        target.AddAttrBase(badAttr, true);
+    }
+}

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class MagicGiftExSkill : PropSkillBase {
+
+    public MagicGiftExSkill()
+    {
+        isTargetAll = true;
+    }
+
+    public override bool CheckIsTrigger(ref string tips)
+    {
+        if (!base.CheckIsTrigger(ref tips))
+        {
+            return false;
+        }
+        if (GameData.bhw().Count <= 0)
+        {
+            tips = Localization.Get("ppc_no_monster");
+            return false;
+        }
+        return true;
+    }
+
+    public override bool DoWork()
+    {
+        base.DoWork();
+        // 20% chance for the whole board; ks marks monsters already converted so they are never
+        // done twice.
+        if (CommonUtils.acr(0.2f))
+        {
+            List<Monster> monsterList = GameData.bhw();
+            for (int i = 0;i < monsterList.Count;i++)
+            {
+                Monster car = monsterList[i];
+                if (car != null && car.state != ActorState.eDied && car.monsterLvlType != MonsterLevelType.eBoss && !car.ks)
+                {
+                    car.ks = true;
+                    car.bgComponent.spriteName =  MonsterBase.lc(car.monsterLvlType, car.bco);
+                }
+            }
+        }
+        return true;
+    }
+}

@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class MagicGiftSkill : PropSkillBase {
+
+    public MagicGiftSkill()
+    {
+        isTargetAll = true;
+    }
+
+    public override bool CheckIsTrigger(ref string tips)
+    {
+        if (!base.CheckIsTrigger(ref tips))
+        {
+            return false;
+        }
+        if (GameData.bhw().Count <= 0)
+        {
+            tips = Localization.Get("ppc_no_monster");
+            return false;
+        }
+        return true;
+    }
+
+    public override bool DoWork()
+    {
+        base.DoWork();
+        List<Monster> monsterList = GameData.bhw();
+        for (int i = 0;i < monsterList.Count;i++)
+        {
+            Monster car = monsterList[i];
+            if (car !=null && car.state != ActorState.eDied && car.monsterLvlType != MonsterLevelType.eBoss)
+            {
+                car.__n084fed08b978af4d7d196a74(ActorState.eDied, true);
+                // Runs after the kill call, once per non-boss monster.
+                MonsterBase.lc(car, car.transform);
+            }
+        }
+        return true;
+    }
+}

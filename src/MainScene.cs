@@ -1,0 +1,111 @@
+using UnityEngine;
+
+/// <summary>
+/// 主菜单界面的控制脚本（和具体的逻辑相关）
+/// </summary>
+public class MainScene : ObjectBase
+{
+	public MainSceneMainPanel mainPanel;
+	public MainSceneLeaderBoardPanel leaderBoardPanel;
+    public MainSceneAboutUs aboutusPanel;
+	protected static bool isInit = false;
+
+    /// <summary>
+    /// 隐藏所有不同的显示界面
+    /// </summary>
+    public void DismissAllPanel()
+    {
+		mainPanel.gameObject.SetActive(false);
+        leaderBoardPanel.gameObject.SetActive(false);
+        aboutusPanel.gameObject.SetActive(false);
+    }
+
+
+	// Use this for initialization
+	protected override void Start ()
+	{
+		// Platform check and singleton enabling happen before language and tooltips are set up.
+		PlatformWork.CheckPlatform();
+        Singleton2Mono<AudioManager>.GetInstance().enabled = true;
+        Singleton2Mono<DevelopmentInfo>.GetInstance().enabled = true;
+		
+		// A value of 2 syncs to every second vertical blank, which halves the frame rate relative
+		// to the refresh rate.
+		QualitySettings.vSyncCount = 2;  // 开启垂直同步
+		
+		CommonTooltip.Instance.ClearAll();
+		 if (DevelopmentInfo.forceChinese)
+        {
+            Localization.language = "Chinese";
+        }
+        else
+        {
+            Localization.language = "English";
+        }
+		CustomCursor.Instance.Type = CustomCursorType.eNormal;
+		
+		if (BackpackInit.GetInstance() != null)
+		{
+            BackpackInit.GetInstance().Reset(false);
+		}
+	}
+	
+	/// <summary>
+	/// Runs once per process because of the static flag. Later calls do nothing, even after the
+	/// data has changed.
+	/// </summary>
+	public static void MainSceneHeroDataInit()
+	{
+		if (isInit)
+		{
+			return;
+		}
+		
+		if (GameData.rc.Count <= 0)
+        {
+            DataFactory.nl();
+		}
+		
+		GameData.tx = UserPropertyAttribute.GetUserProperty(GameData.qr);
+		
+		HeroDatabase.oy();
+        EquipDatabase.ot();
+		DataFactory.nn();
+		
+		// 加载控制其他项信息
+		// 战绩
+		
+		if (GameData.ta == null || GameData.ta.Count == 0)
+		{
+		  	GameData.ta = UserStarsAttribute.GetByUserId(GameData.qr); 
+		}
+		
+        if (GameData.tb == null || GameData.tb.Count == 0)
+        {
+            GameData.tb = BuffInfoAttribute.GetInfoList();
+        }
+
+        if (GameData.tc == null || GameData.tc.Count == 0)
+        {
+            GameData.tc = DebuffInfoAttribute.GetInfoList();
+        }
+
+		
+		// The god map and carry-over map are reloaded on every first-time init, unlike the lists
+		// above.
+		GameData.td = GodAttribute.GetGodMap();
+
+		GameData.tj = UserCarryOverAttribute.GetUserCarryOverMap();
+		
+		CarryOverFactory.InitCarryOver();
+		
+		// Set last, so a call that throws part-way will run again next time.
+		isInit = true;
+	}
+	
+	// 游戏退出调用函数，保存数据
+    protected virtual void OnApplicationQuit()
+    {
+        DbManagerEx.oj().bfx();
+    }
+}

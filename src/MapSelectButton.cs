@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to CommonClickButton; exists as its own component type.
+/// </summary>
+public class MapSelectButton : CommonClickButton
+{
+}

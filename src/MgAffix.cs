@@ -1,0 +1,21 @@
+//魔法伤害
+public class MgAffix : AttributeAffixBase
+{
+    public MgAffix(bool autoRefresh = false)
+    {
+        this.autoRefresh = autoRefresh;
+    }
+
+    protected override void SetEffect(float val)
+    {
+        if (null != this.target)
+        {
+            BaseAttribute at = new BaseAttribute();
+            // Stored as a rate, kept as a float.
+            at.extAttr.mgRate = val;
+            this.target.ChangeAttr(at, this.autoRefresh);
+            UnityEngine.Debug.Log("MgAffix trigger!");
+        }
+    }
+
+}

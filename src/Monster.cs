@@ -1,0 +1,368 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Cell.UI;
+using UnityEngine;
+
+/// <summary>
+/// 怪物
+/// </summary>
+public class Monster : MonsterBase
+{
+    #region 方法
+    protected override void __n8d7f7d4d96368539325e532f()
+    {
+        //如果是降落者模式 或者 是遇难场景 死亡后将从消失名单中移除
+        if (GameData.qo == GameMode.eDownthrow || (SpecialSceneManager.curSpecialScene != null && SpecialSceneManager.curSpecialScene.type == SpecialSceneType.eDisappearing))
+        {
+            DisappearinglScene.RemoveFromDisappearedList(MatrixPos);
+        }
+
+        // The disappeared-list removal runs before the base death handling, so that handling never
+        // sees this cell still listed as disappeared.
+        base.__n8d7f7d4d96368539325e532f();
+
+        //记录怪物周围矩阵的状态
+        //非远程怪须进行下面的处理
+        if (rangeMode != AttackRange.eRemote)
+        {
+           
+            UpdateGrids(true, false, false);
+            GridWork.yi();
+            GridWork.yk();
+        }
+        else if (rangeMode == AttackRange.eRemote)
+        {
+            if (GridWork.yk((int)matrixPos.x, (int)matrixPos.y))
+            {
+                // With kr set, the grid refresh passes true as the first argument, the same call
+                // melee monsters make; otherwise it passes false.
+                if (kr)
+                {
+                    UpdateGrids(true, false, false);
+                }
+                else
+                {
+                    UpdateGrids(false, false, false);
+                }
+            }
+            else
+            {
+                GridWork.yf.Add(matrixPos);
+            }
+        }
+
+        //如果是首领怪物（非附属怪）
+        if (monsterLvlType == MonsterLevelType.eBoss && !isBossSubMonster)
+        {
+             Singleton2Mono<AudioManager>.GetInstance().PlayArenaWin();
+             DiabloScene.aac(GameData.bhq() - 1);
+             GameData.sy = true;
+        }
+
+        // A monster that dies under the cursor would otherwise leave the attack cursor showing.
+        if (UICamera.hoveredObject == gameObject)
+        {
+            OnCursorOff();
+        }
+
+        //如果怪物类型是食人魔
+        if (monsterType == MonsterType.eOgre)
+        {
+            // The kill condition is set to true only around the trigger check and reset to false
+            // right after, so it counts for this check alone and does not leak into later checks.
+            GameData.uu(QuestEventCondType.eKillOgre, true);
+            EventManager.CheckEventTriggerByType(QuestEventType.eOgreChieftain);
+            GameData.uu(QuestEventCondType.eKillOgre, false);
+        }
+
+        GameData.uu(QuestEventCondType.eKillMonster, true);
+        EventManager.CheckEventTriggerByType(QuestEventType.eInBloodBath);
+        EventManager.CheckEventTriggerByType(QuestEventType.eEscapeFromCage);
+        GameData.uu(QuestEventCondType.eKillMonster, false);
+
+        //判断成就
+        var totalKill = DataStatistics.data.killNormalMonsterCounts + DataStatistics.data.killEliteMonsterCounts + DataStatistics.data.killBossMonsterCounts
+            + DataStatistics.total.killNormalMonsterCounts + DataStatistics.total.killEliteMonsterCounts + DataStatistics.total.killBossMonsterCounts;
+
+        //限时挑战
+        if (totalKill % 50 == 0)
+        {
+            EventManager.CheckEventTriggerByType(QuestEventType.eSoulSanctuary);
+        }
+
+        //你他喵是个杀人魔？
+        if (totalKill >= 200)
+        {
+            Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH27);
+        }
+
+        //精英猎手
+        if (DataStatistics.data.killEliteMonsterCounts + DataStatistics.total.killEliteMonsterCounts >= 15)
+        {
+            Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH28);
+        }
+    }
+
+    public override void OnLeftClick()
+    {
+        //如果玩家处于死亡状态 或者当前行为不处于攻击状态 或者该怪被石化，无法点击攻击
+        Hero player = Hero.bdh();
+        // A failed check plays the error sound and returns without changing any state, so a
+        // rejected click costs no turn.
+        if (player == null || !isRoundEnd || HasDebuffState(ActorDebuffState.ePetrochemical) || !MonsterBase.kq || !Hero.ig)
+        {
+            Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
+            return;
+        }
+
+        //如果正在使用斩杀技能 攻击
+        if (player.isKillerMode)
+        {
+            // Kill mode skips the whole exchange. The monster dies outright and no counterattack
+            // runs.
+            SetState(ActorState.eDied, false);
+            GameData.vi();
+            GameData.vg();
+            return;
+        }
+
+        //如果正处于隐身状态 随着攻击取消隐身
+        if (player.HasBuffState(ActorBuffState.eInvisible))
+        {
+            // Invisibility is removed before the attack resolves, so the hit always lands on a
+            // visible hero.
+            InvisibleSkill.UnInit(player);
+        }
+        //如果不是已死亡，并且选择技能成功（除了terror其他都会成功），并且设置了怪物
+        if (state != ActorState.eDied
+            && SkillUI.abb(this)
+            && PropUI.SetMonster(this))
+        {
+            //攻击对象数量
+            attackActorCount = 0;
+
+            //对近战怪 或者 满足远程怪攻击条件的进行处理
+            bool flag = (rangeMode == AttackRange.eRemote) &&
+                        (GridWork.yk((int)matrixPos.x, (int)matrixPos.y) || player.bdo());
+
+            //行动优先级高于对方
+            if (actionSeq == ActionSquence.eFirst)
+            {
+                // With ActionSquence.eFirst the monster counterattacks before the hero's hit
+                // resolves. Otherwise the hero hits first, and the monster may already be dead
+                // before it can counter.
+                OnLeftClickWithPriority(player, flag);
+            }
+            else
+            {
+                OnLeftClickWithLow(player, flag);
+            }
+        }
+    }
+
+    protected virtual void OnLeftClickWithPriority(Hero a, bool b)
+    {
+        //是否能攻击
+        var flag = false;
+
+        if (rangeMode == AttackRange.eClose || GameData.rs || b)
+        {
+            attackActorCount++;
+            flag = true;
+        }
+
+        if (state != ActorState.eDied)
+        {
+            if (flag)
+            {
+                CounterAttack(a);
+                a.BeAttack(this, true);
+            }
+            else if (!b)
+            {
+                CommonTooltip.Instance.ShowToast(Localization.Get("at_please_use_remote_weapon"), 3f);
+                Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
+            }
+        }
+    }
+
+    protected virtual void OnLeftClickWithLow(Hero a, bool b)
+    {
+        //是否能攻击
+        var flag = false;
+
+        if (rangeMode == AttackRange.eClose || GameData.rs || b)
+        {
+            attackActorCount++;
+            a.BeAttack(this, true);
+            flag = true;
+        }
+
+        if (state != ActorState.eDied)
+        {
+            if (flag)
+            {
+                CounterAttack(a);
+            }
+            else if (!b)
+            {
+                CommonTooltip.Instance.ShowToast(Localization.Get("at_please_use_remote_weapon"), 3f);
+                Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
+            }
+        }
+        else
+        {
+            // When the hero's hit kills the monster, Update is called here, before the death
+            // bookkeeping in lc, so the death state is applied first.
+            Update();
+            if (!gm)
+            {
+                MonsterBase.lc(this, true);
+                GameData.vi();
+            }
+        }
+    }
+
+    public override void OnRightClick()
+    {
+        //显示怪物信息
+        CommonTooltip.Instance.ShowMonsterTip(true, this, isShowInfo);
+        isShowInfo = false;
+    }
+
+    public virtual void CounterAttack(Actor a)
+    {
+        // An inactive monster ends both round flags at once and hands lc a null actor, so the turn
+        // still advances without any attack.
+        if (HasBehaviorState(ActorBehaviorState.eInActive))
+        {
+            isAtkRoundEnd = true;
+            isRoundEnd    = true;
+            MonsterBase.lc(null, false);
+            GameData.vi();
+            return;
+        }
+
+        switch (rangeMode)
+        {
+            //近战
+            case AttackRange.eClose:
+                StartCoroutine(CloseAttack(a));
+                break;
+
+            case AttackRange.eRemote:
+                StartCoroutine(RemoteAttack(a));
+                //怪物攻击
+                MonsterBase.lc(this, false);
+                break;
+        }
+    }
+
+    //近程怪攻击
+    public IEnumerator CloseAttack(Actor a)
+    {
+        // Both attack coroutines wait each frame until the hero's attack on this monster has
+        // finished, so the two attacks never overlap.
+        while (!isBeAtkRoundEnd)
+        {
+            yield return 0;
+        }
+
+        if (!HasBehaviorState(ActorBehaviorState.eCanNotHurt))
+        {
+            a.attackActorCount++;
+        }
+       
+        MonsterBase.lc(this, false);
+        
+        BeAttack(a, true);
+        GameData.vi();
+        yield return 0;
+    }
+
+    //远程怪攻击
+    public IEnumerator RemoteAttack(Actor a)
+    {
+        while (!isBeAtkRoundEnd)
+        {
+            yield return 0;
+        }
+
+        if (!HasBehaviorState(ActorBehaviorState.eCanNotHurt))
+        {
+            a.attackActorCount++;
+
+            var isSpecial = false;
+            for (var i = 0; i < affixList.Count; i++)
+            {
+                var monsterAffixAttribute = affixList[i] as MonsterAffixAttribute;
+                if (monsterAffixAttribute.type == MonsterAffixType.eSpecialAttack)
+                {
+                    isSpecial = true;
+                    break;
+                }
+            }
+
+            isAtkRoundEnd = false;
+            StartCoroutine(__nad406961a6518e07ac4e4003(false));
+
+            //如果有闪烁施法特效（闪烁吟唱时间和特效时间：0.1f），除了特殊的施法特效，还有技能自带的施法特效
+            if (isSpecial)
+            {
+                SkillFxManager.ps(this, a, true);
+                yield return new WaitForSeconds(0.1f);
+                SkillFxManager.ps(this, a, false);
+            }
+            else
+            {
+                SkillFxManager.ps(this, a, true);
+            }
+        }
+        else
+        {
+            BeAttack(a, true);
+        }
+
+        GameData.vi();
+        yield return 0;
+    }
+
+    //重写点击处理
+    public override bool OnClicked()
+    {
+        if (!base.OnClicked())
+        {
+            return false;
+        }
+
+        return true;
+    }
+
+    public override void OnCursorOn()
+    {
+        //自身没有选中技能 并且 英雄也未选中技能
+        if (PropUI.GetCurrentSkill() == null && SkillUI.abb() == null)
+        {
+            CustomCursor.Instance.Type = CustomCursorType.eAttack;
+        }
+        else
+        {
+            //如果选中了技能 则 呼唤鼠标类型为 魔法攻击
+            CustomCursor.Instance.Type = CustomCursorType.eMagicAttack;
+        }
+    }
+
+    protected override void Start()
+    {
+        base.Start();
+
+        // A ranged monster joins MonsterBase.ko unless its type is listed in GameData.rv.
+        if (rangeMode == AttackRange.eRemote && GameData.rv.IndexOf(monsterType) == -1)
+        {
+            MonsterBase.ko.Add(this);
+        }
+    }
+    #endregion
+
+}

@@ -1,0 +1,1645 @@
+using UnityEngine;
+
+using System.Reflection;
+using System.Collections;
+using System.Collections.Generic;
+
+public class MonsterBase : Actor
+{
+	#region global var define
+
+	public bool isShowInfo	= false;
+	public bool kr 			= false;
+
+	public MonsterType monsterType;
+
+	public string avatarName = string.Empty;
+
+	public MonsterSizeType sizeType = MonsterSizeType.eSmall;
+	public MonsterLevelType monsterLvlType = MonsterLevelType.eNormal;
+
+	public MonsterRemotePhysicAttackDisplayType remoteAttackDisplayType = MonsterRemotePhysicAttackDisplayType.eNone;
+
+	public int tcId					= 0;
+	public string wave				= null;
+	public int minFloor				= 1;
+	public int maxFloor				= 1;
+	public int giveExp				= 0;
+	public float giveExpMulti		= 1f;
+	public int tokenCoins			= 0;
+	public bool isBossSubMonster	= false;
+	public bool isShareHp			= false;
+	public bool isHasKey			= false;
+
+	public UILabel hpComponent		= null;
+	public UILabel dmgComponent 	= null;
+	public UILabel armorComponent	= null;
+
+	public UISprite avatarComponent	= null;
+	public UISprite attackTypeComponent	= null;
+	public UISprite hpSprite		= null;
+	public UISprite bgComponent		= null;
+	public UISprite armorBgComponent = null;
+	private GameObject bufferObject = null;
+	private GameObject domainObject	= null;
+	protected bool kv;
+
+	public bool bco {
+		get {
+			return ks;
+		}
+	}
+
+	public bool bcp {
+		get {
+			return ku;
+		}
+		set {
+			ku = value;
+		}
+	}
+
+	public List<UITweener> attackTweenList 		= new List<UITweener>();
+	public List<UITweener> beAttackTweenList 		= new List<UITweener>();
+	public List<UITweener> dodgeTweenList 			= new List<UITweener>();
+
+	public ArrayList passiveSkillList 				= new ArrayList();
+	public ArrayList affixList 				= new ArrayList();
+
+	public bool ks					 			= false;
+	protected bool ku						 		= true;
+	protected float kw 								= 1f;
+
+	public static List<MonsterBase> ko 	= new List<MonsterBase>();
+	public static int kp 				= 0;
+	public static bool kq 				= true;
+	
+	#endregion
+	
+	#region global function define
+
+	public string bcn {
+		get {
+			string result;
+			if (string.IsNullOrEmpty(this.avatarName)) {
+				result = "default_monster";
+			} else {
+				result = this.avatarName;
+			}
+			return result;
+		}
+		set {
+			this.avatarName = value;
+		}
+	}
+	public static string lb(int first, int second) {
+		return "monster_" + first.ToString() + second.ToString();
+	}
+
+	public void lc(MonsterType type) {
+		this.monsterType = type;
+	}
+
+	public override int __ndbc1b4c900ffe48d575b5da5()
+	{
+		this.gd = base.__ndbc1b4c900ffe48d575b5da5();
+		
+		return this.gd;
+	}
+	
+	public override void __n084fed08b978af4d7d196a74(ActorState nState, bool isForceUpdate)
+	{
+		base.__n084fed08b978af4d7d196a74(nState, isForceUpdate);
+	}
+
+	protected void lc() {
+		if (CommonUtils.acr(GameMacro.wp))
+		{
+			this.ks = true;
+		}
+	}
+
+	protected override void Awake() {
+		base.Awake();
+	}
+	
+	public override void __ne7cf46a078fed4fafd0b5e3a(bool isEquip, bool isUpdateParent, bool isUpdateChild = false)
+	{
+		base.__ne7cf46a078fed4fafd0b5e3a(isEquip, isUpdateParent, false);
+
+		this.ft = (ActorAttribute)this.lc(this.ft);
+		this.dmgComponent.text = this.bei().ToString();
+	}
+
+	private string GetAttackTypeSpriteName() {
+		string result = null;
+		if (this.attackMode == AttackMode.eMagicAttack) {
+			if (this.rangeMode == AttackRange.eClose) {
+				result = "attackTypeMagicClose";
+			} else {
+				result = "attackTypeMagicRemote";
+			}
+		} else {
+			if (this.rangeMode == AttackRange.eClose) {
+				result = "attackTypePhysicClose";
+			} else {
+				result = "attackTypePhysicRemote";
+			}
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Setup order: labels and sprites first, then skills and affixes, then the attribute refresh,
+	/// which needs those affixes in place before damage is clamped to 999 and shown.
+	/// </summary>
+	protected override void Start()
+	{
+		base.Start();
+
+		this.lc();
+
+		this.hpComponent.text	 	= this.fu.hp.ToString();
+		this.armorComponent.text 	= this.gg.ToString();
+
+		this.avatarComponent.spriteName = this.bcn;
+		
+		this.bgComponent.spriteName		= lc(this.monsterLvlType, this.bco);
+		this.attackTypeComponent.spriteName = this.GetAttackTypeSpriteName();
+
+		if (this.monsterLvlType == MonsterLevelType.eNormal && Hero.bdh().state != ActorState.eDied && GameData.sr != SceneType.eTutorial && !MonsterDatabase.bgx(this.id))
+		{
+			MonsterDatabase.pc(this.id);
+			
+			this.isShowInfo = true;
+		}
+		
+		// If the hero is already dead, the rest of setup is skipped: no skills, no affixes, no
+		// grid registration, and isInit stays false.
+		if (Hero.bdh().state == ActorState.eDied)
+		{
+			return;
+		}
+		
+		if (this.isShowInfo) 
+		{
+			this.OnRightClick();
+		}
+
+		for (int i = 0; i < this.skillList.Count; i++)
+		{
+			MonsterActiveSkillAttribute skillAttr = (MonsterActiveSkillAttribute)this.skillList[i];
+			if (skillAttr != null)
+			{
+				MonsterSkillBase skill = MonsterSkillFactory.GenerateByType(skillAttr.skillType);
+				if (skill != null)
+				{
+					skill.SetSkillAttr(skillAttr);
+					skill.SetOwner(this);
+				}
+			}
+		}
+
+		for (int i = 0; i < this.affixList.Count; i++)
+		{
+			MonsterAffixAttribute affixAttr = (MonsterAffixAttribute)this.affixList[i];
+			if (affixAttr != null)
+			{
+				AffixSkillBase affix = MonsterAffixFactory.GenerateByType(affixAttr.type);
+				if (affix != null)
+				{
+					affix.SetAffixAttr(affixAttr);
+					affix.SetOwner(this);
+					if (affix.isTargetSelf)
+					{
+						affix.SetTarget(this);
+					}
+				}
+			}
+		}
+
+		
+		this.__ne7cf46a078fed4fafd0b5e3a(true, false);
+		
+		CommonUtils.acs(ref this.ft.hp, 999);
+		this.dmgComponent.text = this.bei().ToString();
+		
+		if (this.wave != null)
+		{
+			Singleton2Mono<AudioManager>.GetInstance().PlayMonsterCry(this.wave);
+		}
+	
+		this.StartCoroutine(this.RebuildPanelWhenReady());
+
+		this.__nd26b715881de3752c4e857a1();
+
+		this.isInit = true;
+	}
+
+	/// <summary>
+	/// Clamps the extra-attribute rates on a monster. Dodge is first capped at 0.5, then each rate
+	/// gets the same acr call with 0.
+	/// </summary>
+	public BaseAttribute lc(BaseAttribute attr)
+	{
+		CommonUtils.acs(ref attr.extAttr.dodgeRate, 0.5f);
+
+		CommonUtils.acr(ref attr.extAttr.hpRate, 		0f);
+		CommonUtils.acr(ref attr.extAttr.strengthRate, 	0f);
+		CommonUtils.acr(ref attr.extAttr.mpRate, 		0f);
+		CommonUtils.acr(ref attr.extAttr.dexRate, 		0f);
+		CommonUtils.acr(ref attr.extAttr.staminaRate, 	0f); 
+		CommonUtils.acr(ref attr.extAttr.intelligenceRate,0f);
+		CommonUtils.acr(ref attr.extAttr.dodgeRate, 	0f);
+		CommonUtils.acr(ref attr.extAttr.blkRate, 		0f);
+		CommonUtils.acr(ref attr.extAttr.criticalAtkRate, 0f);
+		CommonUtils.acr(ref attr.extAttr.atkRate, 		0f);
+		CommonUtils.acr(ref attr.extAttr.armorRate, 	0f);
+		CommonUtils.acr(ref attr.extAttr.mgRate, 		0f);
+
+		return attr;
+	}
+
+	private IEnumerator RebuildPanelWhenReady()
+	{
+		while(this.bgComponent.panel == null)
+		{
+			yield return 1;
+		}
+
+		this.bgComponent.panel.RebuildAllDrawCalls();
+	}
+
+	/// <summary>
+	/// Drops a treasure box at this monster's cell, with better loot for elites and bosses. If the
+	/// roll gives no equipment, coins or tokens, the box is destroyed and the cell goes back into
+	/// GameData.rj.
+	/// </summary>
+	public void lb()
+	{
+		GameObject obj			= Resources.Load(GameData.va("treasure_box_in_main_game")) as GameObject;
+		GameObject treasureBox	= GameObject.Instantiate(obj) as GameObject;
+		treasureBox.name = "treasure_box_" + this.matrixPos.x.ToString() + this.matrixPos.y.ToString();
+		
+		treasureBox.transform.parent		 = GameData.bib("battleLayer2").transform;
+		treasureBox.transform.localPosition	 = this.transform.localPosition;
+		treasureBox.transform.localScale	 = Vector3.one;
+		treasureBox.SetActive(false);
+
+		UISprite entryAnim					 = treasureBox.GetComponent<UISprite>(); 
+		if (entryAnim != null)
+		{
+			entryAnim.depth					 = 1;
+		}
+
+		TreasureBoxMainGame tb = treasureBox.GetComponent<TreasureBoxMainGame>();
+
+		// tb is used here before the null check below, so a prefab without TreasureBoxMainGame
+		// fails at this line.
+		if (this.monsterLvlType == MonsterLevelType.eElite || this.monsterLvlType == MonsterLevelType.eBoss)
+		{
+			tb.attr.isAdvanceBox = true;
+		}
+		
+		if (tb != null)
+		{
+			tb.matrixPos = this.matrixPos;
+			tb.FitPosition();
+			
+			TreasureManager.ack(this, this.tcId, tb.attr, null);
+		}
+
+		if (tb.attr.equipList.Count != 0 || tb.attr.coinNum != 0 || tb.attr.tokenCoins != 0)
+		{
+			treasureBox.SetActive(true);
+
+			tb.ya();
+		}
+		else
+		{
+			GameData.rj.Add(this.matrixPos);
+
+			NGUITools.Destroy(treasureBox);
+		}
+	}
+
+	/// <summary>
+	/// Static form used when there is no monster. It places a box holding only coinNum coins; with
+	/// coinNum 0 the box is destroyed at once.
+	/// </summary>
+	public static void lc(Vector2 matrixPos, Vector3 localPos, int coinNum = 0)
+	{
+		GameObject obj			= Resources.Load(GameData.va("treasure_box_in_main_game")) as GameObject;
+		GameObject treasureBox	= GameObject.Instantiate(obj) as GameObject;
+		treasureBox.name = "treasure_box_" + matrixPos.x.ToString() + matrixPos.y.ToString();
+		
+		treasureBox.transform.parent		 = GameData.bib("battleLayer2").transform;
+		treasureBox.transform.localPosition	 = localPos;
+		treasureBox.transform.localScale	 = Vector3.one;
+		treasureBox.SetActive(false);
+		
+		UISprite entryAnim					 = treasureBox.GetComponent<UISprite>(); 
+		if (entryAnim != null)
+		{
+			entryAnim.depth					 = 1;
+		}
+		
+		TreasureBoxMainGame tb = treasureBox.GetComponent<TreasureBoxMainGame>();
+		
+		if (tb != null)
+		{
+			tb.matrixPos = matrixPos;
+			tb.FitPosition();
+
+			tb.attr.coinNum = coinNum;
+		}
+		
+		if (tb.attr.equipList.Count != 0 || tb.attr.coinNum != 0 || tb.attr.tokenCoins != 0)
+		{
+			treasureBox.SetActive(true);
+			
+			tb.ya();
+		}
+		else
+		{
+			GameData.rj.Add(matrixPos);
+			
+			NGUITools.Destroy(treasureBox);
+		}
+	}
+
+	protected bool bek()
+	{
+		if (this.isHasKey)
+		{
+			GameObject obj			 = Resources.Load(GameData.va("key")) as GameObject;
+			GameObject key			 = GameObject.Instantiate(obj) as GameObject;
+			key.name				 = "key_" + this.matrixPos.x + this.matrixPos.y;
+
+			key.transform.parent		 = GameData.bib("battleLayer2").transform;
+			key.transform.localPosition	 = this.transform.localPosition;
+			key.transform.localScale	 = Vector3.one;
+
+			return true;
+		}
+
+		return false;
+	}
+
+	/// <summary>
+	/// Death handling. The order matters: drops and counters come first, then the monster leaves
+	/// GameData.rh, round flags are set, buff objects are destroyed, the attack countdown is
+	/// advanced, and only then is the object deactivated.
+	/// </summary>
+	protected virtual void __n8d7f7d4d96368539325e532f()
+	{
+		SkillFxManager.bhd(this);
+
+		// A monster that drops a key skips the treasure box below, so a cell never gets both.
+		bool isHasKey = this.bek();
+
+		if (GameData.rs == false)
+		{
+			if (this.gm == false && GameData.sx == false && isHasKey == false && GameData.sr != SceneType.eTutorial && !RuneStoneManager.zw(this))
+			{
+				this.lb();
+			}
+			
+			if (GameData.sr == SceneType.eMain)
+			{
+				GameData.tv++;
+			}
+			else 
+			{	
+				SubSceneManager.aaq++;
+			}
+		}
+		else 
+		{
+			// This branch only takes the monster out of GameData.rt. It skips the drops and the
+			// kill counters above.
+			GameData.rt.Remove(this);
+		}
+
+		// 怪物死亡效果
+		if ( this.monsterLvlType != MonsterLevelType.eSubMonster )
+		{
+			// 普通死亡效果
+			ElementsFactory.ne(this);
+	
+			GameData.uu(this.matrixPos, true);
+	
+			if ( this.ku == true && this.gm == false )
+			{
+				int type = 1;
+				if (this.monsterLvlType == MonsterLevelType.eElite || this.monsterLvlType == MonsterLevelType.eBoss)
+				{
+					type = 2;
+				}
+	
+				MonsterBase.lc(this, this.transform, type);
+			}
+		}
+		
+		Hero hero = Hero.bdh();
+		if (hero != null && hero.state != ActorState.eDied && this.gm == false)
+		{
+			// Normal and elite monsters give experience. Boss and sub-monster kills give no
+			// experience; when ks is false they have a 30% chance of dropping a blood potion
+			// instead.
+			if ( this.monsterLvlType != MonsterLevelType.eSubMonster && this.monsterLvlType != MonsterLevelType.eBoss )
+			{
+				hero.iw( this.__ndffc5883aeb580c84ea339b2(hero.level) );
+
+				if (this.ks)
+				{
+					MonsterBase.lc(this, this.transform);
+				}
+			}
+			else 
+			{
+				if (this.ks)
+				{
+					MonsterBase.lc(this, this.transform);
+				}
+				else if (CommonUtils.acr(0.3f)) // 概率家血蓝药
+				{
+					InteractivePool.GenerateBlood(this.matrixPos, true);
+				}
+			}
+		}
+
+		// 记录怪物死亡
+		GameData.rh.Remove(this);
+
+		GameData.tw++;
+
+
+		HeroLifeRestoreSkill.killCount++;
+		HeroLifeRestoreByRateSkill.killCount++;
+
+		if(this.rangeMode == AttackRange.eRemote)
+		{
+			// 远程怪物死亡
+			ko.Remove(this);
+		}
+
+		int multi = 1;
+		if(GameData.sr == SceneType.eSubCommon)
+		{
+			multi = 2;
+		}
+
+		switch (this.monsterLvlType)
+		{
+		case MonsterLevelType.eBoss:
+			DataStatistics.data.killBossMonsterCounts++;
+			DataStatistics.data.killBossMonsterScores += __n4e354948009000152409650b();
+			break;
+
+		case MonsterLevelType.eElite:
+			DataStatistics.data.killEliteMonsterCounts++;
+			// Elite kills score twice the base score. The multi from the eSubCommon scene applies
+			// only to the elite and normal entries, not to the boss entry.
+			DataStatistics.data.killEliteMonsterScores += 2 * __n4e354948009000152409650b() * multi;
+			if(EtchAffix.overlapCount >= 40)
+				Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH32);
+			else if(WeakenAffix.overlapCount >= 15)
+				Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH38);
+			if(this.rangeMode == AttackRange.eRemote)
+				Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH47);
+			if(this.bda(ActorBuffState.eEliteHp2Atk))
+				Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH64);
+			if(this.bda(ActorBuffState.eEliteGridLock))
+				Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH65);
+			break;
+
+		case MonsterLevelType.eNormal:
+		case MonsterLevelType.eSubMonster:
+			DataStatistics.data.killNormalMonsterCounts++;
+			DataStatistics.data.killNormalMonsterScores += __n4e354948009000152409650b() * multi;
+			break;
+		}
+
+		if(this.rangeMode == AttackRange.eRemote)
+		{
+			DataStatistics.data.killRemoteMonsterCounts++;
+		}
+
+		RandomTask.SendMonsterBeDied(this);
+
+		// All three round flags are forced to true so that any coroutine still waiting on this
+		// monster's turn can finish after its death.
+		isRoundEnd = true;
+		Debug.Log("check isRoundEnd => true, Died");
+		isAtkRoundEnd = true;
+		isBeAtkRoundEnd = true;
+
+		// Hero.ig is set again once the last monster on the board is gone.
+		// __n9d1e0e2d9459d06523ad13e2 clears it whenever a living monster that can be hurt is hit.
+		if (GameData.rh.Count == 0)
+		{
+			Hero.ig = true;
+		}
+		
+		this.__ne52d9c508c502347344d8c07();
+		
+		// Advances the attack countdown for the dead monster, so an attack it had queued does not
+		// leave the round waiting.
+		this.__n77adfc95029e73b173f60e55();
+		
+		this.gameObject.SetActive(false);
+		
+		this.__n5c6037e17112ad2502ced33a();
+	
+		GameData.vi();
+	}
+
+	protected void bel() {
+	}
+
+	protected override void Update() {
+		base.Update();
+
+		// A boss sub-monster cannot die here. It is brought back with 1 hp and petrified, and
+		// GameData.vg is called instead of running the death logic.
+		if (this.state == ActorState.eDied)
+		{
+			if (this.isBossSubMonster == false)
+			{
+				this.__n8d7f7d4d96368539325e532f();
+			}
+			else 
+			{
+				this.state = ActorState.eAlive;
+				this.ft.hp = 1;
+				this.hl(ActorDebuffState.ePetrochemical, true);
+				
+				GameData.vg();
+			}
+		}
+		else 
+		{
+			if (this.hpComponent)
+			{
+				// The label text is parsed back to an int each frame and rewritten only when it
+				// changes. If the label ever holds non-numeric text, int.Parse throws.
+				int hp = int.Parse(this.hpComponent.text);
+				if (hp != this.ft.hp)
+				{
+					this.hpComponent.text = this.ft.hp.ToString();
+				}
+			}
+
+			// 护甲
+			if (this.armorComponent)
+			{
+				int armor = int.Parse(this.armorComponent.text);
+				if (armor != this.gg)
+				{
+					this.armorComponent.text = this.gg.ToString();
+				}
+
+				// The armour label and its background are hidden once armour reaches 0. Nothing in
+				// this method turns them back on.
+				if (this.gg <= 0)
+				{
+					this.armorComponent.gameObject.SetActive(false);
+					this.armorBgComponent.gameObject.SetActive(false);
+				}
+			}
+			
+			this.le();
+		}
+	}
+
+	protected void le() {
+		// 攻击
+		if (this.bdb(ActorDebuffState.eAtkDown))
+		{
+			this.dmgComponent.color = Color.red;
+		}
+		else if (this.bda(ActorBuffState.eAtkUp))
+		{
+			this.dmgComponent.color = Color.green;
+		}
+		else 
+		{
+			this.dmgComponent.color = Color.white;
+		}
+
+		// 甲
+		if (this.bdb(ActorDebuffState.eArmorSunder))
+		{
+			this.armorComponent.color = Color.red;
+		}
+		else if (this.bda(ActorBuffState.eDefUp))
+		{
+			this.armorComponent.color = Color.green;
+		}
+		else 
+		{
+			this.armorComponent.color = Color.white;
+		}
+
+		// 血
+		if (this.bdb(ActorDebuffState.eHpDown))
+		{
+			this.hpComponent.color = Color.red;
+		}
+		else if (this.bda(ActorBuffState.eHpUp))
+		{
+			this.hpComponent.color = Color.green;
+		}
+		else 
+		{
+			this.hpComponent.color = Color.white;
+		}
+	}
+	
+	public virtual int __n4e354948009000152409650b()
+	{
+		return this.level * GameData.bhq() * (int)GameData.qs;
+	}
+	
+	public override bool __n9d1e0e2d9459d06523ad13e2(Actor atacker, bool isDecreaseHp = true)
+	{
+		if (this.state == ActorState.eAlive && this.bcz(ActorBehaviorState.eCanNotHurt) == false) // 如果可以受伤
+		{
+			Hero.ig = false;
+		}
+		
+		bool b = base.__n9d1e0e2d9459d06523ad13e2(atacker, isDecreaseHp);
+		
+		if (isDecreaseHp)
+		{
+			this.__n77adfc95029e73b173f60e55();
+		}
+
+		return b;
+	}
+
+	public override void __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType statusType, Actor target, Actor attacker, int loseHp, float loseMetal, bool isCritical, MagicType skillType)
+	{
+		base.__n7cb7c4547cf2653590d7a9ac(statusType, this, attacker, loseHp, loseMetal, isCritical, skillType);
+
+		switch (statusType)
+		{
+		case BeAttackStatusType.ePhysicalHit:
+			DebugInfo.SetLoseInfo("Monster Lose:" + loseHp + ", MG :" + loseMetal);
+			if (attacker != null && attacker.ho())
+			{
+				SkillFxManager.pt(this);
+
+				if (isCritical)
+				{
+					Singleton2Mono<AudioManager>.GetInstance().PlayPhysicalCriticalMonster();
+				}
+			}
+			else 
+			{
+				SkillFxManager.ps(this);
+
+				if (isCritical)
+				{
+					Singleton2Mono<AudioManager>.GetInstance().PlayPhysicalAttackMonster();
+				}
+			}
+			break;
+
+		case BeAttackStatusType.eMagicalHit:
+			DebugInfo.SetLoseInfo("Monster Lose:" + loseHp + ", Magic Attack");
+			if (attacker != null && attacker.ho())
+			{
+				SkillFxManager.ps(this, skillType);
+
+				if (isCritical)
+				{
+					Singleton2Mono<AudioManager>.GetInstance().PlayMagicCriticalMonster();
+				}
+			}
+			else 
+			{
+				SkillFxManager.ps(this, skillType);
+
+				if (isCritical)
+				{
+					Singleton2Mono<AudioManager>.GetInstance().PlayMagicAttackMonster();
+				}
+			}
+			break;
+
+		case BeAttackStatusType.eDodge:
+			DebugInfo.SetLoseInfo("Monster Dodge");
+			SkillFxManager.pt(false, this.transform.localPosition);
+			Singleton2Mono<AudioManager>.GetInstance().PlayAttackMonsterMiss();
+			break;
+
+		case BeAttackStatusType.eBlock:
+			DebugInfo.SetLoseInfo("Monster Block");
+			Singleton2Mono<AudioManager>.GetInstance().PlayAttackBlock();
+			SkillFxManager.ps(false, this.transform.localPosition);
+			break;
+
+		case BeAttackStatusType.eImmune:
+			Debug.Log(this.actorName + " Immuned");
+			SkillFxManager.pw(this.transform.localPosition);
+			Singleton2Mono<AudioManager>.GetInstance().PlayAttackMonsterMiss();
+			break;
+
+		case BeAttackStatusType.eArmor:
+			Vector3 globalPos = GameData.bib("battleLayer2").transform.InverseTransformPoint(this.transform.TransformPoint(this.armorComponent.transform.localPosition));
+			bool isHeroCritical = false;
+			if(attacker != null)
+			{
+				isHeroCritical = attacker.bcc.isCritical;
+			}
+			gp.Enqueue(new InfoShowObject(globalPos, loseHp.ToString(), Color.white, false, isHeroCritical));
+
+			Singleton2Mono<AudioManager>.GetInstance().PlayAttackShield();
+			break;
+		}
+	}
+	
+	/// <summary>
+	/// Recomputes damage, then caps it at 999. __nffe679bb831c95b67dc17819 already raises it to at
+	/// least 1.
+	/// </summary>
+	public int bei()
+	{
+		this.__nffe679bb831c95b67dc17819(EquipSlot.eUnknow, false);
+		CommonUtils.acs(ref this.ft.damage, 999);
+		return this.ft.damage;
+	}
+	
+	public override float __n36a9e7f1c95b82ffb99743e0() {
+		return 2f;
+	}
+	
+	protected override void __nffe679bb831c95b67dc17819(EquipSlot slot, bool isCheckSlot = true)
+	{
+		base.__nffe679bb831c95b67dc17819(slot, isCheckSlot);
+
+		this.ft.damage += this.fu.extAttr.dmgExtra;
+		if (this.ft.damage <= 0) {
+			this.ft.damage = 1;
+		}
+
+		CommonUtils.acs(ref this.ft.damage, 999);
+	}
+	
+	/// <summary>
+	/// Hit chance with a catch-up rule: after a miss, kw doubles the next hit rate, capped at 1.
+	/// For example, a 0.4 rate becomes 0.8 on the next try.
+	/// </summary>
+	protected override bool __n50cff72c8e550546d661ec23(float hitRate)
+	{
+		float newHitRate = hitRate * this.kw;
+		if (newHitRate > 1f) 
+		{
+			newHitRate = 1f;
+		}
+
+		if (CommonUtils.acr(newHitRate))
+		{
+			this.kv = true;
+
+			// The doubled rate is only reset after a hit when Hero.ig and kq are both true.
+			// Otherwise the boost carries into later rolls.
+			if (Hero.ig == true && MonsterBase.kq == true)
+			{
+				this.kw = 1f;
+			}
+		}
+		else 
+		{
+			this.kv = false;
+			this.kw = 2f;
+		}
+
+		return this.kv;
+	}
+
+	/// <summary>
+	/// Experience falls off with the level gap between player and monster. With giveExp 10, a gap
+	/// of 2 gives ceil(8.1) = 9, 3 gives 7, 4 gives 3, and 5 or more gives 5. Gaps of 1 or less,
+	/// including a weaker player, give the full 10. GameData.ui is then added in every case.
+	/// </summary>
+	public virtual int __ndffc5883aeb580c84ea339b2(int playerLevel)
+	{
+		int monsterLevel	= this.level;
+		
+		int deltaLevel		= playerLevel - monsterLevel;
+		int getExp			= 0;
+		
+		if (deltaLevel <= 1)
+		{
+			getExp		= this.giveExp;
+		}
+		else if (deltaLevel == 2)
+		{
+			getExp		= Mathf.CeilToInt(this.giveExp * 0.81f);
+		}
+		else if (deltaLevel == 3)
+		{
+			getExp		= Mathf.CeilToInt(this.giveExp * 0.62f);
+		}
+		else if (deltaLevel == 4)
+		{
+			getExp		= Mathf.CeilToInt(this.giveExp * 0.24f);
+		}
+		else 
+		{
+			getExp		= Mathf.CeilToInt(this.giveExp * 0.5f);
+		}
+	
+		return getExp + GameData.ui;
+	}
+
+	public string bem() {
+		string str = "Detail:\n";
+		str += "    " + this.actorDetail + "\n\n";
+		
+		if (this.affixList.Count > 0 || this.skillList.Count > 0)
+		{
+			str += "Affix:\n";
+		}					
+		
+		for (int i = 0; i < this.affixList.Count; i++)
+		{
+			MonsterAffixAttribute affixAttr = (MonsterAffixAttribute)this.affixList[i];
+			if (affixAttr != null)
+			{
+				str += "    " + affixAttr.affixName + "\n";
+			}
+		}
+		
+		for (int i = 0; i < this.skillList.Count; i++)
+		{
+			MonsterActiveSkillAttribute skillAttr = (MonsterActiveSkillAttribute)this.skillList[i];
+			if (skillAttr != null)
+			{
+				str += "    " + skillAttr.skillName + "\n";
+			}
+		}
+
+		Debug.Log(str);
+
+		return str;
+	}
+
+	public string lf() {
+		string str = this.actorDetail + "\n\n";
+
+		for (int i = 0; i < this.affixList.Count; i++)
+		{
+			MonsterAffixAttribute affixAttr = (MonsterAffixAttribute)this.affixList[i];
+			if (affixAttr != null)
+			{
+				str += affixAttr.affixName + ":" + affixAttr.affixDetail + "\n";
+			}
+		}
+
+		for (int i = 0; i < this.skillList.Count; i++)
+		{
+			MonsterActiveSkillAttribute skillAttr = (MonsterActiveSkillAttribute)this.skillList[i];
+			if (skillAttr != null)
+			{
+				str += skillAttr.skillName + ":" + skillAttr.skillDetail + "\n";
+			}
+		}
+		
+		Debug.Log(str);
+		
+		return str;
+	}
+	
+	public bool ben() {
+		return gb.Contains(ActorDebuffState.eSheep);
+	}
+	
+	public bool beo() {
+		return gb.Contains(ActorDebuffState.eAllAffixLose);
+	}
+	
+	/// <summary>
+	/// Sheep and all-affix-lose states empty the tooltip entirely, including the remote and magic
+	/// entries.
+	/// </summary>
+	public List<CommonTooltipMonsterSkillAttribute> bej()
+	{
+		List<CommonTooltipMonsterSkillAttribute> attrList = new List<CommonTooltipMonsterSkillAttribute>();
+		
+		if (this.ben() || this.beo())
+		{
+			return attrList;
+		}
+		
+		if (this.rangeMode == AttackRange.eRemote)
+		{
+			CommonTooltipMonsterSkillAttribute attr = new CommonTooltipMonsterSkillAttribute();
+			attr.name 		= Localization.Get("cm_remote_affix_name");
+			attr.detail 	= Localization.Get("cm_remote_affix_detail");
+			
+			attrList.Add(attr);
+		}
+		
+		
+		if (this.ks)
+		{
+			CommonTooltipMonsterSkillAttribute attr = new CommonTooltipMonsterSkillAttribute();
+			attr.name 		= Localization.Get("cm_magic_affix_name");
+			attr.detail 	= Localization.Get("cm_magic_affix_detail");
+			
+			attrList.Add(attr);
+		}
+		
+		for (int i = 0; i < this.affixList.Count; i++)
+		{
+			MonsterAffixAttribute attr = (MonsterAffixAttribute)this.affixList[i];
+			if (attr != null)
+			{
+				CommonTooltipMonsterSkillAttribute affix = new CommonTooltipMonsterSkillAttribute();
+				affix.name 		= attr.affixName;
+				affix.detail 	= attr.affixDetail;
+				
+				attrList.Add(affix);
+			}
+		}
+		
+		for (int i = 0; i < this.skillList.Count; i++)
+		{
+			MonsterActiveSkillAttribute attr = (MonsterActiveSkillAttribute)this.skillList[i];
+			if (attr != null)
+			{
+				CommonTooltipMonsterSkillAttribute skill = new CommonTooltipMonsterSkillAttribute();
+				skill.name 		= attr.skillName;
+				skill.detail 	= attr.skillDetail;
+				
+				attrList.Add(skill);
+			}
+		}
+		
+		return attrList;
+	}
+	
+	public string lg() {
+		return this.bcn;
+	}
+
+	public void lc(ref Actor target) {
+		if (target == null) {
+			return;
+		}
+
+		target.baseAttr.hp = Mathf.CeilToInt(this.fu.hp * 0.5f);
+	}
+
+	/// <summary>
+	/// Every attack that resolves while kq is false takes one from kp. The last one restores kq and
+	/// hands the round back to the hero, so each kp++ in lc must be matched by exactly one call
+	/// here.
+	/// </summary>
+	public override void __n77adfc95029e73b173f60e55()
+	{
+		if (MonsterBase.kq == false)
+		{
+			MonsterBase.kp--;
+			// The test is <= 0, not == 0, so an extra call after the count is drained still ends
+			// the round instead of leaving kq false.
+			if (MonsterBase.kp <= 0)
+			{
+				MonsterBase.kq = true;
+				Hero.bdh().__n77adfc95029e73b173f60e55();
+
+				Hero.jk();
+			}
+		}
+	}
+
+	/// <summary>
+	/// Grows or shrinks the x and y scale toward target at speed units per second, stopping early
+	/// if the round ends. z is left as it is. The last step may overshoot target a little.
+	/// </summary>
+	protected IEnumerator lb(float target, float speed)
+	{
+		float startTime 	= Time.time;
+		Vector3 originScale	= this.transform.localScale;
+		float vScale		= target - originScale.x;
+
+		Vector3 vScaleAdd	= Vector3.zero;
+
+		if (vScale < 0)
+		{
+			speed			= speed * -1f;
+		}
+
+		while(Mathf.Abs(vScaleAdd.x) < Mathf.Abs(vScale))
+		{
+			if (this.isRoundEnd)
+			{
+				break;
+			}
+
+			vScaleAdd.x		+= speed * Time.deltaTime;	
+			vScaleAdd.y		+= speed * Time.deltaTime;
+			this.transform.localScale 	= originScale + vScaleAdd;
+			yield return 0;
+		}
+
+		yield return new WaitForSeconds(0.1f);
+	}
+	
+	/// <summary>
+	/// Plays every attack tween at once and waits for the longest one. isRoundEnd is managed only
+	/// when the call comes from the round end.
+	/// </summary>
+	public override IEnumerator __nad406961a6518e07ac4e4003(bool isFromRoundEnd = true)
+	{
+		if (isFromRoundEnd)
+		{
+			this.isRoundEnd = false;	
+		}
+
+		float animationTime	= 0f;
+
+		for (int i = 0; i < this.attackTweenList.Count; i++)
+		{
+			if (this.isRoundEnd)
+			{
+				break;
+			}
+
+			UITweener tweener 	= this.attackTweenList[i];
+			TweenPosition tPos 	= tweener as TweenPosition;
+			if (tPos != null)
+			{
+				tPos.OnFirstReset();
+			}
+
+			if (tweener != null)
+			{
+				tweener.ResetToBeginning();
+				tweener.Play();
+
+				if (tweener.duration > animationTime)
+				{
+					animationTime = tweener.duration;
+				}
+			}
+		}
+
+		if (this.isRoundEnd == false)
+		{
+			yield return new WaitForSeconds(animationTime);
+		}
+
+		yield return StartCoroutine(base.__nad406961a6518e07ac4e4003(isFromRoundEnd));
+
+		Debug.Log("check isRoundEnd => true");
+		if (isFromRoundEnd)
+		{
+			this.isRoundEnd = true;
+		}
+	}
+
+	protected override void __n58f7b0780592032e4d8602a3(bool isCombatAffix, Actor bauteAttacker)
+	{
+		base.__n58f7b0780592032e4d8602a3(isCombatAffix, bauteAttacker);
+
+		if (isCombatAffix == false && bauteAttacker != null)
+		{
+			foreach(AffixSkillBase skill in this.combatBeAtkAffixList)
+			{
+				skill.SetTarget(bauteAttacker);
+				skill.AutoWork();
+			}
+		}
+	}
+	
+	/// <summary>
+	/// Shakes the monster for `strength` seconds, using newPos as the amplitude on each axis. At
+	/// the end it snaps back to its grid cell so the shake leaves no drift.
+	/// </summary>
+	protected IEnumerator lc(float strength, Vector3 newPos)
+	{
+		float startTime 		= Time.time;
+		Vector3 vPosAdd			= Vector3.zero;
+
+		while(Time.time - startTime < strength)
+		{
+			if (this.isRoundEnd)
+			{
+				break;
+			}
+
+			vPosAdd 				= this.transform.localPosition;
+			vPosAdd.x				+= Mathf.Sin(Time.time * 50f) * newPos.x;
+			vPosAdd.y				+= Mathf.Sin(Time.time * 50f) * newPos.y;
+			this.transform.localPosition	= vPosAdd;
+
+			yield return 0;
+		}
+
+		this.transform.localPosition = MaskGrid.ym((int)this.matrixPos.x, (int)this.matrixPos.y, (int)this.transform.localPosition.z);
+		yield return 0;
+	}
+
+	public override IEnumerator __ne8546cc76760ca144478fd5a(bool isFromRoundAtkEnd) {
+		if (isFromRoundAtkEnd)
+		{
+			this.isRoundEnd = false;
+		}
+
+		yield return StartCoroutine(base.__ne8546cc76760ca144478fd5a(isFromRoundAtkEnd));
+		
+		if (isFromRoundAtkEnd == false )
+		{
+			this.isRoundEnd = true;
+			Debug.Log("check isRoundEnd => true, PlayBeAtkAnim");
+		}
+
+		yield return 0;
+	}
+	
+	
+	public override IEnumerator __n988af319139bfea146ca2abd()
+	{
+		yield return StartCoroutine(base.__n988af319139bfea146ca2abd());
+	}
+	
+	public override string __ne77b9a9ae9e30b0dbdb6f510(ActorDebuffState type, ref Vector3 pos)
+	{
+		string res = string.Empty;
+		switch(type)
+		{
+		case ActorDebuffState.eStun:
+			res		= GameData.vc("yun_ani"); // 眩晕
+			pos.x	= 0f;
+			pos.y	= 10f;
+			break;
+
+		case ActorDebuffState.eSleep:
+			res		= GameData.vb("sleep"); // 睡眠
+			break;
+			
+		case ActorDebuffState.eFrost:
+			if (this.sizeType == MonsterSizeType.eSmall)
+			{
+				res 	= GameData.vc("ice_ani"); // 冻结
+			}
+			else if (this.sizeType == MonsterSizeType.eMedium)
+			{
+				res 	= GameData.vc("ice_ani_medium"); // 冻结
+			}
+			else if (this.sizeType == MonsterSizeType.eLarge)
+			{
+				res 	= GameData.vc("ice_ani_large"); // 冻结
+			}
+			break;
+			
+		case ActorDebuffState.ePetrochemical:
+			if (this.sizeType == MonsterSizeType.eSmall)
+			{
+				res 	= GameData.vc("stone_ani"); // 石化
+			}
+			else if (this.sizeType == MonsterSizeType.eMedium)
+			{
+				res 	= GameData.vc("stone_ani_medium"); // 石化
+			}
+			else if (this.sizeType == MonsterSizeType.eLarge)
+			{
+				res 	= GameData.vc("stone_ani_large"); // 石化
+			}
+			break;
+			
+		case ActorDebuffState.ePoison:
+			if (this.monsterLvlType == MonsterLevelType.eBoss)
+			{
+				res 	= GameData.vd("zhongdu_boss"); // 中毒
+			}
+			else 
+			{
+				res 	= GameData.vd("zhongdu"); // 中毒
+			}
+			break;
+			
+		case ActorDebuffState.eBleed:
+			if (this.monsterLvlType == MonsterLevelType.eBoss)
+			{
+				res 	= GameData.vd("hurt_boss"); // 流血
+			}
+			else 
+			{
+				res 	= GameData.vd("hurt_npc"); // 流血
+			}
+			break;
+		}
+		return res;
+	}
+
+	/// <summary>
+	/// Petrification hides every stat widget and blacks out the sprites. The armour background
+	/// comes back only when armour is above 0.
+	/// </summary>
+	public override void __n67586e98fad27da0b9968bc0(bool isHold, ActorDebuffState type)
+	{
+		if (type == ActorDebuffState.ePetrochemical)
+		{
+			this.hpComponent.gameObject.SetActive(!isHold);
+			this.dmgComponent.gameObject.SetActive(!isHold);
+			this.armorComponent.gameObject.SetActive(!isHold);
+			this.armorBgComponent.gameObject.SetActive(!isHold && this.gg > 0);
+
+			this.attackTypeComponent.gameObject.SetActive(!isHold);
+			this.hpSprite.gameObject.SetActive(!isHold);
+			this.avatarComponent.color = isHold ? Color.black : Color.white;
+			this.bgComponent.color = isHold ? Color.black : Color.white;
+		}
+	}
+	
+	public override void __ne52d9c508c502347344d8c07()
+	{
+		base.__ne52d9c508c502347344d8c07();
+		
+		NGUITools.Destroy(this.bufferObject);
+		
+		NGUITools.Destroy(this.domainObject);
+	}
+
+	/// <summary>
+	/// Any old buff marker is always destroyed first, so calling this again with true never leaves
+	/// two markers.
+	/// </summary>
+	public void ld(bool isHold) {
+		NGUITools.Destroy(this.bufferObject);
+		this.bufferObject = null;
+		
+		if (isHold)
+		{
+			GameObject obj 		 = Resources.Load(GameData.vb("monster_buff")) as GameObject;
+			this.bufferObject	 = GameObject.Instantiate(obj) as GameObject;
+			
+			this.bufferObject.transform.parent 			 = GameData.bib("battleLayer4").transform;
+			this.bufferObject.transform.localPosition 	 = this.transform.localPosition;
+			this.bufferObject.transform.localScale 		 = Vector3.one;
+		}
+	}
+
+	public void le(bool isHold) {
+		NGUITools.Destroy(this.domainObject);
+		this.domainObject = null;
+		
+		if (isHold)
+		{
+			GameObject obj 		 = Resources.Load(GameData.vb("monster_domain")) as GameObject;
+			this.domainObject	 = GameObject.Instantiate(obj) as GameObject;
+			
+			this.domainObject.transform.parent 			 = this.transform;
+			this.domainObject.transform.localPosition 	 = new Vector3(0, 0, 1);
+			this.domainObject.transform.localScale 		 = Vector3.one;
+		}
+	}
+
+	/// <summary>
+	/// Matches affixes by the numeric value of MonsterAffixAttribute.type. Every affix in the list
+	/// must carry that attribute type, or the cast throws.
+	/// </summary>
+	protected bool lc(List<AffixSkillBase> affixList, int targetAffix)
+	{
+		foreach(AffixSkillBase affix in affixList)
+		{
+			if ((int)((MonsterAffixAttribute)affix.attr).type == targetAffix)
+			{
+				return true;
+			}
+		}
+
+		return false;
+	}
+
+	public bool lc(int skillType) {
+		foreach(SkillBase skill in this.skillList)
+		{
+			if ((int)((MonsterActiveSkillAttribute)skill.abk).skillType == skillType)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Returns true if any of the affix lists below holds an affix of the given type.
+	/// </summary>
+	public bool lb(int targetAffix)
+	{
+		if (lc(this.attrAffixList, targetAffix) || 
+		    lc(this.roundAffixList, targetAffix) || 
+		    lc(this.gridTurnOverAffixList, targetAffix) || 
+		    lc(this.gridRoundAffixList, targetAffix) || 
+		    lc(this.combatBeforeAtkAffixList, targetAffix) || 
+		    lc(this.combatAtkAffixList, targetAffix) || 
+		    lc(this.combatBeforeBeAtkAffixList, targetAffix) || 
+		    lc(this.combatBeAtkAffixList, targetAffix) || 
+		    lc(this.diedAffixList, targetAffix) || 
+		    lc(this.equipReplaceAffixList, targetAffix))
+		{
+			return true;
+		}
+
+		return false;
+	}
+	
+	/// <summary>
+	/// Skills are uninitialised from the end of the list backwards, so the loop still works if
+	/// UnInit removes entries from autoworkList.
+	/// </summary>
+	public override void __na8b1b4fe0930de4baff9b552()
+	{
+		for(int i = this.autoworkList.Count - 1; i >= 0; i--)
+		{
+			MonsterSkillBase skill = this.autoworkList[i] as MonsterSkillBase;
+			if (skill != null)
+			{
+				skill.UnInit();
+			}
+		}
+		
+		this.skillList.Clear();
+	}
+
+	/// <summary>
+	/// Queues the hero's incoming attacks for one round. kp counts the attacks still to land, and
+	/// kq stays false until that count drains to zero in __n77adfc95029e73b173f60e55.
+	/// </summary>
+	public static void lc(MonsterBase monsterAttacker = null, bool isBeRemoteTarget = false) {
+		// 怪物按顺序攻击
+		Hero hero = Hero.bdh();
+		hero.attackActorCount = 0;
+		kq = false;
+		kp = 0;
+		// The close attacker counts only if it can act, is not petrified, is not ranged, can be
+		// hurt, and the hero is not the target of a remote strike. A remote attacker is counted in
+		// the loop below instead.
+		if (monsterAttacker != null && monsterAttacker.bcz(ActorBehaviorState.eInActive) == false && monsterAttacker.bdb(ActorDebuffState.ePetrochemical) == false && monsterAttacker.rangeMode != AttackRange.eRemote && isBeRemoteTarget == false && monsterAttacker.bcz(ActorBehaviorState.eCanNotHurt) == false)
+		{
+			kp++;		
+		}
+		
+		foreach(MonsterBase remoteMonster in MonsterBase.ko)
+		{
+			if (remoteMonster != null && remoteMonster.bdb(ActorDebuffState.ePetrochemical) == false && remoteMonster.bcz(ActorBehaviorState.eInActive) == false && hero.bda(ActorBuffState.eInvisible) == false)
+			{
+				// When the hero struck a remote monster, that monster is not counted again here,
+				// so it does not answer its own hit twice in the same round.
+				if (monsterAttacker != remoteMonster || isBeRemoteTarget == false)
+				{
+					if (remoteMonster.bcz(ActorBehaviorState.eCanNotHurt) == false)
+					{
+						kp++;
+					}
+				}
+			}
+		}
+		
+		if (MonsterBase.ko.Count > 0)
+		{
+			HelpBehavior.GetInstance().DoRemoteMonsterAttackByDelay(monsterAttacker, 0.15f);
+		}
+
+		// With nothing queued the round is closed after a short delay. Otherwise a timer is
+		// started, so the round still ends if a countdown never reaches zero.
+		if(MonsterBase.kp == 0)
+		{
+			HelpBehavior.GetInstance().CompleteRoundByDelay(0.15f);
+		}
+		else
+		{
+			HelpBehavior.GetInstance().StartRoundEndTimer();
+		}
+	}
+
+	/// <summary>
+	/// Copies every public field of this object onto a Monster object, matched by name. Fields that
+	/// Monster lacks are skipped, and reference fields, lists included, end up shared by both
+	/// objects.
+	/// </summary>
+	public void lc(Monster monster) {
+		System.Reflection.FieldInfo[] destFields = this.GetType().GetFields();
+		for (int i = 0; i < destFields.Length; i++) {
+			FieldInfo field = monster.GetType().GetField(destFields[i].Name);
+			if (field != null) {
+				field.SetValue(monster, destFields[i].GetValue(this));
+			}
+		}
+	}
+
+	/// <summary>
+	/// Elite and boss share one background, ahead of the magic check, so a magical elite still uses
+	/// the elite sprite.
+	/// </summary>
+	public static string lc(MonsterLevelType lvlType, bool isMagicalMonster) {
+		if (lvlType == MonsterLevelType.eElite)
+		{
+			return "npc_bg_002";
+		}
+
+		if (lvlType == MonsterLevelType.eBoss)
+		{
+			return "npc_bg_002";
+		}
+
+		if (isMagicalMonster)
+		{
+			return "npc_bg_003";
+		}
+
+		return "npc_bg_001";
+	}
+
+	/// <summary>
+	/// Waits until setup has finished (isInit), then adds ceil(gh * fSpeed) to armour, floored at
+	/// 0, and stops. A negative fSpeed lowers armour.
+	/// </summary>
+	protected IEnumerator lc(float fSpeed)
+	{
+		while(true)
+		{
+			if (this.isInit)
+			{
+				this.gg += Mathf.CeilToInt(this.gh * fSpeed);
+				if (this.gg < 0) {
+					this.gg = 0;
+				}
+
+				yield return 0;
+				yield break;
+			}
+
+			yield return 0;
+		}
+	}
+
+	/// <summary>
+	/// Not started on a dead monster, because the coroutine would otherwise wait on isInit.
+	/// </summary>
+	public void bes(float fSpeed) {
+		if (this.state != ActorState.eDied)
+		{
+			this.StartCoroutine(this.lc(fSpeed));
+		}
+	}
+
+	protected IEnumerator beq(int fSpeed)
+	{
+		while(true)
+		{
+			if (this.isInit)
+			{
+				this.gg += fSpeed;
+				if (this.gg < 0) {
+					this.gg = 0;
+				}
+
+				yield return 0;
+				yield break;
+			}
+			
+			yield return 0;
+		}
+	}
+	
+	public void ber(int fSpeed) {
+		if (this.state != ActorState.eDied)
+		{
+			this.StartCoroutine(this.beq(fSpeed));
+		}
+	}
+
+	public void bep()
+	{
+		for(int i = this.autoworkList.Count - 1; i >= 0; i--)
+		{
+			SkillBase skill = this.autoworkList[i] as SkillBase;
+			if (skill != null && skill.abv == BuffType.eDebuff)
+			{
+				skill.acc();
+			}
+		}
+		
+		this.skillList.Clear();
+	}
+
+	/// <summary>
+	/// With no Monster returned by GameData.uw, the effect flies to the fixed GameMacro coordinates
+	/// instead of to a monster.
+	/// </summary>
+	public static void lc(MonsterBase monster, Transform trans, int type = 1) {
+		Monster m = GameData.uw(monster);
+		if (m == null) {
+			SkillFxManager.ps(trans.localPosition, new Vector3((float)GameMacro.wy, (float)GameMacro.wz, 0f), type, true);
+		} else {
+			SkillFxManager.ps(trans.localPosition, m.transform.localPosition, type, false);
+		}
+	}
+
+	public static void lc(MonsterBase monster, Transform trans) {
+		Monster m = GameData.uu(monster);
+		if (m == null) {
+			SkillFxManager.ps(trans.localPosition, SkillFxManager.ps(Hero.bdh()), true);
+		} else {
+			SkillFxManager.ps(trans.localPosition, m.transform.localPosition, false);
+		}
+	}
+	
+	public override void __n76041893ded822cad95e7825()
+	{
+		base.__n76041893ded822cad95e7825();
+				
+		GameData.rh.Remove(this);
+		GameData.uw(this);
+		if (GameData.rj.IndexOf(this.MatrixPos) == -1)
+		{
+			GameData.rj.Add(this.MatrixPos);
+		}
+		this.__necabcf9456f655b8133caeb0(true);
+	}
+	
+	/// <summary>
+	/// Registers a living monster on the board. Close-range monsters block their grid cells unless
+	/// they have eUnblock, and the cell is removed from GameData.rj.
+	/// </summary>
+	public override void __nd26b715881de3752c4e857a1()
+	{
+		base.__nd26b715881de3752c4e857a1();
+
+		if (this.state != ActorState.eDied)
+		{
+			if (this.rangeMode == AttackRange.eClose)
+			{
+				if (this.bcz(ActorBehaviorState.eUnblock))
+				{
+					this.UpdateGrids(true, false, false);
+				}
+				else 
+				{
+					this.UpdateGrids(true, true, false);
+				}
+			}
+
+			if (GameData.rh.IndexOf(this) == -1)
+			{
+				GameData.rh.Add(this);
+			}
+
+			GameData.rj.Remove(this.MatrixPos);
+
+			// The first call only sets the flag; __necabcf9456f655b8133caeb0 runs on later calls.
+			if (isFirstAppeard)
+			{
+				this.__necabcf9456f655b8133caeb0(false);
+			}
+			else 
+			{
+				isFirstAppeard = true;
+			}
+		}
+	}
+
+	/// <summary>
+	/// A remote monster that is still alive here becomes close-range and unblocking, and is removed
+	/// from ko so it stops taking part in remote attacks.
+	/// </summary>
+	public override void __n5c6037e17112ad2502ced33a()
+	{
+		base.__n5c6037e17112ad2502ced33a();
+
+		if (this.state != ActorState.eDied && this.rangeMode == AttackRange.eRemote)
+		{
+			this.rangeMode = AttackRange.eClose;
+			ko.Remove(this);
+
+			this.hl(ActorBehaviorState.eUnblock);
+		}
+	}
+	
+	public override int __nc555eab45d08845ae9f10d45(AttackMode atkMode, int damage)
+	{
+		return damage;
+	}
+	
+	public override void __n75046585de3d1d05fdf793a3()
+	{
+		base.__n75046585de3d1d05fdf793a3();
+
+		// 下一个怪攻击预警 停止
+		for (int i = 0; i < this.attackTweenList.Count; i++)
+		{
+			UITweener tweener 		 = this.attackTweenList[i];
+			tweener.enabled			 = false;
+		}
+	}
+
+	#endregion
+}

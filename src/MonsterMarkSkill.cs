@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class MonsterMarkSkill : PropSkillBase {
+
+	public MonsterMarkSkill()
+    {
+        isTargetGrid = true;
+    }
+
+    public override bool DoWork()
+    {
+        base.DoWork();
+        if (gridTarget!=null)
+        {
+            HelpBehavior.GetInstance().ShowMonsters(GridWork.yh(MaskGridBindType.eMonster));
+            GameObject markRes = Resources.Load<GameObject>(GameData.va("monster_mark"));
+            GameObject go = Object.Instantiate(markRes) as GameObject;
+            go.transform.parent = GameData.bib("battleLayer1").transform;
+            go.transform.localScale = Vector3.one;
+            // The name joins x and y with no separator, so positions like (1,12) and (11,2) give
+            // the same name.
+            go.name = "mark_"+gridTarget.MatrixPos.x.ToString()+gridTarget.MatrixPos.y.ToString();
+           
+            MonsterMark mark = go.GetComponent<MonsterMark>();
+            mark.MatrixPos= gridTarget.MatrixPos;
+            mark.FitPosition();
+            // The marked position is removed from GameData.rj after the mark is placed.
+            GameData.rj.Remove(mark.MatrixPos);
+            mark.ya();
+        }
+        return true;
+    }
+}

@@ -1,0 +1,21 @@
+//Mp上限
+public class MpAffix : AttributeAffixBase
+{
+    public MpAffix(bool autoRefresh = false)
+    {
+        this.autoRefresh = autoRefresh;
+    }
+
+    protected override void SetEffect(float val)
+    {
+        if (null != this.target)
+        {
+            BaseAttribute at = new BaseAttribute();
+            // Max MP comes from the magic field, truncated to int.
+            at.magic = (int)val;
+            this.target.ChangeAttr(at, this.autoRefresh);
+            UnityEngine.Debug.Log("MpAffix trigger!");
+        }
+    }
+
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class PetrochemicalSkill : PropSkillBase
+{
+    public PetrochemicalSkill()
+    {
+        isTargetActive = false;
+    }
+
+    public override bool DoWork()
+    {
+        base.DoWork();
+        // The cast throws for a target that is not a Monster.
+        if (target != null && target.state != ActorState.eDied && ((Monster)target).monsterLvlType != MonsterLevelType.eBoss
+            && !target.bda(ActorBuffState.eAllImmune))
+        {
+            target.hl(ActorDebuffState.ePetrochemical, true);
+            GridWork.yh((int)target.matrixPos.x, (int)target.matrixPos.y, true, false, false);
+            RandomTask.SendMonsterPetrochemical((MonsterBase)target);
+            target.__na8b1b4fe0930de4baff9b552();
+            target.__n5c6037e17112ad2502ced33a();
+            Monster hurted = target as Monster;
+            if (hurted != null)
+            {
+                hurted.le(false);
+            }
+            return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Unlike DoWork, this does not exclude bosses.
+    /// </summary>
+    public override bool CheckSkillCanEffectMonster(Monster monster)
+    {
+        if (monster != null && monster.state != ActorState.eDied
+            && !GameData.sx && !monster.isHasKey
+            && !monster.bda(ActorBuffState.eAllImmune))
+        {
+            return true;
+        }
+        return false;
+    }
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class PirateMacheteSkill : PropSkillBase {
+
+	public PirateMacheteSkill()
+    {
+    }
+
+    public override bool DoWork()
+    {
+        base.DoWork();
+        if (target != null && target.state != ActorState.eDied )
+        {
+            Monster tar = (Monster)target;
+            // bbo of exactly 1 (full HP) is excluded by exact float comparison.
+            if (tar.monsterLvlType != MonsterLevelType.eBoss && tar.bbo != 1)
+            {
+                // Passes the target's own bbn value to the call.
+                tar.__n2f0fd1e89b8de1d57292742e(tar.bbn, false, false);
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public override bool CheckSkillCanEffectMonster(Monster monster)
+    {
+        if (monster != null && monster.state != ActorState.eDied 
+            && monster.monsterLvlType != MonsterLevelType.eBoss 
+            && monster.bbo!= 1 )
+        {
+            return true;
+        }
+        return false;
+    }
+}

@@ -1,0 +1,174 @@
+using UnityEngine;
+
+/// <summary>
+/// Training dummy that shows its health on NGUI labels and a progress bar.
+/// </summary>
+public class Puppet : Actor
+{
+    public delegate void DeathCallBackFunc();
+    public DeathCallBackFunc onDied; //模型死亡的回调
+
+    protected UILabel hpComponent;
+    protected UILabel lvlComponent;
+    protected UILabel nameComponent;
+    protected UIProgressBar hpBar;
+
+    public bool isPlayingFx = true;
+
+    #region override Actor
+    protected override void Awake()
+    {
+        base.Awake();
+        // Children are matched by exact name. A missing child leaves its field null, and Update
+        // checks for null before use.
+        foreach (Transform child in transform)
+        {
+            GameObject obj = child.gameObject;
+            string text = null;
+            UILabel comp = obj.GetComponent<UILabel>();
+            if (obj.name == "name")
+            {
+                nameComponent = comp;
+                text = actorName;
+            }
+            if (obj.name == "hp")
+            {
+                hpComponent = comp;
+                text = tempAttribute.hp.ToString();
+            }
+            if (obj.name == "dmg" && tempAttribute.damage > 0)
+            {
+                text = tempAttribute.damage.ToString();
+            }
+            if (obj.name == "hp_bar")
+            {
+                hpBar = obj.GetComponent<UIProgressBar>();
+            }
+        }
+    }
+
+    protected override void Start()
+    {
+        base.Start();
+        // Registered here and removed in Update once dead.
+        GameData.PuppetList.Add(this);
+    }
+
+    public override void BeAttack()
+    {
+        base.BeAttack();
+
+        if (state == ActorState.eDied)
+        {
+            // The object is deactivated before onDied runs. The callback fires on every BeAttack
+            // call that finds the state eDied.
+            gameObject.SetActive(false);
+            if (onDied != null)
+            {
+                onDied();
+            }
+        }
+    }
+
+    protected override void Update()
+    {
+        base.Update();
+        if (state != ActorState.eDied)
+        {
+            if (hpBar)
+            {
+                // 1.0f forces float division, so 30 of 120 hp gives 0.25. An originalAttribute.hp
+                // of 0 yields infinity or NaN.
+                float val = 1.0f * tempAttribute.hp / originalAttribute.hp;
+                hpBar.value = val;
+            }
+            if (hpComponent)
+            {
+                // The hp label must hold an integer string, otherwise int.Parse throws. The text
+                // is only written when the value changes.
+                int value = int.Parse(hpComponent.text);
+                if (value != tempAttribute.hp)
+                {
+                    hpComponent.text = tempAttribute.hp.ToString();
+                }
+            }
+        }
+        else//若死亡，移除
+        {
+            GameData.PuppetList.Remove(this);
+        }
+    }
+
+    public override void EquReplace(BeAttackStatusType type, Actor attacker, Actor target, int num, float critRate, bool isDmg, MagicType magicType)
+    {
+        base.EquReplace(type, attacker, target, num, critRate, isDmg, magicType);
+
+        // Base damage handling always runs. Only the visual and sound effects depend on
+        // isPlayingFx.
+        if (!isPlayingFx) return;
+
+        switch (type)
+        {
+            case BeAttackStatusType.ePhysicalHit:
+                SkillFxManager.PlayHeroPhyHitEffect((transform.localPosition));
+                break;
+            case BeAttackStatusType.eMagicalHit:
+                // Magical hits reuse the physical hit effect.
+                SkillFxManager.PlayHeroPhyHitEffect((transform.localPosition));
+                break;
+            case BeAttackStatusType.eDodge:
+                Singleton2Mono<AudioManager>.GetInstance().PlayAttackHeroMiss();
+                SkillFxManager.PlayDodge(false, (transform.localPosition));
+                break;
+            case BeAttackStatusType.eBlock:
+                Singleton2Mono<AudioManager>.GetInstance().PlayAttackBlock();
+                SkillFxManager.PlayBlock(false, (transform.localPosition));
+                break;
+            default:
+                break;
+        }
+    }
+    #endregion
+
+    #region Fun
+    /// <summary>
+    /// A live dummy joins the alive monster list, so it counts toward the boss's summon cap.
+    /// isAppeared is set even when dead.
+    /// </summary>
+    public override void StartMonAI()
+    {
+        if (state != ActorState.eDied)
+        {
+            if (isPlayingFx)
+            {
+                StartCoroutine(AppearOutGrid(false));
+            }
+            GameData.AddAliveMonster(this);
+        }
+
+        isAppeared = true;
+    }
+    #endregion
+
+    #region static fun
+    public static Puppet CreateModel(Vector3 pos)
+    {
+        #region 布局 背景层 
+        GameObject rootRes = Resources.Load(GameData.GetDefaultPath("puppet"), typeof(GameObject)) as GameObject;
+        GameObject objRoot = GameObject.Instantiate(rootRes) as GameObject;
+        // A failed instantiation returns null. If the prefab's actor is not a Puppet, the cast
+        // throws.
+        if (!objRoot) return null;
+
+        objRoot.transform.parent = GameData.GetRootObject("battleLayer2").transform;
+        objRoot.transform.localPosition = pos;
+        objRoot.transform.localScale = Vector3.one;
+        objRoot.SetActive(true);
+
+        Puppet comp = (Puppet)Actor.GetActor(objRoot);
+
+        return comp;
+        #endregion
+    }
+    #endregion
+}

@@ -1,0 +1,37 @@
+//全抗性
+public class ResistAllAffix : AttributeAffixBase
+{
+    public ResistAllAffix(bool autoRefresh = false)
+    {
+        this.autoRefresh = autoRefresh;
+    }
+
+    protected override void SetEffect(float val)
+    {
+        if (null != this.target)
+        {
+            BaseAttribute at = new BaseAttribute();
+            // ResistAll, Fire, Frost, Poison and Thunder all write the same resistRate field.
+            at.extAttr.resistRate = val;
+            this.target.ChangeAttr(at, this.autoRefresh);
+
+            if (this.showBuff)
+            {
+                BuffManagerBase.GetInstance().setBuff(ActorBuffState.eAllResistUp, 1);
+            }
+            UnityEngine.Debug.Log("ResistAllAffix trigger!");
+        }
+    }
+
+    protected override void UnInit()
+    {
+        if (this.showBuff)
+        {
+            // Clears the shared eAllResistUp icon on removal.
+            BuffManagerBase.GetInstance().setBuff(ActorBuffState.eAllResistUp, 0);
+        }
+
+        base.UnInit();
+    }
+
+}

@@ -1,0 +1,22 @@
+//火抗性
+public class ResistFireAffix : AttributeAffixBase
+{
+    public ResistFireAffix(bool autoRefresh = false)
+    {
+        this.autoRefresh = autoRefresh;
+    }
+
+    protected override void SetEffect(float val)
+    {
+        if (null != this.target)
+        {
+            BaseAttribute at = new BaseAttribute();
+            // Writes the shared resistRate field, not a fire-only one.
+            at.extAttr.resistRate = val;
+            this.target.ChangeAttr(at, this.autoRefresh);
+
+            UnityEngine.Debug.Log("ResistFireAffix trigger!");
+        }
+    }
+
+}

@@ -1,0 +1,22 @@
+//毒抗性
+public class ResistPoisonAffix : AttributeAffixBase
+{
+    public ResistPoisonAffix(bool autoRefresh = false)
+    {
+        this.autoRefresh = autoRefresh;
+    }
+
+    protected override void SetEffect(float val)
+    {
+        if (null != this.target)
+        {
+            BaseAttribute at = new BaseAttribute();
+            // Writes the shared resistRate field.
+            at.extAttr.resistRate = val;
+            this.target.ChangeAttr(at, this.autoRefresh);
+
+            UnityEngine.Debug.Log("ResistPoisonAffix trigger!");
+        }
+    }
+
+}

@@ -1,0 +1,22 @@
+//雷抗性
+public class ResistThunderAffix : AttributeAffixBase
+{
+    public ResistThunderAffix(bool autoRefresh = false)
+    {
+        this.autoRefresh = autoRefresh;
+    }
+
+    protected override void SetEffect(float val)
+    {
+        if (null != this.target)
+        {
+            BaseAttribute at = new BaseAttribute();
+            // Writes the shared resistRate field.
+            at.extAttr.resistRate = val;
+            this.target.ChangeAttr(at, this.autoRefresh);
+
+            UnityEngine.Debug.Log("ResistThunderAffix trigger!");
+        }
+    }
+
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using DG.Tweening;
+using DialogueSystem;
+
+/// <summary>
+/// Spawns a puppet for the hero on a random free grid from zonePropList.
+/// </summary>
+public class SneerPuppetCallSkill : PropSkillBase 
+{
+    //===================================Variable==================================//
+
+
+
+    //===================================Function==================================//
+
+    public SneerPuppetCallSkill()
+    {
+        isTargetSelf = true;
+    }
+
+    public override bool DoWork()
+    {
+        base.DoWork();
+
+        // Uses the int overload of Range, so zonePropList must hold at least one grid.
+        int index = UnityEngine.Random.Range(0, GameData.zonePropList.Count);
+        Vector2 gridPos = GameData.zonePropList[index];
+        Actor puppet = Puppet.CreatePuppet(MaskGrid.GetMaskGrid((int)gridPos.x, (int)gridPos.y));
+        Hero.GetHero().AddPuppetToTip(ref puppet);
+        puppet.FitPosition();
+        // The grid is taken out of the free list so later placements do not reuse it.
+        GameData.zonePropList.Remove(gridPos);
+
+        return true;
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+//溅射
+public class SputterAffix : CombatAttackAffixBase
+{
+    public SputterAffix()
+        : base()
+    {
+    }
+
+    public override bool AutoWork()
+    {
+        // Returns false only with no target. Otherwise the splash runs on every call, with no rate
+        // roll.
+        if (null == this.target)
+        {
+            return false;
+        }
+        int num = this.attr.targetNum;
+        // The list may include the primary target, so the same monster can be hit again.
+        List<Monster> proto = GameData.GetSceneMonstersList();
+        List<Monster> mstemp = null;
+        if (proto.Count <= num)
+        {
+            mstemp = proto;
+        }
+        else
+        {
+            mstemp = new List<Monster>();
+            //随机几个数
+            for (int i = 0; i < num; i++)
+            {
+                //随机一个
+                int n = UnityEngine.Random.Range(0, proto.Count);
+                Monster m = proto[n];
+                if (null != m)
+                {
+                    mstemp.Add(m);
+                    // Removes picked monsters from the list GetSceneMonstersList returned. Whether
+                    // that list is shared is not shown here.
+                    proto.Remove(m);
+                }
+            }
+        }
+
+        // Damage is attack times affectVal, rounded up. For example, 40 attack and 0.3 give 12.
+        int hpNum = Mathf.CeilToInt(owner.GetAtkNum() * affectVal);
+        for (int i = 0; i < mstemp.Count; i++)
+        {
+            Monster m = mstemp[i];
+            // Set per target so each splash hit counts as a main-hand action.
+            owner.SetCurrentAction(EquipSlot.eMainHand);
+
+            if (AttackMode.ePhysicalAttack == owner.attackMode)
+            {
+                // Physical attackers deal direct damage and magic attackers deal typed magic
+                // damage. Other attack modes deal nothing.
+                m.GetDmgValue(this.owner, hpNum, EquipSlot.eMainHand, false, true);
+            }
+            else if (AttackMode.eMagicAttack == owner.attackMode)
+            {
+                m.MagicAttack(this.owner, hpNum, owner.magicType, EquipSlot.eMainHand, false, true);
+            }
+        }
+
+        Debug.Log("SputterAffix trigger! count = " + mstemp.Count);
+        return true;
+    }
+
+}

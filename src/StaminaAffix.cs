@@ -1,0 +1,23 @@
+//体能
+public class StaminaAffix : AttributeAffixBase
+{
+    public StaminaAffix(bool autoRefresh = false)
+    {
+        this.autoRefresh = autoRefresh;
+    }
+
+    protected override void SetEffect(float val)
+    {
+        if (null != this.target)
+        {
+            BaseAttribute at = new BaseAttribute();
+            at.stamina = (int)val;
+            this.target.ChangeAttr(at, this.autoRefresh);
+            // Sets the blood bar base from stamina times the hero stamina rate. The cast requires
+            // target to be a Hero.
+            BloodItem.SetBaseVal(at.stamina * ((Hero)target).GetStaminRate());
+            UnityEngine.Debug.Log("StaminaAffix trigger!");
+        }
+    }
+
+}

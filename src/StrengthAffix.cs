@@ -1,0 +1,21 @@
+//力量
+public class StrengthAffix : AttributeAffixBase
+{
+    public StrengthAffix(bool autoRefresh = false)
+    {
+        this.autoRefresh = autoRefresh;
+    }
+
+    protected override void SetEffect(float val)
+    {
+        if (null != this.target)
+        {
+            BaseAttribute at = new BaseAttribute();
+            // Truncated to int.
+            at.strength = (int)val;
+            this.target.ChangeAttr(at, this.autoRefresh);
+            UnityEngine.Debug.Log("StrengthAffix trigger!");
+        }
+    }
+
+}

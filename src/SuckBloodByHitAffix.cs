@@ -1,0 +1,29 @@
+using UnityEngine;
+
+//自击打后恢复生命值（百分比）
+public class SuckBloodByHitAffix : CombatAttackAffixBase
+{
+    public SuckBloodByHitAffix()
+        : base()
+    {
+       
+    }
+
+    public override bool AutoWork()
+    {
+        // Has no null check on target, unlike HpIncByHitAffix, so it needs a target on every call.
+        if (this.target.isBeHited)
+        {
+            //吸血
+            int num = Mathf.CeilToInt(this.affectVal * target.BeEffectRatio);
+            this.owner.IncHp(num);
+            // The target also gets the same amount through IncBlood.
+            this.target.IncBlood(num);
+
+            Debug.Log("SuckBloodByHitAffix suck blood = " + num);
+        }
+
+        return true;
+    }
+
+}

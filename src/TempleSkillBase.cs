@@ -1,0 +1,106 @@
+using UnityEngine;
+using DG.Tweening;
+using DialogueSystem;
+
+/// <summary>
+/// Base for temple blessings: SetEffect is applied once at the start and DisableEffect once when
+/// the skill ends.
+/// </summary>
+public class TempleSkillBase : SkillBase 
+{
+    //===================================Variable==================================//
+    public TempleType type;
+
+
+    
+    //===================================Function==================================//
+    
+    private TempleSkillBase()
+    {
+
+    }
+
+    public TempleSkillBase(TempleAttribute attr)
+    {
+        // Flagged as always active and not a limited skill.
+        isMustActive = true;
+        isLimitSkill = false;
+        type = attr.type;
+        TempleSkillAttribute templeAttr = new TempleSkillAttribute(attr);
+        SetSkillAttribute(templeAttr);
+    }
+    
+
+    protected override bool Init()
+    {
+        if(!base.Init()) {return false;}
+
+        //神殿技能生效阶段会操控，在回合开始阶段，并且这一势力是玩家，只执行一次这类技能。
+        if(!isInitiativeInitial)
+        {
+            // The isInitiativeInitial flag keeps repeated Init calls from stacking the bonus.
+            SetEffect();
+            isInitiativeInitial = true;
+
+            // Auxiliary statistics are recalculated after the bonus is applied.
+            AuxiliaryBase.StatisticsAuxiliary();
+        }
+
+        return true;
+    }
+
+    /// <summary>
+    /// AutoWork returning false from the base ends the skill, which is the only point where the
+    /// boost is undone.
+    /// </summary>
+    public override bool AutoWork()
+    {
+        if(!base.AutoWork()) 
+        {
+            //结束的时候清楚buff
+            DisableEffect();
+            return false;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// 设置技能效果
+    /// </summary>
+    public virtual void SetEffect()
+    {}
+
+    /// <summary>
+    /// 技能失效
+    /// </summary>
+    public virtual void DisableEffect()
+    {}
+
+
+    /// <summary>
+    /// Only Life, Mana, Rune, Money and Resist are built here; any other type returns null, so
+    /// callers must check for it.
+    /// </summary>
+    public static TempleSkillBase GenerateTempleSkillByAttrbute(TempleAttribute attr)
+    {
+        switch(attr.type)
+        {
+            case TempleType.eLife:
+                TempleSkillLife templeSkillLife = new TempleSkillLife(attr);
+                return templeSkillLife;
+            case TempleType.eMana:
+                TempleSkillMagic templeSkillMana = new TempleSkillMagic(attr);
+                return templeSkillMana;
+            case TempleType.eRune:
+                TempleSkillRune templeSkillRune = new TempleSkillRune(attr);
+                return templeSkillRune;
+            case TempleType.eMoney:
+                TempleSkillMoney templeSkillMoney = new TempleSkillMoney(attr);
+                return templeSkillMoney;
+            case TempleType.eResist:
+                TempleSkillResist templeSkillResist = new TempleSkillResist(attr);
+                return templeSkillResist;
+        }
+        return null;
+    }
+}

@@ -1,0 +1,49 @@
+using UnityEngine;
+using DG.Tweening;
+using DialogueSystem;
+
+/// <summary>
+/// Adds 1 to resistRate while active and takes it off again at the end.
+/// </summary>
+public class TempleSkillFrost : TempleSkillBase 
+{
+    //===================================Variable==================================//
+
+
+
+    //===================================Function==================================//
+
+    public TempleSkillFrost(TempleAttribute attr) : base(attr)
+    {
+
+    }
+
+    public override void SetEffect()
+    {
+        Hero hero = (Hero)abr;
+        
+        //冰冻抗性加成
+        BaseAttribute attr = new BaseAttribute();
+        // Must equal the amount subtracted in DisableEffect.
+        attr.extAttr.resistRate = 1f;
+        hero.UpdateExtAttr(attr);
+    }
+
+    public override void DisableEffect()
+    {
+        Hero hero = (Hero)abr;
+        
+        //冰冻抗性加成
+        BaseAttribute attr = new BaseAttribute();
+        attr.extAttr.resistRate = -1f;
+        hero.UpdateExtAttr(attr);
+
+        Debug.Log("frost defense restore to normal");
+    }
+
+    public override bool DoWork()
+    {
+        if(!base.DoWork()) {return false;}
+        return true;
+    }
+}

@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using DG.Tweening;
+using DialogueSystem;
+
+/// <summary>
+/// Disarms up to effectVal traps picked at random.
+/// </summary>
+public class TrapCleanSkill : PropSkillBase 
+{
+    //===================================Variable==================================//
+
+
+
+    //===================================Function==================================//
+
+    public TrapCleanSkill()
+    {
+        isTargetAll = true;
+    }
+ 
+    public override bool DoWork()
+    {
+        base.DoWork();
+        // effectVal is truncated to a trap count.
+        CleanTraps((int)attr.effectVal);
+        return true;
+    }
+
+
+    /// <summary>
+    /// 清除陷阱逻辑
+    /// </summary>
+    /// <param name="count">清除数量</param>
+    public static void CleanTraps(int count)
+    {
+        List<MaskGrid> trapList = GridWork.GetGridListByBindType(MaskGridBindType.eTrap);
+        int num = 0;
+        if(CommonUtils.IsEmptyList(trapList))
+        {
+            // The counter i only limits the number of passes; each pass picks its index at random.
+            for(int i = trapList.Count - 1; i >= 0; i--)
+            {
+                if(num >= count)
+                {
+                    break;
+                }
+                // Picks are drawn from the whole list and the list is never shortened, so the same
+                // trap can be drawn again and fewer distinct traps may be cleared than count.
+                int randomIndex = UnityEngine.Random.Range(0, trapList.Count);
+                MaskGrid grid = trapList[randomIndex];
+                TrapBase data = grid.bindObject.GetComponent<TrapBase>();
+                // The trap is disabled before it is shown, so revealing it does not set it off.
+                data.TrapEffective = false;
+                grid.bindObject.SetActive(true);
+                grid.gameObject.SetActive(false);
+                MaskControl.instance.OpenGrid((int)grid.MatrixPos.x, (int)grid.MatrixPos.y);
+                SkillFxManager.PlayTrapCleanFx(grid.bindObject);
+                // Logs the grid in collectionList.
+                GridWork.collectionList.Add(grid.MatrixPos);
+                grid.UpdateTrapGround();
+                num++;
+            }
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using DG.Tweening;
+using DialogueSystem;
+
+/// <summary>
+/// Reveals all traps and places a trap mark on the chosen grid.
+/// </summary>
+public class TrapMarkSkill : PropSkillBase
+{
+    //===================================Variable==================================//
+
+
+
+    //===================================Function==================================//
+
+    public TrapMarkSkill()
+    {
+        isTargetGrid = true;
+    }
+ 
+    public override bool DoWork()
+    {
+        base.DoWork();
+        if(gridTarget != null)
+        {
+            List<MaskGrid> trapList = GridWork.GetGridListByBindType(MaskGridBindType.eTrap);
+            // All traps on the floor are shown, not just the one on the target grid.
+            HelpBehavior.GetInstance().ShowTraps(trapList);
+
+            GameObject obj1 = Resources.Load<GameObject>(GameData.GetMapObject("trap_mark"));
+            GameObject obj2 = UnityEngine.Object.Instantiate(obj1) as GameObject;
+            // Coordinates are joined with no separator, so different grids can end up with the
+            // same name.
+            obj2.name = "mark_" + gridTarget.MatrixPos.x.ToString() + gridTarget.MatrixPos.y.ToString();
+            obj2.transform.parent = GameData.GetRObject("battleLayer1").transform;
+            obj2.transform.localScale = Vector3.one;
+
+            TrapMark mark = obj2.GetComponent<TrapMark>();
+            mark.MatrixPos = gridTarget.MatrixPos;
+            mark.FitPosition();
+            // The marked grid is taken out of the free list, so nothing is later placed or
+            // teleported onto it.
+            GameData.zonePropList.Remove(mark.MatrixPos);
+
+            mark.UpdateTrapGround();
+        }
+
+        return true;
+    }
+}

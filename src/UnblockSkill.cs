@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using DG.Tweening;
+using DialogueSystem;
+
+/// <summary>
+/// Clears blocking on every grid in the target's terrain block and marks the target grid.
+/// </summary>
+public class UnblockSkill : PropSkillBase 
+{
+    //===================================Variable==================================//
+
+
+
+    //===================================Function==================================//
+
+    public UnblockSkill()
+    {
+        isTargetGrid = true;
+    }
+ 
+    public override bool DoWork()
+    {
+        base.DoWork();
+        if(gridTarget != null)
+        {
+            //管理区块
+            List<MaskGrid> sameBlockList = GridWork.FindSameTerrainBlock((gridTarget.MatrixPos));
+            foreach(MaskGrid grid in sameBlockList)
+            {
+                // Grids that are already unblocked are skipped, so their effect is not played
+                // again.
+                if(grid.gridState != GridState.eUnblock) //修改阻碍状态
+                {
+                    grid.gridState = GridState.eUnblock;
+                    grid.PlayGridStateEffect(GridState.eUnblock);
+                    // Each newly unblocked grid is redrawn as explored.
+                    MaskControl.instance.DrawGrid((int)grid.MatrixPos.x, (int)grid.MatrixPos.y, MaskExploreType.eExplore);
+                }
+            }
+
+            
+            //标记区块
+            GameObject obj1 = Resources.Load<GameObject>(GameData.GetMapObject("unblock_mark"));
+            GameObject obj2 = UnityEngine.Object.Instantiate(obj1) as GameObject;
+            obj2.name = "mark_" + gridTarget.MatrixPos.x.ToString() + gridTarget.MatrixPos.y.ToString();
+            obj2.transform.parent = GameData.GetRObject("battleLayer1").transform;
+            obj2.transform.localScale = Vector3.one;
+            UnBlockMark mark = obj2.GetComponent<UnBlockMark>();
+            mark.MatrixPos = gridTarget.MatrixPos;
+            mark.FitPosition();
+            
+            // The marked grid is taken out of the free list.
+            GameData.zonePropList.Remove(mark.MatrixPos);
+            mark.UpdateTrapGround();
+        }
+
+        return true;
+    }
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// 免疫衰减词条
+/// </summary>
+public class WeakenImmuneAffix : AffixSkillBase
+{
+    public WeakenImmuneAffix() : base()
+    {
+        isTargetSelf = true;
+    }
+
+    /// <summary>
+    /// Calls base.UnInit before setting the immunity flag.
+    /// </summary>
+    protected override bool Init()
+    {
+        base.UnInit();
+
+        target.SetBuff(ActorBuffState.eWeakenImmune);
+
+        return true;
+    }
+
+    protected override void UnInit()
+    {
+        base.UnInit();
+
+        target.RemoveBuff(ActorBuffState.eWeakenImmune);
+    }
+}
