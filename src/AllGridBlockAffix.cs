@@ -42,7 +42,7 @@ public class AllGridBlockAffix : EventAffixBase
             MaskGrid grid = blockList[i];
             if (grid != null)
             {
-                grid.SetState(GridState.eBlock);
+                grid.ChangeToGridState(GridState.eBlock);
             }
         }
     }
@@ -56,7 +56,7 @@ public class AllGridBlockAffix : EventAffixBase
             MaskGrid grid = blockList[i];
             if (grid != null)
             {
-                grid.SetByCurState();
+                grid.RestoreGridState();
             }
         }
     }

@@ -44,7 +44,7 @@ public class ArenaScene : SceneBase<ArenaScene>
 
 				if ((int)entryPos.x == x  && (int)entryPos.y == y)
 				{
-					ElementsFactory.CreateDoor(MaskGridBindType.eMainScene, 
+					ElementsFactory.CreateGatesFactory(MaskGridBindType.eMainScene, 
 												MaskGrid.GetLocalPositionByMatrixPos(x, y),
 												SceneType.eSubArena);
 				}
@@ -80,7 +80,7 @@ public class ArenaScene : SceneBase<ArenaScene>
 
 		base.Start();
 		
-		curLvl = UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.userId).curArenaLvl;
+		curLvl = UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.subScene).curArenaLvl;
 		
 		GridWork.InitMatrixPosList();
 		GridWork.InitMatrixAlignList();
@@ -121,7 +121,7 @@ public class ArenaScene : SceneBase<ArenaScene>
 		// runs every frame.
 		if (IsAllMonstersDied () && !isUpdated)
 		{
-			if (Hero.GetHeroInstance() != null && Hero.GetHeroInstance().state != ActorState.eDied)
+			if (Hero.getInstance() != null && Hero.getInstance().state != ActorState.eDied)
 			{
 				isUpdated = true;
 				GivingOutRewardsWork ();
@@ -136,7 +136,7 @@ public class ArenaScene : SceneBase<ArenaScene>
 				{
 					curLvl ++;
 				}
-				UserPlayInfoAttribute.UpdateCurrentArenaLvl(GameData.userId, curLvl);
+				UserPlayInfoAttribute.UpdateCurrentArenaLvl(GameData.subScene, curLvl);
 			}
 			
 		}
@@ -146,7 +146,7 @@ public class ArenaScene : SceneBase<ArenaScene>
 	{
 		// The subtype is 1 to 3; Random.Range excludes 4.
 		int subType = Random.Range(1, 4);
-		Hero.GetHeroInstance().AddStars(starType, (SceneStarSubType)subType, starCount);
+		Hero.getInstance().AddStars(starType, (SceneStarSubType)subType, starCount);
 	}
 	
 	protected void GivingOutRewards(EquipQuality quality, int equipCount = 1)
@@ -156,7 +156,7 @@ public class ArenaScene : SceneBase<ArenaScene>
 		{
 			foreach(EquipAttribute equipAttri in list)
 			{
-				Hero.GetHeroInstance().AddEquip(equipAttri);
+				Hero.getInstance().AddEquip(equipAttri);
 			}
 		}
 	}
@@ -168,7 +168,7 @@ public class ArenaScene : SceneBase<ArenaScene>
 		{
 			case 1: 
 			{
-				Hero.GetHeroInstance().AddMoney(400, true);
+				Hero.getInstance().AddMoney(400, true);
 				break;
 			}
 			case 2: 
@@ -221,7 +221,7 @@ public class ArenaScene : SceneBase<ArenaScene>
 	
 	public static void PayForDeposit(int price)
 	{
-		if (Hero.GetHeroInstance().AddMoney( -1 * price, true))
+		if (Hero.getInstance().AddMoney( -1 * price, true))
 		{
 			isPayDeposit = true;
 		}

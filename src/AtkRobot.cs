@@ -30,7 +30,7 @@ public class GridRoundThunderAtkAffix : GridTurnOverAffixBase
             int index = UnityEngine.Random.Range(0, list.Count);
             Monster monster = list[index];
             monster.ChangeDebuff(ActorDebuffState.eForceBeHurted);
-            int val = Mathf.CeilToInt(Hero.Instance.GetWeaponValByEquipSlot(EquipSlot.eMainHand) * affectVal);
+            int val = Mathf.CeilToInt(Hero.getInstance().GetWeaponValByEquipSlot(EquipSlot.eMainHand) * affectVal);
             monster.BeHurtByMagic(val, MagicType.eThunder);
         }
         Debug.Log("GridRoundPhyDmgAffix trigger!");
@@ -86,7 +86,7 @@ public class AtkRobot : TempleAuxiliaryBase
         baseAttri.minVal = baseAttri.maxVal = rate;
         rootSkill = new GridRoundThunderAtkAffix();
         rootSkill.SetAffixAttr(baseAttri);
-        rootSkill.SetOwner(Hero.Instance);
+        rootSkill.SetOwner(Hero.getInstance());
         rootSkill.SetTarget(null);
         Singleton2Mono<AudioManager>.GetInstance().PlayThunder();
     }

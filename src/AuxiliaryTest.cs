@@ -89,7 +89,7 @@ public class AuxiliaryTest : TempleAuxiliaryBase
         baseAttri.minVal = baseAttri.maxVal = rate;
         rootSkill = new GridRoundThunderAtkAffix();
         rootSkill.SetAffixAttr(baseAttri);
-        rootSkill.SetOwner(Hero.Instance);
+        rootSkill.SetOwner(Hero.getInstance());
         rootSkill.SetTarget(null);
         fxObj.SetActive(true);
     }

@@ -1,8 +1,4 @@
 using System;
-using Protocol.Constant;
-using Milania.CombatResource;
-using Milania.CWQAndroidProj;
-using EVLETIA_Common;
 
 /// <summary>
 /// Inventory slot at index itemPosition; indexes at or past GameMacro.UnlockedItemSlotCount are
@@ -16,12 +12,12 @@ public class BackpackItemSlot : BackpackSlot
 
 	public UISprite lockSprite;
 
-	public override void RefreshSlotByEquipAttr(bool isOpacity, string bgSpriteName = null)
+	public override void RefreshSlotByEquipAttr(bool isOpacity = true, string bgSpriteName = null)
 	{
 		// An empty or null bgSpriteName falls back to slotBgName[0], which is also the frame for
 		// normal quality.
 		string text = ((!string.IsNullOrEmpty(bgSpriteName)) ? bgSpriteName : BackpackSlot.slotBgName[0]);
-		Hero hero = Hero.GetCurrentHero();
+		Hero hero = Hero.getInstance();
 		// Locked slots never show an item, even when attr is set.
 		if (itemPosition < GameMacro.UnlockedItemSlotCount)
 		{
@@ -95,7 +91,7 @@ public class BackpackItemSlot : BackpackSlot
 	/// </summary>
 	public override BackpackSlot Replace(BackpackSlot item)
 	{
-		Hero hero = Hero.GetCurrentHero();
+		Hero hero = Hero.getInstance();
 		// A locked slot refuses the drop and hands the dragged slot back.
 		if (itemPosition >= GameMacro.UnlockedItemSlotCount)
 		{
@@ -251,7 +247,7 @@ public class BackpackItemSlot : BackpackSlot
 
 	public override void ShowTooltip(bool show)
 	{
-		Hero hero = Hero.GetCurrentHero();
+		Hero hero = Hero.getInstance();
 		// Empty or locked slots show no tooltip and ignore hide requests.
 		if (BackpackSlot.IsEquipExist(attr) && itemPosition < GameMacro.UnlockedItemSlotCount)
 		{
@@ -307,7 +303,7 @@ public class BackpackItemSlot : BackpackSlot
 		{
 			return;
 		}
-		Hero hero = Hero.GetCurrentHero();
+		Hero hero = Hero.getInstance();
 		if (backpack.type == BackpackType.eBackpack)
 		{
 			if (attr.slot == EquipSlot.eHelpHand && !hero.isHelpSlotEnabled)

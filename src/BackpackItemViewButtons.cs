@@ -1,6 +1,4 @@
 using UnityEngine;
-using Milania.CWQAndroidProj;
-using EVLETIA_Common;
 
 /// <summary>
 /// Buttons of the item view panel; only close does anything.

@@ -10,8 +10,8 @@ public class BleedMAffix : CombatAttackAffixBase
     {
         // One bleeding skill per affix, reused for every target.
         root = new BleedingSkill();
-        root.isColer = true;
-        root.isRemove = false;
+        root.abn = true;
+        root.abt = false;
     }
 
     public override void SetAffixAttr(AffixBaseAttribute attr)
@@ -24,13 +24,13 @@ public class BleedMAffix : CombatAttackAffixBase
         // call.
         skillAttr.round = attr.round;
         skillAttr.val = affectVal;
-        root.SetSkillAttribute(skillAttr);
+        root.acc(skillAttr);
     }
 
     public override void SetOwner(Actor actor)
     {
         base.SetOwner(actor);
-        root.SetCaster(actor);
+        root.acc(actor);
     }
 
     public override bool AutoWork()

@@ -25,7 +25,7 @@ public class BloodItem : GridBase
 
     public override void OnLeftClick()
     {
-        Hero her = Hero.Instance;
+        Hero her = Hero.getInstance();
         if(her != null)
         {
             SetDisappear();

@@ -23,8 +23,8 @@ public class BombTrap : TrapBase
             DestroyMyself();
             // Boom!
             const int bombLostHp = 2;
-            Hero.GetInstance().GetInjured(bombLostHp);
-            Hero.GetInstance().ShowBubble(bombLostHp.ToString(), Color.red);
+            Hero.getInstance().GetInjured(bombLostHp);
+            Hero.getInstance().ShowBubble(bombLostHp.ToString(), Color.red);
         }
 	}
 	

@@ -82,8 +82,8 @@ public class BuildWork
         //系统数值
         UserPropertyAttribute.ResetUserProperty();
         //当前等级
-        UserPlayInfoAttribute.UpdateCurrentLvl(GameData.qr, 0);
-        UserPlayInfoAttribute.UpdateCurrentArenaLvl(GameData.qr, 1);
+        UserPlayInfoAttribute.UpdateCurrentLvl(GameData.subScene, 0);
+        UserPlayInfoAttribute.UpdateCurrentArenaLvl(GameData.subScene, 1);
 
 
         //玩家数

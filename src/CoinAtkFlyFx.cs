@@ -1,6 +1,4 @@
 using UnityEngine;
-using Holoville.HOTween;
-using Holoville.HOTween.Core;
 
 public class CoinAtkFlyFx : PositionFxBase {
 	public int dmg;

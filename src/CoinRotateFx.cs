@@ -210,7 +210,7 @@ public class CoinRotateFx : MonoBehaviour
 	{
 		yield return new WaitForSeconds(this.stopMethodDelay);
 		NGUITools.Destroy(base.gameObject);
-		Hero hero = Hero.Instance;
+		Hero hero = Hero.getInstance();
 		// Only the non-death result unlocks the achievement and creates the continue effect.
 		if(!this.isDead) {
 			SkillFxManager.CreateCoinContinueFx();

@@ -26,7 +26,7 @@ public class CombateBuffAffix : GridRoundPhyDmgAffix
             return false;
         }
 
-        Hero.Instance.SetMagic(1);
+        Hero.getInstance().SetMagic(1);
 
         return true;
     }

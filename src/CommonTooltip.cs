@@ -119,7 +119,7 @@ public class CommonTooltip : MonoBehaviour
             {
                 if (BackpackInit.GetInstance() == null || (BackpackInit.GetInstance() != null && (!BackpackInit.GetInstance().isOpen)))
                 {
-                    ShowSetting(true, Hero.ip != null);
+                    ShowSetting(true, Hero.instance != null);
                 }
             }
         }

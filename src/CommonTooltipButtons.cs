@@ -25,7 +25,7 @@ public class CommonTooltipButtons : CommonClickButton
     //商店购入装备按钮
     public void OnBuyEquipClick()
     {
-        Hero h = Hero.bdh();
+        Hero h = Hero.getInstance();
     
         // Needs a selected shop item with a valid equipment and at least one empty (null) backpack
         // slot; otherwise the error sound plays.
@@ -79,7 +79,7 @@ public class CommonTooltipButtons : CommonClickButton
             BackpackItemSlot slot = BackpackSlot.mClickSlot as BackpackItemSlot;
             BackpackSlot.SetClickSlotNone();
 
-            Hero h = Hero.bdh();
+            Hero h = Hero.getInstance();
             h.itemList[slot.itemPosition] = null;
             EquipDatabase.ot(h, slot.attr);
             slot.attr = null;

@@ -65,11 +65,11 @@ public class CommonTooltipTatoo : CommonTooltipPanelBase
             {
                 buttonList[i].gameObject.SetActive(false);
 			}
-			else if (i < Hero.GetMyHero().godLearnedSkillList.Count)
+			else if (i < Hero.getInstance().godLearnedSkillList.Count)
 			{
 				buttonList[i].gameObject.SetActive(true);
-				buttonList[i].iconSprite.spriteName = Hero.GetMyHero().godLearnedSkillList[i].godBuff.iconName;
-				buttonList[i].Attr = Hero.GetMyHero().godLearnedSkillList[i].godBuff;
+				buttonList[i].iconSprite.spriteName = Hero.getInstance().godLearnedSkillList[i].godBuff.iconName;
+				buttonList[i].Attr = Hero.getInstance().godLearnedSkillList[i].godBuff;
 			}
 			else
 			{

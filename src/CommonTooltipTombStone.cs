@@ -62,7 +62,7 @@ public class CommonTooltipTombStone : CommonTooltipPanelBase
 	
 	public void OnConfirmClick()
 	{
-        Hero hero = Hero.GetMyHero();
+        Hero hero = Hero.getInstance();
         // Needed slots are counted the same way as in Begin, giving 0 to 2.
         int backPackInitialNumber = 0;
         if (BackpackSlot.IsEquipExist(mEquipAttr1))

@@ -30,15 +30,15 @@ public class ContractBuffAffix : AttributeAffixBase
         target.AddAttrBase(attr, true);
 
         //set reward
-        BloodItem.SetBaseVal(attr.stamina * Hero.Instance.GetItemBloodRate());
+        BloodItem.SetBaseVal(attr.stamina * Hero.getInstance().GetItemBloodRate());
 
         if (m > 0)
         {
-            Hero.Instance.isCanUpgrade = false;
+            Hero.getInstance().isCanUpgrade = false;
         }
         else
         {
-            Hero.Instance.isCanUpgrade = true;
+            Hero.getInstance().isCanUpgrade = true;
         }
     }
 }

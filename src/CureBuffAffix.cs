@@ -17,7 +17,7 @@ public class CureBuffAffix : AffixSkillBase
     {
         base.Init();
 
-        Hero.Instance.SetBuff(ActorBuffState.eRestoreHpBySoul);
+        Hero.getInstance().SetBuff(ActorBuffState.eRestoreHpBySoul);
 
         MagicBltUI.IncMaxLvl(-30);
 
@@ -28,7 +28,7 @@ public class CureBuffAffix : AffixSkillBase
     {
         base.UnInit();
 
-        Hero.Instance.RemoveBuff(ActorBuffState.eRestoreHpBySoul);
+        Hero.getInstance().RemoveBuff(ActorBuffState.eRestoreHpBySoul);
 
         MagicBltUI.IncMaxLvl(30);
     }

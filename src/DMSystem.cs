@@ -26,7 +26,7 @@ public class DMSystem
     protected static float keyRate;
     
     protected static int hWeight(){
-		Hero player = Hero.GetInstance ();
+		Hero player = Hero.getInstance();
 		int hWeight = DMSWeightAttribute.weightMap [DMSWeightType.eHpRate].CalculateWeight(player.calHpRate);		
 		int eqWeight = DMSWeightAttribute.weightMap [DMSWeightType.eMagic].CalculateWeight(player.magic);
 		int mbWeight = DMSWeightAttribute.weightMap [DMSWeightType.eMb].CalculateWeight(MagicBltUI.GetMbLevel ());
@@ -561,8 +561,8 @@ public class DMSystem
                 
                 DisappearinglScene dis = new DisappearinglScene();
                 dis.SetAttribute(sba);
-                dis.SetSource(Hero.GetInstance());
-                dis.SetTarget(Hero.GetInstance());
+                dis.SetSource(Hero.getInstance());
+                dis.SetTarget(Hero.getInstance());
             }
         }
 

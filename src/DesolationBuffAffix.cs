@@ -20,7 +20,7 @@ public class DesolationBuffAffix : AffixSkillBase
 
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.expRate = 0.1f;
-        Hero.Instance.AddAttrBase(attr, false);
+        Hero.getInstance().AddAttrBase(attr, false);
 
         return true;
     }
@@ -33,6 +33,6 @@ public class DesolationBuffAffix : AffixSkillBase
 
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.expRate = -0.1f;
-        Hero.Instance.AddAttrBase(attr, false);
+        Hero.getInstance().AddAttrBase(attr, false);
     }
 }

@@ -79,7 +79,7 @@ public class DiabloScene : SceneBase<DiabloScene>
     {
         UnityEngine.Debug.Log("Init boss grids");
         // Layer 0: MaskNew Grid.
-        __ne52d9c508c502347344d8c07(new Vector2(-1,-1), new Vector2(-1,-1));
+        GetGridMask(new Vector2(-1,-1), new Vector2(-1,-1));
         // Mask: Red new mask.
         UnityEngine.GameObject obj = UnityEngine.Resources.Load
             (GameData.va("mask_new"), typeof(UnityEngine.GameObject)) as UnityEngine.GameObject;
@@ -102,7 +102,7 @@ public class DiabloScene : SceneBase<DiabloScene>
             for (int u = GameData.uw(i), col = GameData.bid(i); u < col; u++)
             {
                 // Layer 0
-                __n67586e98fad27da0b9968bc0(battleLayer0, new UnityEngine.Vector2(i, u));
+                CreateGrid(battleLayer0, new UnityEngine.Vector2(i, u));
                 if ((int)start.x == i && (int)start.y == u)
                 {
                     continue;
@@ -178,17 +178,17 @@ public class DiabloScene : SceneBase<DiabloScene>
                 // Test skill.
                 SkillBase skill = HeroSkillFactory.GenerateByType(skillAttr.skillType);
                 skill.acc(skillAttr);
-                skill.acc(Hero.bdh());
+                skill.acc(Hero.getInstance());
 
                 // Skills that do not need a target run at once; the rest start target picking on
                 // battleLayer2.
-                if (skill.abl)
+                if (skill.isAutoSkill)
                 {
                     if (!skill.acd())
                     {
-                        if (skill.CheckIsTrigger(Hero.bdh()))
+                        if (skill.CheckIsTrigger(Hero.getInstance()))
                         {
-                            skill.SetTarget(Hero.bdh());
+                            skill.SetTarget(Hero.getInstance());
                         }
                         GameData.vi();
                     }
@@ -269,7 +269,7 @@ public class DiabloScene : SceneBase<DiabloScene>
 
         GameData.sn = gameObject.GetComponent<Camera>();
 
-        Hero.ig = true;
+        Hero.isActionsAllOk = true;
         MonsterBase.kq = true;
 
         CommonTooltip.Instance.ClearAll();
@@ -298,13 +298,13 @@ public class DiabloScene : SceneBase<DiabloScene>
         // Floor 0 means no floor is set yet, so the saved floor for the user is used instead.
         if (GameData.bhq() == 0)
         {
-            GameData.uu(UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.qr).curLvl);
+            GameData.uu(UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.subScene).curLvl);
         }
         else if (GameData.bhq() == 1 && GameData.qo == GameMode.eDownthrow)
         {
             CommonTooltip.Instance.ShowToast(Localization.Get("at_room_caving"), 3f);
         }
-        UserPlayInfoAttribute.UpdateCurrentLvl(GameData.qr, GameData.bhq());
+        UserPlayInfoAttribute.UpdateCurrentLvl(GameData.subScene, GameData.bhq());
         GameData.bct = GameData.bhq();
 
         BackpackInit.Instance.Reset(true);
@@ -377,7 +377,7 @@ public class DiabloScene : SceneBase<DiabloScene>
         if (GameData.si)
         {
             GameData.si = false;
-            SkillFxManager.pu(GridBase.ya((int)GameData.rw.x, (int)GameData.rw.y, 0));
+            SkillFxManager.PlayTransferFx(GridBase.ya((int)GameData.rw.x, (int)GameData.rw.y, 0));
         }
 
         if (null != entryGrid)
@@ -403,7 +403,7 @@ public class DiabloScene : SceneBase<DiabloScene>
             CommonTooltip.Instance.ShowToast(Localization.Get("at_room_caving"), 3f);
         }
 
-        __n4bf5122f344554c53bde2ebb();
+        BMonsterLevelUp();
 
         HeroDatabase.bgo();
 
@@ -421,7 +421,7 @@ public class DiabloScene : SceneBase<DiabloScene>
             new KillAllMonsterTask().Begin();
         }
 
-        if (Hero.bdh () != null && Hero.bdh().isInit)
+        if (Hero.getInstance() != null && Hero.getInstance().isInit)
         {
             GameData.vp();
         }
@@ -687,7 +687,7 @@ public class DiabloScene : SceneBase<DiabloScene>
         }
     }
 
-    protected override bool __n4bf5122f344554c53bde2ebb()
+    protected override bool BMonsterLevelUp()
     {
         StartCoroutine(AfterEffectDelay());
         return true;

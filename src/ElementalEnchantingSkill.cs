@@ -18,7 +18,7 @@ public class ElementalEnchantingSkill : PropSkillBase
         base.DoWork();
         if (rootSkill!=null && rootSkill.bkb())
         {
-            rootSkill.ace();
+            rootSkill.CancelSkill();
         }
         SkillBaseAttribute skillAttr = new SkillBaseAttribute();
         skillAttr.round = (int)attr.effectVal;

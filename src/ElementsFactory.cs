@@ -235,7 +235,7 @@ public class ElementsFactory
 		
         // The god roll is made only when a god can appear and the hero is set up, so the chance is
         // not spent otherwise.
-        if (GodAttribute.IsGodCanAppeared() && Hero.GetInstance().isInit && CommonUtils.RandomPercent(rate))
+        if (GodAttribute.IsGodCanAppeared() && Hero.getInstance().isInit && CommonUtils.RandomPercent(rate))
         {
             // 如果下一个神出现位置大于5才出现神
             GodAttribute selectedGod = null;

@@ -9,7 +9,7 @@ public class Equip : ObjectBase {
 		// picked up.
 		if(isInSlot) return;
 		this.gameObject.SetActive(false);
-		Hero owner = Hero.Instance;
+		Hero owner = Hero.getInstance();
 		if(owner) {
 			// The database insert runs first so the returned id is on the attribute before the
 			// hero takes it.

@@ -170,14 +170,14 @@ class EventDispatcher : Singleton2Mono<EventDispatcher> {
 		DialogueLua.SetVariable("RandomSeed", num);
 	}
 	protected void RefreshHeroStat() {
-		if(Hero.Instance != null) {
-			EquipAttribute equip = Hero.Instance.GetEquipAttr(AttrOperateAction.eGetAll);
+		if(Hero.getInstance() != null) {
+			EquipAttribute equip = Hero.getInstance().GetEquipAttr(AttrOperateAction.eGetAll);
 			DialogueLua.SetVariable("Stamina", equip.stamina);
 			DialogueLua.SetVariable("Intelligence", equip.intelligence);
 			DialogueLua.SetVariable("Strength", equip.strength);
 			DialogueLua.SetVariable("Dex", equip.dex);
 			DialogueLua.SetVariable("Coins", GameData.loadData.goldCoins);
-			DialogueLua.SetVariable("HeroType", Hero.Instance.heroType.ToString());
+			DialogueLua.SetVariable("HeroType", Hero.getInstance().heroType.ToString());
 			DialogueLua.SetVariable("PropCount", PropUIManager.PropCount());
 			DialogueLua.SetVariable("IsLevelCleared", KillAllMonsterTask.isCompleted);
 			if(SubSceneManager.Instance != null) {
@@ -202,7 +202,7 @@ class EventDispatcher : Singleton2Mono<EventDispatcher> {
 		}
 	}
 	protected void RefreshEnvironmentStat() {
-		if(Hero.Instance != null) {
+		if(Hero.getInstance() != null) {
 			RefreshStarEffect(SceneStarType.eCopper);
 			RefreshStarEffect(SceneStarType.eSilver);
 			RefreshStarEffect(SceneStarType.eGold);

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Holoville.HOTween;
-using Holoville.HOTween.Core;
 using PixelCrushers.DialogueSystem;
 
 /// <summary>
@@ -21,8 +19,8 @@ class EventManager : EventAffixBase {
 		attr.affixName = "EventManager";
 		manager = new EventManager();
 		manager.SetAffixAttr(attr);
-		manager.SetOwner(Hero.Instance);
-		manager.SetTarget(Hero.Instance);
+		manager.SetOwner(Hero.getInstance());
+		manager.SetTarget(Hero.getInstance());
 	}
 	new public static void Stop() {
 		if(manager != null) {

@@ -25,7 +25,7 @@ internal class EventResultFactory
             case QuestEventResultType.eCurseOfHp:
                 {
                     attr.hp -= intValue;
-                    Hero.bdh().hl(attr, true);
+                    Hero.getInstance().hl(attr, true);
                     break;
                 }
             case QuestEventResultType.eCurseOfHpByRate:
@@ -33,48 +33,48 @@ internal class EventResultFactory
                     // The rate is a float and is not truncated, so a value of 0.25 lowers hpRate
                     // by 0.25 rather than by zero.
                     attr.extAttr.hpRate -= value;
-                    Hero.bdh().hl(attr, true);
+                    Hero.getInstance().hl(attr, true);
                     break;
                 }
             case QuestEventResultType.eCurseOfMp:
                 {
                     attr.magic -= intValue;
-                    Hero.bdh().hl(attr, true);
+                    Hero.getInstance().hl(attr, true);
                     break;
                 }
             case QuestEventResultType.eCurseOfDex:
                 {
                     attr.dex -= intValue;
-                    Hero.bdh().hl(attr, true);
+                    Hero.getInstance().hl(attr, true);
                     break;
                 }
             case QuestEventResultType.eCurseOfStrength:
                 {
                     attr.strength -= intValue;
-                    Hero.bdh().hl(attr, true);
+                    Hero.getInstance().hl(attr, true);
                     break;
                 }
             case QuestEventResultType.eCurseOfStamina:
                 {
                     attr.stamina -= intValue;
-                    Hero.bdh().hl(attr, true);
+                    Hero.getInstance().hl(attr, true);
                     // The blood item base is recomputed from the stamina delta, not the hero's
                     // total stamina. With a delta of -3 and bdq returning 10, the base is set to
                     // -30.
-                    BloodItem.SetBaseVal(attr.stamina * Hero.bdh().bdq());
+                    BloodItem.SetBaseVal(attr.stamina * Hero.getInstance().bdq());
                     break;
                 }
             case QuestEventResultType.eCurseOfIntelligence:
                 {
                     attr.intelligence -= intValue;
-                    Hero.bdh().hl(attr, true);
+                    Hero.getInstance().hl(attr, true);
                     break;
                 }
             case QuestEventResultType.eCurseOfDied:
                 {
                     // The achievement is unlocked only when the dying event is the lich phylactery
                     // type.
-                    Hero.bdh().hl(1f);
+                    Hero.getInstance().hl(1f);
                     if (EventDispatcher.pg != null && EventDispatcher.pg.type == QuestEventType.ePhylacteryOfLich)
                     {
                         Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH53);
@@ -85,13 +85,13 @@ internal class EventResultFactory
                 {
                     // Attack changes adjust dmgAllBuff on the hero directly, without going through
                     // hl.
-                    Hero.bdh().dmgAllBuff -= intValue;
+                    Hero.getInstance().dmgAllBuff -= intValue;
                     break;
                 }
             case QuestEventResultType.eCurseOfLucky:
                 {
                     attr.extAttr.mf -= intValue;
-                    Hero.bdh().hl(attr, true);
+                    Hero.getInstance().hl(attr, true);
                     break;
                 }
             // The same amount comes off each of the four core attributes, so a value of 2 costs 8
@@ -102,7 +102,7 @@ internal class EventResultFactory
                     attr.intelligence -= intValue;
                     attr.stamina -= intValue;
                     attr.strength -= intValue;
-                    Hero.bdh().hl(attr, true);
+                    Hero.getInstance().hl(attr, true);
                     break;
                 }
             case QuestEventResultType.eCurseOfSoul:
@@ -115,57 +115,57 @@ internal class EventResultFactory
 
             case QuestEventResultType.eBlessOfAtk:
                 {
-                    Hero.bdh().dmgAllBuff += intValue;
+                    Hero.getInstance().dmgAllBuff += intValue;
                     break;
                 }
             case QuestEventResultType.eBlessOfHp:
                 {
                     attr.hp += intValue;
-                    Hero.bdh().hl(attr, true);
+                    Hero.getInstance().hl(attr, true);
                     break;
                 }
             case QuestEventResultType.eBlessOfMp:
                 {
                     attr.magic += intValue;
-                    Hero.bdh().hl(attr, true);
+                    Hero.getInstance().hl(attr, true);
                     break;
                 }
             case QuestEventResultType.eBlessOfExp:
                 {
                     // Experience is a fixed 100, and the passed value is ignored.
-                    Hero.bdh().iw(100);
+                    Hero.getInstance().iw(100);
                     break;
                 }
             case QuestEventResultType.eBlessOfDex:
                 {
                     attr.dex += intValue;
-                    Hero.bdh().hl(attr, true);
+                    Hero.getInstance().hl(attr, true);
                     break;
                 }
             case QuestEventResultType.eBlessOfStrength:
                 {
                     attr.strength += intValue;
-                    Hero.bdh().hl(attr, true);
+                    Hero.getInstance().hl(attr, true);
                     break;
                 }
             case QuestEventResultType.eBlessOfStamina:
                 {
                     attr.stamina += intValue;
-                    Hero.bdh().hl(attr, true);
+                    Hero.getInstance().hl(attr, true);
                     // Same blood item recomputation as the stamina curse, with the sign reversed.
-                    BloodItem.SetBaseVal(attr.stamina * Hero.bdh().bdq());
+                    BloodItem.SetBaseVal(attr.stamina * Hero.getInstance().bdq());
                     break;
                 }
             case QuestEventResultType.eBlessOfIntelligence:
                 {
                     attr.intelligence += intValue;
-                    Hero.bdh().hl(attr, true);
+                    Hero.getInstance().hl(attr, true);
                     break;
                 }
             case QuestEventResultType.eBlessOfLucky:
                 {
                     attr.extAttr.mf += intValue;
-                    Hero.bdh().hl(attr, true);
+                    Hero.getInstance().hl(attr, true);
                     break;
                 }
             case QuestEventResultType.eBlessOfAllAttr:
@@ -174,7 +174,7 @@ internal class EventResultFactory
                     attr.intelligence += intValue;
                     attr.stamina += intValue;
                     attr.strength += intValue;
-                    Hero.bdh().hl(attr, true);
+                    Hero.getInstance().hl(attr, true);
                     break;
                 }
             case QuestEventResultType.eBlessOfSoul:
@@ -184,45 +184,45 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eRestoreHp:
                 {
-                    Hero.bdh().hm(intValue);
+                    Hero.getInstance().hm(intValue);
                     break;
                 }
             case QuestEventResultType.eRestoreAllHp:
                 {
-                    Hero.bdh().hw();
+                    Hero.getInstance().hw();
                     break;
                 }
             case QuestEventResultType.eLoseHp:
                 {
                     // Repeats the name registration already done above the switch.
                     GameData.uw(EventDispatcher.pg.name);
-                    Hero.bdh().hx(intValue);
+                    Hero.getInstance().hx(intValue);
                     break;
                 }
             case QuestEventResultType.eLoseAllHp:
                 {
                     GameData.uw(EventDispatcher.pg.name);
-                    Hero.bdh().hx();
+                    Hero.getInstance().hx();
                     break;
                 }
             case QuestEventResultType.eRestoreMp:
                 {
-                    Hero.bdh().__nb7586d310e5efb1b7d10a917(intValue);
+                    Hero.getInstance().__nb7586d310e5efb1b7d10a917(intValue);
                     break;
                 }
             case QuestEventResultType.eRestoreAllMp:
                 {
-                    Hero.bdh().hz();
+                    Hero.getInstance().hz();
                     break;
                 }
             case QuestEventResultType.eLoseMp:
                 {
-                    Hero.bdh().ib(intValue);
+                    Hero.getInstance().ib(intValue);
                     break;
                 }
             case QuestEventResultType.eLoseAllMp:
                 {
-                    Hero.bdh().ia();
+                    Hero.getInstance().ia();
                     break;
                 }
             case QuestEventResultType.eRestoreSoul:
@@ -247,76 +247,76 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eRestoreArmor:
                 {
-                    Hero.bdh().__n7c2f2290b282a9630f38a244(intValue);
+                    Hero.getInstance().__n7c2f2290b282a9630f38a244(intValue);
                     break;
                 }
             case QuestEventResultType.eRestoreAllArmor:
                 {
-                    Hero.bdh().bcv();
+                    Hero.getInstance().bcv();
                     break;
                 }
             case QuestEventResultType.eLoseArmor:
                 {
-                    Hero.bdh().ic(intValue);
+                    Hero.getInstance().ic(intValue);
                     break;
                 }
             case QuestEventResultType.eLoseAllArmor:
                 {
                     // Passing 1f here mirrors the died case's hl(1f). It reads as a full-fraction
                     // argument, since no count is given.
-                    Hero.bdh().hy(1f);
+                    Hero.getInstance().hy(1f);
                     break;
                 }
             case QuestEventResultType.eGiveRadomEquip:
                 {
-                    Hero.bdh().beb(intValue);
+                    Hero.getInstance().beb(intValue);
                     break;
                 }
             case QuestEventResultType.eLoseRadomEquip:
                 {
                     // eUnknow is used as the quality for the random equipment loss, unlike the
                     // magic and rare cases.
-                    Hero.bdh().ix(EquipQuality.eUnknow, intValue);
+                    Hero.getInstance().ix(EquipQuality.eUnknow, intValue);
                     break;
                 }
             case QuestEventResultType.eGiveMagicEquip:
                 {
-                    Hero.bdh().ir(EquipQuality.eMagic, intValue);
+                    Hero.getInstance().ir(EquipQuality.eMagic, intValue);
                     break;
                 }
             case QuestEventResultType.eLoseMagicEquip:
                 {
-                    Hero.bdh().ix(EquipQuality.eMagic, intValue);
+                    Hero.getInstance().ix(EquipQuality.eMagic, intValue);
                     break;
                 }
             case QuestEventResultType.eGiveRareEquip:
                 {
-                    Hero.bdh().ir(EquipQuality.eRare, intValue);
+                    Hero.getInstance().ir(EquipQuality.eRare, intValue);
                     break;
                 }
             case QuestEventResultType.eLoseRareEquip:
                 {
-                    Hero.bdh().ix(EquipQuality.eRare, intValue);
+                    Hero.getInstance().ix(EquipQuality.eRare, intValue);
                     break;
                 }
             case QuestEventResultType.eLoseAllEquip:
                 {
-                    Hero.bdh().js();
+                    Hero.getInstance().js();
                     break;
                 }
             case QuestEventResultType.eGiveRandomProp:
                 {
-                    Hero.bdh().jc(intValue);
+                    Hero.getInstance().jc(intValue);
                     break;
                 }
             case QuestEventResultType.eLoseRandomProp:
                 {
-                    Hero.bdh().jd(intValue);
+                    Hero.getInstance().jd(intValue);
                     break;
                 }
             case QuestEventResultType.eLoseAllProp:
                 {
-                    Hero.bdh().ju();
+                    Hero.getInstance().ju();
                     break;
                 }
             case QuestEventResultType.eDebuffClear:
@@ -329,17 +329,17 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eLearnRandomSkill:
                 {
-                    Hero.bdh().bdu(intValue, true);
+                    Hero.getInstance().bdu(intValue, true);
                     break;
                 }
             case QuestEventResultType.eLoseRandomSkill:
                 {
-                    Hero.bdh().bec(intValue);
+                    Hero.getInstance().bec(intValue);
                     break;
                 }
             case QuestEventResultType.eLoseAllSkill:
                 {
-                    Hero.bdh().jt();
+                    Hero.getInstance().jt();
                     break;
                 }
             case QuestEventResultType.eDeposit:
@@ -355,7 +355,7 @@ internal class EventResultFactory
             case QuestEventResultType.eLoseCoin:
                 {
                     // Coins are lost through the same jd call as gains, with the amount negated.
-                    Hero.bdh().jd(-1 * intValue, true);
+                    Hero.getInstance().jd(-1 * intValue, true);
                     break;
                 }
             case QuestEventResultType.eLoseCoinByRate:
@@ -363,12 +363,12 @@ internal class EventResultFactory
                     // This takes a fraction of the current gold, floored. With 157 coins and a
                     // rate of 0.1, 15.7 floors to 15 coins lost.
                     int num = UnityEngine.Mathf.FloorToInt((float)GameData.tx.goldCoins * value);
-                    Hero.bdh().jd(-1 * num, true);
+                    Hero.getInstance().jd(-1 * num, true);
                     break;
                 }
             case QuestEventResultType.eGiveCoin:
                 {
-                    Hero.bdh().jd(intValue, true);
+                    Hero.getInstance().jd(intValue, true);
                     break;
                 }
             case QuestEventResultType.eGiveRandomRuneStone:
@@ -457,13 +457,13 @@ internal class EventResultFactory
                 {
                     // intValue is used as a GodType key into GameData.td, so it must be a valid
                     // key.
-                    Hero.bdh().ir(GameData.td[(GodType)intValue], true);
+                    Hero.getInstance().ir(GameData.td[(GodType)intValue], true);
                     break;
                 }
             case QuestEventResultType.eBetrayalGod:
                 {
                     // jp runs before the null check, so it runs even when no deity is current.
-                    Hero.bdh().jp();
+                    Hero.getInstance().jp();
                     if (GodAttribute.curGod != null)
                     {
                         GodAttribute.curGod.Betrayal();
@@ -482,7 +482,7 @@ internal class EventResultFactory
                 {
                     if (GodAttribute.curGod != null)
                     {
-                        Hero.bdh().ir(GodAttribute.curGod, true);
+                        Hero.getInstance().ir(GodAttribute.curGod, true);
                     }
                     break;
                 }
@@ -492,7 +492,7 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eDmgMagicBuff:
                 {
-                    Hero.bdh().dmgMagBuff += intValue;
+                    Hero.getInstance().dmgMagBuff += intValue;
                     break;
                 }
             case QuestEventResultType.eMarkAllMonster:
@@ -512,12 +512,12 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eUpgrade:
                 {
-                    Hero.bdh().jf();
+                    Hero.getInstance().jf();
                     break;
                 }
             case QuestEventResultType.eBeAttackted:
                 {
-                    Hero.bdh().__n2f0fd1e89b8de1d57292742e(intValue, false, true);
+                    Hero.getInstance().__n2f0fd1e89b8de1d57292742e(intValue, false, true);
                     break;
                 }
             case QuestEventResultType.eLeaveSubScene:
@@ -550,11 +550,11 @@ internal class EventResultFactory
                     // 80% magic, 20% rare.
                     if (CommonUtils.acr(0.8f))
                     {
-                        Hero.bdh().ir(EquipQuality.eMagic, intValue);
+                        Hero.getInstance().ir(EquipQuality.eMagic, intValue);
                     }
                     else
                     {
-                        Hero.bdh().ir(EquipQuality.eRare, intValue);
+                        Hero.getInstance().ir(EquipQuality.eRare, intValue);
                     }
                     break;
                 }

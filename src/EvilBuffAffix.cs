@@ -15,8 +15,8 @@ public class EvilBuffAffix : CombatAttackAffixBase
     /// </summary>
     protected override bool Init()
     {
-        Hero.Instance.isHelpSlotEnabled = false;
-        Hero.Instance.RefreshHelpSlotState();
+        Hero.getInstance().isHelpSlotEnabled = false;
+        Hero.getInstance().RefreshHelpSlotState();
         
         return true;
     }
@@ -25,8 +25,8 @@ public class EvilBuffAffix : CombatAttackAffixBase
     {
         base.UnInit();
 
-        Hero.Instance.isHelpSlotEnabled = true;
-        Hero.Instance.RefreshHelpSlotState();
+        Hero.getInstance().isHelpSlotEnabled = true;
+        Hero.getInstance().RefreshHelpSlotState();
     }
 
     /// <summary>

@@ -16,7 +16,7 @@ public class EvilDebuffAffix : AffixSkillBase
     /// </summary>
     protected override bool Init()
     {
-        Hero.Instance.DoModifyHpRate(1.0f);
+        Hero.getInstance().DoModifyHpRate(1.0f);
 
         //load skill curse
         GameData.CreateAffix(GodAttribute.curGod.name);

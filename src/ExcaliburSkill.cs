@@ -23,7 +23,7 @@ public class ExcaliburSkill : PropSkillBase {
             if (tar.monsterLvlType!= MonsterLevelType.eBoss)
             {
                 tar.hl(ActorDebuffState.eForceBeHurted, true);
-                SkillFxManager.pu(tar);
+                SkillFxManager.ShowSwordHitFx(tar);
                 return true;
             }
         }

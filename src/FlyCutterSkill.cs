@@ -17,7 +17,7 @@ public class FlyCutterSkill : PropSkillBase {
             Monster tar = (Monster)target;
             if (tar.rangeMode == AttackRange.eRemote && tar.monsterLvlType != MonsterLevelType.eBoss)
             {
-                SkillFxManager.ps(tar);
+                SkillFxManager.ShowMonsterKnifeFx(tar);
                 return true;
             }
         }

@@ -341,7 +341,7 @@ public class GameData
 
         monsterList.Clear();
         remoteMonsterList.Clear();
-        MonsterBase.allList.Clear();
+        MonsterBase.ko.Clear();
 
         gridList.Clear();
         visiableMonsterList.Clear();
@@ -387,7 +387,7 @@ public class GameData
         isExist3star = false;
         puppetList.Clear();
 
-        Hero.isUseFootstep = true;
+        Hero.isActionsAllOk = true;
         Portal.isEnable = true;
         SkillUI.SetAnchorPosition();
 
@@ -750,9 +750,9 @@ public class GameData
             affix.AutoWork();
         }
 
-        for (int j = 0; j < Hero.GetInstance().skillReleaseStateList.Count; j++)
+        for (int j = 0; j < Hero.getInstance().skillReleaseStateList.Count; j++)
         {
-            Hero.GetInstance().skillReleaseStateList[j] = SkillReleaseState.eIdle;
+            Hero.getInstance().skillReleaseStateList[j] = SkillReleaseState.eIdle;
         }
     }
 
@@ -1018,7 +1018,7 @@ public class GameData
         MaskControl.instance.Flush();
         // autoList has just been replaced by the next scene's list, so the hero is added again.
         // AddAutoActor ignores duplicates.
-        AddAutoActor(Hero.GetInstance());
+        AddAutoActor(Hero.getInstance());
     }
 
     /// <summary>
@@ -1046,10 +1046,10 @@ public class GameData
         stack.gridEdgeUsedList = GridBase.gridEdgeUsedMap;
         stack.remoteMonsterGridList = GridWork.remoteMonsterGridList;
         stack.trapClearGridList = GridWork.trapClearGridList;
-        stack.remoteMonsterListBase = MonsterBase.allList;
-        stack.curMonsterCount = MonsterBase.curMonsterCount;
-        MonsterBase.isChanged = true;
-        Hero.isUseFootstep = true;
+        stack.remoteMonsterListBase = MonsterBase.ko;
+        stack.curMonsterCount = MonsterBase.kp;
+        MonsterBase.kq = true;
+        Hero.isActionsAllOk = true;
         stack.gridRows = GameMacro.MaxGridRowNumber;
         stack.gridCols = GameMacro.MaxGridColNumber;
 
@@ -1120,10 +1120,10 @@ public class GameData
         if (stack.trapClearGridList != null)
             GridWork.trapClearGridList = stack.trapClearGridList;
 
-        MonsterBase.allList = stack.remoteMonsterListBase;
-        MonsterBase.curMonsterCount = stack.curMonsterCount;
-        MonsterBase.isChanged = true;
-        Hero.isUseFootstep = true;
+        MonsterBase.ko = stack.remoteMonsterListBase;
+        MonsterBase.kp = stack.curMonsterCount;
+        MonsterBase.kq = true;
+        Hero.isActionsAllOk = true;
         // Grid size is restored from the stack, so grid bounds checks after a shift use the target
         // scene's dimensions.
         GameMacro.MaxGridRowNumber = stack.gridRows;
@@ -1438,7 +1438,7 @@ public class GameData
                 }
             case SceneStarCondition.eDoNotUseRelive:
                 {
-                    Hero hero = Hero.GetInstance();
+                    Hero hero = Hero.getInstance();
                     return (!hero.hasRelive());
                 }
             case SceneStarCondition.eKillAllMonsterAndDoNotUseProp:
@@ -1447,7 +1447,7 @@ public class GameData
                 }
             case SceneStarCondition.eKillAllMonsterAndDoNotUseRelive:
                 {
-                    Hero hero = Hero.GetInstance();
+                    Hero hero = Hero.getInstance();
                     return (isSweepKillMonster && !hero.hasRelive());
                 }
             case SceneStarCondition.eKillCurrentBoss:
@@ -1472,7 +1472,7 @@ public class GameData
     /// </summary>
     public static void ApplyAction()
     {
-        Hero.GetInstance().AutoWork();
+        Hero.getInstance().AutoWork();
 
         UpdateCurLvlPoint();
 
@@ -1492,14 +1492,14 @@ public class GameData
         if (curSceneType == SceneType.eTutorial)
             return;
 
-        HeroDatabase.SaveHeroData(Hero.GetInstance());
+        HeroDatabase.SaveHeroData(Hero.getInstance());
 
         //开始存储信息
         userProperty.SaveData(null, null);
 
-        if (Hero.GetInstance().state != ActorState.eDied)
+        if (Hero.getInstance().state != ActorState.eDied)
         {
-            Hero.GetInstance().OnArrivedAtNextLevel();
+            Hero.getInstance().OnArrivedAtNextLevel();
         }
         else
         {
@@ -1687,11 +1687,11 @@ public class GameData
         BonusAttribute hpAttr = new BonusAttribute();
         hpAttr.type = BonusType.eHp;
         // For example, max HP 95 gives ceil(19.0)=19 and max MP 10 gives ceil(2.5)=3.
-        hpAttr.val = Mathf.CeilToInt(Hero.GetInstance().curMaxHp * 0.2f);
+        hpAttr.val = Mathf.CeilToInt(Hero.getInstance().curMaxHp * 0.2f);
         arr.Add(hpAttr);
         BonusAttribute mpAttr = new BonusAttribute();
         mpAttr.type = BonusType.eMp;
-        mpAttr.val = Mathf.CeilToInt(Hero.GetInstance().curMaxMp * 0.25f);
+        mpAttr.val = Mathf.CeilToInt(Hero.getInstance().curMaxMp * 0.25f);
         arr.Add(mpAttr);
         BonusAttribute coinAttr = new BonusAttribute();
         coinAttr.type = BonusType.eCoin;

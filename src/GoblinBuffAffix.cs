@@ -14,7 +14,7 @@ public class GoblinBuffAffix : GridRoundCoinAffix
     /// </summary>
     protected override bool Init()
     {
-        Hero.Instance.dmgAllBuff -= 3;
+        Hero.getInstance().dmgAllBuff -= 3;
         GameOverUI.coinBonus += 0.1f;
 
         return base.Init();
@@ -24,7 +24,7 @@ public class GoblinBuffAffix : GridRoundCoinAffix
     {
         base.UnInit();
 
-        Hero.Instance.dmgAllBuff += 3;
+        Hero.getInstance().dmgAllBuff += 3;
         GameOverUI.coinBonus -= 0.1f;
     }
 }

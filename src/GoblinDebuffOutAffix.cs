@@ -16,7 +16,7 @@ public class GoblinDebuffOutAffix : AffixSkillBase
     /// </summary>
     protected override bool Init()
     {
-        Hero.Instance.UpdateGoldBy((int)affectVal, true);
+        Hero.getInstance().UpdateGoldBy((int)affectVal, true);
 
         return true;
     }

@@ -103,8 +103,8 @@ public class GodSelectScene : MonoBehaviour
 	public void OnGodBoxSelect() {
 		// The cost is passed as a negative amount; the blessing is granted only when this call
 		// reports success.
-		if (Hero.ip.jd(-curSelectAttr.outSatiCost, true)) {
-			Hero.bdh().ir(curSelectAttr, false);
+		if (Hero.instance.jd(-curSelectAttr.outSatiCost, true)) {
+			Hero.getInstance().ir(curSelectAttr, false);
             Singleton2Mono<AudioManager>.GetInstance().PlayBelieveGod();
             CommonTooltip.Instance.ShowToast(string.Format(Localization.Get("at_have_believe_god"), curSelectAttr.name, curSelectAttr.ringName), 3f);
             

@@ -23,7 +23,7 @@ public class GreatShieldSkill : PropSkillBase {
         root.acc(skillAttr);
         root.acc(owner);
         root.SetTarget(target);
-        SkillFxManager.qc();
+        SkillFxManager.ShowHeroShield();
         return true;
     }
 }

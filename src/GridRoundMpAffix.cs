@@ -31,7 +31,7 @@ public class GridRoundMpAffix : GridTurnOverAffixBase
 
             if (monster == null)
             {
-                SkillFxManager.PlayRestoreMp(GridTurnOverAffixBase.curGrid.transform.localPosition, SkillFxManager.GetPropBgTransform(Hero.Instance), true);
+                SkillFxManager.PlayRestoreMp(GridTurnOverAffixBase.curGrid.transform.localPosition, SkillFxManager.GetPropBgTransform(Hero.getInstance()), true);
             }
             else
             {

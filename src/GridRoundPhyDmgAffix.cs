@@ -27,7 +27,7 @@ public class GridRoundPhyDmgAffix : GridTurnOverAffixBase
 
         if (target != null && !isSuspend)
         {
-            Hero.Instance.dmgPhyBuff += (int)affectVal;
+            Hero.getInstance().dmgPhyBuff += (int)affectVal;
             curDmg += (int)affectVal;
         }
 
@@ -43,7 +43,7 @@ public class GridRoundPhyDmgAffix : GridTurnOverAffixBase
     {
         base.ResetTarget();
 
-        Hero.Instance.dmgPhyBuff -= curDmg;
+        Hero.getInstance().dmgPhyBuff -= curDmg;
         curDmg = 0;
     }
 

@@ -52,7 +52,7 @@ public class GridRoundTwiceAffix : GridRoundAffixBase
         for (int i = 0; i < landtemp.Count; i++)
         {
             MaskGrid grid = landtemp[i];
-            grid.TurnOverAround();            
+            grid.CMDOpenGrid();            
         }
         
         Debug.Log("GridRoundTwiceAffix trigger!");

@@ -18,7 +18,7 @@ public class HammerSkill : PropSkillBase {
         if (target!=null && target.state!= ActorState.eDied 
             && !target.bda(ActorBuffState.eAllImmune))
         {
-            SkillFxManager.ps(root, attr, Hero.bdh(), target);
+            SkillFxManager.FlyToMonsterFx(root, attr, Hero.getInstance(), target);
             return true;
         }
         return false;

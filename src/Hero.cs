@@ -231,7 +231,7 @@ public class Hero : Actor
         }
 
         //数据库加载
-        HeroDatabase.HeroAttrInit(GameData.currentHeroId);
+        HeroDatabase.HeroAttrInit(GameData.subScene);
 
         // HeroAttrInit must run before base.Awake so the base class reads this hero's attributes.
         base.Awake();
@@ -885,7 +885,7 @@ public class Hero : Actor
             DataFactory.GetAdvancedLevelGifts(5);
         }
 
-        UserPlayInfoAttribute.UpdateCurrentLvl(GameData.currentHeroId, 0);
+        UserPlayInfoAttribute.UpdateCurrentLvl(GameData.subScene, 0);
 
         //重置统计数据
         DataStatistics.Reset();
@@ -1217,8 +1217,8 @@ public class Hero : Actor
             HeroStunSkill stunSkill = new HeroStunSkill();
             stunSkill.eStateFxShow = true;
             stunSkill.eChargeFxShow = false;
-            stunSkill.InitSkillInfo(temp);
-            stunSkill.SetCaster(this);
+            stunSkill.acc(temp);
+            stunSkill.acc(this);
             stunSkill.SetTarget(_defenseActor);
         }
 
@@ -2249,7 +2249,7 @@ public class Hero : Actor
 
     public override void CheckAlert()
     {
-        if (attackActorCount <= 0 && MonsterBase.isHaveMonSurvival)
+        if (attackActorCount <= 0 && MonsterBase.kq)
         {
             Hero.isActionsAllOk = true;
         }

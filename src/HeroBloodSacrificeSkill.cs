@@ -78,6 +78,6 @@ public class HeroBloodSacrificeSkill : SkillBase
     {
         BaseAttribute baseAttr = new BaseAttribute();
         baseAttr.extAttr.atkRate = rate;
-        target.ASetBase(baseAttr, true);
+        abr.ASetBase(baseAttr, true);
     }
 }

@@ -50,6 +50,6 @@ public class HeroDodgeSkill : SkillBase
     {
         BaseAttribute baseAttr = new BaseAttribute();
         baseAttr.extAttr.dodgeRate = val;
-        target.ASetBase(baseAttr, true);
+        abr.ASetBase(baseAttr, true);
     }
 }

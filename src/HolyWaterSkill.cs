@@ -23,13 +23,13 @@ public class HolyWaterSkill : PropSkillBase {
             root.abn = true;
             root.abt = false;
             root.acc(skillAttr);
-            root.acc(Hero.bdh());
+            root.acc(Hero.getInstance());
             root.SetTarget(target);
             CurseAffix.Cleaner();
             EtchAffix.Cleaner();
             WeakenAffix.Cleaner();
             MPosionSkill.ForceUninit();
-            SkillFxManager.qi();
+            SkillFxManager.ShowHolyWaterFx();
             return true;
         }
         return false;

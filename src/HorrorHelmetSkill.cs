@@ -35,7 +35,7 @@ public class HorrorHelmetSkill : PropSkillBase {
             Monster car = monsterList[i];
             if (car != null && car.state != ActorState.eDied  && car.monsterLvlType!= MonsterLevelType.eBoss)
             {
-                SkillFxManager.pt(car);
+                SkillFxManager.ShowMonsterErrortrHelmetFx(car);
             }
         }
         return true;

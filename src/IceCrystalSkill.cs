@@ -32,8 +32,8 @@ public class IceCrystalSkill : PropSkillBase
     public override bool DoWork()
     {
         base.DoWork();
-        SkillFxManager.qe();
-        Hero owner = Hero.bdh();
+        SkillFxManager.ShowIceScreenMaskFx();
+        Hero owner = Hero.getInstance();
         // The coroutine runs on the hero, so the freeze lands 0.5s after the effect starts; if the
         // hero object is disabled, the freeze does not happen.
         owner.StartCoroutine(YiedMethod());
@@ -56,7 +56,7 @@ public class IceCrystalSkill : PropSkillBase
                 root.abn = true;
                 root.abt = false;
                 root.acc(skillAttr);
-                root.acc(Hero.bdh());
+                root.acc(Hero.getInstance());
                 root.SetTarget(car);
             }
         }

@@ -187,7 +187,7 @@ public class InteractivePool
 	{
 		bool isAppend = false;
 		// Without a hero nothing is rolled, so no caps or counters change.
-		if(Hero.GetHero() == null)
+		if(Hero.getInstance() == null)
 		{
 			return isAppend;
 		}
@@ -263,7 +263,7 @@ public class InteractivePool
 	{
 		bool isAppend = false;
 
-		Hero hero = Hero.GetHero ();
+		Hero hero = Hero.getInstance();
 		if(hero == null)
 		{
 			return isAppend;

@@ -12,7 +12,7 @@ public class InvisibleSkill : PropSkillBase {
         base.DoWork();
         // target is used without a null check; isTargetSelf is expected to supply the owner.
         target.hl(ActorBuffState.eInvisible);
-        SkillFxManager.qa();
+        SkillFxManager.ShowSmokePuff();
         foreach (Monster win in GameData.rh)
         {
             if(win!=null && win.state != ActorState.eDied)

@@ -8,7 +8,7 @@ public class Key : GridBase
 
 	public override void OnLeftClick()
 	{
-		SkillFxManager.ps(base.transform.localPosition, 1);
+		SkillFxManager.CreateKeyFx(base.transform.localPosition, 1);
 		gameObject.SetActive(false);
 		// In downthrow mode or a disappearing special scene, a taken key must also leave the
 		// disappeared list, or the scene would still track its cell.

@@ -17,7 +17,7 @@ public class LevelIncAffix : AttributeAffixBase
     {
         if (target != null)
         {
-            Hero.Instance.lvlMax += (int)val;
+            Hero.getInstance().lvlMax += (int)val;
             Debug.Log("GoldIncAffix" + " trigger!");
         }
     }

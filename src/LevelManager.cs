@@ -10,9 +10,9 @@ public class LevelManager
 
 	public static bool PreCheckUpLevel() 
 	{
-		if (Hero.GetHero ()) 
+		if (Hero.getInstance()) 
 		{	
-			Hero hero = Hero.GetHero ();
+			Hero hero = Hero.getInstance();
 			if (hero) 
 			{
 				// In normal mode the hero stops at level 12; other modes have no cap here.

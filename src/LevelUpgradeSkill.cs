@@ -10,7 +10,7 @@ public class LevelUpgradeSkill : PropSkillBase {
     public override bool DoWork()
     {
         base.DoWork();
-        Hero.bdh().jf();
+        Hero.getInstance().jf();
         return true;
     }
 }

@@ -42,7 +42,7 @@ public class LifeTempleAuxiliary : TempleAuxiliaryBase
         // The affix is dropped when the level changes, so the buff lasts only one floor.
         warriorRootSkill.isDeleteInLevel = true;
         warriorRootSkill.SetAffixAttr(baseAttri);
-        warriorRootSkill.SetOwner(Hero.Instance);
-        warriorRootSkill.SetTarget(Hero.Instance);       
+        warriorRootSkill.SetOwner(Hero.getInstance());
+        warriorRootSkill.SetTarget(Hero.getInstance());       
     }
 }

@@ -77,7 +77,7 @@ public class Loading : MonoBehaviour
 			
 			// The hero survives this reset, unlike QuitAll, and its attributes are recomputed
 			// after the level data is cleared.
-			Hero.GetHero().UpdateAttributes(true, true, true);
+			Hero.getInstance().UpdateAttributes(true, true, true);
 		});
 	}
 }

@@ -25,7 +25,7 @@ public class LuckyCoinSkill : PropSkillBase {
     public override bool DoWork()
     {
         base.DoWork();
-        SkillFxManager.qk();
+        SkillFxManager.ShowCoinRotateFx();
         return true;
     }
 }

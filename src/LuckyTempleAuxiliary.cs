@@ -40,7 +40,7 @@ public class LuckyTempleAuxiliary : TempleAuxiliaryBase
         // Dropped on level change, so the bonus holds for the current floor only.
         warriorRootSkill.isDeleteInLevel = true;
         warriorRootSkill.SetAffixAttr(baseAttri);
-        warriorRootSkill.SetOwner(Hero.Instance);
-        warriorRootSkill.SetTarget(Hero.Instance);
+        warriorRootSkill.SetOwner(Hero.getInstance());
+        warriorRootSkill.SetTarget(Hero.getInstance());
     }
 }

@@ -101,11 +101,11 @@ public class MagicBltUI : ObjectBase
 		{
 			// With the restore buff, each gain heals hpBase times the gain, but only while the
 			// gauge is below the cap.
-			if (Hero.bdh().bda(ActorBuffState.eRestoreHpBySoul))
+			if (Hero.getInstance().bda(ActorBuffState.eRestoreHpBySoul))
 	   		{
 				if (magicVal < maxLv)
 				{
-					Hero.bdh().hm(hpBase*val);
+					Hero.getInstance().hm(hpBase*val);
 				}
 			}
 			
@@ -126,7 +126,7 @@ public class MagicBltUI : ObjectBase
 			Monster monster = GameData.uw(null);
 			if (monster)
 			{
-				SkillFxManager.ps(new Vector3(GameMacro.wy, GameMacro.wz, 0), monster.transform.localPosition, 0, false);
+				SkillFxManager.FlySoulFx(new Vector3(GameMacro.wy, GameMacro.wz, 0), monster.transform.localPosition, 0, false);
 			}
 		}
 		
@@ -186,12 +186,12 @@ public class MagicBltUI : ObjectBase
 	
 	public void UseBottle()
 	{
-		if (Hero.bdh() == null)
+		if (Hero.getInstance() == null)
 		{
 			return;
 		}
 		
-		Hero player = Hero.bdh();
+		Hero player = Hero.getInstance();
 		if (player == null)
 		{
 			return;

@@ -15,7 +15,7 @@ public class MagicBuffAffix : AttributeAffixBase
     /// </summary>
     protected override void SetEffect(float val)
     {
-        Hero.Instance.dmgMagBuff += (int)val;
-        Hero.Instance.takeDmgPhyDeuff += (int)val;
+        Hero.getInstance().dmgMagBuff += (int)val;
+        Hero.getInstance().takeDmgPhyDeuff += (int)val;
     }
 }

@@ -66,7 +66,7 @@ public class MainScene : ObjectBase
             DataFactory.nl();
 		}
 		
-		GameData.tx = UserPropertyAttribute.GetUserProperty(GameData.qr);
+		GameData.tx = UserPropertyAttribute.GetUserProperty(GameData.subScene);
 		
 		HeroDatabase.oy();
         EquipDatabase.ot();
@@ -77,7 +77,7 @@ public class MainScene : ObjectBase
 		
 		if (GameData.ta == null || GameData.ta.Count == 0)
 		{
-		  	GameData.ta = UserStarsAttribute.GetByUserId(GameData.qr); 
+		  	GameData.ta = UserStarsAttribute.GetByUserId(GameData.subScene); 
 		}
 		
         if (GameData.tb == null || GameData.tb.Count == 0)

@@ -97,10 +97,10 @@ public class MaskGrid : GridBase
 
 	public override void OnLeftClick()
 	{
-		Hero hero = Hero.Get();
+		Hero hero = Hero.getInstance();
 		// A multi-grid open bypasses the hero-ready checks, since it is driven by code rather than
 		// a player click.
-		bool cannotAct = hero == null || !MonsterBase.kq || !Hero.ig;
+		bool cannotAct = hero == null || !MonsterBase.kq || !Hero.isActionsAllOk;
 		if (!isMultiGrid)
 		{
 			if (cannotAct)
@@ -120,7 +120,7 @@ public class MaskGrid : GridBase
 				// 0.21 s for the crush effect to play first.
 				hero.isCrushBlockGrid = false;
 				isMultiGrid = true;
-				SkillFxManager.ps(base.transform.localPosition);
+				SkillFxManager.ShowSoloHiFx(base.transform.localPosition);
 				waitTime = 0.21f;
 				needSoundFx = false;
 			}
@@ -178,7 +178,7 @@ public class MaskGrid : GridBase
 			bool isNotGotoSamePos = true;
 			if (!matrixPos.Equals(GameData.rw))
 			{
-				SkillFxManager.ps(this);
+				SkillFxManager.ShowSoloSmoke(this);
 			}
 			else
 			{
@@ -246,7 +246,7 @@ public class MaskGrid : GridBase
 	{
 		// Waits frame by frame until both monsters and hero report ready before checking remote
 		// monsters.
-		while (!MonsterBase.kq || !Hero.ig)
+		while (!MonsterBase.kq || !Hero.isActionsAllOk)
 		{
 			yield return 0;
 		}

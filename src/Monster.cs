@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Cell.UI;
 using UnityEngine;
 
 /// <summary>
@@ -107,10 +106,10 @@ public class Monster : MonsterBase
     public override void OnLeftClick()
     {
         //如果玩家处于死亡状态 或者当前行为不处于攻击状态 或者该怪被石化，无法点击攻击
-        Hero player = Hero.bdh();
+        Hero player = Hero.getInstance();
         // A failed check plays the error sound and returns without changing any state, so a
         // rejected click costs no turn.
-        if (player == null || !isRoundEnd || HasDebuffState(ActorDebuffState.ePetrochemical) || !MonsterBase.kq || !Hero.ig)
+        if (player == null || !isRoundEnd || HasDebuffState(ActorDebuffState.ePetrochemical) || !MonsterBase.kq || !Hero.isActionsAllOk)
         {
             Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
             return;
@@ -310,13 +309,13 @@ public class Monster : MonsterBase
             //如果有闪烁施法特效（闪烁吟唱时间和特效时间：0.1f），除了特殊的施法特效，还有技能自带的施法特效
             if (isSpecial)
             {
-                SkillFxManager.ps(this, a, true);
+                SkillFxManager.ShowMonsterRemoteAttackFx(this, a, true);
                 yield return new WaitForSeconds(0.1f);
-                SkillFxManager.ps(this, a, false);
+                SkillFxManager.ShowMonsterRemoteAttackFx(this, a, false);
             }
             else
             {
-                SkillFxManager.ps(this, a, true);
+                SkillFxManager.ShowMonsterRemoteAttackFx(this, a, true);
             }
         }
         else

@@ -123,9 +123,9 @@ public class MonsterBase : Actor
 		base.Awake();
 	}
 	
-	public override void __ne7cf46a078fed4fafd0b5e3a(bool isEquip, bool isUpdateParent, bool isUpdateChild = false)
+	public override void RefreshEquipBonus(bool isEquip, bool isUpdateParent, bool isUpdateChild = false)
 	{
-		base.__ne7cf46a078fed4fafd0b5e3a(isEquip, isUpdateParent, false);
+		base.RefreshEquipBonus(isEquip, isUpdateParent, false);
 
 		this.ft = (ActorAttribute)this.lc(this.ft);
 		this.dmgComponent.text = this.bei().ToString();
@@ -167,7 +167,7 @@ public class MonsterBase : Actor
 		this.bgComponent.spriteName		= lc(this.monsterLvlType, this.bco);
 		this.attackTypeComponent.spriteName = this.GetAttackTypeSpriteName();
 
-		if (this.monsterLvlType == MonsterLevelType.eNormal && Hero.bdh().state != ActorState.eDied && GameData.sr != SceneType.eTutorial && !MonsterDatabase.bgx(this.id))
+		if (this.monsterLvlType == MonsterLevelType.eNormal && Hero.getInstance().state != ActorState.eDied && GameData.sr != SceneType.eTutorial && !MonsterDatabase.bgx(this.id))
 		{
 			MonsterDatabase.pc(this.id);
 			
@@ -176,7 +176,7 @@ public class MonsterBase : Actor
 		
 		// If the hero is already dead, the rest of setup is skipped: no skills, no affixes, no
 		// grid registration, and isInit stays false.
-		if (Hero.bdh().state == ActorState.eDied)
+		if (Hero.getInstance().state == ActorState.eDied)
 		{
 			return;
 		}
@@ -393,7 +393,7 @@ public class MonsterBase : Actor
 	/// </summary>
 	protected virtual void __n8d7f7d4d96368539325e532f()
 	{
-		SkillFxManager.bhd(this);
+		SkillFxManager.ShowMonsterDeadFx(this);
 
 		// A monster that drops a key skips the treasure box below, so a cell never gets both.
 		bool isHasKey = this.bek();
@@ -441,7 +441,7 @@ public class MonsterBase : Actor
 			}
 		}
 		
-		Hero hero = Hero.bdh();
+		Hero hero = Hero.getInstance();
 		if (hero != null && hero.state != ActorState.eDied && this.gm == false)
 		{
 			// Normal and elite monsters give experience. Boss and sub-monster kills give no
@@ -539,7 +539,7 @@ public class MonsterBase : Actor
 		// __n9d1e0e2d9459d06523ad13e2 clears it whenever a living monster that can be hurt is hit.
 		if (GameData.rh.Count == 0)
 		{
-			Hero.ig = true;
+			Hero.isActionsAllOk = true;
 		}
 		
 		this.__ne52d9c508c502347344d8c07();
@@ -666,7 +666,7 @@ public class MonsterBase : Actor
 	{
 		if (this.state == ActorState.eAlive && this.bcz(ActorBehaviorState.eCanNotHurt) == false) // 如果可以受伤
 		{
-			Hero.ig = false;
+			Hero.isActionsAllOk = false;
 		}
 		
 		bool b = base.__n9d1e0e2d9459d06523ad13e2(atacker, isDecreaseHp);
@@ -679,9 +679,9 @@ public class MonsterBase : Actor
 		return b;
 	}
 
-	public override void __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType statusType, Actor target, Actor attacker, int loseHp, float loseMetal, bool isCritical, MagicType skillType)
+	public override void AtkExecuteEvent(BeAttackStatusType statusType, Actor target, Actor attacker, int loseHp, float loseMetal, bool isCritical, MagicType skillType)
 	{
-		base.__n7cb7c4547cf2653590d7a9ac(statusType, this, attacker, loseHp, loseMetal, isCritical, skillType);
+		base.AtkExecuteEvent(statusType, this, attacker, loseHp, loseMetal, isCritical, skillType);
 
 		switch (statusType)
 		{
@@ -689,7 +689,7 @@ public class MonsterBase : Actor
 			DebugInfo.SetLoseInfo("Monster Lose:" + loseHp + ", MG :" + loseMetal);
 			if (attacker != null && attacker.ho())
 			{
-				SkillFxManager.pt(this);
+				SkillFxManager.ShowCriticalHitFx(this);
 
 				if (isCritical)
 				{
@@ -698,7 +698,7 @@ public class MonsterBase : Actor
 			}
 			else 
 			{
-				SkillFxManager.ps(this);
+				SkillFxManager.ShowHitFx(this);
 
 				if (isCritical)
 				{
@@ -711,7 +711,7 @@ public class MonsterBase : Actor
 			DebugInfo.SetLoseInfo("Monster Lose:" + loseHp + ", Magic Attack");
 			if (attacker != null && attacker.ho())
 			{
-				SkillFxManager.ps(this, skillType);
+				SkillFxManager.ShowMagicHitFx(this, skillType);
 
 				if (isCritical)
 				{
@@ -720,7 +720,7 @@ public class MonsterBase : Actor
 			}
 			else 
 			{
-				SkillFxManager.ps(this, skillType);
+				SkillFxManager.ShowMagicHitFx(this, skillType);
 
 				if (isCritical)
 				{
@@ -731,19 +731,19 @@ public class MonsterBase : Actor
 
 		case BeAttackStatusType.eDodge:
 			DebugInfo.SetLoseInfo("Monster Dodge");
-			SkillFxManager.pt(false, this.transform.localPosition);
+			SkillFxManager.ActiveDodgeCtrl(false, this.transform.localPosition);
 			Singleton2Mono<AudioManager>.GetInstance().PlayAttackMonsterMiss();
 			break;
 
 		case BeAttackStatusType.eBlock:
 			DebugInfo.SetLoseInfo("Monster Block");
 			Singleton2Mono<AudioManager>.GetInstance().PlayAttackBlock();
-			SkillFxManager.ps(false, this.transform.localPosition);
+			SkillFxManager.ActiveBlockCtrl(false, this.transform.localPosition);
 			break;
 
 		case BeAttackStatusType.eImmune:
 			Debug.Log(this.actorName + " Immuned");
-			SkillFxManager.pw(this.transform.localPosition);
+			SkillFxManager.ShowImmunityFx(this.transform.localPosition);
 			Singleton2Mono<AudioManager>.GetInstance().PlayAttackMonsterMiss();
 			break;
 
@@ -772,13 +772,13 @@ public class MonsterBase : Actor
 		return this.ft.damage;
 	}
 	
-	public override float __n36a9e7f1c95b82ffb99743e0() {
+	public override float JudgeDie() {
 		return 2f;
 	}
 	
-	protected override void __nffe679bb831c95b67dc17819(EquipSlot slot, bool isCheckSlot = true)
+	protected override void SetEquipSlotAndHandleSpecialCase(EquipSlot slot, bool isCheckSlot = true)
 	{
-		base.__nffe679bb831c95b67dc17819(slot, isCheckSlot);
+		base.SetEquipSlotAndHandleSpecialCase(slot, isCheckSlot);
 
 		this.ft.damage += this.fu.extAttr.dmgExtra;
 		if (this.ft.damage <= 0) {
@@ -806,7 +806,7 @@ public class MonsterBase : Actor
 
 			// The doubled rate is only reset after a hit when Hero.ig and kq are both true.
 			// Otherwise the boost carries into later rolls.
-			if (Hero.ig == true && MonsterBase.kq == true)
+			if (Hero.isActionsAllOk == true && MonsterBase.kq == true)
 			{
 				this.kw = 1f;
 			}
@@ -1000,7 +1000,7 @@ public class MonsterBase : Actor
 	/// hands the round back to the hero, so each kp++ in lc must be matched by exactly one call
 	/// here.
 	/// </summary>
-	public override void __n77adfc95029e73b173f60e55()
+	public override void CheckAlert()
 	{
 		if (MonsterBase.kq == false)
 		{
@@ -1010,7 +1010,7 @@ public class MonsterBase : Actor
 			if (MonsterBase.kp <= 0)
 			{
 				MonsterBase.kq = true;
-				Hero.bdh().__n77adfc95029e73b173f60e55();
+				Hero.getInstance().__n77adfc95029e73b173f60e55();
 
 				Hero.jk();
 			}
@@ -1054,7 +1054,7 @@ public class MonsterBase : Actor
 	/// Plays every attack tween at once and waits for the longest one. isRoundEnd is managed only
 	/// when the call comes from the round end.
 	/// </summary>
-	public override IEnumerator __nad406961a6518e07ac4e4003(bool isFromRoundEnd = true)
+	public override IEnumerator IncreaseHeroMagic(bool isFromRoundEnd = true)
 	{
 		if (isFromRoundEnd)
 		{
@@ -1094,7 +1094,7 @@ public class MonsterBase : Actor
 			yield return new WaitForSeconds(animationTime);
 		}
 
-		yield return StartCoroutine(base.__nad406961a6518e07ac4e4003(isFromRoundEnd));
+		yield return StartCoroutine(base.IncreaseHeroMagic(isFromRoundEnd));
 
 		Debug.Log("check isRoundEnd => true");
 		if (isFromRoundEnd)
@@ -1145,13 +1145,13 @@ public class MonsterBase : Actor
 		yield return 0;
 	}
 
-	public override IEnumerator __ne8546cc76760ca144478fd5a(bool isFromRoundAtkEnd) {
+	public override IEnumerator DecreaseMagicExec(bool isFromRoundAtkEnd) {
 		if (isFromRoundAtkEnd)
 		{
 			this.isRoundEnd = false;
 		}
 
-		yield return StartCoroutine(base.__ne8546cc76760ca144478fd5a(isFromRoundAtkEnd));
+		yield return StartCoroutine(base.DecreaseMagicExec(isFromRoundAtkEnd));
 		
 		if (isFromRoundAtkEnd == false )
 		{
@@ -1163,9 +1163,9 @@ public class MonsterBase : Actor
 	}
 	
 	
-	public override IEnumerator __n988af319139bfea146ca2abd()
+	public override IEnumerator DecreaseRoundEndEvent()
 	{
-		yield return StartCoroutine(base.__n988af319139bfea146ca2abd());
+		yield return StartCoroutine(base.DecreaseRoundEndEvent());
 	}
 	
 	public override string __ne77b9a9ae9e30b0dbdb6f510(ActorDebuffState type, ref Vector3 pos)
@@ -1375,7 +1375,7 @@ public class MonsterBase : Actor
 	/// </summary>
 	public static void lc(MonsterBase monsterAttacker = null, bool isBeRemoteTarget = false) {
 		// 怪物按顺序攻击
-		Hero hero = Hero.bdh();
+		Hero hero = Hero.getInstance();
 		hero.attackActorCount = 0;
 		kq = false;
 		kp = 0;
@@ -1522,9 +1522,9 @@ public class MonsterBase : Actor
 		for(int i = this.autoworkList.Count - 1; i >= 0; i--)
 		{
 			SkillBase skill = this.autoworkList[i] as SkillBase;
-			if (skill != null && skill.abv == BuffType.eDebuff)
+			if (skill != null && skill.passiveType == BuffType.eDebuff)
 			{
-				skill.acc();
+				skill.CancelSkill();
 			}
 		}
 		
@@ -1538,18 +1538,18 @@ public class MonsterBase : Actor
 	public static void lc(MonsterBase monster, Transform trans, int type = 1) {
 		Monster m = GameData.uw(monster);
 		if (m == null) {
-			SkillFxManager.ps(trans.localPosition, new Vector3((float)GameMacro.wy, (float)GameMacro.wz, 0f), type, true);
+			SkillFxManager.FlySoulFx(trans.localPosition, new Vector3((float)GameMacro.wy, (float)GameMacro.wz, 0f), type, true);
 		} else {
-			SkillFxManager.ps(trans.localPosition, m.transform.localPosition, type, false);
+			SkillFxManager.FlySoulFx(trans.localPosition, m.transform.localPosition, type, false);
 		}
 	}
 
 	public static void lc(MonsterBase monster, Transform trans) {
 		Monster m = GameData.uu(monster);
 		if (m == null) {
-			SkillFxManager.ps(trans.localPosition, SkillFxManager.ps(Hero.bdh()), true);
+			SkillFxManager.PlayRestoreMp(trans.localPosition, SkillFxManager.GetPropBgTransform(Hero.getInstance()), true);
 		} else {
-			SkillFxManager.ps(trans.localPosition, m.transform.localPosition, false);
+			SkillFxManager.PlayRestoreMp(trans.localPosition, m.transform.localPosition, false);
 		}
 	}
 	
@@ -1570,9 +1570,9 @@ public class MonsterBase : Actor
 	/// Registers a living monster on the board. Close-range monsters block their grid cells unless
 	/// they have eUnblock, and the cell is removed from GameData.rj.
 	/// </summary>
-	public override void __nd26b715881de3752c4e857a1()
+	public override void Appear()
 	{
-		base.__nd26b715881de3752c4e857a1();
+		base.Appear();
 
 		if (this.state != ActorState.eDied)
 		{
@@ -1611,9 +1611,9 @@ public class MonsterBase : Actor
 	/// A remote monster that is still alive here becomes close-range and unblocking, and is removed
 	/// from ko so it stops taking part in remote attacks.
 	/// </summary>
-	public override void __n5c6037e17112ad2502ced33a()
+	public override void EraseAllAffixEnt()
 	{
-		base.__n5c6037e17112ad2502ced33a();
+		base.EraseAllAffixEnt();
 
 		if (this.state != ActorState.eDied && this.rangeMode == AttackRange.eRemote)
 		{
@@ -1624,7 +1624,7 @@ public class MonsterBase : Actor
 		}
 	}
 	
-	public override int __nc555eab45d08845ae9f10d45(AttackMode atkMode, int damage)
+	public override int ActorDefenseEvent(AttackMode atkMode, int damage)
 	{
 		return damage;
 	}

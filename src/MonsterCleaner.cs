@@ -63,7 +63,7 @@ public class MonsterCleaner : AuxiliaryBase
         // Spreads dartNum darts evenly around a circle; with dartNum 8 the gap is 45 degrees. A
         // dartNum of 0 gives no darts.
         float interval = 360f / dartNum;
-        GameObject battleLayer = Hero.Instance.battleLayer3;
+        GameObject battleLayer = Hero.getInstance().battleLayer3;
         GameObject[] darts = new GameObject[dartNum];
         for (int i = 0; i < dartNum; i++)
         {

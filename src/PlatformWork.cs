@@ -63,7 +63,7 @@ public class PlatformWork : MonoBehaviour
             }
             else
             {
-                File.Copy(readPath, writePath);
+                DbManager.CreateIfMissing(readPath); File.Copy(readPath, writePath);
             }
 
             isChecked = true;
@@ -150,9 +150,9 @@ public class PlatformWork : MonoBehaviour
             var props = DbObjectBase<PropAttribute>.ReadAll(true);
             var carryoverGroups = DbObjectBase<CarryOverGroupAttribute>.ReadAll(true);
             var userCarryovers = DbObjectBase<UserCarryOverAttribute>.ReadAll(true);
-            var tUserPlayInfo = UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.curUserId);
-            var tUserProp = UserPropertyAttribute.GetUserProperty(GameData.curUserId);
-            var heroId = UserActiveHeroAttribute.GetUserActiveHeroId(GameData.curUserId);
+            var tUserPlayInfo = UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.subScene);
+            var tUserProp = UserPropertyAttribute.GetUserProperty(GameData.subScene);
+            var heroId = UserActiveHeroAttribute.GetUserActiveHeroId(GameData.subScene);
             DbManagerEx.GetInstance().CloseConnection();
             Debug.Log("Write data");
             // 所有数据重置             
@@ -234,8 +234,8 @@ public class PlatformWork : MonoBehaviour
             }
             if (tUserPlayInfo != null)
             {
-                UserPlayInfoAttribute.UpdateCurrentLvl(GameData.curUserId, tUserPlayInfo.curLvl);
-                UserPlayInfoAttribute.UpdateCurrentArenaLvl(GameData.curUserId, tUserPlayInfo.curArenaLvl);
+                UserPlayInfoAttribute.UpdateCurrentLvl(GameData.subScene, tUserPlayInfo.curLvl);
+                UserPlayInfoAttribute.UpdateCurrentArenaLvl(GameData.subScene, tUserPlayInfo.curArenaLvl);
             }
             if (tUserProp != null)
             {
@@ -243,7 +243,7 @@ public class PlatformWork : MonoBehaviour
             }
             // Runs even when no active hero was read; heroId then keeps whatever the lookup
             // returned.
-            UserActiveHeroAttribute.UpdateUserActiveHero(GameData.curUserId, heroId);
+            UserActiveHeroAttribute.UpdateUserActiveHero(GameData.subScene, heroId);
             // 负责关闭连接
             DbManagerEx.GetInstance().CloseConnection();
             isChecked = true;

@@ -55,7 +55,7 @@ public class Portal : GridBase
 
 	public override void OnLeftClick()
 	{
-		if (!Portal.isEnable || !Hero.ig || !MonsterBase.kq)
+		if (!Portal.isEnable || !Hero.isActionsAllOk || !MonsterBase.kq)
 		{
 			return;
 		}
@@ -83,7 +83,7 @@ public class Portal : GridBase
 			}
 			else
 			{
-				Hero hero = Hero.Get();
+				Hero hero = Hero.getInstance();
 				if (hero != null)
 				{
 					LevelInfo item = new LevelInfo();

@@ -39,7 +39,7 @@ public class PortalEyeSkill : PropSkillBase {
         // The created effect is attached to the Portal so the portal can own it later.
         if (portal!=null && portal.gameObject.activeSelf)
         {
-            GameObject portalFx = SkillFxManager.bhh(portal.transform.localPosition);
+            GameObject portalFx = SkillFxManager.ShowDoorExitFx(portal.transform.localPosition);
             Portal currentPortal = portal.bindObject.GetComponent<Portal>();
             if (currentPortal!=null)
             {

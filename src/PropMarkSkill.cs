@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using DG.Tweening;
-using DialogueSystem;
 
 /// <summary>
 /// Reveals one prop grid, picked at random from all grids bound to a prop; isTargetAll means no

@@ -156,7 +156,7 @@ public class PropUI : ObjectBase
         Debug.Log("click");
         // Clicks are ignored while the hero or the monsters are busy; during a guide a click only
         // advances the guide.
-        if (!Hero.canOperate || !MonsterBase.canMove)
+        if (!Hero.isActionsAllOk || !MonsterBase.kq)
         {
             return;
         }
@@ -185,7 +185,7 @@ public class PropUI : ObjectBase
         {
             this.propSkill.btnObj = this;
             this.propSkill.SetSkillAttr(propAttr);
-            this.propSkill.SetOwner(Hero.GetHero());
+            this.propSkill.SetOwner(Hero.getInstance());
         }
     }
     //对选中的怪物使用当前道具
@@ -245,7 +245,7 @@ public class PropUI : ObjectBase
     {
         if (btn.index == 0)
 		{
-			Hero hero = Hero.GetHero();
+			Hero hero = Hero.getInstance();
 			// Even odds between the two effects.
 			float randSkillID = UnityEngine.Random.Range(0.0f, 1f);
 			if (randSkillID <= 0.5f)

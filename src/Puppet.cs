@@ -99,9 +99,9 @@ public class Puppet : Actor
         }
     }
 
-    public override void EquReplace(BeAttackStatusType type, Actor attacker, Actor target, int num, float critRate, bool isDmg, MagicType magicType)
+    public override void AtkExecuteEvent(BeAttackStatusType type, Actor attacker, Actor target, int num, float critRate, bool isDmg, MagicType magicType)
     {
-        base.EquReplace(type, attacker, target, num, critRate, isDmg, magicType);
+        base.AtkExecuteEvent(type, attacker, target, num, critRate, isDmg, magicType);
 
         // Base damage handling always runs. Only the visual and sound effects depend on
         // isPlayingFx.
@@ -118,11 +118,11 @@ public class Puppet : Actor
                 break;
             case BeAttackStatusType.eDodge:
                 Singleton2Mono<AudioManager>.GetInstance().PlayAttackHeroMiss();
-                SkillFxManager.PlayDodge(false, (transform.localPosition));
+                SkillFxManager.ActiveDodgeCtrl(false, (transform.localPosition));
                 break;
             case BeAttackStatusType.eBlock:
                 Singleton2Mono<AudioManager>.GetInstance().PlayAttackBlock();
-                SkillFxManager.PlayBlock(false, (transform.localPosition));
+                SkillFxManager.ActiveBlockCtrl(false, (transform.localPosition));
                 break;
             default:
                 break;

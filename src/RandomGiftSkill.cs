@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using DG.Tweening;
-using DialogueSystem;
 
 /// <summary>
 /// Turns every living non-boss monster into a random gift on its own grid, either a blood pickup or

@@ -100,7 +100,7 @@ public class RandomTask
 
     public static void UpdateTips(string tip)
     {
-       Hero hero = Hero.GetHero();
+       Hero hero = Hero.getInstance();
        if (hero)
        {
            hero.tipsLabel.text = tip;
@@ -205,7 +205,7 @@ public class RandomTaskKillAll : RandomTask
         RandomTask.UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.mKilledMonsterNums));
         if (IsDone())
         {
-            Hero hero = Hero.GetHero();
+            Hero hero = Hero.getInstance();
             // Completion heals 1 HP.
             hero.AddHp(1.0f);
             CommonTooltip.Instance.ShowToast(Localization.Localize("at_kill_all_monster"), 3.0f);
@@ -237,7 +237,7 @@ public class RandomTaskKillAll2 : RandomTask
     {
         if (!IsDone())
         {
-            Hero.GetHero().ReduceHp(0.5f);
+            Hero.getInstance().ReduceHp(0.5f);
             MagicBltUI.DecreaseVal(20);
             CommonTooltip.Instance.ShowToast(Localization.Get("at_task_not_complete_punish"), 3.0f);
         }
@@ -248,7 +248,7 @@ public class RandomTaskKillAll2 : RandomTask
         RandomTask.UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.mKilledMonsterNums));
         if (IsDone())
         {
-            Hero.GetHero().AddHp(1.0f);
+            Hero.getInstance().AddHp(1.0f);
             CommonTooltip.Instance.ShowToast(Localization.Localize("at_kill_all_monster"), 3.0f);
         }
     }

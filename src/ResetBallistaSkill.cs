@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using DG.Tweening;
-using DialogueSystem;
 
 /// <summary>
 /// Resets one ballista, picked at random from BallistaAuxiliary.usedList.

@@ -42,7 +42,7 @@ public class ResistTempleAuxiliary : TempleAuxiliaryBase
         // Dropped on level change, so the resist lasts for the current floor only.
         warriorRootSkill.isDeleteInLevel = true;
         warriorRootSkill.SetAffixAttr(baseAttri);
-        warriorRootSkill.SetOwner(Hero.Instance);
-        warriorRootSkill.SetTarget(Hero.Instance);
+        warriorRootSkill.SetOwner(Hero.getInstance());
+        warriorRootSkill.SetTarget(Hero.getInstance());
     }
 }

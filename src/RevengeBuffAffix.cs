@@ -52,7 +52,7 @@ public class RevengeBuffAffix : LevelLoadAffixBase
         SetEffect(-1f * affectVal);
 
         task.RemoveSelf();
-        Hero.Instance.tipsLabel.gameObject.SetActive(false);
+        Hero.getInstance().tipsLabel.gameObject.SetActive(false);
     }
 
     protected void SetEffect(float val)

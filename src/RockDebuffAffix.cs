@@ -15,7 +15,7 @@ public class RockDebuffAffix : AffixSkillBase
     /// </summary>
     protected override bool Init()
     {
-        Hero.Instance.takeDmgAllDebuff += (int)affectVal;
+        Hero.getInstance().takeDmgAllDebuff += (int)affectVal;
 
         return true;
     }
@@ -24,6 +24,6 @@ public class RockDebuffAffix : AffixSkillBase
     {
         base.UnInit();
 
-        Hero.Instance.takeDmgAllDebuff += (int)(-1f * affectVal);
+        Hero.getInstance().takeDmgAllDebuff += (int)(-1f * affectVal);
     }
 }

@@ -1,6 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
-using DialogueSystem;
 
 /// <summary>
 /// Cuts a fixed share of a non-boss monster's maximum HP, whatever its current HP.

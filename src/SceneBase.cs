@@ -272,7 +272,7 @@ public class SceneBase<T> :Singleton2Mono<T>
 				maskObject.transform.localScale = new Vector3(1,1,1);
 	    		
 				
-				MaskGrid maskGrid = MaskGrid.GetScriptComponentForObject(maskObject);
+				MaskGrid maskGrid = MaskGrid.GetScriptComponent(maskObject);
 	    		
 				maskGridList.Add(maskGrid);
 	    		
@@ -296,13 +296,13 @@ public class SceneBase<T> :Singleton2Mono<T>
 
 		}
 
-		GameData.maskList = maskGridList;
+		GameData.maskGridList = maskGridList;
 		
 		// The entry tile starts revealed and is recorded in monsterGridList.
 		if (entryGrid)
 		{
 			entryGrid.gridState = GridState.eUnblock;
-			entryGrid.ShowTilePic();
+			entryGrid.RefreshGridStateSprite(GridState.eUnblock);
 			GameData.monsterGridList.Add(entryGrid.MatrixPos);
 		}
 
@@ -327,7 +327,7 @@ public class SceneBase<T> :Singleton2Mono<T>
 
 	virtual protected void Update()
 	{
-		Hero hero = Hero.GetHeroInstance();
+		Hero hero = Hero.getInstance();
 		
 		// Player and release builds skip all developer hotkeys, including the UI hotkeys at the
 		// end.
@@ -338,22 +338,22 @@ public class SceneBase<T> :Singleton2Mono<T>
 		
 		if (Input.GetKeyDown (KeyCode.F3))
 		{
-			Hero.GetHeroInstance().AddMoney(1000, true);
-			Hero.GetHeroInstance().AddDiamond(1);
+			Hero.getInstance().AddMoney(1000, true);
+			Hero.getInstance().AddDiamond(1);
 			UserStarsAttribute.ResetStars(99);
 		}
 		if (Input.GetKeyDown(KeyCode.F5))            //add skill
 		{
-			Hero.GetHeroInstance().AddSkill(GameData.godSkillTemp[GodType.eGodOfRock], true);
+			Hero.getInstance().AddSkill(GameData.godSkillTemp[GodType.eGodOfRock], true);
 		}
 		if (Input.GetKeyDown(KeyCode.F6))
 		{
-			Hero.GetHeroInstance().AddSkill(GameData.godSkillTemp[GodType.eGodOfRevenge], true);
+			Hero.getInstance().AddSkill(GameData.godSkillTemp[GodType.eGodOfRevenge], true);
 		}
 
 		if (Input.GetKeyDown (KeyCode.F7))
 		{
-			Hero.GetHeroInstance().AddExp (1.0f);
+			Hero.getInstance().AddExp (1.0f);
 		}
 		// Event and showcase builds keep only the F3 to F7 cheats above and stop here, which also
 		// skips HotKeyForUI.
@@ -495,7 +495,7 @@ public class SceneBase<T> :Singleton2Mono<T>
 		}
 		if (Input.GetKeyDown(KeyCode.F12))
 		{
-			Hero.GetHeroInstance().AddInvincibleCount();
+			Hero.getInstance().AddInvincibleCount();
 		}
 
 		// GetKey rather than GetKeyDown, so a stone is added and saved on every frame that A is

@@ -16,10 +16,10 @@ public class SkillFxManager : MonoBehaviour
         return theObj;
     }
 
-    public static void ShootMagicFx(Actor caster, Actor target, int magicMulti = 1,int magicDmg=1)
+    public static void ShowFireBall(Actor caster, Actor target, int magicMulti = 1,int magicDmg=1)
     {
         GameObject obj = LoadSkillFx(GameData.GetSkillPrefabPath("fire_ball"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             Vector3 pos = new Vector3(GameMacro.HeroPosX,GameMacro.HeroPosY, 0);
@@ -44,7 +44,7 @@ public class SkillFxManager : MonoBehaviour
     public static void FlyToMonsterFx(HeroStunSkill skill,PropAttribute attr, Actor from, Actor to)
     {
         GameObject obj = LoadSkillFx(GameData.GetPropFxPath("prop_hammer_ani"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             Vector3 pos = new Vector3(GameMacro.HeroPosX,GameMacro.HeroPosY + 0, 0);
@@ -69,7 +69,7 @@ public class SkillFxManager : MonoBehaviour
     public static void CreateHeroAttackFx()
     {
         GameObject obj = LoadSkillFx(GameData.GetPropFxPath(""));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             Vector3 pos = new Vector3(GameMacro.HeroBodyPosX,GameMacro.HeroBodyPosY, 0);
@@ -83,7 +83,7 @@ public class SkillFxManager : MonoBehaviour
     public static void CreatePropDefendFx()
     {
         GameObject obj = LoadSkillFx(GameData.GetPropFxPath("armor_resume"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             Vector3 pos = new Vector3(GameMacro.ShieldPosX,GameMacro.ShieldPosY, 0);
@@ -97,7 +97,7 @@ public class SkillFxManager : MonoBehaviour
     public static GameObject CreateHeroDefendSoul()
     {
         GameObject obj = LoadSkillFx(GameData.GetSkillPrefabPath("soul_hl"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             Vector3 pos = new Vector3(160, -33, 0);
@@ -116,7 +116,7 @@ public class SkillFxManager : MonoBehaviour
     public static void CreateSoulToHeroDefendFx()
     {
         GameObject obj = LoadSkillFx(GameData.GetSkillPrefabPath("add_soul_to_amor"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             Vector3 pos = new Vector3(GameMacro.MonsterPosX,GameMacro.MonsterPosY, 0);
@@ -136,7 +136,7 @@ public class SkillFxManager : MonoBehaviour
     public static GameObject CreateHeroShieldFx()
     {
         GameObject obj = LoadSkillFx(GameData.GetPropFxPath("soul_armor_protect"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             Vector3 pos = new Vector3(GameMacro.ShieldPosX,GameMacro.ShieldPosY, 0);
@@ -156,7 +156,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowSoloSmoke(MaskGrid grid)
     {
         GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("solo_smoke_ani"));
-        GameObject mask = Hero.GetInstance().battleLayer3;
+        GameObject mask = Hero.getInstance().battleLayer3;
         if (mask != null)
         {
             GameObject smoke = GameObject.Instantiate(prefab) as GameObject;
@@ -176,7 +176,7 @@ public class SkillFxManager : MonoBehaviour
         }
         else
         {
-            Hero hero = Hero.GetInstance();
+            Hero hero = Hero.getInstance();
             if (hero.IsDouble())
             {
                 prefab = LoadSkillFx(GameData.GetMonsterFxPath("hit_normal_double"));
@@ -187,7 +187,7 @@ public class SkillFxManager : MonoBehaviour
             }
         }
 
-        GameObject mask = Hero.GetInstance().battleLayer3;
+        GameObject mask = Hero.getInstance().battleLayer3;
         if (mask != null)
         {
             GameObject fx = GameObject.Instantiate(prefab) as GameObject;
@@ -217,7 +217,7 @@ public class SkillFxManager : MonoBehaviour
         {
             prefab = LoadSkillFx(GameData.GetMonsterFxPath("hit_critical"));
         }
-        GameObject mask = Hero.GetInstance().battleLayer3;
+        GameObject mask = Hero.getInstance().battleLayer3;
         if (mask != null)
         {
             GameObject fx = GameObject.Instantiate(prefab) as GameObject;
@@ -257,7 +257,7 @@ public class SkillFxManager : MonoBehaviour
                     magicFx = LoadSkillFx(GameData.GetMonsterFxPath("hit_fm_lighting_guai"));
                     break;
                 case MagicType.ePoison:
-                    Hero hero = Hero.GetInstance();
+                    Hero hero = Hero.getInstance();
                     if (hero.IsDouble())
                     {
                         magicFx = LoadSkillFx(GameData.GetMonsterFxPath("hit_normal_double"));
@@ -272,7 +272,7 @@ public class SkillFxManager : MonoBehaviour
             }
         }
 
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject fx = GameObject.Instantiate(magicFx) as GameObject;
@@ -292,7 +292,7 @@ public class SkillFxManager : MonoBehaviour
     public static void FlySoulFx(Vector3 from,Vector3 to,int soul,bool restore)
     {
         GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("add_soul"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -313,15 +313,15 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static Vector3 GetWarriorFxPos(Actor monster)
+    public static Vector3 GetPropBgTransform(Actor monster)
     {
         return new Vector3(GameMacro.HeroBodyPosX,GameMacro.HeroBodyPosY,0);
     }
 
-    public static void FlyManaFx(Vector3 from,Vector3 to,bool isAddMp)
+    public static void PlayRestoreMp(Vector3 from,Vector3 to,bool isAddMp)
     {
         GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("add_mp"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -341,10 +341,10 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void FlyHpFx(Vector3 from,Vector3 to,bool restore)
+    public static void GenerateAuxiliaryFx(Vector3 from,Vector3 to,bool restore)
     {
         GameObject hpFxPrefab = LoadSkillFx(GameData.GetSkillPrefabPath("add_hp"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(hpFxPrefab) as GameObject;
@@ -367,7 +367,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowSoloHiFx(Vector3 tile)
     {
         GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("x_slicy"));
-        GameObject mask = Hero.GetInstance().battleLayer3;
+        GameObject mask = Hero.getInstance().battleLayer3;
         if (mask != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -377,14 +377,14 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void ShowHeroBeAttackFx(MagicType magicType)
+    public static void ActiveAttackedCtrl(MagicType magicType)
     {
         GameObject fx = null;
         if(magicType== MagicType.eThunder)
             fx = LoadSkillFx(GameData.GetMonsterFxPath("hit_lighting_hero"));
         else
             fx = LoadSkillFx(GameData.GetMonsterFxPath("hit_hero"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(fx) as GameObject;
@@ -394,10 +394,10 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void ShowGomelBeAttackAni(Vector3 pos)
+    public static void PlayHeroPhyHitEffect(Vector3 pos)
     {
         GameObject beHitFx = LoadSkillFx(GameData.GetSkillPrefabPath("hit_gomel"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(beHitFx) as GameObject;
@@ -449,7 +449,7 @@ public class SkillFxManager : MonoBehaviour
             }
 
         }
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         Vector3 heroPos  = new Vector3(GameMacro.HeroPosX,GameMacro.HeroPosY,0);
         if (layer3 != null)
         {
@@ -498,7 +498,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowMonsterKnifeFx(Monster monster)
     {
         GameObject prefab = LoadSkillFx(GameData.GetPropFxPath("fly_knife_ani"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         Vector3 pos = monster.transform.localPosition;
         if (layer3 != null)
         {
@@ -544,7 +544,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowMonsterDeadFx(Actor monster)
     {
         GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("monster_dead"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -554,10 +554,10 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void ShowTransferMonsterFx(Vector3 tile)
+    public static void PlayTransferFx(Vector3 tile)
     {
         GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("transfer_fx"));
-        GameObject mask = Hero.GetInstance().battleLayer3;
+        GameObject mask = Hero.getInstance().battleLayer3;
         if (mask != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -569,7 +569,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowImmunityFx(Vector3 immune)
     {
         GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("hit_font_IMMUNE"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -579,7 +579,7 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void ShowBlockFx(bool isHero,Vector3 pos)
+    public static void ActiveBlockCtrl(bool isHero,Vector3 pos)
     {
         Vector3 offset;
         if (isHero)
@@ -591,7 +591,7 @@ public class SkillFxManager : MonoBehaviour
             offset = pos;
         }
         GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("hit_font_block"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -600,7 +600,7 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void ShowMissFx(bool isHero, Vector3 pos)
+    public static void ActiveDodgeCtrl(bool isHero, Vector3 pos)
     {
         Vector3 offset;
         if (isHero)
@@ -612,7 +612,7 @@ public class SkillFxManager : MonoBehaviour
             offset = pos;
         }
         GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("hit_font_miss"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -624,7 +624,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowTrapSpikeFx(Vector3 tile)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("boom"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -670,7 +670,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowMonsterHitAll(Vector3 tile)
     {
         GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("nangua_dead"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -682,7 +682,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowBoltFx()
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("bolt"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -695,7 +695,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowHealFx()
     {
         GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("heal"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -713,7 +713,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowSheepSmokeFx(Vector3 mirror)
     {
         GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("sheep_smoke"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -723,10 +723,10 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void ShowHeroLevelUpFx()
+    public static void RefreshFx()
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("font_level_up"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -739,7 +739,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowSmokePuff()
     {
         GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("smoke_puff"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -752,7 +752,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowSpikeFx(Vector3 tile)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("chuancong"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -815,7 +815,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowHeroSilenceFx()
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("silence"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -826,7 +826,7 @@ public class SkillFxManager : MonoBehaviour
     }
 
     //coin 显示
-    public static void CreateMoneyFx(Vector3 from, int coin, bool isPlusBonus = true)
+    public static void PlayGetCoin(Vector3 from, int coin, bool isPlusBonus = true)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("money_animat"));
         GameObject panel = BackpackInit.Instance.fxPanel;
@@ -851,7 +851,7 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void FlyMonsterCoinFx(Monster monster,int dmg)
+    public static void ShowCoinsAtk(Monster monster,int dmg)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("money_atk_animat"));
         GameObject panel = BackpackInit.Instance.fxPanel;
@@ -901,10 +901,10 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static GameObject CreateBoxOpenFx(Vector3 from)
+    public static GameObject ShowHumanHitFx(Vector3 from)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("open_box_fx"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -922,7 +922,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowHeroLossBloodFx(bool isSelfAttack,Vector3 monsterPos)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("loss_blood"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             Vector3 pos;
@@ -944,7 +944,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowPortalDisappearFx(Vector3 tile)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("portal_disappear"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -959,7 +959,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowPortalAppearFx(Vector3 tile)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("portal_appear"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -974,7 +974,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowHeroShield()
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("shield"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -987,7 +987,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowMonsterErrortrHelmetFx(Monster monster)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("bolt_helmet"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -999,7 +999,7 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static GameObject ShowLightElementsFx(Temple temple)
+    public static GameObject ShowFx(Temple temple)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("light_temple_elements"));
         GameObject layer3 = GameData.GetGameObjectByKey("battleLayer4");
@@ -1047,7 +1047,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowHeroShieldBroken()
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("shield_broken"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1061,7 +1061,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowMonsterLossBloodFx(Vector3 monsterPos)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("bloodsmoke"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1074,7 +1074,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowIceScreenMaskFx()
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("ice_screen"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
 
         if (layer3 != null)
         {
@@ -1088,7 +1088,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowIceMonsterFx(Vector3 pos,int scale)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("ice_npc"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1101,7 +1101,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowCrossFx()
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("cross"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1132,7 +1132,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowTempDestroyCircleFx()
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("destroy_circle"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1145,7 +1145,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowTempDestroyLightingFx(Vector3 pos)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("destroy_lighting"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1158,7 +1158,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowSwordHitFx(Monster monster)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("shengjian"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1173,10 +1173,10 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void ShowMonsterEntry(Vector3 pos)
+    public static void PlayTransferedFx(Vector3 pos)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("boss_apear"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1191,7 +1191,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowMonsterLeaveFx(Vector3 tile)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("boss_diapear"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1203,10 +1203,10 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void ShootFireMagicFx(Actor caster, Actor target, int magicMulti, MagicType type,bool inverse)
+    public static void ShowMissile(Actor caster, Actor target, int magicMulti, MagicType type,bool inverse)
     {
         GameObject obj = LoadSkillFx(GameData.GetMonsterFxPath("skill_mn_1"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(obj) as GameObject;
@@ -1232,10 +1232,10 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void ShowReliveFx()
+    public static void InitShowList()
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("relive"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1248,7 +1248,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowHolyWaterFx()
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("holy_water"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1258,7 +1258,7 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static GameObject[] GetXspllFxObjects()
+    public static GameObject[] GetFireRainFx()
     {
         GameObject  hexagram= LoadSkillFx(GameData.GetPropFxPath("hexagram"));
         GameObject heroFx = LoadSkillFx(GameData.GetMonsterFxPath("skill_mn_2_hero"));
@@ -1267,10 +1267,10 @@ public class SkillFxManager : MonoBehaviour
         return new GameObject[] { hexagram, heroFx, fireball, boom };
     }
 
-    public static GameObject ShowXxgHeroFx()
+    public static GameObject getMagicSign()
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("skill_xxg_2_hero"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1285,10 +1285,10 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void ShowSpllCloudFx()
+    public static void ShowMagicCallStepFx()
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("skill_xxg_2_BatsCloud"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1301,7 +1301,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowHeroBestSkill(Vector3 tile)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath(""));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1314,7 +1314,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowMonsterProtect(Monster monster)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("shield_guai"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1327,7 +1327,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowCoinRotateFx()
     {
         GameObject prefab = LoadSkillFx(GameData.GetPropFxPath("coin_rotate"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1337,7 +1337,7 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void ShowTempCoinLifeFx()
+    public static void CreateCoinContinueFx()
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("coin_life"));
         GameObject layer3 = GameData.GetGameObjectByKey("battleLayer4");
@@ -1372,7 +1372,7 @@ public class SkillFxManager : MonoBehaviour
     public static GameObject ShowYunLightFx(Vector3 pos)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("yun_light"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1391,7 +1391,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowRuneStarFx(SceneStarType starType, Vector3 pos)
     { 
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("runestone_shiny_end"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1407,12 +1407,12 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void ShowSkillByHook(List<Monster> monsters,List<int> damages)
+    public static void ActiveBackOffControl(List<Monster> monsters,List<int> damages)
     {
         if(monsters==null||monsters.Count==0)
             return;
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("hit_magic"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1429,7 +1429,7 @@ public class SkillFxManager : MonoBehaviour
     public static GameObject ShowSoulBurn(Vector3 pos)
     {
         GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("soul_burn"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1444,7 +1444,7 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void ShowTempTrapBlockFx(GameObject up)
+    public static void PlayTrapCleanFx(GameObject up)
     {
         GameObject prefab = LoadSkillFx(GameData.GetPropFxPath("trap_block"));
         if (up!=null)
@@ -1456,12 +1456,12 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void ShowAppearStairFx()
+    public static void OneMonsterWalkOut()
     {
         if (GameData.stairUpFx == null)
         {
             GameObject prefab = LoadSkillFx(GameData.GetPropFxPath("boss_entry"));
-            GameObject layer3 = Hero.GetInstance().battleLayer3;
+            GameObject layer3 = Hero.getInstance().battleLayer3;
             if (layer3 != null)
             {
                 GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1476,7 +1476,7 @@ public class SkillFxManager : MonoBehaviour
     public static GameObject ShowAtkExpandFx()
     {
         GameObject prefab = LoadSkillFx(GameData.GetPropFxPath("atk_ex_ani"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1494,7 +1494,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowRebornFx(Vector3 tile)
     {
         GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("monster_reborn"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1508,7 +1508,7 @@ public class SkillFxManager : MonoBehaviour
     public static void ShowLightingWaveFx(Vector3 start, Vector3 end)
     {
         GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("lighting_wave"));
-        GameObject layer3 = Hero.GetInstance().battleLayer3;
+        GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;

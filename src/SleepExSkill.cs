@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using DG.Tweening;
-using DialogueSystem;
 
 /// <summary>
 /// Puts every living monster without full immunity to sleep for one round, using one shared
@@ -60,8 +58,8 @@ public class SleepExSkill : PropSkillBase
                         // Flagged as an initial skill with no automatic effect.
                         root.isInitialSkill = true;
                         root.isAutoAddSkillEffect = false;
-                        root.SetSkillAttribute(attr);
-                        root.AddOwner(Hero.GetHero());
+                        root.acc(attr);
+                        root.acc(Hero.getInstance());
                         // Setting the target is done last, after the attribute and the owner are
                         // in place.
                         root.SetTarget(monster);

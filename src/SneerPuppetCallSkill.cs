@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using DG.Tweening;
-using DialogueSystem;
 
 /// <summary>
 /// Spawns a puppet for the hero on a random free grid from zonePropList.
@@ -28,7 +26,7 @@ public class SneerPuppetCallSkill : PropSkillBase
         int index = UnityEngine.Random.Range(0, GameData.zonePropList.Count);
         Vector2 gridPos = GameData.zonePropList[index];
         Actor puppet = Puppet.CreatePuppet(MaskGrid.GetMaskGrid((int)gridPos.x, (int)gridPos.y));
-        Hero.GetHero().AddPuppetToTip(ref puppet);
+        Hero.getInstance().AddPuppetToTip(ref puppet);
         puppet.FitPosition();
         // The grid is taken out of the free list so later placements do not reuse it.
         GameData.zonePropList.Remove(gridPos);

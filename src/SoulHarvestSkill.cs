@@ -1,6 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
-using DialogueSystem;
 
 /// <summary>
 /// Kills the target outright and turns it into magic for the hero's bar.

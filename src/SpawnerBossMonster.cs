@@ -141,7 +141,7 @@ public class SpawnerBossMonster : Monster
     {
         while(this.isRun)
         {
-            if (Hero.isHoldOnHit && MonsterBase.isGameStatus)
+            if (Hero.isActionsAllOk && MonsterBase.kq)
                 SetBuffState(ActorBuffState.eAllImmune);
             yield return new WaitForSeconds(0.5f);
         }
@@ -256,7 +256,7 @@ public class SpawnerBossMonster : Monster
         this.AttackHero(totalVal);
     }
 
-    public override int GetKillScore()
+    public override int __n4e354948009000152409650b()
     {
         // Score is 1000 per level, so level 3 gives 3000.
         return 1000 * (int)GameData.CurLevel;

@@ -313,7 +313,7 @@ class SpecialSceneManager
 		DisappearingSpecialScene specialScene = new DisappearingSpecialScene();
 		specialScene.SetSkillAttribute(attr);
 		// The owner and target are both the hero, so the effect follows the hero's own turns.
-		specialScene.AddOwner(Hero.GetHero());
-		specialScene.SetTarget(Hero.GetHero());
+		specialScene.AddOwner(Hero.getInstance());
+		specialScene.SetTarget(Hero.getInstance());
 	}
 }

@@ -14,7 +14,7 @@ public class SpikeTrap : TrapBase
         if (TrapEffective)
         {
             // Damage is 2 to 5, since the int maximum is excluded.
-            Hero.GetInstance().SetBeHurted(Random.Range(2, 6), false, true);
+            Hero.getInstance().SetBeHurted(Random.Range(2, 6), false, true);
         }
     }
 }

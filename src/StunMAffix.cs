@@ -20,13 +20,13 @@ public class StunMAffix : CombatAttackAffixBase
         sat.mpCost = 0;
         // Stun length is attr.round. No val is passed, unlike poison.
         sat.round = attr.round;
-        this.root.SetBaseSkillAttribute(sat);
+        this.root.acc(sat);
     }
 
     public override void SetOwner(Actor actor)
     {
         base.SetOwner(actor);
-        this.root.SetOwner(actor);
+        this.root.acc(actor);
     }
 
     public override bool AutoWork()

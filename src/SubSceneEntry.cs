@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using CommunityExpress;
-using ExcelReader;
 
 /// <summary>
 /// Clickable gate on the main map that spends a key to open a side dungeon, the arena, the carnival
@@ -106,7 +105,7 @@ public class SubSceneEntry : MonoBehaviour
     {
 		// Both global flags must be set before any gate reacts; otherwise the click is ignored
 		// silently.
-		if (MonsterBase.openFlag && Hero.match)
+		if (MonsterBase.kq && Hero.isActionsAllOk)
         {
             if (hasEnter)
             {
@@ -139,7 +138,7 @@ public class SubSceneEntry : MonoBehaviour
 
     public IEnumerator OnArenaSceneGateClick()
     {
-        if (MonsterBase.openFlag && Hero.match)
+        if (MonsterBase.kq && Hero.isActionsAllOk)
         {
             if (hasEnter)
             {
@@ -179,7 +178,7 @@ public class SubSceneEntry : MonoBehaviour
     {
         // isHasInitCarnivalScene is set after the first entry and never cleared here, so the
         // carnival can be entered only once.
-        if (MonsterBase.openFlag && Hero.match && !GameData.isHasInitCarnivalScene)
+        if (MonsterBase.kq && Hero.isActionsAllOk && !GameData.isHasInitCarnivalScene)
         {
             if (CheckIsHasKey(false))
             {
@@ -223,7 +222,7 @@ public class SubSceneEntry : MonoBehaviour
     public void OnTurnOverSceneGateClick()
     {
         // isInFlipGame blocks a second panel while one is open; no key is spent for the flip game.
-        if (!MonsterBase.openFlag || !Hero.match || GameData.isInFlipGame)
+        if (!MonsterBase.kq || !Hero.isActionsAllOk || GameData.isInFlipGame)
         {
             return;
         }

@@ -17,7 +17,7 @@ public class SubSceneGate : MonoBehaviour
         {
             // && binds tighter than ||, so each scene type is paired with its own pass check.
             if (GameData.sceneType == SceneType.eSubCommon && SubScene.IsPassed() || 
-                GameData.sceneType == SceneType.eSubArena && ArenaScene.IsPassed())
+                GameData.sceneType == SceneType.eSubArena && ArenaScene.IsAllMonstersDied())
             {
                 // unlocked
                 isOpened = true;
@@ -38,7 +38,7 @@ public class SubSceneGate : MonoBehaviour
     {
         // Leaving is refused while the current side dungeon or arena is unpassed.
         if (GameData.sceneType == SceneType.eSubCommon && !SubScene.IsPassed() || 
-            GameData.sceneType == SceneType.eSubArena && !ArenaScene.IsPassed())
+            GameData.sceneType == SceneType.eSubArena && !ArenaScene.IsAllMonstersDied())
         {
             Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
             CommonTooltip.Instance.ShowToast(Localization.Get("at_must_kill_all_monster"),

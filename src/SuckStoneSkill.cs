@@ -1,6 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
-using DialogueSystem;
 
 /// <summary>
 /// Drains HP from the target and gives the same amount to the owner's pet blood.

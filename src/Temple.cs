@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ExcelReader;
 using CommunityExpress;
 
 public class Temple : GridBase
@@ -52,7 +51,7 @@ public class Temple : GridBase
             NGUITools.Destroy(fxObj);
 
 			Singleton2Mono<AudioManager>.GetInstance().PlayTemplePalaceSound();
-            Hero hero = Hero.GetInstance();
+            Hero hero = Hero.getInstance();
             TempleSkillBase templeSkill = TempleSkillBase.GenerateTempleSkillByAttrbute(templeAttr);
             if(templeSkill != null)
             {

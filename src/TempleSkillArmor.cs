@@ -1,6 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
-using DialogueSystem;
 
 /// <summary>
 /// Adds 1 to the hero's armor rate for the blessing's rounds.

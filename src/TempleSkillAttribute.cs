@@ -1,6 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
-using DialogueSystem;
 
 /// <summary>
 /// Copies the temple data into the base skill fields; the round count sets how long the blessing

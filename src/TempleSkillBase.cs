@@ -1,6 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
-using DialogueSystem;
 
 /// <summary>
 /// Base for temple blessings: SetEffect is applied once at the start and DisableEffect once when
@@ -27,7 +25,7 @@ public class TempleSkillBase : SkillBase
         isLimitSkill = false;
         type = attr.type;
         TempleSkillAttribute templeAttr = new TempleSkillAttribute(attr);
-        SetSkillAttribute(templeAttr);
+        acc(templeAttr);
     }
     
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
-using DialogueSystem;
 
 /// <summary>
 /// Adds 1 to the hero's attack rate while active; DisableEffect takes off the same amount.

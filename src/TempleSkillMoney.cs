@@ -1,6 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
-using DialogueSystem;
 
 /// <summary>
 /// Adds 1 to the coin rate while active, and the same amount is removed at the end.

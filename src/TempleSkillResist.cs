@@ -1,6 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
-using DialogueSystem;
 
 /// <summary>
 /// Adds 0.5 to resistRate while active and takes the same 0.5 off at the end.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ExcelReader;
 using CommunityExpress;
 
 public class TileGrid : GridBase

@@ -73,7 +73,7 @@ public class TotemAuxiliary : TempleAuxiliaryBase
         // elsewhere.
         baseAttri.minVal = baseAttri.maxVal = 0;
         rootSkill.SetAffixAttr(baseAttri);
-        rootSkill.SetOwner(Hero.Instance);
+        rootSkill.SetOwner(Hero.getInstance());
         rootSkill.SetTarget(null);
     }
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ExcelReader;
 using CommunityExpress;
 
 /// <summary>
@@ -55,7 +54,7 @@ public class TrapBase : GridBase
 		GameData.NewTrapIcon(trapSprite.atlas, trapSprite.spriteName);
         // A trap met after death neither counts nor costs score; each counted trap subtracts 2
         // times the curse coefficient.
-        if (Hero.GetInstance().state != ActorState.eDied)
+        if (Hero.getInstance().state != ActorState.eDied)
         {
             DataStatistics.data.trapCounts++;
 			DataStatistics.data.trapScores += -2 * GameData.GetCurseCoef();

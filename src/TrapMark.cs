@@ -1,5 +1,4 @@
 using UnityEngine;
-using ExcelReader;
 using CommunityExpress;
 
 public class TrapMark : GridBase

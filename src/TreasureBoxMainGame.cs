@@ -48,7 +48,7 @@ public class TreasureBoxMainGame : GridBase
         {
             // Collecting the coin-only box destroys it on the spot and records its tile in
             // itemGridList once, skipping duplicates.
-            SkillFxManager.ShowFx(this.transform.localPosition, attr.coinNum);
+            SkillFxManager.PlayGetCoin(this.transform.localPosition, attr.coinNum);
             NGUITools.Destroy(this.gameObject);
 
             EventManager.CheckEventTriggerByType(QuestEventType.eOnTheRoadToRich);
@@ -109,7 +109,7 @@ public class TreasureBoxMainGame : GridBase
         if (index == 1)
         {
             Debug.Log("捡起全部");
-            Hero hero = Hero.GetInstance();
+            Hero hero = Hero.getInstance();
             if (hero.PickTreasures(attr))
             {
                 NGUITools.Destroy(this.gameObject);

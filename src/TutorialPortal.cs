@@ -15,7 +15,7 @@ public class TutorialPortal : GridBase
 
 	public override void OnLeftClick()
 	{
-		if (!(Hero.mSelf == null) && !(MonsterBase.m_selectMB == null))
+		if (Hero.isActionsAllOk && MonsterBase.kq)
 		{
 			// Only clicks after unlocking advance the tutorial; the unlocking click itself does
 			// not.

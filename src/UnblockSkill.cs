@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using DG.Tweening;
-using DialogueSystem;
 
 /// <summary>
 /// Clears blocking on every grid in the target's terrain block and marks the target grid.
@@ -34,7 +32,7 @@ public class UnblockSkill : PropSkillBase
                 if(grid.gridState != GridState.eUnblock) //修改阻碍状态
                 {
                     grid.gridState = GridState.eUnblock;
-                    grid.PlayGridStateEffect(GridState.eUnblock);
+                    grid.RefreshGridStateSprite(GridState.eUnblock);
                     // Each newly unblocked grid is redrawn as explored.
                     MaskControl.instance.DrawGrid((int)grid.MatrixPos.x, (int)grid.MatrixPos.y, MaskExploreType.eExplore);
                 }

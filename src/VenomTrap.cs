@@ -18,7 +18,7 @@ public class VenomTrap : TrapBase
             return;
         }
         
-        Hero hero = Hero.GetInstance();
+        Hero hero = Hero.getInstance();
 		// Any of these buffs cancels the trap, including its sound.
 		if (hero.HasBuffState(ActorBuffState.eAllImmune)
             || hero.HasBuffState(ActorBuffState.ePoisonImmune)
@@ -46,9 +46,9 @@ public class VenomTrap : TrapBase
 
             rootSkill.isTrap = true;
             rootSkill.SetSprite(trapSprite);
-            rootSkill.Init(skillAttr);
-            rootSkill.SetHolderActor(null);
-            rootSkill.SetTarget(Hero.GetInstance());
+            rootSkill.acc(skillAttr);
+            rootSkill.acc((Actor)null);
+            rootSkill.SetTarget(Hero.getInstance());
         }
 		Singleton2Mono<AudioManager>.GetInstance().PlayVenomTrapSound();
     }

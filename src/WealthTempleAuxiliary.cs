@@ -40,7 +40,7 @@ public class WealthTempleAuxiliary : TempleAuxiliaryBase
         CoinBonusAffix warriorRootSkill = new CoinBonusAffix();
         warriorRootSkill.isDeleteInLevel = true;
         warriorRootSkill.SetAffixAttr(baseAttri);
-        warriorRootSkill.SetOwner(Hero.Instance);
-        warriorRootSkill.SetTarget(Hero.Instance);
+        warriorRootSkill.SetOwner(Hero.getInstance());
+        warriorRootSkill.SetTarget(Hero.getInstance());
     }
 }

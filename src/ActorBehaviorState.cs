@@ -1,0 +1,6 @@
+public enum ActorBehaviorState
+{
+    eCanNotHurt,
+    eInActive,
+    eUnblock
+}

@@ -1,0 +1,15 @@
+public enum ActorDebuffState
+{
+    eAllAffixLose,
+    eArmorSunder,
+    eAtkDown,
+    eBleed,
+    eForceBeHurted,
+    eFrost,
+    eHpDown,
+    ePetrochemical,
+    ePoison,
+    eSheep,
+    eSleep,
+    eStun
+}

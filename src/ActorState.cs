@@ -1,0 +1,5 @@
+public enum ActorState
+{
+    eAlive,
+    eDied
+}

@@ -1,0 +1,15 @@
+public enum AffixUsageType
+{
+    eAttribute,
+    eRound,
+    eGridRound,
+    eGridTurnOver,
+    eCombatBeforeAttack,
+    eCombatAttack,
+    eCombatBeforeBeAttack,
+    eCombatBeAttack,
+    eDied,
+    eEquipReplace,
+    eEvent,
+    eLevelLoad
+}

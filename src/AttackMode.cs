@@ -1,0 +1,5 @@
+public enum AttackMode
+{
+    ePhysicalAttack,
+    eMagicAttack
+}

@@ -1,0 +1,5 @@
+public enum AttackRange
+{
+    eClose,
+    eRemote
+}

@@ -1,0 +1,6 @@
+public enum AttrOperateAction
+{
+    eGetAll,
+    eGetBase,
+    eGetEnhance
+}

@@ -1,0 +1,21 @@
+public enum AuxiliaryType
+{
+    eUnknow,
+    eArmorCleaner,
+    eArmorMender,
+    eAtkRobot,
+    eBallista,
+    eCurseCleaner,
+    eEtchCleaner,
+    eLifeIdol,
+    eMagicIdol,
+    eMonsterCleaner,
+    eTent,
+    eTombstone,
+    eTotem,
+    eLifeTemple,
+    eManaTemple,
+    eLukyTemple,
+    eResistTemple,
+    eWealthTemple
+}

@@ -1,0 +1,88 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The prop shop beside the bag: a few props of the drop pool, each bought with gold straight
+/// into the prop bar.
+/// </summary>
+public class BackpackPropShopPanel : MonoBehaviour
+{
+	public static bool isInited;
+	private static bool needRefresh;
+
+	public int goodsCount = 4;
+	public int basePrice = 40;
+	public List<UIButton> goodsButtons = new List<UIButton>();
+	[HideInInspector]
+	public List<PropAttribute> goods = new List<PropAttribute>();
+
+	public static void SetRefresh(bool refresh)
+	{
+		needRefresh = refresh;
+	}
+
+	void Awake()
+	{
+		for (int i = goodsButtons.Count; i < goodsCount; i++)
+		{
+			int index = i;
+			goodsButtons.Add(BackpackInit.CreateButton(transform, "shop_prop_" + i, delegate { Buy(index); }));
+		}
+	}
+
+	public int GetPrice()
+	{
+		return GameData.EquipCostConvert(basePrice);
+	}
+
+	public void Init(int level)
+	{
+		if (!isInited || needRefresh)
+		{
+			List<PropAttribute> pool = new List<PropAttribute>();
+			foreach (PropAttribute attr in GameData.propPool.Values)
+			{
+				if (attr.isInDropPool)
+				{
+					pool.Add(attr);
+				}
+			}
+			goods.Clear();
+			while (goods.Count < goodsCount && pool.Count > 0)
+			{
+				int r = Random.Range(0, pool.Count);
+				goods.Add(pool[r]);
+				pool.RemoveAt(r);
+			}
+			isInited = true;
+			needRefresh = false;
+		}
+		for (int i = 0; i < goodsButtons.Count; i++)
+		{
+			bool has = i < goods.Count && goods[i] != null;
+			goodsButtons[i].gameObject.SetActive(has);
+			if (has)
+			{
+				goodsButtons[i].GetComponent<UILabel>().text = goods[i].name + " " + GetPrice();
+			}
+		}
+	}
+
+	public void Buy(int index)
+	{
+		PropAttribute attr = goods[index];
+		int price = GetPrice();
+		if (attr != null && GameData.userProperty.goldCoins >= price && PropUIManager.AddPropBy(attr))
+		{
+			GameData.userProperty.goldCoins -= price;
+			goods[index] = null;
+			Singleton2Mono<AudioManager>.GetInstance().PlayMoneySold();
+			Init(BackpackInit.Instance.level);
+			BackpackInit.Instance.RefreshAttrbuite();
+		}
+		else
+		{
+			Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
+		}
+	}
+}

@@ -1,0 +1,9 @@
+public enum BeAttackStatusType
+{
+    ePhysicalHit,
+    eMagicalHit,
+    eDodge,
+    eBlock,
+    eImmune,
+    eArmor
+}

@@ -1,0 +1,11 @@
+public enum BonusType
+{
+    eUnknow,
+    eHp,
+    eMp,
+    eCoin,
+    eRuneStone,
+    eEquipShop,
+    ePropShop,
+    eSkillShop
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// The mouse cursor shapes.
+/// </summary>
+public enum CustomCursorType
+{
+	eNormal,
+	eAttack,
+	eMagicAttack,
+	eHammer,
+	eShop
+}

@@ -1,0 +1,5 @@
+public enum DoorType
+{
+    eUnknow,
+    eExit
+}

@@ -1,0 +1,7 @@
+public enum EquipClassType
+{
+    eUnknow,
+    eGeneralMeleeClass,
+    eGeneralRemoteClass,
+    eMagicClass
+}

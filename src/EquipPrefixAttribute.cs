@@ -1,0 +1,9 @@
+/// <summary>
+/// A row of the prefix table; the table EquipPrefixTemplete says which items and affix levels
+/// may roll it (EquipDatabase.bgf).
+/// </summary>
+public class EquipPrefixAttribute : AffixBaseAttribute
+{
+    public EquipPrefixType type;
+    public int level;
+}

@@ -1,0 +1,20 @@
+public enum EquipPrefixType
+{
+    eUnknow,
+    eTurnOverDmg,
+    eStunM,
+    ePoisonM,
+    eFreezeM,
+    eHitRate,
+    eRestoreHpByKill,
+    eRestoreMpByKill,
+    eRestoreHpByHit,
+    eStealHpByHit,
+    eMultipleGrid,
+    eRestoreHpByGrid,
+    eRestoreHpByRound,
+    eRestoreHpByLevel,
+    eRestoreMpByLevel,
+    eSputter,
+    eBrambles
+}

@@ -1,0 +1,8 @@
+public enum EquipQuality
+{
+    eUnknow,
+    eNormal,
+    eMagic,
+    eRare,
+    eUnique
+}

@@ -1,0 +1,10 @@
+public enum EquipSubType
+{
+    eUnknow,
+    eSword,
+    eAxe,
+    eBow,
+    eWand,
+    eShield,
+    eArmor
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// A row of the suffix table; the table EquipSuffixTemplete says which items and affix levels
+/// may roll it (EquipDatabase.bgg).
+/// </summary>
+public class EquipSuffixAttribute : AffixBaseAttribute
+{
+    public EquipSuffixType type;
+    public int level;
+}

@@ -1,0 +1,28 @@
+public enum EquipSuffixType
+{
+    eUnknow,
+    eMF,
+    eArmor,
+    eArmorRate,
+    eResistAll,
+    eMg,
+    eDodge,
+    eBlock,
+    eDex,
+    eStamina,
+    eHpMax,
+    eMpMax,
+    eExp,
+    eCoin,
+    eThunderDmg,
+    eFrostDmg,
+    eArmorSunderRate,
+    eArmorSunder,
+    eFireDmg,
+    eCritical,
+    eAtkRate,
+    eIntelligence,
+    eStrength,
+    eBleedM,
+    eAttackByMp
+}

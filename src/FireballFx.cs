@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// A fireball flown by the CurveAnimation beside it: on arrival Target takes multi times dmg fire
+/// damage from Owner.
+/// </summary>
+public class FireballFx : MonoBehaviour
+{
+    public Actor Owner;
+    public Actor Target;
+    public int dmg;
+    public int multi = 1;
+
+    void OnCurveEnd()
+    {
+        if (Target != null && Target.state != ActorState.eDied)
+        {
+            Target.StartEffect(Owner, dmg * multi, MagicType.eFire, EquipSlot.eMainHand, false, true);
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// The flying knife prop, flown by the CurveAnimation beside it: on arrival it hits the ranged
+/// monster with the hero's main-hand weapon.
+/// </summary>
+public class FlyKnifeAni : MonoBehaviour
+{
+    public Monster monster;
+
+    void OnCurveEnd()
+    {
+        if (monster != null && monster.state != ActorState.eDied)
+        {
+            Hero hero = Hero.getInstance();
+            monster.DamagedBy(hero, hero.getWeaponVal(EquipSlot.eMainHand), EquipSlot.eMainHand, false, true);
+        }
+    }
+}

@@ -1,0 +1,25 @@
+public enum GeniusAffixType
+{
+    eUnknow,
+    eCriticalInc,
+    eAtkInc,
+    eCriticalCall,
+    eSecondAtk,
+    eArmorSunder,
+    eMagicBottleInc,
+    eDodgeInc,
+    eHpRestoreByKill,
+    eMpRestoreByMb,
+    eHpMaxInc,
+    eHpRestoreEx,
+    eMpRestoreBySkillUsed,
+    eResistInc,
+    eResistDecM,
+    eMpRestoreByBeAtk,
+    eHpRestoreBySkillUsed,
+    eMpMaxInc,
+    eGoldInc,
+    eMFInc,
+    eHpRestoreByGridTurnOver,
+    eBloodVialRateInc
+}

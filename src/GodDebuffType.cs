@@ -1,0 +1,13 @@
+public enum GodDebuffType
+{
+    eUnknow,
+    eDebuffOfRock,
+    eDebuffOfContract,
+    eDebuffOfRevenge,
+    eDebuffOfMagic,
+    eDebuffOfGoblin,
+    eDebuffOfCure,
+    eDebuffOfCombat,
+    eDebuffOfDesolation,
+    eDebuffOfEvil
+}

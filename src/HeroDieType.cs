@@ -1,0 +1,9 @@
+public enum HeroDieType
+{
+    eMonsterAttack,
+    eTrap,
+    eLuckyCoin,
+    eDropMode,
+    eGod,
+    eEvent
+}

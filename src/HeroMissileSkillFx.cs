@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// A hero missile: its curve flies it to Target, which then takes damage of magicType.
+/// </summary>
+public class HeroMissileSkillFx : PositionFxBase
+{
+    public Actor Owner;
+    public int damage;
+    public MagicType magicType;
+    public CurveAnimation curve;
+
+    void Awake()
+    {
+        curve = GetComponent<CurveAnimation>();
+    }
+
+    void OnCurveEnd()
+    {
+        if (Target != null && Target.state != ActorState.eDied)
+        {
+            Target.StartEffect(Owner, damage, magicType, EquipSlot.eMainHand, false, true);
+        }
+    }
+}

@@ -1,0 +1,4 @@
+public class HeroSkillAttribute : SkillBaseAttribute
+{
+    public SkillType skillType;
+}

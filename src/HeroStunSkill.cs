@@ -1,0 +1,36 @@
+using UnityEngine;
+
+/// <summary>
+/// Stuns the target for abk.round rounds.
+/// </summary>
+public class HeroStunSkill : MultiTargetsSkillBase
+{
+    public bool eStateFxShow = true;    // stun light over the target while it lasts
+    public bool eChargeFxShow;          // bolt when the stun lands
+    protected GameObject stateFx;
+
+    public HeroStunSkill()
+    {
+        passiveType = BuffType.eDebuff;
+    }
+
+    protected override bool Init()
+    {
+        if (!base.Init())
+            return false;
+
+        abr.SetDebuffState(ActorDebuffState.eStun, true);
+        if (eChargeFxShow)
+            SkillFxManager.ShowBoltFx();
+        if (eStateFxShow && stateFx == null)
+            stateFx = SkillFxManager.ShowYunLightFx(abr.transform.localPosition);
+        return true;
+    }
+
+    public override void EndWork()
+    {
+        abr.SetDebuffState(ActorDebuffState.eStun, false);
+        if (stateFx != null)
+            Object.Destroy(stateFx);
+    }
+}

@@ -1,0 +1,10 @@
+public enum HeroType
+{
+    eUnknow,
+    eAdventurer,
+    eBarbarian,
+    eWitch,
+    eVampire,
+    eRobbers,
+    eHeroNone
+}

@@ -1,0 +1,8 @@
+public enum InteractiveElementType
+{
+    eUnknow,
+    eHpRestore,
+    eHpLose,
+    eTerrain,
+    eAuxiliary
+}

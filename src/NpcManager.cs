@@ -1,0 +1,73 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Places the floor's NPCs after the monsters and props: the merchant, the rune furnace and the
+/// temple, each by the floor's chance (SceneAttribute). The shops placed are listed, so the floor
+/// reward does not offer them again.
+/// </summary>
+public class NpcManager
+{
+    public static List<ShopType> generatedShopList = new List<ShopType>();
+
+    public static void UninitPreMap()
+    {
+        generatedShopList.Clear();
+    }
+
+    public static void PreGenerate()
+    {
+        generatedShopList.Clear();
+        DMSystem.busi = null;
+        DMSystem.furnace = null;
+        DMSystem.temple = null;
+        SceneAttribute scene = GameData.sceneAttr;
+        if (scene == null)
+        {
+            return;
+        }
+
+        ElementsFactory.CreateShop(scene.businessmanProb);
+        if (DMSystem.busi != null)
+        {
+            List<ShopType> types = new List<ShopType> { ShopType.eEquipShop, ShopType.ePropShop, ShopType.eSkillShop };
+            SetShop(DMSystem.busi, types[Random.Range(0, types.Count)]);
+        }
+        ElementsFactory.CreateFurnace(scene.furnaceProb);
+        if (DMSystem.furnace != null)
+        {
+            SetShop(DMSystem.furnace, ShopType.eRuneStoneFurnace);
+        }
+        CreateTemple(scene.templeProb);
+    }
+
+    protected static void SetShop(MaskGrid grid, ShopType type)
+    {
+        ShopGrid shop = grid.bindObject.GetComponent<ShopGrid>();
+        shop.type = type;
+        shop.MatrixPos = grid.MatrixPos;
+        generatedShopList.Add(type);
+        DMSystem.msg += "Npc =>" + type + "\n";
+    }
+
+    protected static void CreateTemple(float rate)
+    {
+        if (!CommonUtils.RandomPercent(rate))
+        {
+            return;
+        }
+        DataStatistics.data.templeAppearCounts++;
+        List<Vector2> cells = GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone);
+        if (cells.Count == 0)
+        {
+            return;
+        }
+        ElementInfo ed = HelpBehavior.GenerateInstance(cells, GameData.GetBattlePath("temple"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
+        if (ed != null)
+        {
+            ed.maskGrid.bindType = MaskGridBindType.eNpc;
+            ed.objInst.GetComponent<Temple>().MatrixPos = ed.matrixPos;
+            DMSystem.temple = ed.maskGrid;
+        }
+    }
+}

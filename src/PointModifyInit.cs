@@ -1,0 +1,68 @@
+using UnityEngine;
+
+/// <summary>
+/// Spends the attribute points won at a level-up: each click puts one point into strength,
+/// dexterity, intelligence or stamina; the panel closes when none is left.
+/// </summary>
+public class PointModifyInit : CommonTooltipPanelBase
+{
+	public UILabel pointLabel;
+	public UILabel attrLabel;
+	public UIButton strengthBtn;
+	public UIButton dexBtn;
+	public UIButton intelligenceBtn;
+	public UIButton staminaBtn;
+
+	void Awake()
+	{
+		EventDelegate.Add(strengthBtn.onClick, delegate { AddPoint(0); });
+		EventDelegate.Add(dexBtn.onClick, delegate { AddPoint(1); });
+		EventDelegate.Add(intelligenceBtn.onClick, delegate { AddPoint(2); });
+		EventDelegate.Add(staminaBtn.onClick, delegate { AddPoint(3); });
+	}
+
+	protected override void Begin()
+	{
+		Refresh();
+		base.Begin();
+	}
+
+	private void Refresh()
+	{
+		Hero hero = Hero.getInstance();
+		BaseAttribute a = hero.baseAttr;
+		pointLabel.text = hero.attrPoints.ToString();
+		attrLabel.text = "STR " + a.strength + "\nDEX " + a.dex + "\nINT " + a.intelligence + "\nSTA " + a.stamina;
+	}
+
+	/// <summary>
+	/// 0 strength, 1 dexterity, 2 intelligence, 3 stamina.
+	/// </summary>
+	public void AddPoint(int attr)
+	{
+		Hero hero = Hero.getInstance();
+		if (hero.attrPoints <= 0)
+		{
+			UnShow();
+			return;
+		}
+		hero.attrPoints--;
+		switch (attr)
+		{
+			case 0: hero.baseAttr.strength++; break;
+			case 1: hero.baseAttr.dex++; break;
+			case 2: hero.baseAttr.intelligence++; break;
+			case 3: hero.baseAttr.stamina++; break;
+		}
+		hero.UpdateAttributes(true, false, false);
+		Refresh();
+		if (hero.attrPoints <= 0)
+		{
+			UnShow();
+		}
+	}
+
+	public override void OnBgMaskClick()
+	{
+	}
+}

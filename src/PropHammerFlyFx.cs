@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// The thrown hammer prop, flown by the CurveAnimation beside it: on arrival root stuns Target for
+/// attr.effectVal rounds.
+/// </summary>
+public class PropHammerFlyFx : MonoBehaviour
+{
+    public Actor Owner;
+    public Actor Target;
+    public HeroStunSkill root;
+    public PropAttribute attr;
+
+    void OnCurveEnd()
+    {
+        if (Target != null && Target.state != ActorState.eDied)
+        {
+            SkillBaseAttribute skillAttr = new SkillBaseAttribute();
+            skillAttr.mpCost = 0;
+            skillAttr.round = (int)attr.effectVal;
+            root.acc(skillAttr);
+            root.acc(Owner);
+            root.SetTarget(Target);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+/// <summary>
+/// A floor's odds of its special rooms (1.0: always, 0.0: never) and the rune-stone drop rows
+/// (RSAttribute ids) of its normal, elite and boss monsters.
+/// </summary>
+public class SceneAttribute
+{
+    public int floor;
+    public SceneMode mode;
+    public float templeProb;
+    public float palaceProb;
+    public float randomItemProb;
+    public float furnaceProb;
+    public float businessmanProb;
+    public float keyProb;
+    public int rsId;
+    public int eliteRsId;
+    public int bossRsId;
+}

@@ -1,0 +1,11 @@
+public enum SceneStarCondition
+{
+    eNone,
+    eReach,
+    eUnGetable,
+    eKillAllMonsterBefore,
+    eDoNotUseRelive,
+    eKillAllMonsterAndDoNotUseProp,
+    eKillAllMonsterAndDoNotUseRelive,
+    eKillCurrentBoss
+}

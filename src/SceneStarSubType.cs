@@ -1,0 +1,8 @@
+// Rune stone kind; loops and random picks run over 1..3.
+public enum SceneStarSubType
+{
+    eUnknow,
+    eTypeI,
+    eTypeII,
+    eTypeIII
+}

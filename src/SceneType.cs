@@ -1,0 +1,8 @@
+public enum SceneType
+{
+    eMain,
+    eSubCommon,
+    eSubArena,
+    eSubCarnival,
+    eTutorial
+}

@@ -1,0 +1,9 @@
+public enum ShopType
+{
+    eUnknow,
+    eEquipShop,
+    ePropShop,
+    eSkillShop,
+    eEquipFurnace,
+    eRuneStoneFurnace
+}

@@ -1,0 +1,5 @@
+public enum SkillReleaseState
+{
+    eIdle,
+    eRelease
+}

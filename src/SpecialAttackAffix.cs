@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// 特殊攻击: after its attack, by chance, the monster strikes once more for the rolled damage.
+/// (A ranged holder also flashes before it shoots, see Monster.RemoteAttack.)
+/// </summary>
+public class SpecialAttackAffix : CombatAttackAffixBase
+{
+    public override bool AutoWork()
+    {
+        if (!base.AutoWork())
+        {
+            return false;
+        }
+
+        if (CommonUtils.IsTrigger(attr.triggerRate))
+        {
+            target.DamagedBy(owner, Mathf.CeilToInt(affectVal), EquipSlot.eMainHand, false, true);
+        }
+        return true;
+    }
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// 特殊攻击Ex (elite): after its attack, by chance, the monster strikes once more for the rolled
+/// share of its attack.
+/// </summary>
+public class SpecialAttackExAffix : CombatAttackAffixBase
+{
+    public override bool AutoWork()
+    {
+        if (!base.AutoWork())
+        {
+            return false;
+        }
+
+        if (CommonUtils.IsTrigger(attr.triggerRate))
+        {
+            target.DamagedBy(owner, Mathf.CeilToInt(owner.GetAtkNum() * affectVal), EquipSlot.eMainHand, false, true);
+        }
+        return true;
+    }
+}

@@ -1,0 +1,7 @@
+public enum SubSceneType
+{
+    eCommon,
+    eArena,
+    eCarnival,
+    eTurnOver
+}

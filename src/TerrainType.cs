@@ -1,0 +1,7 @@
+// InteractivePool draws 1..2.
+public enum TerrainType
+{
+    eUnknow,
+    eChasm,
+    eColumn
+}

@@ -1,0 +1,99 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Fills treasure boxes. A treasure class (tcId) of 0 drops nothing; any other gives coins by the
+/// level and a chance of equipment, better in an advanced (elite or boss) box. Items are copies of
+/// the equipment table (GameData.getEquipList) with the rolled quality.
+/// </summary>
+public class TreasureManager
+{
+    protected static Dictionary<EquipQuality, List<EquipAttribute>> poolMap = new Dictionary<EquipQuality, List<EquipAttribute>>();
+
+    /// <summary>
+    /// Forgets the item pools, so they are read from the table again.
+    /// </summary>
+    public static void Reset()
+    {
+        poolMap.Clear();
+    }
+
+    /// <summary>
+    /// A monster's drop: its floor's loot plus the monster's tokens.
+    /// </summary>
+    public static void ack(MonsterBase monster, int tcId, TreasureBoxAttr attr, List<EquipAttribute> extra)
+    {
+        ack(GameData.curLvlPoint, tcId, attr, extra);
+        if (tcId > 0)
+        {
+            attr.tokenCoins += monster.tokenCoins;
+        }
+    }
+
+    public static void ack(int level, int tcId, TreasureBoxAttr attr, List<EquipAttribute> extra)
+    {
+        if (tcId > 0)
+        {
+            int lvl = Mathf.Max(1, level);
+            if (Random.value < 0.6f)
+            {
+                attr.coinNum += Random.Range(lvl, lvl * 3 + 1);
+            }
+            float equipRate = attr.isAdvanceBox ? 0.5f : 0.15f;
+            for (int i = attr.isAdvanceBox ? 2 : 1; i > 0; i--)
+            {
+                if (Random.value < equipRate)
+                {
+                    attr.equipList.AddRange(CreateEquipAttributes(RandomQuality(attr.isAdvanceBox), 1));
+                }
+            }
+        }
+        if (extra != null)
+        {
+            attr.equipList.AddRange(extra);
+        }
+    }
+
+    protected static EquipQuality RandomQuality(bool isAdvance)
+    {
+        float r = Random.value;
+        if (r < (isAdvance ? 0.2f : 0.05f))
+        {
+            return EquipQuality.eRare;
+        }
+        return r < (isAdvance ? 0.6f : 0.3f) ? EquipQuality.eMagic : EquipQuality.eNormal;
+    }
+
+    public static List<EquipAttribute> Search(EquipQuality quality, int num)
+    {
+        return CreateEquipAttributes(quality, num);
+    }
+
+    /// <summary>
+    /// num random items of the quality; items of that quality in the table first, else any item.
+    /// </summary>
+    public static List<EquipAttribute> CreateEquipAttributes(EquipQuality quality, int num)
+    {
+        List<EquipAttribute> pool;
+        if (!poolMap.TryGetValue(quality, out pool))
+        {
+            pool = GameData.getEquipList.FindAll(e => e.quality == quality);
+            if (pool.Count == 0)
+            {
+                pool = new List<EquipAttribute>(GameData.getEquipList);
+            }
+            if (pool.Count > 0)
+            {
+                poolMap[quality] = pool;
+            }
+        }
+        List<EquipAttribute> list = new List<EquipAttribute>();
+        for (int i = 0; i < num && pool.Count > 0; i++)
+        {
+            EquipAttribute equip = pool[Random.Range(0, pool.Count)].DeepClone();
+            equip.quality = quality;
+            list.Add(equip);
+        }
+        return list;
+    }
+}

@@ -1,0 +1,5 @@
+public enum WeaponByHand
+{
+    eOneHanded,
+    eTwoHanded
+}

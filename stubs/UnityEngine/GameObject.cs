@@ -1,0 +1,220 @@
+// Stands in for the Unity engine: GameObject holds its components, its Transform and its active state.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> components = new List<Component>();
+        internal bool self = true;      // activeSelf
+        internal bool live;             // in the scene (gets Awake/Update); false for Resources placeholders
+        internal bool placeholder;      // blank placeholder: GetComponent adds what is asked of it
+        internal bool keep;             // DontDestroyOnLoad
+        internal int depth;             // placeholder nesting made by field wiring
+        readonly Transform tr;
+
+        public string tag = "Untagged";
+        public int layer;
+
+        public GameObject() : this("New Game Object") { }
+
+        public GameObject(string name) : this(name, true) { }
+
+        public GameObject(string name, params Type[] components) : this(name)
+        {
+            foreach (var t in components)
+                AddComponent(t);
+        }
+
+        internal GameObject(string name, bool live)
+        {
+            m_name = name;
+            this.live = live;
+            tr = new Transform();
+            Attach(tr);
+            if (live)
+                Engine.objects.Add(this);
+        }
+
+        internal void Attach(Component c)
+        {
+            c.m_GO = this;
+            components.Add(c);
+        }
+
+        public Transform transform { get { return tr; } }
+
+        public GameObject gameObject { get { return this; } }
+
+        public bool activeSelf { get { return self; } }
+
+        public bool activeInHierarchy { get { return self && (tr.m_Parent == null || tr.m_Parent.gameObject.activeInHierarchy); } }
+
+        public void SetActive(bool value)
+        {
+            if (self != value)
+                Engine.ChangeActivation(this, () => self = value);
+        }
+
+        public bool CompareTag(string t) { return tag == t; }
+
+        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+
+        public Component AddComponent(Type type)
+        {
+            foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
+                foreach (var req in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
+                    if (req != null && Find(req) == null)
+                        AddComponent(req);
+            var c = (Component)Activator.CreateInstance(type, true);
+            Attach(c);
+            Engine.Wire(c);
+            if (live && activeInHierarchy)
+                Engine.Enable(c);
+            return c;
+        }
+
+        internal Component Find(Type type)
+        {
+            foreach (var c in components)
+                if (type.IsInstanceOfType(c) && !c.m_Destroyed)
+                    return c;
+            return null;
+        }
+
+        // A blank placeholder adds a missing component when asked for it; other objects give null.
+        internal Component Missing(Type type)
+        {
+            if (!placeholder || type.IsAbstract || !typeof(Component).IsAssignableFrom(type) || type == typeof(Component)
+                || type == typeof(Behaviour) || type == typeof(MonoBehaviour))
+                return null;
+            return AddComponent(type);
+        }
+
+        public Component GetComponent(Type type) { return Find(type) ?? Missing(type); }
+
+        public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+
+        public Component GetComponent(string type)
+        {
+            foreach (var c in components)
+                if (c.GetType().Name == type && !c.m_Destroyed)
+                    return c;
+            return null;
+        }
+
+        public Component[] GetComponents(Type type) { return Collect(type, false, false).ToArray(); }
+
+        public T[] GetComponents<T>() { return Collect(typeof(T), false, false).ConvertAll(c => (T)(object)c).ToArray(); }
+
+        public Component GetComponentInChildren(Type type)
+        {
+            var all = Collect(type, true, false);
+            return all.Count > 0 ? all[0] : Missing(type);
+        }
+
+        public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T)); }
+
+        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
+        {
+            return Collect(type, true, includeInactive).ToArray();
+        }
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+        {
+            return Collect(typeof(T), true, includeInactive).ConvertAll(c => (T)(object)c).ToArray();
+        }
+
+        public T GetComponentInParent<T>()
+        {
+            for (var t = tr; t != null; t = t.m_Parent)
+                if (t.gameObject.activeInHierarchy && t.gameObject.Find(typeof(T)) != null)
+                    return (T)(object)t.gameObject.Find(typeof(T));
+            return (T)(object)Missing(typeof(T));
+        }
+
+        List<Component> Collect(Type type, bool children, bool includeInactive)
+        {
+            var list = new List<Component>();
+            if (children && !includeInactive && !activeInHierarchy)
+                return list;
+            foreach (var c in components)
+                if (type.IsInstanceOfType(c) && !c.m_Destroyed)
+                    list.Add(c);
+            if (children)
+                foreach (var child in tr.children)
+                    list.AddRange(child.gameObject.Collect(type, true, includeInactive));
+            return list;
+        }
+
+        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+
+        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
+
+        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
+
+        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        {
+            Deliver(new List<GameObject> { this }, methodName, value, options);
+        }
+
+        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+
+        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
+
+        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
+
+        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
+        {
+            var list = new List<GameObject>();
+            Engine.Subtree(this, list);
+            Deliver(list, methodName, parameter, options);
+        }
+
+        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        {
+            var list = new List<GameObject>();
+            for (var t = tr; t != null; t = t.m_Parent)
+                list.Add(t.gameObject);
+            Deliver(list, methodName, value, options);
+        }
+
+        // Calls the method on every MonoBehaviour of the active objects; as Unity, inactive objects get nothing.
+        static void Deliver(List<GameObject> targets, string methodName, object value, SendMessageOptions options)
+        {
+            bool received = false;
+            foreach (var go in targets)
+            {
+                if (!go.activeInHierarchy)
+                    continue;
+                foreach (var c in go.components.ToArray())
+                    if (c is MonoBehaviour && !c.m_Destroyed && Engine.Send(c, methodName, value))
+                        received = true;
+            }
+            if (!received && options == SendMessageOptions.RequireReceiver)
+                Debug.LogError("SendMessage " + methodName + " has no receiver!");
+        }
+
+        // The active scene object of that name, or of that path ("a/b").
+        public static GameObject Find(string name)
+        {
+            string first = name.TrimStart('/'), rest = null;
+            int slash = first.IndexOf('/');
+            if (slash >= 0)
+            {
+                rest = first.Substring(slash + 1);
+                first = first.Substring(0, slash);
+            }
+            foreach (var go in Engine.AllObjects)
+            {
+                if (go.m_name != first || !go.activeInHierarchy || (name.StartsWith("/") && go.tr.m_Parent != null))
+                    continue;
+                var t = rest == null ? go.tr : go.tr.Find(rest);
+                if (t != null && t.gameObject.activeInHierarchy)
+                    return t.gameObject;
+            }
+            return null;
+        }
+    }
+}

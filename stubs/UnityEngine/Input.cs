@@ -1,0 +1,48 @@
+// Stands in for the Unity engine: Input (keys pressed through Engine.PressKey, a settable mouse position) and KeyCode.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public static class Input
+    {
+        internal static readonly HashSet<KeyCode> pending = new HashSet<KeyCode>();
+        static HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+
+        // The keys pressed since the last frame are down during this one, and up during the next.
+        internal static void NextFrame()
+        {
+            up = down;
+            down = new HashSet<KeyCode>(pending);
+            pending.Clear();
+        }
+
+        public static Vector3 mousePosition { get; set; }
+
+        public static bool anyKey { get { return down.Count > 0; } }
+
+        public static bool anyKeyDown { get { return down.Count > 0; } }
+
+        public static bool GetKey(KeyCode key) { return down.Contains(key); }
+
+        public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
+
+        public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
+
+        public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
+
+        public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
+
+        public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }
+    }
+
+    public enum KeyCode
+    {
+        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
+        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+        Delete = 127, UpArrow = 273, DownArrow, RightArrow, LeftArrow,
+        F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
+        RightShift = 303, LeftShift, RightControl, LeftControl, RightAlt, LeftAlt,
+        Mouse0 = 323, Mouse1, Mouse2, Mouse3, Mouse4, Mouse5, Mouse6
+    }
+}
