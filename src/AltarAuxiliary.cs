@@ -26,19 +26,19 @@ public class AltarAuxiliary : TempleAuxiliaryBase
     protected override void GoldEffect()
     {
         reliveRate = 1f;
-        reliveLevel = GameData.GetCurLevel();
+        reliveLevel = GameData.curLvlPoint;
     }
 
     protected override void SilverEffect()
     {
         reliveRate = 0.6f;
-        reliveLevel = GameData.GetCurLevel();
+        reliveLevel = GameData.curLvlPoint;
     }
 
     protected override void CopperEffect()
     {
         reliveRate = 0.3f;
-        reliveLevel = GameData.GetCurLevel();
+        reliveLevel = GameData.curLvlPoint;
     }
     
     public static void Relive()

@@ -28,11 +28,11 @@ public class ArenaScene : SceneBase<ArenaScene>
 		GameObject maskPrefab = Resources.Load(GameData.GetResPath("mask_new"), typeof(GameObject)) as GameObject;
 
 		
-		GameObject gridContainer = GameData.GetGameObject("battleLayer0");
+		GameObject gridContainer = GameData.GetCurrentTarget("battleLayer0");
 
-		GameObject maskContainer = GameData.GetGameObject("battleLayer1");
+		GameObject maskContainer = GameData.GetCurrentTarget("battleLayer1");
 
-		GameObject portalContainer = GameData.GetGameObject("battleLayer2");
+		GameObject portalContainer = GameData.GetCurrentTarget("battleLayer2");
 
 		for (int x = 0; x < GameMacro.totalMatrixHor; x++)
 		{
@@ -50,7 +50,7 @@ public class ArenaScene : SceneBase<ArenaScene>
 				}
 				else
 				{
-					GameData.monsterGridList.Add(new Vector2(x, y));
+					GameData.usableGridList.Add(new Vector2(x, y));
 				}
 			}
 
@@ -88,7 +88,7 @@ public class ArenaScene : SceneBase<ArenaScene>
 
 		
 		GridBase.Reset0();
-		GameData.Init2();
+		GameData.ResetGridStateMap();
 		
 
 		MaskControl.instance.ResetEx(true);
@@ -156,7 +156,7 @@ public class ArenaScene : SceneBase<ArenaScene>
 		{
 			foreach(EquipAttribute equipAttri in list)
 			{
-				Hero.getInstance().AddEquip(equipAttri);
+				Hero.getInstance().AddItem2Backpack(equipAttri);
 			}
 		}
 	}
@@ -168,7 +168,7 @@ public class ArenaScene : SceneBase<ArenaScene>
 		{
 			case 1: 
 			{
-				Hero.getInstance().AddMoney(400, true);
+				Hero.getInstance().ChangeProperty(400, true);
 				break;
 			}
 			case 2: 
@@ -219,9 +219,17 @@ public class ArenaScene : SceneBase<ArenaScene>
 		return (SubSceneManager.curMonsterCount - SubSceneManager.deadMonsterCount == 0);
 	}
 	
+	/// <summary>
+	/// True once this arena run is won and its rewards are given.
+	/// </summary>
+	public static bool getisExecPlayerWin()
+	{
+		return GetInstance().isUpdated;
+	}
+	
 	public static void PayForDeposit(int price)
 	{
-		if (Hero.getInstance().AddMoney( -1 * price, true))
+		if (Hero.getInstance().ChangeProperty( -1 * price, true))
 		{
 			isPayDeposit = true;
 		}

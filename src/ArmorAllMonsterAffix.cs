@@ -84,6 +84,6 @@ public class ArmorAllMonsterAffix : EventAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.armor = (int)val;
-        monster.AddAttrBase(attr, true);
+        monster.SetTempAttribute(attr, true);
     }
 }

@@ -84,6 +84,6 @@ public class AtkAuraAffix : EventAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.atkRate = val;
-        monster.AddAttrBase(attr, true);
+        monster.SetTempAttribute(attr, true);
     }
 }

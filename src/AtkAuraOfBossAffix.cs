@@ -71,6 +71,6 @@ public class AtkAuraOfBossAffix : EventAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.atkRate = val;
-        actor.AddAttrBase(attr, true);
+        actor.SetTempAttribute(attr, true);
     }
 }

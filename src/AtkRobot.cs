@@ -22,7 +22,7 @@ public class GridRoundThunderAtkAffix : GridTurnOverAffixBase
             return false;
         }
 
-        List<Monster> list = GameData.GetMonsterList();
+        List<Monster> list = GameData.GetCanUseListenMonster();
         // Skips the strike when there are no monsters or it is suspended, yet still returns true,
         // which counts as a trigger.
         if (list.Count>0&&!isSuspend)

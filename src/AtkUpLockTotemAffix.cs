@@ -42,6 +42,6 @@ public class AtkUpLockTotemAffix : EventAffixBase
         isUsed = isOn;
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.atkRate = isOn ? 0.2f : -0.2f;
-        owner.AddAttrBase(attr, true);
+        owner.SetTempAttribute(attr, true);
     }
 }

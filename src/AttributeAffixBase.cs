@@ -9,7 +9,7 @@ using System.Collections.Generic;
 public class AttributeAffixBase : AffixSkillBase
 {
     public bool isClear;
-    public bool isReset;
+    public bool showBuff;
 
     public AttributeAffixBase()
     {

@@ -23,7 +23,7 @@ public class AuxiliaryTest : TempleAuxiliaryBase
 
         List<Vector2> pos = new List<Vector2>();
         pos.Add(new Vector2(3, 1));
-        ele = HelpBehavior.GenerateInstance(pos, GameData.GetPrefabStocks("auxiliary_test"), "battleLayer1", GridOccupancyType.eOccupancyAlone);
+        ele = HelpBehavior.GenerateInstance(pos, GameData.GetBattlePath("auxiliary_test"), "battleLayer1", GridOccupancyType.eOccupancyAlone);
         HelpBehavior.InitGridBind(ele.maskGrid, MaskGridBindType.eAuxiliary, ele.objInst);
         aux = ele.objInst.GetComponent<AuxiliaryBase>() as AuxiliaryBase;
         aux.MatrixPos = ele.matrixPos;
@@ -31,7 +31,7 @@ public class AuxiliaryTest : TempleAuxiliaryBase
 
         pos = new List<Vector2>();
         pos.Add(new Vector2(3, 6));
-        ele = HelpBehavior.GenerateInstance(pos, GameData.GetPrefabStocks("auxiliary_test"), "battleLayer1", GridOccupancyType.eOccupancyAlone);
+        ele = HelpBehavior.GenerateInstance(pos, GameData.GetBattlePath("auxiliary_test"), "battleLayer1", GridOccupancyType.eOccupancyAlone);
         HelpBehavior.InitGridBind(ele.maskGrid, MaskGridBindType.eAuxiliary, ele.objInst);
         aux = ele.objInst.GetComponent<AuxiliaryBase>() as AuxiliaryBase;
         aux.MatrixPos = ele.matrixPos;

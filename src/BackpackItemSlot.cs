@@ -372,7 +372,7 @@ public class BackpackItemSlot : BackpackSlot
 		else if (backpack.type == BackpackType.eEquipShop || backpack.type == BackpackType.ePropShop)
 		{
 			// Selling pays GetPrice in gold before deleting the item; the slot is then left empty.
-			hero.AddGold(attr.GetPrice(), true);
+			hero.ChangeProperty(attr.GetPrice(), true);
 			hero.itemList[itemPosition] = null;
 			EquipDatabase.DeleteEquip(hero, attr);
 			attr = null;

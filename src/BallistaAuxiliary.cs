@@ -86,7 +86,7 @@ public class BallistaAuxiliary : AuxiliaryBase
     protected List<Monster> GetMonsterListByDirection()
     {
         List<Monster> monsterList = new List<Monster>();
-        List<Monster> mList = GameData.GetMonsterList();
+        List<Monster> mList = GameData.GetCanUseListenMonster();
         foreach (var monster in mList)
         {
             switch (direction)

@@ -30,7 +30,7 @@ public class BloodItem : GridBase
         {
             SetDisappear();
             gameObject.SetActive(false);
-            Monster monster = GameData.GetIgnoreFocusMonster();
+            Monster monster = GameData.GetPetrochemicalFlaiedMonster();
             if (monster == null)
             {
                 SkillFxManager.GenerateAuxiliaryFx(transform.localPosition, new Vector3(GameMacro.defaultFxTargetX, GameMacro.defaultFxTargetY, 0), true);
@@ -41,7 +41,7 @@ public class BloodItem : GridBase
             }
 
             // Records the cell as used so the pickup is not placed there again.
-            GameData.usedBloodPosList.Add(matrixPos);
+            GameData.usableGridList.Add(matrixPos);
         }
     }
 

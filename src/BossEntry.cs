@@ -22,15 +22,15 @@ public class BossEntry : MonoBehaviour {
 		Vector2 vector = new Vector3((float)row, (float)col);
 		DisappearinglScene.DrownItems(vector);
 		InteractivePool.GenerateTerrain(vector, TerrainType.eChasm, true);
-		GameData.restBossBirthPositions.Remove(vector);
+		GameData.usableGridList.Remove(vector);
 	}
 	
 	private void OnClick() {
 		// The entry object and the current entry way are cleared only in the callback, after the
 		// level change.
-		DiabloScene.GotoLevel(GameData.CurLevel() + 1, delegate {
+		DiabloScene.GotoLevel(GameData.curLvlPoint + 1, delegate {
 			NGUITools.Destroy(base.gameObject);
-			GameData.curBossEntryWay = null;
+			GameData.bossPosition = null;
 		});
 	}
 }

@@ -22,7 +22,7 @@ public class CoinBonusAffix : AttributeAffixBase
 
             Debug.Log("CoinBonusAffix " + "trigger!");
 
-            if (lw)
+            if (showBuff)
             {
                 BuffManagerBase.GetInstance().setBuff(ActorBuffState.eCoinUp, 1);
             }
@@ -30,11 +30,11 @@ public class CoinBonusAffix : AttributeAffixBase
     }
 
     /// <summary>
-    /// Clears the coin-up icon before base teardown; the icon is only shown when lw is set.
+    /// Clears the coin-up icon before base teardown; the icon is only shown when showBuff is set.
     /// </summary>
     protected override void UnInit()
     {
-        if (lw)
+        if (showBuff)
         {
             BuffManagerBase.GetInstance().setBuff(ActorBuffState.eCoinUp, 0);
         }

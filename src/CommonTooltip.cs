@@ -72,7 +72,7 @@ public class CommonTooltip : MonoBehaviour
         {
             if (mInstance == null)
             {
-                GameObject asset = Resources.Load(GameData.uz("common_tooltip"), typeof(GameObject)) as GameObject;
+                GameObject asset = Resources.Load(GameData.GetPrefabPath("common_tooltip"), typeof(GameObject)) as GameObject;
                 if (asset != null)
                 {
                     GameObject metaInGameObj = (GameObject) GameObject.Instantiate(asset);
@@ -181,7 +181,7 @@ public class CommonTooltip : MonoBehaviour
     }
 
 
-    public void ShowBattleItem(bool show, string name, string detail, UIAtlas firstAtlas, string firstIconName, UIAtlas secondAtlas, string secondIconName, bool isNew)
+    public void ShowBattleItem(bool show, string name, string detail, UIAtlas firstAtlas, string firstIconName, UIAtlas secondAtlas, string secondIconName = null, bool isNew = false)
     {
         if (show)
         {

@@ -32,10 +32,10 @@ public class CommonTooltipButtons : CommonClickButton
         if (BackpackInit.Instance.equipShopPanel.Selected != null &&
             BackpackSlot.IsEquipExist(BackpackInit.Instance.equipShopPanel.Selected.attr) && h.itemList.Contains(null))
         {
-            int sale = GameData.vj(BackpackInit.Instance.equipShopPanel.Selected.attr.GetSalePrice());
-            if (sale <= GameData.tx.goldCoins)
+            int sale = GameData.EquipCostConvert(BackpackInit.Instance.equipShopPanel.Selected.attr.GetSalePrice());
+            if (sale <= GameData.userProperty.goldCoins)
             {
-                if (GameData.bhq() == 0)
+                if (GameData.curLvlPoint == 0)
                 {
                     int index = BackpackInit.Instance.equipShopPanel.equipSlotList.IndexOf(BackpackInit.Instance.equipShopPanel.Selected);
                     BackpackInit.Instance.equipShopPanel.SaveEquipAttrToLocal(index, null);
@@ -49,11 +49,11 @@ public class CommonTooltipButtons : CommonClickButton
                 attribute.owner = h;
                 EquipBaseAttribute.UpdatePriceById(attribute.id);
 
-                int empty = h.ir(attribute);
+                int empty = h.AddItem2Backpack(attribute);
                 BackpackInit.Instance.itemSlotList[empty].attr = attribute;
                 BackpackInit.Instance.itemSlotList[empty].RefreshSlotByEquipAttr();
                 // Gold is taken only after the item is placed in the backpack slot.
-                GameData.tx.goldCoins -= sale;
+                GameData.userProperty.goldCoins -= sale;
                 BackpackInit.Instance.RefreshAttrbuite();
 
                 BackpackInit.Instance.equipShopPanel.Selected.attr = null;

@@ -27,7 +27,7 @@ public class CommonTooltipInstallRuneStoneButton : BackpackSlot
 
 	public void FitByType()
 	{
-		runeAttr = UserStarsAttribute.GetStarAttrByType(GameData.ta, type, subType);
+		runeAttr = UserStarsAttribute.GetStarAttrByType(GameData.userStarList, type, subType);
 		icon.spriteName = RuneStoneMono.GetRuneStoneSpriteName(type,subType);
 		DisplayRuneNum = runeAttr.starNums;
 

@@ -48,12 +48,12 @@ public class CommonTooltipMonster : CommonTooltipPanelBase
 				NGUITools.DestroyImmediate(i.gameObject);
 			}
 			if (value != null) {
-				if (value.IsSheep ()) {
+				if (value.ben ()) {
 					nameLabel.text = Localization.Get ("cm_sheep");
 				} else if (value.monsterLvlType == MonsterLevelType.eElite) {
 					// In English the elite tag follows the name; otherwise it comes first with a
 					// space.
-					if (GameData.IsEnglish) {
+					if (!GameData.isChinese) {
 						nameLabel.text = value.actorName + Localization.Get ("cm_elite");
 					} else {
 						nameLabel.text = Localization.Get ("cm_elite") + " " + value.actorName;
@@ -61,11 +61,11 @@ public class CommonTooltipMonster : CommonTooltipPanelBase
 				} else {
 					nameLabel.text = value.actorName;
 				}
-				avatarSprite.spriteName = value.monsterIconName;
+				avatarSprite.spriteName = value.bcn;
 
-				monsterTypeSprite.spriteName = MonsterBase.GetSpriteNameByLevelType(value.monsterLvlType,value.monsterPowerType);
+				monsterTypeSprite.spriteName = MonsterBase.lc(value.monsterLvlType,value.bco);
 
-				attackLabel.text = value.GetAttack().ToString();
+				attackLabel.text = value.bei().ToString();
 				hpLabel.text = value.maxHp.ToString();
 				armorLabel.text = value.monsterAttr.extAttr.armor.ToString();
 				// The "0%" format scales by 100, so 0.75 shows as "75%".
@@ -73,7 +73,7 @@ public class CommonTooltipMonster : CommonTooltipPanelBase
 				dodgeLabel.text = string.Format("{0:0%}",value.defenseProbability);
 				regisitLabel.text = string.Format("{0:0%}",value.monsterAttr.extAttr.resistRate);
 
-				List<CommonTooltipMonsterSkillAttribute> skillList = value.GetSkillList();
+				List<CommonTooltipMonsterSkillAttribute> skillList = value.bej();
 				for (int i = 0; i < skillList.Count; i++)
 				{
 					// Each skill clones the hidden skillBase template, which Awake keeps inactive.
@@ -137,7 +137,7 @@ public class CommonTooltipMonster : CommonTooltipPanelBase
         }
 
         // Advances the tutorial one step only once per request, then clears the static flag.
-        if (GameData.CurrentSceneType == SceneType.eTutorial && addTutorialIndexWhenClose)
+        if (GameData.curSceneType == SceneType.eTutorial && addTutorialIndexWhenClose)
         {
             addTutorialIndexWhenClose = false;
             TutorialTip.GetInstance().TutorialStepIndex++;

@@ -34,7 +34,7 @@ public class CommonTooltipProp : CommonTooltipPanelBase
 		
 		// In the tutorial, or when the prop cannot be dropped, only the single tutorial button
 		// shows.
-		if (GameData.CurrentSceneType == SceneType.eTutorial || !needDrop)
+		if (GameData.curSceneType == SceneType.eTutorial || !needDrop)
 		{
 			tutorialBtn.gameObject.SetActive(true);
 			confirmBtn.gameObject.SetActive(false);
@@ -66,7 +66,7 @@ public class CommonTooltipProp : CommonTooltipPanelBase
     {
         base.End();
         // Advances the tutorial once, then clears the static flag.
-        if (GameData.CurrentSceneType == SceneType.eTutorial && addTutorialIndexWhenClose)
+        if (GameData.curSceneType == SceneType.eTutorial && addTutorialIndexWhenClose)
         {
             addTutorialIndexWhenClose = false;
             TutorialTip.GetInstance().TutorialStepIndex++;

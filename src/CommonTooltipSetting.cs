@@ -107,10 +107,10 @@ public class CommonTooltipSetting : CommonTooltipPanelBase
         }
 
 		// The opening volumes are kept so Close can undo the live slider changes.
-		beginMusicVolume = GameData.GetMusicVolume();
-		beginSoundVolume = GameData.GetSoundVolume();
-		musicVolume.value = GameData.GetMusicVolume();
-		soundVolume.value = GameData.GetSoundVolume();
+		beginMusicVolume = GameData.GetMusic();
+		beginSoundVolume = GameData.GetSoundEffect();
+		musicVolume.value = GameData.GetMusic();
+		soundVolume.value = GameData.GetSoundEffect();
 	}
 
 	public override void OnBgMaskClick ()
@@ -147,7 +147,7 @@ public class CommonTooltipSetting : CommonTooltipPanelBase
 	{
 		UnShow();
 
-		if (GameData.CurrentSceneType == SceneType.eTutorial)
+		if (GameData.curSceneType == SceneType.eTutorial)
 		{
 			CommonTooltip.Instance.ShowLoading("diablo_tutorial", true, true, null);
 		}
@@ -159,12 +159,12 @@ public class CommonTooltipSetting : CommonTooltipPanelBase
 
 	public void OnMusicVolumeChange()
 	{
-		GameData.SetMusicVolume(musicVolume.value);
+		GameData.SetMusic(musicVolume.value);
 	}
 
 	public void OnSoundVolumeChange()
 	{
-        GameData.SetSoundVolume(soundVolume.value);
+        GameData.SetSoundEffect(soundVolume.value);
 	}
 
 	public void OnFullScreenSelect()

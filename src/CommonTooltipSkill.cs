@@ -30,7 +30,7 @@ public class CommonTooltipSkill : CommonTooltipPanelBase
 	{
 		// In the tutorial, or with fewer than one open skill slot, only the tutorial close button
 		// shows.
-		if (GameData.CurrentSceneType == SceneType.eTutorial || GameData.GetCurrenLevelOpenSkillNum() < 1)
+		if (GameData.curSceneType == SceneType.eTutorial || GameData.GetCurrenLevelOpenSkillNum() < 1)
 		{
 			closeBtnInTutorial.gameObject.SetActive(true);
 			closeBtn.gameObject.SetActive(false);
@@ -54,7 +54,7 @@ public class CommonTooltipSkill : CommonTooltipPanelBase
     {
         base.End();
         // Advances the tutorial once, then clears the static flag.
-        if (GameData.CurrentSceneType == SceneType.eTutorial && addTutorialIndexWhenClose)
+        if (GameData.curSceneType == SceneType.eTutorial && addTutorialIndexWhenClose)
         {
             addTutorialIndexWhenClose = false;
             TutorialTip.GetInstance().TutorialStepIndex++;

@@ -27,7 +27,7 @@ public class CommonTooltipTatoo : CommonTooltipPanelBase
 			{
 				value.selectedSprite.gameObject.SetActive(true);
 				// The English branch shows name and detail, the other branch nameEn and detailEn.
-				if (GameData.IsEnglish)
+				if (!GameData.isChinese)
 				{
 					nameLabel.text = value.Attr.name;
 					detailLabel.text = value.Attr.detail;

@@ -74,7 +74,7 @@ public class CommonTooltipTombStone : CommonTooltipPanelBase
             backPackInitialNumber++;
         }
 
-        int maxNumber = hero.GetBackpackSlotNumber();
+        int maxNumber = hero.GetNullItemSlotCount();
         
         // If the items need more backpack slots than the hero has, nothing is given and the tomb
         // stays.
@@ -131,7 +131,7 @@ public class CommonTooltipTombStone : CommonTooltipPanelBase
 			int userEquipId = EquipDatabase.dbInsertIntoUserEquip(hero.userHeroId, equip);
 			equip.userEquipId = userEquipId;
 			equip.owner = hero;
-			hero.AddEquipment(equip);
+			hero.AddItem2Backpack(equip);
 		}
 	}		
 }

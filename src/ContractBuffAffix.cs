@@ -30,7 +30,7 @@ public class ContractBuffAffix : AttributeAffixBase
         target.AddAttrBase(attr, true);
 
         //set reward
-        BloodItem.SetBaseVal(attr.stamina * Hero.getInstance().GetItemBloodRate());
+        BloodItem.SetBaseVal(attr.stamina * Hero.getInstance().GetStamina2Hp());
 
         if (m > 0)
         {

@@ -36,6 +36,6 @@ public class ContractDebuffOutAffix : AffixSkillBase
         badAttr.stamina = val;
 
         target.AddAttrBase(badAttr, true);
-        BloodItem.SetBaseVal(badAttr.stamina * Hero.getInstance().GetItemBloodRate());
+        BloodItem.SetBaseVal(badAttr.stamina * Hero.getInstance().GetStamina2Hp());
     }
 }

@@ -45,6 +45,6 @@ public class CowardiceAffix : RoundAffixBase
     {
         BaseAttribute at = new BaseAttribute();
         at.extAttr.dodgeRate = val;
-        owner.AddAttrBase(at, true);
+        owner.SetTempAttribute(at, true);
     }
 }

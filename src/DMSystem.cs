@@ -15,6 +15,7 @@ public class DMSystem
 
     public static int keyAppear;
     public static int lastEventLevel;
+    public static int temperature;
     protected static DecideLevel hLevel;
     protected static DecideLevel sLevel;
 
@@ -30,7 +31,7 @@ public class DMSystem
 		int hWeight = DMSWeightAttribute.weightMap [DMSWeightType.eHpRate].CalculateWeight(player.calHpRate);		
 		int eqWeight = DMSWeightAttribute.weightMap [DMSWeightType.eMagic].CalculateWeight(player.magic);
 		int mbWeight = DMSWeightAttribute.weightMap [DMSWeightType.eMb].CalculateWeight(MagicBltUI.GetMbLevel ());
-		int prWeight = DMSWeightAttribute.weightMap [DMSWeightType.eProp].CalculateWeight(PropUIManager.GetCurPropsCnt());
+		int prWeight = DMSWeightAttribute.weightMap [DMSWeightType.eProp].CalculateWeight(PropUIManager.GetCurPropCount());
 		
 		int eCnt = 0;
 		for (int i = 0; i < player.itemList.Count; i++) {
@@ -52,9 +53,9 @@ public class DMSystem
     protected static int sWeight()
     {
         int sWeight = 0;
-        for (int i = 0; i < GameData.rd.Count; i++)
+        for (int i = 0; i < GameData.monsterList.Count; i++)
         {
-            Monster monster = (Monster)GameData.rd[i];
+            Monster monster = (Monster)GameData.monsterList[i];
             if (monster != null && monster.state != ActorState.eDied)
             {
                 sWeight += DMSWeightAttribute.weightMap[DMSWeightType.eGeneralMonster].CalculateWeight(1f);
@@ -70,7 +71,7 @@ public class DMSystem
         }
 		
 
-		int sRate = sWeight - DMSWeightAttribute.weightMap [DMSWeightType.eProp].CalculateWeight (GameData.ua.propMax - 1);
+		int sRate = sWeight - DMSWeightAttribute.weightMap [DMSWeightType.eProp].CalculateWeight (GameData.dmsAttr.propMax - 1);
         if (rando != null)
             sRate -= DMSWeightAttribute.weightMap[DMSWeightType.eRandomItem].CalculateWeight(1f);
         if (pal != null)
@@ -88,9 +89,9 @@ public class DMSystem
     {
         int hw = hWeight();
 
-        if (hw < GameData.ua.heroL2M) {
+        if (hw < GameData.dmsAttr.heroL2M) {
             hLevel = DecideLevel.eLow;
-        } else if (hw >= GameData.ua.heroL2M && hw < GameData.ua.heroM2H) {
+        } else if (hw >= GameData.dmsAttr.heroL2M && hw < GameData.dmsAttr.heroM2H) {
             hLevel = DecideLevel.eMiddle;
         } else {
             hLevel = DecideLevel.eHigh;
@@ -106,9 +107,9 @@ public class DMSystem
             _sw = sWeight();
         }
 
-        if (_sw < GameData.ua.sceneL2M) {
+        if (_sw < GameData.dmsAttr.sceneL2M) {
             sLevel = DecideLevel.eLow;
-        } else if (_sw >= GameData.ua.sceneL2M && _sw < GameData.ua.sceneM2H) {
+        } else if (_sw >= GameData.dmsAttr.sceneL2M && _sw < GameData.dmsAttr.sceneM2H) {
             sLevel = DecideLevel.eMiddle;
         } else {
             sLevel = DecideLevel.eHigh;
@@ -120,14 +121,14 @@ public class DMSystem
     protected static void EGMAdd(int sw)
     {
         int count = 0;
-        int appearCnt = GameData.ua.generalMonsterMax - GameData.rd.Count;
+        int appearCnt = GameData.dmsAttr.generalMonsterMax - GameData.monsterList.Count;
         if (appearCnt > 0)
         {
             for (int i = 0; i < appearCnt; i++)
             {
                 if (MonsterFactory.CreateMonster())
                 {
-                    GameData.tt++;
+                    GameData.mCurLevelMonsterNums++;
                     sw = DecideSLevel(sw + DMSWeightAttribute.weightMap[DMSWeightType.eGeneralMonster].CalculateWeight(1f));
                     count++;
                 }
@@ -144,14 +145,14 @@ public class DMSystem
 
         // 升级普通怪
         count = 0;
-        for (int i = 0; i < GameData.rd.Count; i++)
+        for (int i = 0; i < GameData.monsterList.Count; i++)
         {
-            if (GameData.rl.Count >= GameData.ua.remoteMonsterMax)
+            if (GameData.remoteMonsterList.Count >= GameData.dmsAttr.remoteMonsterMax)
             {
                 break;
             }
             
-            Monster monster = (Monster)GameData.rd[i];
+            Monster monster = (Monster)GameData.monsterList[i];
             if (monster.rangeMode == AttackRange.eClose)
             {
                 if (MonsterFactory.PromoteToRemoteMonster(ref monster))
@@ -172,15 +173,15 @@ public class DMSystem
 
         count = 0;
 
-        int eliteMonsterNum = GameData.GetEliteMonsterNum();
+        int eliteMonsterNum = GameData.CountVisiableEliteMonster();
 
-        for (int i = GameData.rd.Count - 1; i >= 0; i--)
+        for (int i = GameData.monsterList.Count - 1; i >= 0; i--)
         {
-            if (eliteMonsterNum >= GameData.ua.eliteMonsterMax)
+            if (eliteMonsterNum >= GameData.dmsAttr.eliteMonsterMax)
             {
                 break;
             }
-            Monster monster = (Monster)GameData.rd[i];
+            Monster monster = (Monster)GameData.monsterList[i];
 
             if (monster.monsterLvlType == MonsterLevelType.eNormal) 
             {
@@ -200,7 +201,7 @@ public class DMSystem
         }
         msg += "Upgrade " + count.ToString() + " monsters to elite monsters \n";
 		
-		if(temple != null && GameData.qt.templeProb != 1.0f){
+		if(temple != null && GameData.sceneAttr.templeProb != 1.0f){
 			temple.DestoryMyself();
 			temple = null;
 			sw = DecideSLevel(sw + DMSWeightAttribute.weightMap [DMSWeightType.eTemple].CalculateWeight (1f));
@@ -209,7 +210,7 @@ public class DMSystem
 				return ;
 			}
 		}
-        if (pal != null && GameData.qt.palaceProb != 1.0f)
+        if (pal != null && GameData.sceneAttr.palaceProb != 1.0f)
         {
             pal.DestoryMyself();
             pal = null;
@@ -222,7 +223,7 @@ public class DMSystem
             }
         }
 
-        if (rando != null && GameData.qt.randomItemProb != 1.0f)
+        if (rando != null && GameData.sceneAttr.randomItemProb != 1.0f)
         {
             rando.DestoryMyself();
             rando = null;
@@ -235,18 +236,18 @@ public class DMSystem
             }
         }
 
-        if (GameData.ua.propMax > 0)
+        if (GameData.dmsAttr.propMax > 0)
         {
-            GameData.ua.propMax--;
+            GameData.dmsAttr.propMax--;
             sw = DecideSLevel(sw + DMSWeightAttribute.weightMap[DMSWeightType.eProp].CalculateWeight(1f));
             if (SWeightEnlarge(sw))
             {
-                msg += "Downgrad Prop Max to " + GameData.ua.propMax.ToString() + "\n";
+                msg += "Downgrad Prop Max to " + GameData.dmsAttr.propMax.ToString() + "\n";
                 return;
             }
         }
 
-        if (furnace != null && GameData.qt.furnaceProb != 1.0f)
+        if (furnace != null && GameData.sceneAttr.furnaceProb != 1.0f)
         {
             furnace.DestoryMyself();
             furnace = null;
@@ -258,7 +259,7 @@ public class DMSystem
             }
         }
 
-        if (busi != null && GameData.qt.businessmanProb != 1.0f)
+        if (busi != null && GameData.sceneAttr.businessmanProb != 1.0f)
         {
             busi.DestoryMyself();
             busi = null;
@@ -280,21 +281,21 @@ public class DMSystem
     protected static void EGMDecrease(int sw)
     {
         int count = 0;
-        for (int i = GameData.rd.Count - 1; i >= 0; i--)
+        for (int i = GameData.monsterList.Count - 1; i >= 0; i--)
         {
-            if (GameData.qu.minAppear >= GameData.rd.Count)
+            if (GameData.sceneMonsterAttr.minAppear >= GameData.monsterList.Count)
             {
                 break;
             }
 
-            Monster monster = (Monster)GameData.rd[i];
+            Monster monster = (Monster)GameData.monsterList[i];
 			if (monster.monsterLvlType == MonsterLevelType.eNormal && monster.rangeMode != AttackRange.eRemote)
             {
                 MaskGrid mg = GridWork.GetMaskGridByPos(monster.MatrixPos);
                 if (mg != null)
                 {
                     mg.DestoryMyself();
-                    GameData.rd.Remove(monster);
+                    GameData.monsterList.Remove(monster);
                     sw = DecideSLevel(sw - DMSWeightAttribute.weightMap[DMSWeightType.eGeneralMonster].CalculateWeight(1f));
                     count++;
                 }
@@ -314,9 +315,9 @@ public class DMSystem
 
         count = 0;
 
-        for (int i = GameData.rd.Count - 1; i >= 0; i--)
+        for (int i = GameData.monsterList.Count - 1; i >= 0; i--)
         {
-            Monster monster = (Monster)GameData.rd[i];
+            Monster monster = (Monster)GameData.monsterList[i];
             
             if (monster.monsterLvlType == MonsterLevelType.eElite) 
             {
@@ -324,7 +325,7 @@ public class DMSystem
                 if (mg != null)
                 {
                     mg.DestoryMyself();
-                    GameData.rd.Remove(monster);
+                    GameData.monsterList.Remove(monster);
                     sw = DecideSLevel(sw - DMSWeightAttribute.weightMap[DMSWeightType.eGeneralMonster].CalculateWeight(1f) - DMSWeightAttribute.weightMap[DMSWeightType.eEliteMonsterFix].CalculateWeight(1f));
                     count++;
                 }
@@ -344,15 +345,15 @@ public class DMSystem
 
         // 把弓箭手怪给删掉
         count = 0;
-        for (int i = GameData.rl.Count - 1; i >= 0; i--)
+        for (int i = GameData.remoteMonsterList.Count - 1; i >= 0; i--)
         {
-            Monster remoteMonster = GameData.rl[i];
+            Monster remoteMonster = GameData.remoteMonsterList[i];
 			if (remoteMonster.rangeMode == AttackRange.eRemote && remoteMonster.monsterLvlType != MonsterLevelType.eElite) {
 				MaskGrid mg = GridWork.GetMaskGridByPos (remoteMonster.MatrixPos);
 				if (mg != null) {
 					mg.DestoryMyself ();
-					GameData.rd.Remove (remoteMonster);
-					GameData.rl.Remove (remoteMonster);
+					GameData.monsterList.Remove (remoteMonster);
+					GameData.remoteMonsterList.Remove (remoteMonster);
 					sw = DecideSLevel (sw - DMSWeightAttribute.weightMap [DMSWeightType.eGeneralMonster].CalculateWeight (1f) - DMSWeightAttribute.weightMap [DMSWeightType.eRemoteMonsterFix].CalculateWeight (1f));
 					count++;
 				}
@@ -372,7 +373,7 @@ public class DMSystem
         RandomProp();
 
         // 加熔炉
-        if (furnace == null && GameData.qt.furnaceProb != 0.0f)
+        if (furnace == null && GameData.sceneAttr.furnaceProb != 0.0f)
         {
             ElementsFactory.CreateFurnace(1.0f);
             sw = DecideSLevel(sw - DMSWeightAttribute.weightMap[DMSWeightType.eFurnace].CalculateWeight(1f));
@@ -383,7 +384,7 @@ public class DMSystem
             }
         }
 		
-        if (busi == null && GameData.qt.businessmanProb != 0.0f)
+        if (busi == null && GameData.sceneAttr.businessmanProb != 0.0f)
         {
             ElementsFactory.CreateShop(1.0f);
             sw = DecideSLevel(sw - DMSWeightAttribute.weightMap[DMSWeightType.eBusinessman].CalculateWeight(1f));
@@ -477,38 +478,38 @@ public class DMSystem
     {
         if (SpecialSceneManager.curSpecialScene == null && SubSceneManager.IsSubScene())
         {
-            GameData.su = true;
+            GameData.isNoShowBoss = true;
             keyAppear++;
         }
 
-        if (GameData.qt.keyProb == 1.0f ||GameData.qt.keyProb == 0.0f)
+        if (GameData.sceneAttr.keyProb == 1.0f ||GameData.sceneAttr.keyProb == 0.0f)
         {
-            keyRate = GameData.qt.keyProb;
+            keyRate = GameData.sceneAttr.keyProb;
         } else{
-            keyRate = GameData.ua.keyProb;
+            keyRate = GameData.dmsAttr.keyProb;
         }
         if (CommonUtils.RandomPercent(keyRate))
         {
             keyAppear++;
-            if (GameData.gate != null)
+            if (GameData.curPortal != null)
             {
-                GameData.gate.isLocked = true;
+                GameData.curPortal.isLocked = true;
             }
         }
-        GameMacro.dropManaProb = GameData.ua.manaDropProb;
+        GameMacro.dropManaProb = GameData.dmsAttr.manaDropProb;
 
-        GameData.hintDatas = HintAttribute.GetByLevel(GameData.GetLevel());
-        if (GameData.hintDatas != null)
+        GameData.hintAttr = HintAttribute.GetByLevel(GameData.curLvlPoint);
+        if (GameData.hintAttr != null)
         {
             ElementsFactory.CreateExtensionElement();
         }
 
-        if (GameData.gameMode == GameMode.eNormal)
+        if (GameData.mode == GameMode.eNormal)
         {
             ElementsFactory.CreateEvent(false);
         }
 
-        ElementsFactory.CreateAllowScene(GameData.ua.godProb, false);
+        ElementsFactory.CreateAllowScene(GameData.dmsAttr.godProb, false);
 
         ElementsFactory.CreateKeysForMonsters();
     }
@@ -536,7 +537,7 @@ public class DMSystem
 	public static void RefreshDMS()
 	{
         
-        if (GameData.ua == null || GameData.qt == null)
+        if (GameData.dmsAttr == null || GameData.sceneAttr == null)
         {
             return;
         }
@@ -549,11 +550,11 @@ public class DMSystem
         if (!GameData.simulation)
         {
 #if EDITOR_DEVELOP
-            Debug.Log("special level =>" + GameData.GetLevel());
+            Debug.Log("special level =>" + GameData.curLvlPoint);
 #endif
 
             SpecialSceneManager.PreGenerate(false);
-            if (SpecialSceneManager.curSpecialScene == null && GameData.gameMode == GameMode.eDownthrow)
+            if (SpecialSceneManager.curSpecialScene == null && GameData.mode == GameMode.eDownthrow)
             {
                 SkillBaseAttribute sba = new SkillBaseAttribute();
                 sba.round = 99999;
@@ -568,7 +569,7 @@ public class DMSystem
 
         if (SpecialSceneManager.curSpecialScene == null || SpecialSceneManager.curSpecialScene.type != SpecialSceneType.eWitch)
         {
-            MonsterDistributionAttribute.GetByLevel(GameData.GetLevel());
+            MonsterDistributionAttribute.GetByLevel(GameData.curLvlPoint);
             
             MonsterFactory.CreateDistrubutionMonsters();
         }
@@ -577,7 +578,7 @@ public class DMSystem
             MonsterFactory.CreateWitchCopy();
         }
         
-        GameData.tt = GameData.rd.Count;
+        GameData.mCurLevelMonsterNums = GameData.monsterList.Count;
 
         if (GameData.simulation)
         {

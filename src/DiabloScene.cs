@@ -37,14 +37,14 @@ public class DiabloScene : SceneBase<DiabloScene>
 				before();
 			}
 			int oldLevel = level;
-			GameData.uu(oldLevel);
+			GameData.curLvlPoint = oldLevel;
 			RandomTask.SendLoadNewLevel();
 			// Must run while the old floor's monsters are still in GameData.rd, since it checks
 			// whether any of them is alive.
 			InitLoseMonChase();
 			// Destroys the objects in GameData.rk but leaves the list itself as it is.
-			for (int i = 0; i < GameData.rk.Count; i++) {
-				Puppet mon = (Puppet)GameData.rk[i];
+			for (int i = 0; i < GameData.puppetList.Count; i++) {
+				Puppet mon = (Puppet)GameData.puppetList[i];
 				Destroy(mon.gameObject);
 			}
 		});
@@ -56,14 +56,14 @@ public class DiabloScene : SceneBase<DiabloScene>
     /// </summary>
     private static void InitLoseMonChase()
     {
-        if (GameData.sj)
+        if (GameData.isSweepKillMonster)
         {
-            for (int i = 0; i < GameData.rd.Count; i++)
+            for (int i = 0; i < GameData.monsterList.Count; i++)
             {
-                Monster mon = GameData.rd[i] as Monster;
+                Monster mon = GameData.monsterList[i] as Monster;
                 if (mon.state != ActorState.eDied)
                 {
-                    GameData.sj = false;
+                    GameData.isSweepKillMonster = false;
                     break;
                 }
             }
@@ -72,7 +72,7 @@ public class DiabloScene : SceneBase<DiabloScene>
 
     protected void InitLevel()
     {
-        BackpackInit.Instance.SetLevel(GameData.bhq());
+        BackpackInit.Instance.SetLevel(GameData.curLvlPoint);
     }
 
     protected void InitBoss()
@@ -82,15 +82,15 @@ public class DiabloScene : SceneBase<DiabloScene>
         GetGridMask(new Vector2(-1,-1), new Vector2(-1,-1));
         // Mask: Red new mask.
         UnityEngine.GameObject obj = UnityEngine.Resources.Load
-            (GameData.va("mask_new"), typeof(UnityEngine.GameObject)) as UnityEngine.GameObject;
+            (GameData.GetBattlePath("mask_new"), typeof(UnityEngine.GameObject)) as UnityEngine.GameObject;
 
 
-        UnityEngine.GameObject battleLayer0 = GameData.bib("battleLayer0");
+        UnityEngine.GameObject battleLayer0 = GameData.GetCurrentTarget("battleLayer0");
 
-        UnityEngine.GameObject battleLayer1 = GameData.bib("battleLayer1");
+        UnityEngine.GameObject battleLayer1 = GameData.GetCurrentTarget("battleLayer1");
 
         // Layer2: Monster.
-        UnityEngine.GameObject battleLayer2 = GameData.bib("battleLayer2");
+        UnityEngine.GameObject battleLayer2 = GameData.GetCurrentTarget("battleLayer2");
 
         // The centre cell, for example 3,4 on a 7 by 9 grid, gets a layer-0 grid but is left out
         // of GameData.rj.
@@ -99,7 +99,7 @@ public class DiabloScene : SceneBase<DiabloScene>
         {
             // Each row has its own column range, from GameData.uw(i) up to but not including
             // GameData.bid(i).
-            for (int u = GameData.uw(i), col = GameData.bid(i); u < col; u++)
+            for (int u = GameData.GetMinYInCol(i), col = GameData.GetMaxYInCol(i); u < col; u++)
             {
                 // Layer 0
                 CreateGrid(battleLayer0, new UnityEngine.Vector2(i, u));
@@ -107,7 +107,7 @@ public class DiabloScene : SceneBase<DiabloScene>
                 {
                     continue;
                 }
-                GameData.rj.Add(new UnityEngine.Vector2(i, u));
+                GameData.usableGridList.Add(new UnityEngine.Vector2(i, u));
             }
         }
     }
@@ -190,7 +190,7 @@ public class DiabloScene : SceneBase<DiabloScene>
                         {
                             skill.SetTarget(Hero.getInstance());
                         }
-                        GameData.vi();
+                        GameData.ApplyAction();
                     }
                 }
                 else
@@ -198,7 +198,7 @@ public class DiabloScene : SceneBase<DiabloScene>
                     SkillUI.curSkill = skill;
                     SkillUI.isTesting = true;
                     List<Monster> mons = skill.__n4bf5122f344554c53bde2ebb();
-                    GameData.bhr().BeginDirection(mons, "battleLayer2", DirectionLayerSkillType.eSkill);
+                    GameData.GetCurrentSkillLayerScript().BeginDirection(mons, "battleLayer2", DirectionLayerSkillType.eSkill);
                 }
             }
         }
@@ -253,7 +253,7 @@ public class DiabloScene : SceneBase<DiabloScene>
     {
         // 初始化新手帮助
         HelpBehavior.InitSideBar();
-        if (GameData.bcq)
+        if (GameData.isChinese)
         {
             DialogueSystemController dc = dmObj.GetComponent<DialogueSystemController>();
             // The language is only overridden while the dialogue object is still inactive, before
@@ -267,7 +267,7 @@ public class DiabloScene : SceneBase<DiabloScene>
         
         dmObj.SetActive(true);
 
-        GameData.sn = gameObject.GetComponent<Camera>();
+        GameData.mainCamera = gameObject.GetComponent<Camera>();
 
         Hero.isActionsAllOk = true;
         MonsterBase.kq = true;
@@ -286,69 +286,69 @@ public class DiabloScene : SceneBase<DiabloScene>
         // 随机关卡属性初始化必须放在这里
         RandomTask.SendLoadedNewLevel();
 
-        GameData.vb();
+        GameData.ResetGridStateMap();
 
         NewInfoManager.HideNewInfo();
 
         // Analytics
-        if (GameData.qw == null)
+        if (GameData.playerProp == null)
         {
             Analytics.Init();
         }
         // Floor 0 means no floor is set yet, so the saved floor for the user is used instead.
-        if (GameData.bhq() == 0)
+        if (GameData.curLvlPoint == 0)
         {
-            GameData.uu(UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.subScene).curLvl);
+            GameData.curLvlPoint = UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.subScene).curLvl;
         }
-        else if (GameData.bhq() == 1 && GameData.qo == GameMode.eDownthrow)
+        else if (GameData.curLvlPoint == 1 && GameData.mode == GameMode.eDownthrow)
         {
             CommonTooltip.Instance.ShowToast(Localization.Get("at_room_caving"), 3f);
         }
-        UserPlayInfoAttribute.UpdateCurrentLvl(GameData.subScene, GameData.bhq());
-        GameData.bct = GameData.bhq();
+        UserPlayInfoAttribute.UpdateCurrentLvl(GameData.subScene, GameData.curLvlPoint);
+        GameData.curMaxLvlPoint = GameData.curLvlPoint;
 
         BackpackInit.Instance.Reset(true);
 
         InitLevel();
 
-        if (GameData.bhq() <= 1)
+        if (GameData.curLvlPoint <= 1)
         {
             Analytics.Play();
             SteamWork.GetInstance().UploadScores("RSK_TJ", 0, 0, HeroType.eUnknow);
         }
 
         // Init random task
-        if (GameData.qo == GameMode.eNormal)
+        if (GameData.mode == GameMode.eNormal)
         {
-            GameData.qt = DataFactory.ni(GameData.bhq(), GameData.qs);
+            GameData.sceneAttr = DataFactory.ni(GameData.curLvlPoint, GameData.qs);
             DataFactory.bfd();
-            GameData.qu = MonsterDatabase.bgt(GameData.bhq(), true);
-            GameData.ua = DMSAttribute.GetByLevel(GameData.bhq());
-            GameData.te = InteractiveAttribute.GetTypeListByFloor(GameData.bhq());
+            GameData.sceneMonsterAttr = MonsterDatabase.bgt(GameData.curLvlPoint, true);
+            GameData.dmsAttr = DMSAttribute.GetByLevel(GameData.curLvlPoint);
+            GameData.interactiveAttr = InteractiveAttribute.GetTypeListByFloor(GameData.curLvlPoint);
         }
-        else if (GameData.bhq() <= 20)
+        else if (GameData.curLvlPoint <= 20)
         {
-            GameData.qt = DataFactory.ni(GameData.bhq(), GameData.qs);
+            GameData.sceneAttr = DataFactory.ni(GameData.curLvlPoint, GameData.qs);
             DataFactory.bfd();
-            GameData.qu = MonsterDatabase.bgt(GameData.bhq(), true);
-            GameData.ua = DMSAttribute.GetByLevel(GameData.bhq());
-            GameData.te = InteractiveAttribute.GetTypeListByFloor(GameData.bhq());
+            GameData.sceneMonsterAttr = MonsterDatabase.bgt(GameData.curLvlPoint, true);
+            GameData.dmsAttr = DMSAttribute.GetByLevel(GameData.curLvlPoint);
+            GameData.interactiveAttr = InteractiveAttribute.GetTypeListByFloor(GameData.curLvlPoint);
         }
         else
         {
-            GameData.qt = DataFactory.ni(20, GameData.qs);
+            GameData.sceneAttr = DataFactory.ni(20, GameData.qs);
             DataFactory.bfd();
-            GameData.qu = MonsterDatabase.bgt(21, true);
-            GameData.ua = DMSAttribute.GetByLevel(20);
-            GameData.te = InteractiveAttribute.GetTypeListByFloor(UnityEngine.Random.Range(1, 20));
+            GameData.sceneMonsterAttr = MonsterDatabase.bgt(21, true);
+            GameData.dmsAttr = DMSAttribute.GetByLevel(20);
+            GameData.interactiveAttr = InteractiveAttribute.GetTypeListByFloor(UnityEngine.Random.Range(1, 20));
         }
 
-        GameData.vl();
+        GameData.CleanBuffers();
 
         // 最后一层地图
-        if (GameData.qo == GameMode.eNormal && GameData.bhq() == 20)
+        if (GameData.mode == GameMode.eNormal && GameData.curLvlPoint == 20)
         {
-            Debug.Log("Cur level => " + GameData.bhq());
+            Debug.Log("Cur level => " + GameData.curLvlPoint);
             GameData.sx = true;
         }
 
@@ -373,7 +373,7 @@ public class DiabloScene : SceneBase<DiabloScene>
 
         SavePreSceneInfo();
 
-        DMSystem.nd();
+        DMSystem.RefreshDMS();
         if (GameData.si)
         {
             GameData.si = false;
@@ -390,12 +390,12 @@ public class DiabloScene : SceneBase<DiabloScene>
         // is static.
         if (isFirstEnterScene)
         {
-            GameData.uz();
+            GameData.Fetch();
         }
         isFirstEnterScene = false;
 
         // Init map grid
-        GameData.bib("battleLayer0");
+        GameData.GetCurrentTarget("battleLayer0");
         InitMap();
        
         if (null != SpecialSceneManager.curSpecialScene && SpecialSceneType.eDisappearing == SpecialSceneManager.curSpecialScene.type)
@@ -410,7 +410,7 @@ public class DiabloScene : SceneBase<DiabloScene>
         DataStatistics.SubTotal();
         Hero.jl();
 
-        InitMusic(GameData.bhq());
+        InitMusic(GameData.curLvlPoint);
 
         InitAchievementCondition();
 
@@ -423,32 +423,32 @@ public class DiabloScene : SceneBase<DiabloScene>
 
         if (Hero.getInstance() != null && Hero.getInstance().isInit)
         {
-            GameData.vp();
+            GameData.UpdateCurLvlPoint();
         }
         // Requires every generated sub-scene cleared and at least one generated, so zero of zero
         // does not count.
-        if (GameData.qo == GameMode.eNormal && GameData.bhq() == 20 
+        if (GameData.mode == GameMode.eNormal && GameData.curLvlPoint == 20 
             && SubScene.clearCounts == SubScene.generateCounts && SubScene.clearCounts > 0)
         {
             SteamWork.GetInstance().UnlockAchievement(AchType.eACH83);
         }
 
-        if (GameData.qo == GameMode.eDownthrow && GameData.bhq() == 21)
+        if (GameData.mode == GameMode.eDownthrow && GameData.curLvlPoint == 21)
         {
             SteamWork.GetInstance().UnlockAchievement(AchType.eACH39);
         }
 
-        if (GameData.qo == GameMode.eInfinite && GameData.bhq() == 30)
+        if (GameData.mode == GameMode.eInfinite && GameData.curLvlPoint == 30)
         {
             SteamWork.GetInstance().UnlockAchievement(AchType.eACH42);
         }
 
-        if (GameData.bhq() == 20 && GodAttribute.satiCounts == 0)
+        if (GameData.curLvlPoint == 20 && GodAttribute.satiCounts == 0)
         {
             SteamWork.GetInstance().UnlockAchievement(AchType.eACH54);
         }
 
-        if (GameData.bhq() > 1 && HeroLifeRestoreSkill.killCount == 0)
+        if (GameData.curLvlPoint > 1 && HeroLifeRestoreSkill.killCount == 0)
         {
             SteamWork.GetInstance().UnlockAchievement(AchType.eACH57);
         }
@@ -460,13 +460,13 @@ public class DiabloScene : SceneBase<DiabloScene>
     /// </summary>
     protected void UnlockQuestEvent(int start, int end, QuestEventCondType type)
     {
-        if (GameData.bhq() >= start && GameData.bhq() <= end)
+        if (GameData.curLvlPoint >= start && GameData.curLvlPoint <= end)
         {
-            GameData.uu(type, true);
+            GameData.mapEventConditionSet(type, true);
         }
         else
         {
-            GameData.uu(type, false);
+            GameData.mapEventConditionSet(type, false);
         }
     }
 
@@ -500,50 +500,50 @@ public class DiabloScene : SceneBase<DiabloScene>
 
         if (PlayerPrefs.GetInt("NothingHappenedCounts", 0) >= 20)
         {
-            GameData.uu(QuestEventCondType.eNothingHappend_GT_20, true);
+            GameData.mapEventConditionSet(QuestEventCondType.eNothingHappend_GT_20, true);
         }
 
         if (null != GodAttribute.curGod)
         {
-            GameData.uu(QuestEventCondType.eIsSatiGod, true);
+            GameData.mapEventConditionSet(QuestEventCondType.eIsSatiGod, true);
         } 
         else
         {
-            GameData.uu(QuestEventCondType.eIsSatiGod, false);
+            GameData.mapEventConditionSet(QuestEventCondType.eIsSatiGod, false);
         }
 
         if (GodAttribute.betrayalCounts >= 1)
         {
-            GameData.uu(QuestEventCondType.eBetrayalGod_GT_1, true);
+            GameData.mapEventConditionSet(QuestEventCondType.eBetrayalGod_GT_1, true);
         }
         else
         {
-            GameData.uu(QuestEventCondType.eBetrayalGod_GT_1, false);
+            GameData.mapEventConditionSet(QuestEventCondType.eBetrayalGod_GT_1, false);
         }
 
         if (GodAttribute.betrayalCounts >= 2)
         {
-            GameData.uu(QuestEventCondType.eBetrayalGod_GT_2, true);
+            GameData.mapEventConditionSet(QuestEventCondType.eBetrayalGod_GT_2, true);
         }
         else
         {
-            GameData.uu(QuestEventCondType.eBetrayalGod_GT_2, false);
+            GameData.mapEventConditionSet(QuestEventCondType.eBetrayalGod_GT_2, false);
         }
 
         if (UserStarsAttribute.GetAllStarNums() >= 1)
         {
-            GameData.uu(QuestEventCondType.eRuneStone_GT_1, true);
+            GameData.mapEventConditionSet(QuestEventCondType.eRuneStone_GT_1, true);
         }
         else
         {
-            GameData.uu(QuestEventCondType.eRuneStone_GT_1, false);
+            GameData.mapEventConditionSet(QuestEventCondType.eRuneStone_GT_1, false);
         }
 
         // A GameData.ur of 0 means not set; once the floor reaches it the condition is raised once
         // and the value cleared.
-        if (0 != GameData.ur && GameData.bhq() >= GameData.ur)
+        if (0 != GameData.ur && GameData.curLvlPoint >= GameData.ur)
         {
-            GameData.uu(QuestEventCondType.eNecAppear, true);
+            GameData.mapEventConditionSet(QuestEventCondType.eNecAppear, true);
             GameData.ur = 0;
         }
     }
@@ -552,13 +552,13 @@ public class DiabloScene : SceneBase<DiabloScene>
     {
         // The short wait comes before running the affix skills; entries that are null are skipped.
         yield return new WaitForSeconds(0.3f);
-        if (GameData.ru == null)
+        if (GameData.levelAutoWorkList == null)
         {
             yield break;
         }
-        for (int i = 0; i < GameData.ru.Count; i++)
+        for (int i = 0; i < GameData.levelAutoWorkList.Count; i++)
         {
-            AffixSkillBase skill = (AffixSkillBase)GameData.ru[i];
+            AffixSkillBase skill = (AffixSkillBase)GameData.levelAutoWorkList[i];
             if (skill != null)
             {
                 skill.AutoWork();
@@ -581,7 +581,7 @@ public class DiabloScene : SceneBase<DiabloScene>
 
     public static void InitMusic(int currentLevel)
     {
-        if (GameData.qo == GameMode.eNormal)
+        if (GameData.mode == GameMode.eNormal)
         {
             // Normal mode music: floors up to 5, 6 to 10, 11 to 15, 16 to 19, and 20 or above. The
             // first floor of each band fades the previous track out and the new one in.
@@ -654,7 +654,7 @@ public class DiabloScene : SceneBase<DiabloScene>
         // 显示墓碑
         int tombStoneShow = PlayerPrefs.GetInt("diedLevel", 0);
         // The tombstone appears only on the floor saved as diedLevel; 0 means no death is stored.
-        if (tombStoneShow > 0 && tombStoneShow == GameData.bhq())
+        if (tombStoneShow > 0 && tombStoneShow == GameData.curLvlPoint)
         {
             // 1.获取所有没人占用格子
             List<Vector2> freeGrids = GridBase.ya(GridOccupancyType.eOccupancyAlone);
@@ -670,7 +670,7 @@ public class DiabloScene : SceneBase<DiabloScene>
             {
                 return;
             }
-                ElementInfo ele = HelpBehavior.GenerateInstance(freeGrids, GameData.va("tomb_stone"), "battleLayer2", 
+                ElementInfo ele = HelpBehavior.GenerateInstance(freeGrids, GameData.GetBattlePath("tomb_stone"), "battleLayer2", 
                     GridOccupancyType.eOccupancyAlone);
                 if (null != ele)
                 {

@@ -68,6 +68,6 @@ public class DodgeDecAffix : EventAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.dodgeRate = val;
-        actor.AddAttrBase(attr, true);
+        actor.SetTempAttribute(attr, true);
     }
 }

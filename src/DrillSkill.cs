@@ -33,11 +33,11 @@ public class DrillSkill : PropSkillBase {
             return false;
         }
         // The level jump is only made from the main scene, so any other scene is left first.
-        if (GameData.sr != SceneType.eMain)
+        if (GameData.curSceneType != SceneType.eMain)
         {
-            GameData.bio(SceneType.eMain);
+            GameData.ShiftSceneProcedure(SceneType.eMain);
         }
-        DiabloScene.GotoLevel(GameData.bhq() + 1, null);
+        DiabloScene.GotoLevel(GameData.curLvlPoint + 1, null);
         return true;
     }
 }

@@ -90,7 +90,7 @@ public class ElementsFactory
         }
         
         ElementInfo ed = HelpBehavior.GenerateInstance(aloneVacancy, 
-		                                               GameData.GetResPathUnderScene("sub_scene"), 
+		                                               GameData.GetBattlePath("sub_scene"), 
 		                                               "battleLayer2", 
 		                                               GridOccupancyType.eOccupancyAlone);
         if (ed != null)
@@ -117,7 +117,7 @@ public class ElementsFactory
         }
         
         ElementInfo ed = HelpBehavior.GenerateInstance(aloneVacancy, 
-		                                               GameData.GetResPathUnderScene("carnival_scene"), 
+		                                               GameData.GetBattlePath("carnival_scene"), 
 		                                               "battleLayer2", 
 		                                               GridOccupancyType.eOccupancyAlone);
         if (ed != null)
@@ -164,7 +164,7 @@ public class ElementsFactory
 
         // When the hint data asks for it, the only allowed cell is the level entry position;
         // otherwise any free alone cell can be used.
-        if (GameData.hintDatas.isEntryShow)
+        if (GameData.hintAttr.isEntryShow)
         {
             indexQueue = new List<Vector2>();
             indexQueue.Add(GameData.entryPos);
@@ -200,7 +200,7 @@ public class ElementsFactory
     public static void CreateKeysForMonsters()
     {
         List<int> monsterIndexs = new List<int>();
-        for (int i = 0; i < GameData.rd.Count; i++)
+        for (int i = 0; i < GameData.monsterList.Count; i++)
         {
             monsterIndexs.Add(i);
         }
@@ -215,7 +215,7 @@ public class ElementsFactory
             // Each chosen index is removed from the pool, so no monster gets two keys; with more
             // keys than monsters the loop stops early and the log shows the smaller count.
             int randIndex = UnityEngine.Random.Range(0, monsterIndexs.Count);
-            MonsterBase monsterBase = (MonsterBase)GameData.rd[monsterIndexs[randIndex]];
+            MonsterBase monsterBase = (MonsterBase)GameData.monsterList[monsterIndexs[randIndex]];
             // A null entry is left in the pool and still uses up one key attempt, so fewer keys
             // than keyAppear may be handed out.
             if (monsterBase != null)
@@ -242,10 +242,10 @@ public class ElementsFactory
             // A god is placed only on the first placement (lastEventLevel still 0), once at least
             // godInterval levels have passed since the last one, or when isExtreme forces it.
             // Example: last god at level 3 with interval 5 allows the next from level 8.
-            if (DMSystem.lastEventLevel == 0 || DMSystem.lastEventLevel + DMSystem.godInterval <= GameData.GetLevel() || isExtreme)
+            if (DMSystem.lastEventLevel == 0 || DMSystem.lastEventLevel + DMSystem.godInterval <= GameData.curLvlPoint || isExtreme)
             {
-                int curLevel = GameData.GetLevel();
-                if (GameData.gameMode != GameMode.eNormal)
+                int curLevel = GameData.curLvlPoint;
+                if (GameData.mode != GameMode.eNormal)
                 {
                     // Outside normal mode the god list is drawn for a random level in 2..19, since
                     // Random.Range with ints excludes the upper bound.
@@ -271,7 +271,7 @@ public class ElementsFactory
                 {
                     // lastEventLevel is recorded once a god is chosen, before any vacancy is
                     // checked, so a board with no free cell still starts the interval.
-                    DMSystem.lastEventLevel = GameData.GetLevel();
+                    DMSystem.lastEventLevel = GameData.curLvlPoint;
                     DMSystem.msg += "God =>" + selectedGod.name + "\n";
 
                     List<Vector2> aloneVacancy = GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone);
@@ -356,7 +356,7 @@ public class ElementsFactory
 
         // Gates go on battleLayer2 with the given local position, scaled to one so they match the
         // layer's scale.
-        instObj.transform.parent = GameData.GetLayerById("battleLayer2").transform;
+        instObj.transform.parent = GameData.GetCurrentTarget("battleLayer2").transform;
         instObj.transform.localScale = Vector3.one;
         instObj.transform.localPosition = pos;
     }
@@ -367,7 +367,7 @@ public class ElementsFactory
         GameObject resSkull = Resources.Load(GameData.GetResPath("headStone")) as GameObject;
         GameObject instSkull = Object.Instantiate(resSkull) as GameObject;
         // Headstones go on battleLayer1, a different layer from the other elements.
-        instSkull.transform.parent = GameData.GetLayerById("battleLayer1").transform;
+        instSkull.transform.parent = GameData.GetCurrentTarget("battleLayer1").transform;
         instSkull.transform.localScale = Vector3.one;
         // The name joins x and y with no separator, so different cells can share a name.
         instSkull.name = "skull_" + monster.MatrixPos.x + monster.MatrixPos.y;

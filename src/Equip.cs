@@ -16,7 +16,7 @@ public class Equip : ObjectBase {
 			int equipId = EquipDatabase.InsertOne(owner.userHeroId, attr);
 			attr.userEquipId = equipId;
 			attr.owner = owner;
-			owner.AddAffix(attr);
+			owner.AddItem2Backpack(attr);
 			Singleton2Mono<AudioManager>.GetInstance().PlayPickBox();
 		}
 	}

@@ -67,9 +67,9 @@ public class EquipAffixVerify
     {
         EquipAffixInfo badList = new EquipAffixInfo();
 
-        for (int i = 0; i < GameData.qx.Count; i++)
+        for (int i = 0; i < GameData.getEquipList.Count; i++)
         {
-            EquipAttribute equip = (EquipAttribute)GameData.qx[i].DeepClone();
+            EquipAttribute equip = (EquipAttribute)GameData.getEquipList[i].DeepClone();
             // The quality is set on the clone so the source template is left as it was.
             equip.quality = quality;
             if (equip == null)

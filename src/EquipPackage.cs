@@ -38,10 +38,10 @@ public class EquipPackage
     /// </summary>
     protected static TreasureBoxAttr GenerateTreasureBox()
     {
-        GameObject boxPrefab = Resources.Load(GameData.va("treasure_box_in_main_game")) as GameObject;
+        GameObject boxPrefab = Resources.Load(GameData.GetBattlePath("treasure_box_in_main_game")) as GameObject;
         GameObject go = Object.Instantiate(boxPrefab) as GameObject;
-        go.transform.parent = GameData.bib("battleLayer2").transform;
-        go.transform.localPosition = new Vector3(GameData.qq.x / 2, GameData.qq.y / 2, -8f);
+        go.transform.parent = GameData.GetCurrentTarget("battleLayer2").transform;
+        go.transform.localPosition = new Vector3(GameData.cartoonOffset.x / 2, GameData.cartoonOffset.y / 2, -8f);
         go.transform.localScale = Vector3.one;
 
         TreasureBoxMainGame treasureBox = go.GetComponent<TreasureBoxMainGame>();
@@ -67,7 +67,7 @@ public class EquipPackage
         {
             // Each affix goes onto a fresh clone of the same base item so every entry holds
             // exactly one prefix.
-            EquipAttribute equip = (EquipAttribute)((EquipAttribute)GameData.sa[1]).DeepClone();
+            EquipAttribute equip = (EquipAttribute)((EquipAttribute)GameData.attrDataMap[1]).DeepClone();
             // The database entry itself is changed by the roll, not a copy of it.
             EquipPrefixAttribute newAttr = attrList[i];
             MakeEffectValue(ref newAttr.minVal, ref newAttr.maxVal);
@@ -84,7 +84,7 @@ public class EquipPackage
         for (int i = 0; i < attrList.Count; i++)
         {
             // The same base item again, with one suffix per clone.
-            EquipAttribute equip = (EquipAttribute)((EquipAttribute)GameData.sa[1]).DeepClone();
+            EquipAttribute equip = (EquipAttribute)((EquipAttribute)GameData.attrDataMap[1]).DeepClone();
             EquipSuffixAttribute newAttr = attrList[i];
             MakeEffectValue(ref newAttr.minVal, ref newAttr.maxVal);
             equip.suffixList.Add(newAttr);

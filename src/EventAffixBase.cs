@@ -16,12 +16,12 @@ public class EventAffixBase : AffixSkillBase
     {
         base.SetOwner(actor);
         // Registered globally in GameData, not on the owner. UnInit removes it there.
-        GameData.AddEvent(this);
+        GameData.AddEventObject(this);
     }
 
     protected override void UnInit()
     {
-        GameData.RemoveEvent(this);
+        GameData.RemoveEventObject(this);
     }
 
     public override bool AutoWork()

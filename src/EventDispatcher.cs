@@ -72,7 +72,7 @@ class EventDispatcher : Singleton2Mono<EventDispatcher> {
 		// Enum.Parse throw.
 		foreach(string key in table.Keys) {
 			QuestEventCondType t = (QuestEventCondType)System.Enum.Parse(typeof(QuestEventCondType), key);
-			GameData.SetEventCond(t, (bool)table[key]);
+			GameData.mapEventConditionSet(t, (bool)table[key]);
 		}
 		// Cleared after use so the same table is not applied twice on the next dialogue entry.
 		DialogueLua.SetVariable("EventState", null);
@@ -98,8 +98,8 @@ class EventDispatcher : Singleton2Mono<EventDispatcher> {
 	protected void EventStateObserver() {
 		// Set only once, after the old diary condition is met. For example, on level 4 rainedTimes
 		// becomes 7 to 9, because the int range upper bound is exclusive.
-		if(GameData.rainedTimes == 0 && GameData.questEventCondDic[QuestEventCondType.eHasOldDiary]) {
-			GameData.rainedTimes = GameData.CurLevel() + Random.Range(3, 6);
+		if(GameData.rainedTimes == 0 && GameData.mapEventCondition[QuestEventCondType.eHasOldDiary]) {
+			GameData.rainedTimes = GameData.curLvlPoint + Random.Range(3, 6);
 		}
 	}
 	/// <summary>
@@ -107,7 +107,7 @@ class EventDispatcher : Singleton2Mono<EventDispatcher> {
 	/// event is dropped while one is waiting.
 	/// </summary>
 	public static void AddEvent(EventAttribute item, int count = 1) {
-		if(GameData.curGameMode != GameMode.eNormal) return;
+		if(GameData.mode != GameMode.eNormal) return;
 		Debug.Log("Add event =>" + item.conversationName);
 		if(events.Count < count) {
 			events.Add(item);
@@ -143,7 +143,7 @@ class EventDispatcher : Singleton2Mono<EventDispatcher> {
 		}
 	}
 	protected void DispatchEvent(EventAttribute item) {
-		GameObject originalObj = Resources.Load(GameData.False2True("Npc"), typeof(GameObject)) as GameObject;
+		GameObject originalObj = Resources.Load(GameData.GetBattlePath("Npc"), typeof(GameObject)) as GameObject;
 		GameObject obj = Instantiate(originalObj) as GameObject;
 		obj.name = item.npcName;
 		ConversationTrigger trigger = obj.GetComponent<ConversationTrigger>();
@@ -176,9 +176,9 @@ class EventDispatcher : Singleton2Mono<EventDispatcher> {
 			DialogueLua.SetVariable("Intelligence", equip.intelligence);
 			DialogueLua.SetVariable("Strength", equip.strength);
 			DialogueLua.SetVariable("Dex", equip.dex);
-			DialogueLua.SetVariable("Coins", GameData.loadData.goldCoins);
+			DialogueLua.SetVariable("Coins", GameData.userProperty.goldCoins);
 			DialogueLua.SetVariable("HeroType", Hero.getInstance().heroType.ToString());
-			DialogueLua.SetVariable("PropCount", PropUIManager.PropCount());
+			DialogueLua.SetVariable("PropCount", PropUIManager.GetCurPropCount());
 			DialogueLua.SetVariable("IsLevelCleared", KillAllMonsterTask.isCompleted);
 			if(SubSceneManager.Instance != null) {
 				DialogueLua.SetVariable("Deposit", SubSceneManager.Instance.deposit);
@@ -192,13 +192,13 @@ class EventDispatcher : Singleton2Mono<EventDispatcher> {
 		// keyed by the subtype name.
 		for(int i = 1; i < 4; ++i) {
 			SceneStarSubType subType = (SceneStarSubType)i;
-			int count = UserStarsAttribute.GetStarNumsBySubType(GameData.mySceneStars, starType, subType);
+			int count = UserStarsAttribute.GetStarNumsBySubType(GameData.userStarList, starType, subType);
 			DialogueLua.SetItemField(starType.ToString(), subType.ToString(), count);
 		}
 	}
 	protected void RefreshEventStat() {
-		foreach(QuestEventCondType key in GameData.questEventCondDic.Keys) {
-			DialogueLua.SetItemField("EventCond", key.ToString(), GameData.questEventCondDic[key]);
+		foreach(QuestEventCondType key in GameData.mapEventCondition.Keys) {
+			DialogueLua.SetItemField("EventCond", key.ToString(), GameData.mapEventCondition[key]);
 		}
 	}
 	protected void RefreshEnvironmentStat() {

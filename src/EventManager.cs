@@ -33,7 +33,7 @@ class EventManager : EventAffixBase {
 		if(!result || GameData.isForceStop) return false;
 		// Entry-triggered events are checked only once per entry, because CheckEnterEventTrigger
 		// clears the flag afterwards.
-		if(GameData.questEventCondDic[QuestEventCondType.eIsDisplayByEnter]) {
+		if(GameData.mapEventCondition[QuestEventCondType.eIsDisplayByEnter]) {
 			CheckEnterEventTrigger();
 		}
 		CheckEventTriggerByType(QuestEventType.eRoomOfOrcs2);
@@ -43,29 +43,29 @@ class EventManager : EventAffixBase {
 		return result;
 	}
 	new public static void CheckEnterEventTrigger(bool isInSubScene = false) {
-		if(GameData.curGameMode != GameMode.eNormal) return;
+		if(GameData.mode != GameMode.eNormal) return;
 		// Walks backwards because matched events are removed from restEvents during the loop.
-		for(int i = GameData.restEvents.Count - 1; i >=0 ; --i) {
-			EventAttribute attr = GameData.restEvents[i];
+		for(int i = GameData.eventLevelList.Count - 1; i >=0 ; --i) {
+			EventAttribute attr = GameData.eventLevelList[i];
 			if(attr != null && !attr.isRandom && attr.isInSubScene == isInSubScene) {
 				// Events fire only when they carry the display-by-enter condition, have all
 				// conditions met, and pass the rate roll.
 				if(attr.isAppearedOnce < 2 && IsHasCond(attr.condList, QuestEventCondType.eIsDisplayByEnter) && CheckConds(attr.condList) && !attr.isChecked) {
 					if(CommonUtils.CalculateRate(attr.triggerRate)) {
 						EventDispatcher.AddEvent(attr);
-						GameData.restEvents.Remove(attr);
+						GameData.eventLevelList.Remove(attr);
 						attr.isChecked = true;
 					}
 				}	
 			}
 		}
 		// Cleared even when nothing fired, so entry events wait for the next entry.
-		GameData.questEventCondDic[QuestEventCondType.eIsDisplayByEnter] = false;
+		GameData.mapEventCondition[QuestEventCondType.eIsDisplayByEnter] = false;
 	}
 	public void CheckNonrandomEventTrigger() {
-		if(GameData.curGameMode != GameMode.eNormal) return;
-		for(int i = GameData.restEvents.Count - 1; i >=0 ; --i) {
-			EventAttribute attr = GameData.restEvents[i];
+		if(GameData.mode != GameMode.eNormal) return;
+		for(int i = GameData.eventLevelList.Count - 1; i >=0 ; --i) {
+			EventAttribute attr = GameData.eventLevelList[i];
 			if(attr != null && !attr.isRandom) {
 				// Any event whose conditions hold is used up here, even when the rate roll fails
 				// and it is not queued.
@@ -73,24 +73,24 @@ class EventManager : EventAffixBase {
 					if(!attr.isChecked && CommonUtils.CalculateRate(attr.triggerRate)) {
 						EventDispatcher.AddEvent(attr);
 					}
-					GameData.restEvents.Remove(attr);
+					GameData.eventLevelList.Remove(attr);
 					attr.isChecked = true;
 				}	
 			}
 		}
-		GameData.questEventCondDic[QuestEventCondType.eIsDisplayByEnter] = false;
+		GameData.mapEventCondition[QuestEventCondType.eIsDisplayByEnter] = false;
 	}
 	public static void CheckEventTriggerByType(QuestEventType type) {
-		if(GameData.curGameMode != GameMode.eNormal) {
+		if(GameData.mode != GameMode.eNormal) {
 			return;
 		}
-		for(int i = GameData.restEvents.Count - 1; i >=0 ; --i) {
-			EventAttribute attr = GameData.restEvents[i];
+		for(int i = GameData.eventLevelList.Count - 1; i >=0 ; --i) {
+			EventAttribute attr = GameData.eventLevelList[i];
 			if(attr != null && !attr.isRandom && attr.type == type) {
 				if(attr.isAppearedOnce < 2 && CheckConds(attr.condList) && !attr.isChecked) {
 					if(CommonUtils.CalculateRate(attr.triggerRate)) {
 						EventDispatcher.AddEvent(attr);
-						GameData.restEvents.Remove(attr);
+						GameData.eventLevelList.Remove(attr);
 						attr.isChecked = true;
 					}
 				}
@@ -98,13 +98,13 @@ class EventManager : EventAffixBase {
 		}
 	}
 	public static EventAttribute GetOneRandomEvent(bool isInSubScene) {
-		if(GameData.curGameMode != GameMode.eNormal) return null;
-		for(int i = GameData.restEvents.Count - 1; i >=0 ; --i) {
-			EventAttribute attr = GameData.restEvents[i];
+		if(GameData.mode != GameMode.eNormal) return null;
+		for(int i = GameData.eventLevelList.Count - 1; i >=0 ; --i) {
+			EventAttribute attr = GameData.eventLevelList[i];
 			// Returns the first match found from the end of the list. A failed rate roll moves on
 			// to earlier entries.
 			if(attr != null && attr.isRandom && attr.isAppearedOnce < 2 && CheckConds(attr.condList) && !attr.isChecked && CommonUtils.CalculateRate(attr.triggerRate) && attr.isInSubScene == isInSubScene) {
-				GameData.restEvents.Remove(attr);
+				GameData.eventLevelList.Remove(attr);
 				attr.isChecked = true;
 				return attr;
 			}
@@ -128,7 +128,7 @@ class EventManager : EventAffixBase {
 		foreach(EventCondAttribute cond in condList) {
 			// Each condition must equal the stored flag exactly. A type missing from the
 			// dictionary throws.
-			if(cond.cond != GameData.questEventCondDic[cond.type]) {
+			if(cond.cond != GameData.mapEventCondition[cond.type]) {
 				return false;
 			}
 		}

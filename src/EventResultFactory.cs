@@ -13,13 +13,13 @@ internal class EventResultFactory
     /// value is truncated toward zero into intValue, so 2.9 becomes 2 and -2.9 becomes -2. Only the
     /// rate and coin-rate cases use the raw float.
     /// </summary>
-    public static void mc(QuestEventResultType resultType, float value)
+    public static void Execute(QuestEventResultType resultType, float value)
     {
         BaseAttribute attr = new BaseAttribute();
         int intValue = (int)value;
-        // This dereferences EventDispatcher.pg before the switch, so every result type needs a
+        // This dereferences EventDispatcher.curEvent before the switch, so every result type needs a
         // current event, even though the died case checks pg for null later.
-        GameData.uw(EventDispatcher.pg.name);
+        GameData.SetHeroDieTypeByEvent(EventDispatcher.curEvent.name);
         switch (resultType)
         {
             case QuestEventResultType.eCurseOfHp:
@@ -61,7 +61,7 @@ internal class EventResultFactory
                     // The blood item base is recomputed from the stamina delta, not the hero's
                     // total stamina. With a delta of -3 and bdq returning 10, the base is set to
                     // -30.
-                    BloodItem.SetBaseVal(attr.stamina * Hero.getInstance().bdq());
+                    BloodItem.SetBaseVal(attr.stamina * Hero.getInstance().GetStamina2Hp());
                     break;
                 }
             case QuestEventResultType.eCurseOfIntelligence:
@@ -75,7 +75,7 @@ internal class EventResultFactory
                     // The achievement is unlocked only when the dying event is the lich phylactery
                     // type.
                     Hero.getInstance().hl(1f);
-                    if (EventDispatcher.pg != null && EventDispatcher.pg.type == QuestEventType.ePhylacteryOfLich)
+                    if (EventDispatcher.curEvent != null && EventDispatcher.curEvent.type == QuestEventType.ePhylacteryOfLich)
                     {
                         Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH53);
                     }
@@ -153,7 +153,7 @@ internal class EventResultFactory
                     attr.stamina += intValue;
                     Hero.getInstance().hl(attr, true);
                     // Same blood item recomputation as the stamina curse, with the sign reversed.
-                    BloodItem.SetBaseVal(attr.stamina * Hero.getInstance().bdq());
+                    BloodItem.SetBaseVal(attr.stamina * Hero.getInstance().GetStamina2Hp());
                     break;
                 }
             case QuestEventResultType.eBlessOfIntelligence:
@@ -195,13 +195,13 @@ internal class EventResultFactory
             case QuestEventResultType.eLoseHp:
                 {
                     // Repeats the name registration already done above the switch.
-                    GameData.uw(EventDispatcher.pg.name);
+                    GameData.SetHeroDieTypeByEvent(EventDispatcher.curEvent.name);
                     Hero.getInstance().hx(intValue);
                     break;
                 }
             case QuestEventResultType.eLoseAllHp:
                 {
-                    GameData.uw(EventDispatcher.pg.name);
+                    GameData.SetHeroDieTypeByEvent(EventDispatcher.curEvent.name);
                     Hero.getInstance().hx();
                     break;
                 }
@@ -281,7 +281,7 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eGiveMagicEquip:
                 {
-                    Hero.getInstance().ir(EquipQuality.eMagic, intValue);
+                    Hero.getInstance().GetRareMagicEquip(EquipQuality.eMagic, intValue);
                     break;
                 }
             case QuestEventResultType.eLoseMagicEquip:
@@ -291,7 +291,7 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eGiveRareEquip:
                 {
-                    Hero.getInstance().ir(EquipQuality.eRare, intValue);
+                    Hero.getInstance().GetRareMagicEquip(EquipQuality.eRare, intValue);
                     break;
                 }
             case QuestEventResultType.eLoseRareEquip:
@@ -329,7 +329,7 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eLearnRandomSkill:
                 {
-                    Hero.getInstance().bdu(intValue, true);
+                    Hero.getInstance().GetRareSkill(intValue, true);
                     break;
                 }
             case QuestEventResultType.eLoseRandomSkill:
@@ -347,7 +347,7 @@ internal class EventResultFactory
                     // A zero value skips the deposit call, but the arena is still entered.
                     if (intValue != 0)
                     {
-                        ArenaScene.aaj(intValue);
+                        ArenaScene.PayForDeposit(intValue);
                     }
                     HelpBehavior.EntryArena(SubSceneEntry.curEntry);
                     break;
@@ -355,64 +355,64 @@ internal class EventResultFactory
             case QuestEventResultType.eLoseCoin:
                 {
                     // Coins are lost through the same jd call as gains, with the amount negated.
-                    Hero.getInstance().jd(-1 * intValue, true);
+                    Hero.getInstance().ChangeProperty(-1 * intValue, true);
                     break;
                 }
             case QuestEventResultType.eLoseCoinByRate:
                 {
                     // This takes a fraction of the current gold, floored. With 157 coins and a
                     // rate of 0.1, 15.7 floors to 15 coins lost.
-                    int num = UnityEngine.Mathf.FloorToInt((float)GameData.tx.goldCoins * value);
-                    Hero.getInstance().jd(-1 * num, true);
+                    int num = UnityEngine.Mathf.FloorToInt((float)GameData.userProperty.goldCoins * value);
+                    Hero.getInstance().ChangeProperty(-1 * num, true);
                     break;
                 }
             case QuestEventResultType.eGiveCoin:
                 {
-                    Hero.getInstance().jd(intValue, true);
+                    Hero.getInstance().ChangeProperty(intValue, true);
                     break;
                 }
             case QuestEventResultType.eGiveRandomRuneStone:
                 {
-                    RuneStoneManager.zw(intValue);
+                    RuneStoneManager.RandomGotStar(intValue);
                     Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH49);
                     break;
                 }
             case QuestEventResultType.eLoseRandomRuneStone:
                 {
-                    RuneStoneManager.zx(intValue);
+                    RuneStoneManager.DeleteStarsRandom(intValue);
                     break;
                 }
             case QuestEventResultType.eGiveGoldRuneStone:
                 {
-                    RuneStoneManager.zw(SceneStarType.eGold, intValue);
+                    RuneStoneManager.GotStarBy(SceneStarType.eGold, intValue);
                     Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH49);
                     break;
                 }
             case QuestEventResultType.eLoseGoldRuneStone:
                 {
-                    RuneStoneManager.zx(SceneStarType.eGold, intValue);
+                    RuneStoneManager.DeleteStarsRandom(SceneStarType.eGold, intValue);
                     break;
                 }
             case QuestEventResultType.eGiveSilverRuneStone:
                 {
-                    RuneStoneManager.zw(SceneStarType.eSilver, intValue);
+                    RuneStoneManager.GotStarBy(SceneStarType.eSilver, intValue);
                     Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH49);
                     break;
                 }
             case QuestEventResultType.eLoseSilverRuneStone:
                 {
-                    RuneStoneManager.zx(SceneStarType.eSilver, intValue);
+                    RuneStoneManager.DeleteStarsRandom(SceneStarType.eSilver, intValue);
                     break;
                 }
             case QuestEventResultType.eGiveCopperRuneStone:
                 {
-                    RuneStoneManager.zw(SceneStarType.eCopper, intValue);
+                    RuneStoneManager.GotStarBy(SceneStarType.eCopper, intValue);
                     Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH49);
                     break;
                 }
             case QuestEventResultType.eLoseCopperRuneStone:
                 {
-                    RuneStoneManager.zx(SceneStarType.eCopper, intValue);
+                    RuneStoneManager.DeleteStarsRandom(SceneStarType.eCopper, intValue);
                     break;
                 }
             case QuestEventResultType.eChangeCopperRuneStone:
@@ -421,11 +421,11 @@ internal class EventResultFactory
                     // gold with equal odds.
                     if (CommonUtils.acr(0.5f))
                     {
-                        RuneStoneManager.zy(SceneStarType.eCopper, SceneStarType.eSilver, intValue);
+                        RuneStoneManager.RandomBlessFromGodL(SceneStarType.eCopper, SceneStarType.eSilver, intValue);
                     }
                     else
                     {
-                        RuneStoneManager.zy(SceneStarType.eCopper, SceneStarType.eGold, intValue);
+                        RuneStoneManager.RandomBlessFromGodL(SceneStarType.eCopper, SceneStarType.eGold, intValue);
                     }
                     break;
                 }
@@ -433,11 +433,11 @@ internal class EventResultFactory
                 {
                     if (CommonUtils.acr(0.5f))
                     {
-                        RuneStoneManager.zy(SceneStarType.eSilver, SceneStarType.eCopper, intValue);
+                        RuneStoneManager.RandomBlessFromGodL(SceneStarType.eSilver, SceneStarType.eCopper, intValue);
                     }
                     else
                     {
-                        RuneStoneManager.zy(SceneStarType.eSilver, SceneStarType.eGold, intValue);
+                        RuneStoneManager.RandomBlessFromGodL(SceneStarType.eSilver, SceneStarType.eGold, intValue);
                     }
                     break;
                 }
@@ -445,11 +445,11 @@ internal class EventResultFactory
                 {
                     if (CommonUtils.acr(0.5f))
                     {
-                        RuneStoneManager.zy(SceneStarType.eGold, SceneStarType.eSilver, intValue);
+                        RuneStoneManager.RandomBlessFromGodL(SceneStarType.eGold, SceneStarType.eSilver, intValue);
                     }
                     else
                     {
-                        RuneStoneManager.zy(SceneStarType.eGold, SceneStarType.eCopper, intValue);
+                        RuneStoneManager.RandomBlessFromGodL(SceneStarType.eGold, SceneStarType.eCopper, intValue);
                     }
                     break;
                 }
@@ -457,13 +457,13 @@ internal class EventResultFactory
                 {
                     // intValue is used as a GodType key into GameData.td, so it must be a valid
                     // key.
-                    Hero.getInstance().ir(GameData.td[(GodType)intValue], true);
+                    Hero.getInstance().ActiveGodData(GameData.godMap[(GodType)intValue], true);
                     break;
                 }
             case QuestEventResultType.eBetrayalGod:
                 {
                     // jp runs before the null check, so it runs even when no deity is current.
-                    Hero.getInstance().jp();
+                    Hero.getInstance().CleanGiftLearned();
                     if (GodAttribute.curGod != null)
                     {
                         GodAttribute.curGod.Betrayal();
@@ -482,7 +482,7 @@ internal class EventResultFactory
                 {
                     if (GodAttribute.curGod != null)
                     {
-                        Hero.getInstance().ir(GodAttribute.curGod, true);
+                        Hero.getInstance().ActiveGodData(GodAttribute.curGod, true);
                     }
                     break;
                 }
@@ -507,7 +507,7 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eGoNextLevel:
                 {
-                    DiabloScene.GotoLevel(GameData.bhq() + 1, null);
+                    DiabloScene.GotoLevel(GameData.curLvlPoint + 1, null);
                     break;
                 }
             case QuestEventResultType.eUpgrade:
@@ -524,9 +524,9 @@ internal class EventResultFactory
                 {
                     // The object is deactivated while the scene switches back to main, then
                     // reactivated.
-                    GameData.st.SetActive(false);
-                    GameData.bio(SceneType.eMain);
-                    GameData.st.SetActive(true);
+                    GameData.preScene.SetActive(false);
+                    GameData.ShiftSceneProcedure(SceneType.eMain);
+                    GameData.preScene.SetActive(true);
                     // This needs SubSceneEntry.curEntry to be set when leaving a sub scene.
                     SubSceneEntry.curEntry.spriteAni.PlayAtSheetIndex(1, false);
                     break;
@@ -542,7 +542,7 @@ internal class EventResultFactory
             case QuestEventResultType.eBanRemoteAttack:
                 {
                     // intValue is cast to a MonsterType, and that type is added to GameData.rv.
-                    GameData.rv.Add((MonsterType)intValue);
+                    GameData.arenaTypeList.Add((MonsterType)intValue);
                     break;
                 }
             case QuestEventResultType.eGiveRareOrMagicEquip:
@@ -550,11 +550,11 @@ internal class EventResultFactory
                     // 80% magic, 20% rare.
                     if (CommonUtils.acr(0.8f))
                     {
-                        Hero.getInstance().ir(EquipQuality.eMagic, intValue);
+                        Hero.getInstance().GetRareMagicEquip(EquipQuality.eMagic, intValue);
                     }
                     else
                     {
-                        Hero.getInstance().ir(EquipQuality.eRare, intValue);
+                        Hero.getInstance().GetRareMagicEquip(EquipQuality.eRare, intValue);
                     }
                     break;
                 }
@@ -573,7 +573,7 @@ internal class EventResultFactory
     /// Overload for results whose payload is a Lua table rather than a number. Only ePlusForever is
     /// handled, and other types do nothing.
     /// </summary>
-    public static void mc(QuestEventResultType resultType, LuaTable table)
+    public static void Execute(QuestEventResultType resultType, LuaTable table)
     {
         switch (resultType)
         {

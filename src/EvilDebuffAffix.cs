@@ -19,7 +19,7 @@ public class EvilDebuffAffix : AffixSkillBase
         Hero.getInstance().DoModifyHpRate(1.0f);
 
         //load skill curse
-        GameData.CreateAffix(GodAttribute.curGod.name);
+        GameData.SetHeroDieTypeByGod(GodAttribute.curGod.name);
 
         return true;
     }

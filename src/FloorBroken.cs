@@ -13,7 +13,7 @@ public class FloorBroken : TerrainItem
     {
         // In downthrow mode the broken floor replaces the grid tile under it: it copies the grid's
         // parent, position and depth, then hides the grid.
-        if (GameData.gameMode == GameMode.eDownthrow)
+        if (GameData.mode == GameMode.eDownthrow)
         {
             // The name concatenates row and column without a separator, so (1,12) and (11,2) both
             // give "grid_112".

@@ -12,7 +12,7 @@ public class GameData
     public static bool isGLGame = true;
     public static Vector2 cartoonOffset = new Vector2();
     public static string subScene = "cimu_001";
-    public static SceneMode sceneMode = SceneMode.eNormal;
+    public static SceneMode qs = SceneMode.eNormal;
     public static SceneAttribute sceneAttr = null;
     public static SceneMonsterAttribute sceneMonsterAttr = null;
     public static GameObject listenProp = null;
@@ -53,7 +53,7 @@ public class GameData
     public static Dictionary<QuestEventCondType, bool> mapEventCondition = new Dictionary<QuestEventCondType, bool>();
 
     //随机任务列表
-    public static List<RandomTask> randomTaskList = new List<RandomTask>();
+    public static List<RandomTask> mCurSceneConnectedTasks = new List<RandomTask>();
     //是否出现弹出框
     public static bool isShowHintUI = false;
 
@@ -63,7 +63,7 @@ public class GameData
     public static ArrayList levelAutoWorkList = new ArrayList();
     public static List<MonsterType> arenaTypeList = new List<MonsterType>();
 
-    public static Vector2 touchBeginPos;
+    public static Vector2 rw;
     public static bool isTouching;
     public static Vector2 touchEndPos;
     public static Portal curPortal;
@@ -80,7 +80,7 @@ public class GameData
     public static Hashtable prefabPool = new Hashtable();
     //道具池
     public static Dictionary<PropType, PropAttribute> propPool = new Dictionary<PropType, PropAttribute>();
-    public static bool isDoorEnabled = false;
+    public static bool si = false;
     //必胜条件：一条龙收监牢
     public static bool isSweepKillMonster = true;
     public static bool isPropUsed = false;
@@ -101,7 +101,7 @@ public class GameData
     //开启阵亡提示框
     public static bool isOpenVanishTips = false;
     public static bool isDieByTrapEnabled = false;
-    public static bool isShowBoss = false;
+    public static bool sx = false;
     public static bool isExist3star = false;
 
     public static HintAttribute hintAttr = null;
@@ -109,9 +109,9 @@ public class GameData
     public static List<UserStarsAttribute> userStarList = null;
 
     //buff表
-    public static Dictionary<ActorBuffState, BuffInfoAttribute> buffInfoMap = new Dictionary<ActorBuffState, BuffInfoAttribute>();
+    public static Dictionary<ActorBuffState, BuffInfoAttribute> tb = new Dictionary<ActorBuffState, BuffInfoAttribute>();
     //debuff表
-    public static Dictionary<ActorDebuffState, DebuffInfoAttribute> debuffInfoMap = new Dictionary<ActorDebuffState, DebuffInfoAttribute>();
+    public static Dictionary<ActorDebuffState, DebuffInfoAttribute> tc = new Dictionary<ActorDebuffState, DebuffInfoAttribute>();
 
     //god表
     public static Dictionary<GodType, GodAttribute> godMap = null;
@@ -213,7 +213,7 @@ public class GameData
     /// Buffs are checked in order, so eExplode overrides eEliteHp2Atk when the monster has both.
     /// With neither, the previous value stays.
     /// </summary>
-    public static void SetHeroDieTypeByMonsterAttack(UIAtlas atlas, string name, Monster monster)
+    public static void AddItem2MaskGrid(UIAtlas atlas, string name, Monster monster)
     {
         heroDieType = HeroDieType.eMonsterAttack;
 
@@ -350,7 +350,7 @@ public class GameData
         maskGridList.Clear();
 
         GridBase.Clean();
-        randomTaskList.Clear();
+        mCurSceneConnectedTasks.Clear();
         monsterAppearList.Clear();
         GridWork.remoteMonsterGridList.Clear();
         GridWork.trapClearGridList.Clear();
@@ -383,7 +383,7 @@ public class GameData
         ResetEventConditionAll();
         sceneInfoMap.Clear();
 
-        isShowBoss = false;
+        sx = false;
         isExist3star = false;
         puppetList.Clear();
 
@@ -432,7 +432,7 @@ public class GameData
     /// <summary>
     /// 清理其他记录
     /// </summary>
-    public static void WasteBuffers()
+    public static void ResetGameData()
     {
         curSceneType = SceneType.eMain;
         levelInCounts = 0;
@@ -1277,13 +1277,13 @@ public class GameData
         return counts;
     }
 
-    public static string GetUIRootPath(string fileName)
+    public static string GetResPath(string fileName)
     {
         string path = "UI/" + fileName;
         return path;
     }
 
-    public static string GetUIRootPrefabPath(string fileName)
+    public static string GetPrefabPath(string fileName)
     {
         string path = "UI/root_prefab/" + fileName;
         return path;
@@ -1302,14 +1302,14 @@ public class GameData
         return sb.ToString();
     }
 
-    public static string GetSheetPath(string fileName)
+    public static string GetPropFxPath(string fileName)
     {
         StringBuilder sb = new StringBuilder("Animations/Sprite_Sheet/");
         sb.Append(fileName);
         return sb.ToString();
     }
 
-    public static string GetSfxPath(string fileName)
+    public static string GetMonsterFxPath(string fileName)
     {
         return GetParticlePath(fileName);
     }
@@ -1453,7 +1453,7 @@ public class GameData
             case SceneStarCondition.eKillCurrentBoss:
                 {
                     // Needs the boss shown, a three-star flag and all monsters killed.
-                    return (isShowBoss && isExist3star && isSweepKillMonster);
+                    return (sx && isExist3star && isSweepKillMonster);
                 }
             case SceneStarCondition.eNone:
                 {
@@ -1499,11 +1499,11 @@ public class GameData
 
         if (Hero.getInstance().state != ActorState.eDied)
         {
-            Hero.getInstance().OnArrivedAtNextLevel();
+            Hero.getInstance().StashSave();
         }
         else
         {
-            Hero.ResetCurLvlPoint();
+            Hero.StashReset();
 
             PlayerPrefs.SetInt("GamePause", 0);
 
@@ -1544,7 +1544,7 @@ public class GameData
         return god;
     }
 
-    public static void SetOriginGodType(GodType type)
+    public static void SetCurrentMainGodType(GodType type)
     {
         PlayerPrefs.SetString("OriginGodType", type.ToString());    
     }
@@ -1819,5 +1819,203 @@ public class GameData
         }
 
         return orgVal;
+    }
+
+    //本关怪物总数（生成后记下，动态补充的怪物也计入）
+    public static int mCurLevelMonsterNums = 0;
+    //钥匙数
+    public static int keyCount = 0;
+    //死灵法师出现的层数，0为未设置
+    public static int ur = 0;
+    //下一次日记雨出现的层数
+    public static int rainedTimes = 0;
+    public static int curFlagMonsterCnt = 0;
+    public static int redLumpDrop = 0;
+    //每次击杀额外的经验
+    public static int ui = 0;
+    public static float rsDropEffectPercent = 0f;
+    public static bool isNightBattle = false;
+    public static bool isFromArena = false;
+    public static bool isHasInitCarnivalScene = false;
+    public static bool isInFlipGame = false;
+    public static bool simulation = false;
+    public static bool isCustomMap = false;
+    public static bool isForceStop = false;
+    public static bool isNeedReload = false;
+    public static bool isSamsungAppsStore = false;
+    public static bool isSceneReset = false;
+    public static bool isChangeScene = false;
+    public static Vector2 entryPos;
+    public static Vector2 exitPos;
+    public static Vector2 totemMatrixPos;
+    public static SceneEnterType sceneEnterType = SceneEnterType.eSceneEnterNormal;
+    public static GameObject arWorkbench = null;
+    public static GameObject stairUpFx = null;
+    public static GameObject persistentRoot = null;
+    //护盾列表
+    public static ArrayList shieldList = new ArrayList();
+
+    private static Hashtable _templeMap = null;
+    private static int subSceneOpenedLvl = -1;
+
+    public static Hashtable templeMap
+    {
+        get
+        {
+            if (_templeMap == null)
+                _templeMap = TempleAttribute.GetTempleMap();
+
+            return _templeMap;
+        }
+    }
+
+    /// <summary>
+    /// One side scene gate can be opened per floor: clearing the flag holds until the next floor.
+    /// </summary>
+    public static bool canOpenSubScene
+    {
+        get
+        {
+            return subSceneOpenedLvl != curLvlPoint;
+        }
+        set
+        {
+            subSceneOpenedLvl = value ? -1 : curLvlPoint;
+        }
+    }
+
+    /// <summary>
+    /// In the arena monsters drop nothing and are not counted as kills, and melee reaches ranged
+    /// monsters.
+    /// </summary>
+    public static bool rs
+    {
+        get
+        {
+            return curSceneType == SceneType.eSubArena;
+        }
+    }
+
+    public static bool isTutorial
+    {
+        get
+        {
+            return curSceneType == SceneType.eTutorial;
+        }
+    }
+
+    public static bool IsInMainScene()
+    {
+        return curSceneType == SceneType.eMain;
+    }
+
+    public static List<object> AliveMonsterList
+    {
+        get
+        {
+            List<object> list = new List<object>();
+
+            foreach (Monster monster in monsterList)
+            {
+                if (monster != null && monster.state != ActorState.eDied)
+                {
+                    list.Add(monster);
+                }
+            }
+
+            return list;
+        }
+    }
+
+    /// <summary>
+    /// Monsters of this level that left the board without being killed.
+    /// </summary>
+    public static int GetOutTileNum()
+    {
+        return Mathf.Max(0, mCurLevelMonsterNums - levelKillCounts - AliveMonsterList.Count);
+    }
+
+    //英雄已学会的技能
+    public static List<HeroSkillAttribute> skillAttrList
+    {
+        get
+        {
+            return HeroSkillTemplete.GetLearnableSkillList().FindAll(attr => SkillUI.learnSktSkill(attr.skillType));
+        }
+    }
+
+    public static int GetCurrenLevelOpenSkillNum()
+    {
+        return skillAttrList.Count;
+    }
+
+    //弩车伤害取英雄当前属性
+    public static ActorAttribute toadTxtInfo
+    {
+        get
+        {
+            return Hero.getInstance().curAttr;
+        }
+    }
+
+    //场上攻击机器人（炮塔）的数量
+    public static int getMissileTurretNum()
+    {
+        int counts = 0;
+
+        foreach (MaskGrid grid in GridWork.GetGridListByBindType(MaskGridBindType.eAuxiliary))
+        {
+            AuxiliaryBase auxiliary = grid.bindObject.GetComponent<AuxiliaryBase>();
+            if (auxiliary != null && auxiliary.type == AuxiliaryType.eAtkRobot)
+            {
+                counts += 1;
+            }
+        }
+
+        return counts;
+    }
+
+    /// <summary>
+    /// Column x of the board runs from GetMinYInCol(x) up to, not including, GetMaxYInCol(x).
+    /// </summary>
+    public static int GetMinYInCol(int x)
+    {
+        return 0;
+    }
+
+    public static int GetMaxYInCol(int x)
+    {
+        return (x < 0 || x >= GameMacro.totalMatrixHor) ? 0 : GameMacro.totalMatrixVer;
+    }
+
+    //复活后重新计算英雄周围的格子
+    public static void CalGridToHero()
+    {
+        GridWork.UpdateGridExploredAndBlocked();
+        GridWork.UpdateGridTrapGround();
+        unblockGridList = GridWork.FindEmptyGrids();
+    }
+
+    public static bool CheckInGuide()
+    {
+        return curSceneType == SceneType.eTutorial;
+    }
+
+    public static void ExecNextGuide()
+    {
+        TutorialTip.GetInstance().TutorialStepIndex++;
+    }
+
+    //副本通关：存储英雄经验和金币
+    public static void CheckLevelExpAndGold()
+    {
+        HeroDatabase.SaveHeroData(Hero.getInstance());
+        userProperty.SaveData(null, null);
+    }
+
+    //所有格子被锁定时，商店不更新周围格子
+    public static bool bhy()
+    {
+        return AllGridBlockAffix.isEnable;
     }
 }

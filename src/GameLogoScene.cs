@@ -22,7 +22,7 @@ public class GameLogoScene : MonoBehaviour
 		Singleton2Mono<AudioManager>.GetInstance().PlayMainBg ();
 
 		// Hover and pressed share one sprite; disabled reuses the normal one.
-		if(GameData.isChineseLanguage) 
+		if(GameData.isChinese) 
 		{
 			enterBtn.normalSprite = "enter_button";
 			enterBtn.hoverSprite = "enter_button_01";

@@ -16,7 +16,7 @@ public class GoblinDebuffOutAffix : AffixSkillBase
     /// </summary>
     protected override bool Init()
     {
-        Hero.getInstance().UpdateGoldBy((int)affectVal, true);
+        Hero.getInstance().ChangeProperty((int)affectVal, true);
 
         return true;
     }

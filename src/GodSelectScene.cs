@@ -87,7 +87,7 @@ public class GodSelectScene : MonoBehaviour
 		// After a god has been chosen, further clicks do nothing for the rest of this screen's
 		// life.
 		if (!isUsed) {
-			curSelectAttr = GameData.td [type];
+			curSelectAttr = GameData.godMap [type];
 			if (curSelectAttr != null && curSelectAttr.isUnlock && curSelectAttr.isEnabled) {
                 // Reads the first buff and first extra debuff, so each selectable god must have at
                 // least one of each or this throws.
@@ -103,8 +103,8 @@ public class GodSelectScene : MonoBehaviour
 	public void OnGodBoxSelect() {
 		// The cost is passed as a negative amount; the blessing is granted only when this call
 		// reports success.
-		if (Hero.instance.jd(-curSelectAttr.outSatiCost, true)) {
-			Hero.getInstance().ir(curSelectAttr, false);
+		if (Hero.instance.ChangeProperty(-curSelectAttr.outSatiCost, true)) {
+			Hero.getInstance().ActiveGodData(curSelectAttr, false);
             Singleton2Mono<AudioManager>.GetInstance().PlayBelieveGod();
             CommonTooltip.Instance.ShowToast(string.Format(Localization.Get("at_have_believe_god"), curSelectAttr.name, curSelectAttr.ringName), 3f);
             
@@ -175,7 +175,7 @@ public class GodSelectScene : MonoBehaviour
 	public void OnExitClick()
     {
         // Leaving always starts a normal run from floor 1.
-        GameData.qo = GameMode.eNormal;
+        GameData.mode = GameMode.eNormal;
         DiabloScene.GotoLevel(1);
 	}
 
@@ -237,11 +237,11 @@ public class GodSelectScene : MonoBehaviour
         {
             if (mIsEndlessClick)
             {
-                GameData.qo = GameMode.eInfinite;
+                GameData.mode = GameMode.eInfinite;
             }
             else 
             {
-                GameData.qo = GameMode.eDownthrow;
+                GameData.mode = GameMode.eDownthrow;
             }
             DiabloScene.GotoLevel(1);
         }

@@ -18,14 +18,14 @@ public class GridRoundAtkAffix : GridRoundAffixBase
             return false;
         }
 
-        if (null != GridRoundAffixBase.currentGrid 
-            && null != GridRoundAffixBase.currentGrid.bindObject
-            && MaskGridBindType.eMonster == GridRoundAffixBase.currentGrid.bindType
+        if (null != GridRoundAffixBase.sMaskGridTarget 
+            && null != GridRoundAffixBase.sMaskGridTarget.bindObject
+            && MaskGridBindType.eMonster == GridRoundAffixBase.sMaskGridTarget.bindType
             && !isSuspend)
         {
             // The cast assumes a grid bound as eMonster always maps to a Monster actor. A null
             // result would throw on the next line.
-            Monster mons = Actor.GetInstance(GridRoundAffixBase.currentGrid.bindObject) as Monster;
+            Monster mons = Actor.GetInstance(GridRoundAffixBase.sMaskGridTarget.bindObject) as Monster;
             // Damage is affectVal truncated to int, dealt as a main-hand hit from the owner.
             mons.GetDmgValue(this.owner, (int)this.affectVal, EquipSlot.eMainHand, false, true);            
         }

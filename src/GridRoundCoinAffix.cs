@@ -27,7 +27,7 @@ public class GridRoundCoinAffix : GridTurnOverAffixBase
             && !isSuspend)
         {
             // affectVal is truncated, so 10.9 gives 10 coins.
-            SkillFxManager.PlayGetCoin(GridTurnOverAffixBase.curGrid.transform.localPosition, (int)affectVal, false);
+            SkillFxManager.PlayGetCoin(GridTurnOverAffixBase.sMaskGridTarget.transform.localPosition, (int)affectVal, false);
 
             Singleton2Mono<AudioManager>.GetInstance().PlayPickBox();
         }

@@ -27,15 +27,15 @@ public class GridRoundMpAffix : GridTurnOverAffixBase
             && !isSuspend)
         {
             // When no monster is alive, the effect aims at the hero's panel instead.
-            Monster monster = GameData.GetRandomLiveMon(null);
+            Monster monster = GameData.GetHpDependMonster(null);
 
             if (monster == null)
             {
-                SkillFxManager.PlayRestoreMp(GridTurnOverAffixBase.curGrid.transform.localPosition, SkillFxManager.GetPropBgTransform(Hero.getInstance()), true);
+                SkillFxManager.PlayRestoreMp(GridTurnOverAffixBase.sMaskGridTarget.transform.localPosition, SkillFxManager.GetPropBgTransform(Hero.getInstance()), true);
             }
             else
             {
-                SkillFxManager.PlayRestoreMp(GridTurnOverAffixBase.curGrid.transform.localPosition, monster.transform.localPosition, false);
+                SkillFxManager.PlayRestoreMp(GridTurnOverAffixBase.sMaskGridTarget.transform.localPosition, monster.transform.localPosition, false);
             }                
         }
 

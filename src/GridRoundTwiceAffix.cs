@@ -14,13 +14,13 @@ public class GridRoundTwiceAffix : GridRoundAffixBase
     {
         // Skips the base check used by the other grid effects. Only the current grid and
         // suspension are tested.
-        if (null == GridRoundAffixBase.currentGrid || isSuspend)
+        if (null == GridRoundAffixBase.sMaskGridTarget || isSuspend)
         {
             return false;
         }
 
         int num = this.attr.targetNum;
-        List<MaskGrid> proto = GameData.allLandGridList;
+        List<MaskGrid> proto = GameData.maskGridList;
         List<MaskGrid> landtemp = null;
         // With no more land grids than targetNum, every grid is turned.
         if (proto.Count <= num)

@@ -119,6 +119,12 @@ public class Hero : Actor
         return reliveTokenCoin > 1;
     }
 
+    // A relive was bought: the price doubles after each one.
+    public bool hasRelive()
+    {
+        return reliveTokenCoin > 2;
+    }
+
     public int minExpVal
     {
         get
@@ -241,7 +247,7 @@ public class Hero : Actor
         maxExp = HeroDatabase.GetMaxExpVal(level);
 
         // The tutorial adds 10 damage to both base and full attributes so the two stay consistent.
-        if (GameData.currentSceneType == SceneType.eTutorial)
+        if (GameData.curSceneType == SceneType.eTutorial)
         {
             baseAttr.damage += 10;
             fullAttr.damage += 10;
@@ -269,7 +275,7 @@ public class Hero : Actor
         return instance;
     }
 
-    public static void delInstance()
+    public static void DestroyHero()
     {
         Hero.instance = null;
     }
@@ -377,7 +383,7 @@ public class Hero : Actor
         base.Start();
 
         //非教程模式，才会去进一步读取保存文件信息
-        if (GameData.currentSceneType != SceneType.eTutorial)
+        if (GameData.curSceneType != SceneType.eTutorial)
         {
             //复活时用来读取保存的文件信息
             string heroStashStr = PlayerPrefs.GetString("HeroStash");
@@ -416,35 +422,35 @@ public class Hero : Actor
 
         
         //成就条件1：当前选择英雄为冒险者
-        GameData.progressCond(QuestEventCondType.eHeroAdventurer, false);
+        GameData.mapEventConditionSet(QuestEventCondType.eHeroAdventurer, false);
 
         //成就条件2：当前选择英雄为女巫
-        GameData.progressCond(QuestEventCondType.eHeroWitch, false);
+        GameData.mapEventConditionSet(QuestEventCondType.eHeroWitch, false);
 
         //成就条件3：当前选择英雄为吸血鬼
-        GameData.progressCond(QuestEventCondType.eHeroVampire, false);
+        GameData.mapEventConditionSet(QuestEventCondType.eHeroVampire, false);
 
         //成就条件4：当前选择英雄为冒险者或者吸血鬼
-        GameData.progressCond(QuestEventCondType.eHeroAdventurerOrVampire, false);
+        GameData.mapEventConditionSet(QuestEventCondType.eHeroAdventurerOrVampire, false);
 
 
         switch (this.heroType)
         {
             case HeroType.eAdventurer:
-                GameData.progressCond(QuestEventCondType.eHeroAdventurer, true);
-                GameData.progressCond(QuestEventCondType.eHeroAdventurerOrVampire, true);
+                GameData.mapEventConditionSet(QuestEventCondType.eHeroAdventurer, true);
+                GameData.mapEventConditionSet(QuestEventCondType.eHeroAdventurerOrVampire, true);
                 break;
             case HeroType.eWitch:
-                GameData.progressCond(QuestEventCondType.eHeroWitch, true);
+                GameData.mapEventConditionSet(QuestEventCondType.eHeroWitch, true);
                 break;
             case HeroType.eVampire:
-                GameData.progressCond(QuestEventCondType.eHeroVampire, true);
-                GameData.progressCond(QuestEventCondType.eHeroAdventurerOrVampire, true);
+                GameData.mapEventConditionSet(QuestEventCondType.eHeroVampire, true);
+                GameData.mapEventConditionSet(QuestEventCondType.eHeroAdventurerOrVampire, true);
                 break;
         }
 
         //符石初始化
-        RuneStoneManager.Init();
+        RuneStoneManager.CheckIsRuneStoneExist();
 
         //开局必做事情
         this.Appear();
@@ -551,7 +557,7 @@ public class Hero : Actor
                 {
                     PropType _propType = (PropType)Enum.Parse(typeof(PropType), _propTypeStr);
 
-                    PropUIManager.InitPropData(PropItem.GetPropAttrByType(_propType), int.Parse(propLeftCountArr[i]));
+                    PropUIManager.AddPropBy(PropItem.GetPropAttrByType(_propType), int.Parse(propLeftCountArr[i]));
                 }
             }
         }
@@ -566,7 +572,7 @@ public class Hero : Actor
         PlayerPrefs.SetString("HeroStash", string.Empty);
         PlayerPrefs.SetString("GameStash", string.Empty);
         GameData.SetCurrentMainGodType(GodType.eUnkonw);
-        foreach (GodType type in GameData.godAttrList.Keys)
+        foreach (GodType type in GameData.godMap.Keys)
         {
             PlayerPrefs.SetString(type.ToString(), string.Empty);
         }
@@ -612,7 +618,7 @@ public class Hero : Actor
     //根据保存的神信息恢复各个神的状态和等级
     public void GodStash()
     {
-        GodType godType = GameData.GetCurrentMainGodType();
+        GodType godType = GameData.GetOriginGodType();
 
         //如果当前没有选择神，直接返回
         if (godType == GodType.eUnkonw)
@@ -620,7 +626,7 @@ public class Hero : Actor
             return;
         }
 
-        foreach (GodType type in GameData.godAttrList.Keys)
+        foreach (GodType type in GameData.godMap.Keys)
         {
             string javaStr = PlayerPrefs.GetString(type.ToString(), string.Empty);
 
@@ -649,7 +655,7 @@ public class Hero : Actor
                 isCurrentGod = true;
             }
 
-            GodAttribute temGod = GameData.godAttrList[type];
+            GodAttribute temGod = GameData.godMap[type];
             temGod.isBetrayal = godStashInfo.isBetrayal;
 
             // Gods that are not current lose one level. A saved level below 2 is skipped entirely,
@@ -705,19 +711,19 @@ public class Hero : Actor
         // In a sub-arena that the player has already won, death is undone, and the hero moves to a
         // new level and back to the main scene start. The scene root is hidden during the move so
         // the jump is not seen.
-        if (this.state == ActorState.eDied && GameData.currentSceneType == SceneType.eSubArena && ArenaScene.getisExecPlayerWin())
+        if (this.state == ActorState.eDied && GameData.curSceneType == SceneType.eSubArena && ArenaScene.getisExecPlayerWin())
         {
             this.state = ActorState.eAlive;
             this.NewLevel(1);
 
             //隐藏场景中的物体
-            GameData.sceneRoot.SetActive(false);
+            GameData.preScene.SetActive(false);
 
             //把英雄重置到开始的位置
-            GameData.SetNewPosition(SceneType.eMain);
+            GameData.ShiftSceneProcedure(SceneType.eMain);
 
             //重新显示场景中的物体
-            GameData.sceneRoot.SetActive(true);
+            GameData.preScene.SetActive(true);
         }
 
         base.Update();
@@ -758,8 +764,8 @@ public class Hero : Actor
 
         }
 
-        this.coinLabel.text = GameData.currentUserProperty.goldCoins.ToString();
-        this.tokenCoinLabel.text = GameData.currentTokenCoins.ToString();
+        this.coinLabel.text = GameData.userProperty.goldCoins.ToString();
+        this.tokenCoinLabel.text = GameData.userProperty.tokenCoins.ToString();
         this.mpLabel.text = curAttr.magic.ToString();
         this.mpBar.value = 1f * curAttr.magic / this.fullAttr.GetFullMp();
         // The experience background sprite name depends on the level, so a sprite must exist for
@@ -807,7 +813,7 @@ public class Hero : Actor
     /// </summary>
     public override void GameOver()
     {
-        Singleton2Mono<EventDispatcher>.GetInstance().noticeGameOver();
+        Singleton2Mono<EventDispatcher>.GetInstance().OnDialogueEnd();
 
         base.GameOver();
 
@@ -849,7 +855,7 @@ public class Hero : Actor
         DataStatistics.data.endTime = DateTime.Now.ToString();
         DataStatistics.data.avatarName = this.actorName;
         DataStatistics.data.finalLvl = this.level;
-        DataStatistics.data.finalFloor = GameData.GetCurrentFloorNum();
+        DataStatistics.data.finalFloor = GameData.curLvlPoint;
     }
 
     /// @brief 重置英雄属性恢复成初级数据
@@ -879,7 +885,7 @@ public class Hero : Actor
         geniusPoints = 0;
 
         //教程第二阶段英雄属性重置
-        if (GameData.currentSceneType != SceneType.eTutorial)
+        if (GameData.curSceneType != SceneType.eTutorial)
         {
             //添加提升5级奖励的属性点和各种附属属性
             DataFactory.GetAdvancedLevelGifts(5);
@@ -892,7 +898,7 @@ public class Hero : Actor
 
 
         DataFactory.ReloadDaliyQuestData();
-        GameData.progressCond(this);
+        GameData.AddAutoActor(this);
     }
 
     /// <summary>
@@ -906,9 +912,9 @@ public class Hero : Actor
             this.GodStash();
             this.StashSave();//加载关卡前保存一次信息
 
-            GameData.updateMainSceneInfo();
+            GameData.UpdateCurLvlPoint();
 
-            GameData.SetNewPosition(GameData.currentSceneType);
+            GameData.ShiftSceneProcedure(GameData.curSceneType);
 
             HelpBehavior.GetInstance().StopRoundEndTimer();
 
@@ -934,7 +940,7 @@ public class Hero : Actor
             BackpackInit.Instance.InitBackpackInfo();
 
             //清除通用提示内的倒计时
-            CommonTooltip.Instance.ClearCountDown();
+            CommonTooltip.Instance.ClearToast();
 
             HelpBehavior.GetInstance().EnableHelpButton(true);
 
@@ -967,7 +973,7 @@ public class Hero : Actor
     {
         if(ChangeTokenCoins(- this.reliveTokenCoin))
         {
-            GameData.currentUserProperty.UpdateSelf();
+            GameData.userProperty.UpdateSelf();
 
             this.state = ActorState.eAlive;
             // Every skill release state is reset to idle so that no action left over from before
@@ -1026,6 +1032,14 @@ public class Hero : Actor
 
     public void ResetHeroPerfect()
     {
+    }
+
+    /// <summary>
+    /// Back on its feet after a won arena: hp at that share of the full hp (1: full).
+    /// </summary>
+    public void NewLevel(int hpRate)
+    {
+        SetBlood(hpRate);
     }
 
 
@@ -1151,7 +1165,7 @@ public class Hero : Actor
     {
         EquipAttribute offHandEquip = (EquipAttribute)equipList[(int)EquipSlot.eHelpHand];
 
-        if (offHandEquip != null && offHandEquip.type == EquipType.eOffensive)
+        if (offHandEquip != null && offHandEquip.type == EquipType.eOffensive && isHelpSlotEnabled)
         {
             this.isDualWield = true;
         }
@@ -1237,7 +1251,7 @@ public class Hero : Actor
     /// </summary>
     public void BackOff(Actor _defenseActor)
     {
-        List<Monster> tmpMonList = GameData.getminVisibleMonsterList();
+        List<Monster> tmpMonList = GameData.GetCanUseListenMonster();
 
         //击退只在战场上还有两个怪物以上才会触发
         tmpMonList.Remove((Monster)_defenseActor);
@@ -1285,11 +1299,11 @@ public class Hero : Actor
     {
         bool result = false;
 
-        if (GameData.litterHeroList.Count > 0)
+        if (GameData.puppetList.Count > 0)
         {
             Hero.isActionsAllOk = true;
 
-            Actor hero = (Actor)GameData.litterHeroList[0];
+            Actor hero = (Actor)GameData.puppetList[0];
 
             if (hero == null)
             {
@@ -1355,9 +1369,9 @@ public class Hero : Actor
     {
         bool result = false;
 
-        if (GameData.litterHeroList.Count > 0)
+        if (GameData.puppetList.Count > 0)
         {
-            Actor hero = (Actor)GameData.litterHeroList[0];
+            Actor hero = (Actor)GameData.puppetList[0];
 
             if (hero == null)
             {
@@ -1383,9 +1397,9 @@ public class Hero : Actor
     public override bool Defense(Actor _attackActor, int _damage, EquipSlot slot, bool _hideFight, bool isAffectState)
     {
         bool result = false;
-        if (GameData.litterHeroList.Count > 0)
+        if (GameData.puppetList.Count > 0)
         {
-            Actor hero = (Actor)GameData.litterHeroList[0];
+            Actor hero = (Actor)GameData.puppetList[0];
 
             if (hero == null)
             {
@@ -1489,12 +1503,12 @@ public class Hero : Actor
     /// </summary>
     protected void HeroLvlFlagRefresh()
     {
-        if (LevelManager.IsExpFull())
+        if (LevelManager.PreCheckUpLevel())
         {
             Debug.Log("Hero Upgrade,Level is " + level);
             HeroDatabase.AdvancedLevel(this);
 
-            GameData.currentUserProperty.UpdateSelf();
+            GameData.userProperty.UpdateSelf();
             minExp = HeroDatabase.GetMinExpVal(level);
             maxExp = HeroDatabase.GetMaxExpVal(level);
         }
@@ -1504,14 +1518,14 @@ public class Hero : Actor
     /// Ignores zero or negative experience and anything at or above the level cap. Gains are scaled
     /// up and rounded up; for example, 7 experience at expRate 0.2 gives 9.
     /// </summary>
-    public void GetExp(int _exp)
+    public void iw(int _exp)
     {
         if (!this.isCanUpgrade)
         {
             return;
         }
 
-        if (GameData.currentGameMode != GameMode.eNormal)
+        if (GameData.mode != GameMode.eNormal)
         {
             this.lvlMax = 50;
         }
@@ -1535,7 +1549,7 @@ public class Hero : Actor
         this.HeroLvlFlagRefresh();
     }
 
-    public void AddForceLvl()
+    public void jf()
     {
         if (!this.isCanUpgrade)
         {
@@ -1782,6 +1796,23 @@ public class Hero : Actor
         return -1;
     }
 
+    // Whether the backpack or the worn equipment already holds this item.
+    public bool ExistEquipmentById(EquipAttribute attr)
+    {
+        foreach (ArrayList list in new ArrayList[] { itemList, equipList, backupEquipList })
+        {
+            foreach (EquipAttribute eq in list)
+            {
+                if (eq != null && eq.userEquipId == attr.userEquipId)
+                {
+                    return true;
+                }
+            }
+        }
+
+        return false;
+    }
+
     public int GetNullItemSlotCount()
     {
         int count = 0;
@@ -1842,21 +1873,21 @@ public class Hero : Actor
             int count = coinCount;
             if (isBattleEarned)
             {
-                count = Mathf.CeilToInt(coinCount * (1 + curAttr.extAttr.coinRate)) + GameData.goldCoinAdded;
+                count = Mathf.CeilToInt(coinCount * (1 + curAttr.extAttr.coinRate)) + GameData.cl_coin;
             }
 
-            GameData.currentUserProperty.goldCoins += count;
+            GameData.userProperty.goldCoins += count;
             DataStatistics.data.gainedCoins += count;
             return true;
         }
         else
         {
-            if (GameData.currentUserProperty.goldCoins + coinCount < 0)
+            if (GameData.userProperty.goldCoins + coinCount < 0)
             {
                 return false;
             }
 
-            GameData.currentUserProperty.goldCoins += coinCount;
+            GameData.userProperty.goldCoins += coinCount;
             DataStatistics.data.usedCoins -= coinCount;
 			return true;
         }
@@ -1868,13 +1899,13 @@ public class Hero : Actor
     /// </summary>
     public bool ChangeTokenCoins(int keyCount)
     {
-        if (GameData.currentUserProperty.tokenCoins + keyCount < 0)
+        if (GameData.userProperty.tokenCoins + keyCount < 0)
         {
             return false;
         }
         else
         {
-            GameData.currentUserProperty.tokenCoins += keyCount;
+            GameData.userProperty.tokenCoins += keyCount;
 
             if (keyCount >= 0)
             {
@@ -1894,7 +1925,7 @@ public class Hero : Actor
     /// </summary>
     /// <returns><c>true</c>, if treasure box was picked, <c>false</c> otherwise.</returns>
     /// <param name="attr">Attr.</param>
-	public bool PickTreasureBox(TreasureBoxAttr attr)
+	public bool PickTreasures(TreasureBoxAttr attr)
     {
         if (attr.coinNum > 0)
         {
@@ -1943,9 +1974,9 @@ public class Hero : Actor
         return true;
     }
 
-    public void SceneOpenStarSet(SceneStarType mainType, SceneStarSubType subType, int number = 1)
+    public void AddStars(SceneStarType mainType, SceneStarSubType subType, int number = 1)
     {
-        RuneStoneManager.Init(mainType, subType, number);
+        RuneStoneManager.AddStarGotBy(mainType, subType, number);
     }
 
     //使用吸血魔法水瓶
@@ -1957,7 +1988,7 @@ public class Hero : Actor
         CommonTooltip.Instance.ShowToast(string.Format(Localization.Localize("at_use_magic_bottle"), percentage, curval), 3f);
     }
 
-    public bool IsUseDualWield()
+    public bool IsDouble()
     {
         EquipAttribute handEquip = equipList[(int)EquipSlot.eMainHand] as EquipAttribute;
         EquipAttribute offHandEquip = equipList[(int)EquipSlot.eHelpHand] as EquipAttribute;
@@ -1970,7 +2001,7 @@ public class Hero : Actor
         return false;
     }
 
-    public bool HasRemoteEquip()
+    public bool bdo()
     {
         if (this.equipList == null || this.equipList.Count <= 0)
         {
@@ -2008,7 +2039,7 @@ public class Hero : Actor
 
     public bool HerodDuty100(int val)
     {
-        if (GameData.GetCurrentFloorNum() >= val)
+        if (GameData.curLvlPoint >= val)
         {
             FullCloneRecovery();
             return true;
@@ -2019,7 +2050,7 @@ public class Hero : Actor
     /// <summary>
     /// Refused when hp is already at or below the given fraction, or mp is full.
     /// </summary>
-    public bool UseCoreSkill(float val, int mp)
+    public bool ir(float val, int mp)
     {
         float percent = 1f * curAttr.hp / this.fullAttr.GetFullHp();
 
@@ -2351,9 +2382,20 @@ public class Hero : Actor
         return EquipAttribute.INTL_2_MAG_REMOTE * intl;
     }
 
-    public static void UltimateSkillCounter()
+    public static void jl()
     {
         Hero.getInstance().HandleUltmtSktSklCnt();
+    }
+
+    /// <summary>
+    /// On each floor the skill bar keeps only the slots that the hero's level unlocks.
+    /// </summary>
+    public void HandleUltmtSktSklCnt()
+    {
+        for (int i = skillbarUnLockLevel.Length - 1; i >= GetUnlockSkillbarIndex(); i--)
+        {
+            SkillUI.ResetSlot(i);
+        }
     }
 
     //保存英雄与神的存档信息
@@ -2371,9 +2413,9 @@ public class Hero : Actor
         }
 
         //保存当前全局神管家类的属性
-        foreach (GodType godType in GameData.godAttrList.Keys)
+        foreach (GodType godType in GameData.godMap.Keys)
         {
-            GodAttribute god = GameData.godAttrList[godType];
+            GodAttribute god = GameData.godMap[godType];
             //如果当前神没有解锁，那么就没有保存的必要，因为游戏会自动进行初始化
             if (god.isUnlock == false)
             {
@@ -2427,7 +2469,7 @@ public class Hero : Actor
 
 
         GameStashInfo gameStashInfo = new GameStashInfo();
-        gameStashInfo.gameMode = GameData.currentGameMode;
+        gameStashInfo.gameMode = GameData.mode;
 
         PlayerPrefs.SetString("GameStash", XmlWork.Convert2String<GameStashInfo>(gameStashInfo));
     }
@@ -2568,7 +2610,7 @@ public class Hero : Actor
 	}
 
     //创建一个普通的随机装备
-    public void GetRandomEquip(int num = 1)
+    public void beb(int num = 1)
     {
         // Quality chances: 15% rare, 30% magic, 55% normal. Only one item is made, whatever num
         // is.
@@ -2616,7 +2658,7 @@ public class Hero : Actor
     }
 
     //将背包中的某个品质的装备摧毁
-    public void RemoveEquipFactor(EquipQuality quality,int num = 1)
+    public void ix(EquipQuality quality,int num = 1)
     {
         List<int> slotList = new List<int>();
         //遍历包裹，记录指定品质的槽
@@ -2659,7 +2701,7 @@ public class Hero : Actor
         }
     }
 
-    public void RemoveAllEquip()
+    public void js()
     {
         for(int i = 0;i < this.itemList.Count;i ++)
         {
@@ -2719,24 +2761,32 @@ public class Hero : Actor
         SkillUI.learnRuneStoneSkill(num);
     }
 
-    public void LoseSkill()
+    public void bec(int num)
     {
-        SkillUI.loseSkill();
+        for (int i = 0; i < num; i++)
+        {
+            SkillUI.loseSkill();
+        }
+    }
+
+    public void jt()
+    {
+        SkillUI.resetSkill();
     }
     
     //创建一个随机道具
-    public void GetRandomProp(int num = 1)
+    public void jc(int num = 1)
     {
         PropUIManager.CreateProp(num);
     }
     
     //扣除道具
-    public void LostProp(int num = 1)
+    public void jd(int num = 1)
     {
         PropUIManager.LoseProp(num);
     }
     
-    public void LoseAllProp()
+    public void ju()
     {
         PropUIManager.ClearProp();
     }
@@ -2776,7 +2826,7 @@ public class Hero : Actor
         this.CleanGiftLearned();
         this.CleanGiftBuff();
         this.CleanGiftDebuff();
-        this.AntiByState(GameData.inbornInitAbtCypher);
+        this.AntiByState(GameData.GetMonsterTheLastBuffType());
         this.EraseAffixSkillList(this.autoworkList);
 
         this.autoworkList.Clear();
@@ -2799,7 +2849,7 @@ public class Hero : Actor
     /// Runs inside the scene reset. Equipment comes off before the affixes are erased, so item
     /// bonuses are removed first.
     /// </summary>
-    public static void ResetHeroInPlay(OnChangeSceneBefore onLoadSceneBefore = null)
+    public static void QuitDiablo(OnChangeSceneBefore onLoadSceneBefore = null)
     {
         OnChangeSceneBefore del = delegate
         {
@@ -2810,7 +2860,7 @@ public class Hero : Actor
             hero.EraseAllAffixEnt();
 
             hero.GodStash();
-            MagicBltUI.HideMagicBlt();
+            MagicBltUI.ResetMagicVal();
             BackpackInit.Instance.Close(false);
 
             //清除所有需要显示或者消除的东西
@@ -2823,7 +2873,7 @@ public class Hero : Actor
     /// <summary>
     /// Resets the hero, affixes and stash, then optionally loads the main scene.
     /// </summary>
-    public static void BackHomePage(bool needLoadLevel = true)
+    public static void QuitDiablo(bool needLoadLevel = true)
     {
         Hero hero = Hero.getInstance();
         hero.ResetHeroData();
@@ -2837,6 +2887,20 @@ public class Hero : Actor
             //回到主页面
             Loading.GotoMainScene(null);
         }
+    }
+
+    /// <summary>
+    /// Another hero is chosen: the shop loads again and, once before has stored the choice, the
+    /// running hero and its run are dropped, so the new one is built.
+    /// </summary>
+    public static void MainToHeroManageChangeScene(OnChangeSceneBefore before)
+    {
+        Loading.GotoShopScene(delegate
+        {
+            before();
+            StashReset();
+            Loading.QuitAll();
+        });
     }
 
     public void OnSwitchBtnClick()
@@ -2890,6 +2954,23 @@ public class Hero : Actor
     }
 
 	/// <summary>
+	/// The off-hand item works only while the help slot is enabled (EvilBuffAffix turns it off).
+	/// </summary>
+	public void RefreshHelpSlotState()
+	{
+		EquipAttribute offHand = equipList[(int)EquipSlot.eHelpHand] as EquipAttribute;
+		if (offHand != null && isHelpSlotEnabled)
+		{
+			offHand.PutOn(false);
+		}
+		else if (offHand != null)
+		{
+			offHand.GetOff(false, true);
+		}
+		RefreshEquipBonus(false, false);
+	}
+
+	/// <summary>
 	/// The same rule as in RefreshEquipBonus: effective items that no longer meet requirements come
 	/// off, and ineffective items that do meet them go back on.
 	/// </summary>
@@ -2910,7 +2991,7 @@ public class Hero : Actor
             }
 
             //如果精通且没穿上
-            if (tmp.isValid == false && tmp.IsfitRequire(this) == true)
+            if (tmp.isValid == false && tmp.IsfitRequire(this) == true && (i != (int)EquipSlot.eHelpHand || isHelpSlotEnabled))
             {
                 tmp.PutOn(true);
             }

@@ -14,7 +14,7 @@ public class HeroCoinsAtkSkill : SkillBase
     public override bool CheckIsTrigger(Actor actor)
     {
         // Needs at least one monster and 500 gold, the price taken in DoWork.
-        if (GameData.getMonsters().Count <= 0 || GameData.playerData.goldCoins < 500)
+        if (GameData.GetCanUseListenMonster().Count <= 0 || GameData.userProperty.goldCoins < 500)
             return false;
 
         return true;
@@ -37,7 +37,7 @@ public class HeroCoinsAtkSkill : SkillBase
         {
             // Gold is spent before the effect starts, so the strike is paid even if monsters die
             // meanwhile.
-            Hero.getInstance().addGold(-500, true);
+            Hero.getInstance().ChangeProperty(-500, true);
             owner.StartCoroutine(ShowFx());
 
             isWorking = true;
@@ -48,7 +48,7 @@ public class HeroCoinsAtkSkill : SkillBase
 
     IEnumerator ShowFx()
     {
-        List<Monster> list = GameData.getMonsters();
+        List<Monster> list = GameData.GetCanUseListenMonster();
         // 200 damage split across monsters, rounded up: 3 monsters give 67 each.
         int damage = Mathf.CeilToInt(200f / list.Count);
         int index = 0;

@@ -18,7 +18,7 @@ public class HeroFireRainSkill : SkillBase
 
     public override bool CheckIsTrigger(Actor actor)
     {
-        if (GameData.getMonsters().Count <= 0)
+        if (GameData.GetCanUseListenMonster().Count <= 0)
             return false;
 
         return true;
@@ -134,7 +134,7 @@ public class HeroFireRainSkill : SkillBase
             // attack 50 and weapon 20 give 35.
             int bltVal = Mathf.CeilToInt(owner.attackValue * 0.3f) + owner.getWeaponVal(EquipSlot.eMainHand);
             // 每只怪物承受所有伤害
-            List<Monster> list = GameData.getMonsters();
+            List<Monster> list = GameData.GetCanUseListenMonster();
             for (int i = 0; i < list.Count; i++)
             {
                 Monster monster = list[i];

@@ -34,7 +34,7 @@ public class HeroFogFieldSkill : SkillBase
 
     IEnumerator DelayMethod()
     {
-        List<Monster> list = GameData.getMonsters();
+        List<Monster> list = GameData.GetCanUseListenMonster();
         // Count taken once; if monsters leave the list during the waits, list[i] can index past
         // its end.
         int size = list.Count;

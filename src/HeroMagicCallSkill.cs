@@ -27,7 +27,7 @@ public class HeroMagicCallSkill : SkillBase
     protected bool CheckIsUsable()
     {
         // Needs a free dark grid cell to place the puppet.
-        if (GameData.blinkGrid.Count > 0)
+        if (GameData.usableGridList.Count > 0)
             return true;
 
         return false;
@@ -41,24 +41,24 @@ public class HeroMagicCallSkill : SkillBase
             puppet.gameObject.SetActive(false);
             GameData.puppetList.Remove(puppet);
             // The old puppet's cell goes back to the free list before a new cell is picked.
-            GameData.blinkGrid.Add(puppet.MatrixPos);
+            GameData.usableGridList.Add(puppet.MatrixPos);
 
             puppet = null;
         }
 
         // Picked cell is removed from blinkGrid below, so two puppets never share a cell.
-        int index = UnityEngine.Random.Range(0, GameData.blinkGrid.Count);
-        Vector2 pos = GameData.blinkGrid[index];
+        int index = UnityEngine.Random.Range(0, GameData.usableGridList.Count);
+        Vector2 pos = GameData.usableGridList[index];
 
         // 倒着数过来第3行
-        puppet = Puppet.pushPuppetInBattle(MaskGrid.NewGrid((int)pos.x, (int)pos.y, -2));
+        puppet = Puppet.CreateModel(MaskGrid.NewGrid((int)pos.x, (int)pos.y, -2));
         puppet.MatrixPos = pos;
-        (owner as Hero).initPuppetProp(ref puppet);
+        (owner as Hero).duplicateHero(ref puppet);
         puppet.RefreshInTheNextFrame();
-        (puppet as Puppet).autoFindTarget = DiedHandler;
+        (puppet as Puppet).onDied = DiedHandler;
 
         //移除暗格子列表
-        GameData.blinkGrid.Remove(pos);
+        GameData.usableGridList.Remove(pos);
     }
 
     public override bool DoWork()
@@ -90,7 +90,7 @@ public class HeroMagicCallSkill : SkillBase
             puppet.gameObject.SetActive(false);
             GameData.puppetList.Remove(puppet);
             // Returning the cell keeps blinkGrid complete for the next cast.
-            GameData.blinkGrid.Add(puppet.MatrixPos);
+            GameData.usableGridList.Add(puppet.MatrixPos);
             puppet = null;
         }
     }

@@ -14,7 +14,7 @@ public class HeroMissileSkill : SkillBase
     public override bool CheckIsTrigger(Actor actor)
     {
         // 当前有怪物在战斗区域内, 则触发
-        if (GameData.getMonsters().Count <= 0)
+        if (GameData.GetCanUseListenMonster().Count <= 0)
             return false;
 
         return true;
@@ -57,7 +57,7 @@ public class HeroMissileSkill : SkillBase
         // Three missiles plus one per turret, each aimed at a randomly picked monster.
         int missileNum = 3 + GameData.getMissileTurretNum();
 
-        List<Monster> list = GameData.getMonsters();
+        List<Monster> list = GameData.GetCanUseListenMonster();
 
         //进入数组随机抽取
         for (int j = 0; j < missileNum; j++)

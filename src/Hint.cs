@@ -10,10 +10,10 @@ public class Hint : GridBase
 	{
 		// The hint is shown, then the pickup hides itself and records its cell in GameData.rj, so
 		// it is taken only once.
-		CommonTooltip.Instance.ShowHintTip(true, Localization.Get("cm_tip"), GameData.sz.detail, Localization.Get("cm_confirm"), null, this);
-		GameData.sz.UpdateShowState(true);
+		CommonTooltip.Instance.ShowHintTip(true, Localization.Get("cm_tip"), GameData.hintAttr.detail, Localization.Get("cm_confirm"), null, this);
+		GameData.hintAttr.UpdateShowState(true);
 		gameObject.SetActive(false);
-		GameData.rj.Add(MatrixPos);
+		GameData.usableGridList.Add(MatrixPos);
 		AudioManager.GetInstance().PlayGetHintSound(0.2f);
 	}
 

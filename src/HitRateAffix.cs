@@ -3,7 +3,7 @@ public class HitRateAffix : AttributeAffixBase
 {
     public HitRateAffix(bool autoRefresh = false)
     {
-        this.autoRefresh = autoRefresh;
+        this.isClear = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -14,7 +14,7 @@ public class HitRateAffix : AttributeAffixBase
             // Only extAttr.hitRate is set on a fresh attribute, so ChangeAttr receives just this
             // delta.
             at.extAttr.hitRate = val;
-            this.target.ChangeAttr(at, this.autoRefresh);
+            this.target.ChangeAttr(at, this.isClear);
 
             UnityEngine.Debug.Log("HitRateAffix trigger!");
         }

@@ -79,6 +79,6 @@ public class HitRateDecAffix : EventAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.hitRate = val;
-        Hero.getInstance().AddAttrBase(attr, true);
+        Hero.getInstance().SetTempAttribute(attr, true);
     }
 }

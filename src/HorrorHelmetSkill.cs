@@ -18,7 +18,7 @@ public class HorrorHelmetSkill : PropSkillBase {
             return false;
         }
         // Blocks use on an empty board so the prop is not spent for nothing.
-        if (GameData.bhw().Count <= 0)
+        if (GameData.GetCanUseListenMonster().Count <= 0)
         {
             tips = Localization.Get("ppc_no_monster");
             return false;
@@ -29,7 +29,7 @@ public class HorrorHelmetSkill : PropSkillBase {
     public override bool DoWork()
     {
         base.DoWork();
-        List<Monster> monsterList = GameData.bhw();
+        List<Monster> monsterList = GameData.GetCanUseListenMonster();
         for (int i = 0;i < monsterList.Count;i++)
         {
             Monster car = monsterList[i];

@@ -5,7 +5,7 @@ public class HpAffix : AttributeAffixBase
 {
     public HpAffix(bool autoRefresh = false)
     {
-        this.autoRefresh = autoRefresh;
+        this.isClear = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -15,7 +15,7 @@ public class HpAffix : AttributeAffixBase
             BaseAttribute at = new BaseAttribute();
             // Truncated to int, so 5.9 adds 5 max HP.
             at.hp = (int)val;
-            this.target.ChangeAttr(at, this.autoRefresh);
+            this.target.ChangeAttr(at, this.isClear);
 
             if (this.showBuff)
             {

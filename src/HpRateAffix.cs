@@ -6,11 +6,11 @@ using UnityEngine;
 public class HpRateAffix : AttributeAffixBase
 {
     /// <summary>
-    /// autoRefresh is stored in lv and passed through to AddAttrBase.
+    /// autoRefresh is stored in isClear and passed through to AddAttrBase.
     /// </summary>
     public HpRateAffix(bool autoRefresh = false):base()
     {
-        lv = autoRefresh;
+        isClear = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -20,7 +20,7 @@ public class HpRateAffix : AttributeAffixBase
             BaseAttribute incAttr = new BaseAttribute();
             incAttr.extAttr.hpRate = val;
 
-            target.AddAttrBase(incAttr, lv);
+            target.AddAttrBase(incAttr, isClear);
 
             UnityEngine.Debug.Log("HpAffix " + "trigger!");
         }

@@ -69,6 +69,6 @@ public class HurtAuraAffix : EventAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.armorRate = val;
-        Hero.getInstance().AddAttrBase(attr, true);
+        Hero.getInstance().SetTempAttribute(attr, true);
     }
 }

@@ -21,7 +21,7 @@ public class IceCrystalSkill : PropSkillBase
         {
             return false;
         }
-        if (GameData.bhw().Count <= 0)
+        if (GameData.GetCanUseListenMonster().Count <= 0)
         {
             tips = Localization.Get("ppc_no_monster");
             return false;
@@ -44,7 +44,7 @@ public class IceCrystalSkill : PropSkillBase
     {
         yield return new WaitForSeconds(0.5f);
         // The monster list is read after the delay, so monsters that die in that time are skipped.
-        List<Monster> monsterList = GameData.bhw();
+        List<Monster> monsterList = GameData.GetCanUseListenMonster();
         for (int i = 0;i < monsterList.Count;i++)
         {
             Monster car = monsterList[i];

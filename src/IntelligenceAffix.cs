@@ -3,7 +3,7 @@ public class IntelligenceAffix : AttributeAffixBase
 {
     public IntelligenceAffix(bool autoRefresh = false)
     {
-        this.autoRefresh = autoRefresh;
+        this.isClear = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -13,7 +13,7 @@ public class IntelligenceAffix : AttributeAffixBase
             BaseAttribute at = new BaseAttribute();
             // Truncated to int.
             at.intelligence = (int)val;
-            this.target.ChangeAttr(at, this.autoRefresh);
+            this.target.ChangeAttr(at, this.isClear);
             UnityEngine.Debug.Log("IntelligenceAffix trigger!");
         }
     }

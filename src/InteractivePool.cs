@@ -65,8 +65,8 @@ public class InteractivePool
 		if (trapAppearNumsBaseMap == null) 
 		{
 			trapAppearNumsBaseMap = new Dictionary<TrapType, int> ();
-			foreach (var item in GameData.trapConfigMap.Keys) {
-				trapAppearNumsBaseMap.Add (item, GameData.trapConfigMap [item].appearNums);
+			foreach (var item in GameData.trapMap.Keys) {
+				trapAppearNumsBaseMap.Add (item, GameData.trapMap [item].appearNums);
 			}
 		}
 		if (trapAppearNumsCurMap == null) 
@@ -92,8 +92,8 @@ public class InteractivePool
 		if (auxiliaryAppearNumsBaseMap == null) 
 		{
 			auxiliaryAppearNumsBaseMap = new Dictionary<AuxiliaryType, int> ();
-			foreach (var item in GameData.auxiliaryConfigMap.Keys) {
-				auxiliaryAppearNumsBaseMap.Add (item, GameData.auxiliaryConfigMap [item].appearNums);
+			foreach (var item in GameData.auxiliaryMap.Keys) {
+				auxiliaryAppearNumsBaseMap.Add (item, GameData.auxiliaryMap [item].appearNums);
 			}
 		}
 		if (auxiliaryAppearNumsCurMap == null) 
@@ -117,8 +117,8 @@ public class InteractivePool
 		if (terrainAppearNumsBaseMap == null) 
 		{
 			terrainAppearNumsBaseMap = new Dictionary<TerrainType, int> ();
-			foreach (var item in GameData.terrainConfigMap.Keys) {
-				terrainAppearNumsBaseMap.Add (item, GameData.terrainConfigMap [item].appearNums);
+			foreach (var item in GameData.terrainMap.Keys) {
+				terrainAppearNumsBaseMap.Add (item, GameData.terrainMap [item].appearNums);
 			}
 		}
 		if (terrainAppearNumsCurMap == null) 
@@ -167,13 +167,13 @@ public class InteractivePool
 	{
 		// The affix bonus raises only the blood chance, which also lowers the share left for the
 		// kinds checked after it.
-		if (CommonUtils.CheckRandomChanceInGround (GameData.interactiveConfig.bloodVialProb + BloodVialRateIncAffix.bloodVialRate)) {
+		if (CommonUtils.CheckRandomChanceInGround (GameData.interactiveAttr.bloodVialProb + BloodVialRateIncAffix.bloodVialRate)) {
 			return InteractiveElementType.eHpRestore;
-		} else if (CommonUtils.CheckRandomChanceInGround (GameData.interactiveConfig.trapProb)) {
+		} else if (CommonUtils.CheckRandomChanceInGround (GameData.interactiveAttr.trapProb)) {
 			return InteractiveElementType.eHpLose;
-		} else if (CommonUtils.CheckRandomChanceInGround (GameData.interactiveConfig.terrainProb)) {
+		} else if (CommonUtils.CheckRandomChanceInGround (GameData.interactiveAttr.terrainProb)) {
 			return InteractiveElementType.eTerrain;
-		} else if (CommonUtils.CheckRandomChanceInGround (GameData.interactiveConfig.auxiliaryProb)) {
+		} else if (CommonUtils.CheckRandomChanceInGround (GameData.interactiveAttr.auxiliaryProb)) {
 			return InteractiveElementType.eAuxiliary;
 		}
 		return InteractiveElementType.eUnknow;
@@ -309,20 +309,20 @@ public class InteractivePool
 		if (type == TrapType.eUnknow) 
 		{
 			//生成主陷阱.
-			if (CommonUtils.CheckRandomChanceInGround (GameData.levelConfig.mainTrapRate)) {
-				type = GameData.levelConfig.mainTrapType;
+			if (CommonUtils.CheckRandomChanceInGround (GameData.interactiveAttr.mainTrapRate)) {
+				type = GameData.interactiveAttr.mainTrapType;
 				if (trapAppearNumsCurMap [type] >= trapAppearNumsBaseMap [type]) {
 					return null;
 				}
 				trapAppearNumsCurMap [type]++;
 			} else {
-				List<TrapType> subTrapTypeList = GameData.levelConfig.subTrapTypeList;
+				List<TrapType> subTrapTypeList = GameData.interactiveAttr.subTrapTypeList;
 				if (subTrapTypeList != null && subTrapTypeList.Count > 0) {
 					int index = UnityEngine.Random.Range (0, subTrapTypeList.Count);
 					type = subTrapTypeList [index];
 					// Both limits are checked before either counter moves, so a refused draw
 					// leaves the counts unchanged.
-					if (curSubTrapCount >= GameData.levelConfig.subTrapAppearNums || trapAppearNumsCurMap [type] >= trapAppearNumsBaseMap [type]) {
+					if (curSubTrapCount >= GameData.interactiveAttr.subTrapAppearNums || trapAppearNumsCurMap [type] >= trapAppearNumsBaseMap [type]) {
 						return null;
 					}
 					curSubTrapCount++;
@@ -337,25 +337,25 @@ public class InteractivePool
 		{
 		case TrapType.eSpikeTrap: 
 			{
-				result = Resources.Load (GameData.GetAnimPrefabPath ("spike_trap_ani_1")) as GameObject;
+				result = Resources.Load (GameData.GetPropFxPath ("spike_trap_ani_1")) as GameObject;
 			} 
 			break;
 
 		case TrapType.eAcidTrap: 
 			{
-				result = Resources.Load (GameData.GetAnimPrefabPath("acid_trap_ani")) as GameObject;
+				result = Resources.Load (GameData.GetPropFxPath("acid_trap_ani")) as GameObject;
 			}
 			break;
 
 		case TrapType.eGhostTrap: 
 			{
-				result = Resources.Load(GameData.GetAnimPrefabPath("soul_trap_ani")) as GameObject;
+				result = Resources.Load(GameData.GetPropFxPath("soul_trap_ani")) as GameObject;
 			}
 			break;
 
 		case TrapType.eVenomTrap: 
 			{
-				result = Resources.Load(GameData.GetAnimPrefabPath("venom_trap_ani")) as GameObject;
+				result = Resources.Load(GameData.GetPropFxPath("venom_trap_ani")) as GameObject;
 			}
 			break;
 
@@ -376,7 +376,7 @@ public class InteractivePool
 		// The name joins x and y with no separator, so (1,12) and (11,2) both give "trap_112"; do
 		// not look objects up by name.
 		trapObj.name = "trap_" + matrixPos.x.ToString () + matrixPos.y.ToString ();
-		trapObj.transform.parent = GameData.FindLayer ("battleLayer1").transform;
+		trapObj.transform.parent = GameData.GetCurrentTarget ("battleLayer1").transform;
 		// Placed at the layer origin rather than the cell; positioning is left to TrapBase.Init,
 		// which runs after type and matrixPos are set.
 		trapObj.transform.localPosition = Vector3.zero;
@@ -421,7 +421,7 @@ public class InteractivePool
 		GameObject bloodObj = UnityEngine.Object.Instantiate(result1) as GameObject;
 
 		bloodObj.name = "blood_" + matrixPos.x.ToString() + matrixPos.y.ToString();
-		bloodObj.transform.parent = GameData.FindLayer ("battleLayer1").transform;
+		bloodObj.transform.parent = GameData.GetCurrentTarget ("battleLayer1").transform;
 		bloodObj.transform.localPosition = MaskGrid.MatrixToLocalPosition((int)matrixPos.x, (int)matrixPos.y, 0);
 		bloodObj.transform.localScale = Vector3.one;
 
@@ -439,18 +439,18 @@ public class InteractivePool
 	{
 		if (type == TerrainType.eUnknow) 
 		{
-			if (CommonUtils.CheckRandomChanceInGround (GameData.levelConfig.mainTerrainRate)) {
-				type = GameData.levelConfig.mainTerrainType;
+			if (CommonUtils.CheckRandomChanceInGround (GameData.interactiveAttr.mainTerrainRate)) {
+				type = GameData.interactiveAttr.mainTerrainType;
 				if (terrainAppearNumsCurMap [type] >= terrainAppearNumsBaseMap [type]) {
 					return null;
 				}
 				terrainAppearNumsCurMap [type]++;
 			} else {
-				List<TerrainType> subTerrainTypeList = GameData.levelConfig.subTerrainTypeList;
+				List<TerrainType> subTerrainTypeList = GameData.interactiveAttr.subTerrainTypeList;
 				if (subTerrainTypeList != null && subTerrainTypeList.Count > 0) {
 					int index = UnityEngine.Random.Range (0, subTerrainTypeList.Count);
 					type = subTerrainTypeList [index];
-					if (curSubTerrainCount >= GameData.levelConfig.subTerrainAppearNums || terrainAppearNumsCurMap [type] >= terrainAppearNumsBaseMap [type]) {
+					if (curSubTerrainCount >= GameData.interactiveAttr.subTerrainAppearNums || terrainAppearNumsCurMap [type] >= terrainAppearNumsBaseMap [type]) {
 						return null;
 					}
 					curSubTerrainCount++;
@@ -471,7 +471,7 @@ public class InteractivePool
 		string prefabPath = string.Empty;
 		if (type == TerrainType.eChasm) 
 		{
-			prefabPath = GameData.GetAnimPrefabPath("floor_broken");
+			prefabPath = GameData.GetPropFxPath("floor_broken");
 		} 
 		else if (type == TerrainType.eColumn) 
 		{
@@ -485,7 +485,7 @@ public class InteractivePool
 		GameObject terrainObj = UnityEngine.Object.Instantiate(result1) as GameObject;
 		
 		terrainObj.name = "terrain_" + matrixPos.x.ToString() + matrixPos.y.ToString(); 
-		terrainObj.transform.parent = GameData.FindLayer ("battleLayer1").transform;
+		terrainObj.transform.parent = GameData.GetCurrentTarget ("battleLayer1").transform;
 		terrainObj.transform.localPosition = MaskGrid.MatrixToLocalPosition((int)matrixPos.x, (int)matrixPos.y, 0);
 		terrainObj.transform.localScale = Vector3.one;
 		
@@ -512,8 +512,8 @@ public class InteractivePool
 		// temple or not, is never limited.
 		if (type == AuxiliaryType.eUnknow) 
 		{
-			if (CommonUtils.CheckRandomChanceInGround (GameData.levelConfig.mainAuxiliaryRate)) {
-				type = GameData.levelConfig.mainAuxiliaryType;
+			if (CommonUtils.CheckRandomChanceInGround (GameData.interactiveAttr.mainAuxiliaryRate)) {
+				type = GameData.interactiveAttr.mainAuxiliaryType;
 				if (isTempleGenerated && IsTemple (type)) {
 					return null;
 				}
@@ -522,7 +522,7 @@ public class InteractivePool
 				}
 				auxiliaryAppearNumsCurMap [type]++;
 			} else {
-				List<AuxiliaryType> subAuxiliaryTypeList = GameData.levelConfig.subAuxiliaryTypeList;
+				List<AuxiliaryType> subAuxiliaryTypeList = GameData.interactiveAttr.subAuxiliaryTypeList;
 				if (subAuxiliaryTypeList != null && subAuxiliaryTypeList.Count > 0) {
 					type = AuxiliaryType.eUnknow;
 					// The totem gets a 40% preference only while it is in the sub list and still
@@ -540,7 +540,7 @@ public class InteractivePool
 					{
 						return null;
 					}
-					if (curSubAuxiliaryCount >= GameData.levelConfig.subAuxiliaryAppearNums || auxiliaryAppearNumsCurMap [type] >= auxiliaryAppearNumsBaseMap [type]) {
+					if (curSubAuxiliaryCount >= GameData.interactiveAttr.subAuxiliaryAppearNums || auxiliaryAppearNumsCurMap [type] >= auxiliaryAppearNumsBaseMap [type]) {
 						return null;
 					}
 					curSubAuxiliaryCount++;
@@ -617,49 +617,49 @@ public class InteractivePool
 		case AuxiliaryType.eLifeTemple : 
 			{
 				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_life_temple"), typeof(GameObject)) as GameObject;
-				DMSystem.debugText += "Temple =>" + type.ToString() + "\n";
+				DMSystem.msg += "Temple =>" + type.ToString() + "\n";
 			}
 			break;
 
 		case AuxiliaryType.eLukyTemple : 
 			{
 				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_lucky_temple"), typeof(GameObject)) as GameObject;
-				DMSystem.debugText += "Temple =>" + type.ToString() + "\n";
+				DMSystem.msg += "Temple =>" + type.ToString() + "\n";
 			}
 			break;
 
 		case AuxiliaryType.eManaTemple : 
 			{
 				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_mana_temple"), typeof(GameObject)) as GameObject;
-				DMSystem.debugText += "Temple =>" + type.ToString() + "\n";
+				DMSystem.msg += "Temple =>" + type.ToString() + "\n";
 			}
 			break;
 
 		case AuxiliaryType.eResistTemple : 
 			{
 				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_resist_temple"), typeof(GameObject)) as GameObject;
-				DMSystem.debugText += "Temple =>" + type.ToString() + "\n";
+				DMSystem.msg += "Temple =>" + type.ToString() + "\n";
 			}
 			break;
 
 		case AuxiliaryType.eWealthTemple : 
 			{
 				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_wealth_temple"), typeof(GameObject)) as GameObject;
-				DMSystem.debugText += "Temple =>" + type.ToString() + "\n";
+				DMSystem.msg += "Temple =>" + type.ToString() + "\n";
 			}
 			break;
 
 		case AuxiliaryType.eLifeIdol : 
 			{
 				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_lifedo"), typeof(GameObject)) as GameObject;
-				DMSystem.debugText += "Temple =>" + type.ToString() + "\n";
+				DMSystem.msg += "Temple =>" + type.ToString() + "\n";
 			}
 			break;
 
 		case AuxiliaryType.eMagicIdol : 
 			{
 				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_magicdo"), typeof(GameObject)) as GameObject;
-				DMSystem.debugText += "Temple =>" + type.ToString() + "\n";
+				DMSystem.msg += "Temple =>" + type.ToString() + "\n";
 			}
 			break;
 
@@ -668,7 +668,7 @@ public class InteractivePool
 				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_totem"), typeof(GameObject)) as GameObject;
 				// The totem always lands at the fixed totem position, whatever cell was asked for.
 				matrixPos = GameData.totemMatrixPos;
-				DMSystem.debugText += "Temple =>" + type.ToString() + "\n";
+				DMSystem.msg += "Temple =>" + type.ToString() + "\n";
 			}
 			break;
 		}
@@ -679,7 +679,7 @@ public class InteractivePool
 			auxiliaryObj = UnityEngine.Object.Instantiate (result1) as GameObject;
 
 			auxiliaryObj.name = "auxiliary_" + matrixPos.x.ToString () + matrixPos.y.ToString ();
-			auxiliaryObj.transform.parent = GameData.FindLayer ("battleLayer1").transform;
+			auxiliaryObj.transform.parent = GameData.GetCurrentTarget ("battleLayer1").transform;
 			auxiliaryObj.transform.localScale = Vector3.one;
 			auxiliaryObj.SetActive(isDisplay);
 

@@ -13,7 +13,7 @@ public class InvisibleSkill : PropSkillBase {
         // target is used without a null check; isTargetSelf is expected to supply the owner.
         target.hl(ActorBuffState.eInvisible);
         SkillFxManager.ShowSmokePuff();
-        foreach (Monster win in GameData.rh)
+        foreach (Monster win in GameData.visiableMonsterList)
         {
             if(win!=null && win.state != ActorState.eDied)
             {
@@ -29,7 +29,7 @@ public class InvisibleSkill : PropSkillBase {
     public static void UnInit(Actor target)
     {
         target.hn(ActorBuffState.eInvisible);
-        foreach (Monster win in GameData.rh)
+        foreach (Monster win in GameData.visiableMonsterList)
         {
             if (win != null && win.state != ActorState.eDied && win.rangeMode == AttackRange.eClose )
             {

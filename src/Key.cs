@@ -12,7 +12,7 @@ public class Key : GridBase
 		gameObject.SetActive(false);
 		// In downthrow mode or a disappearing special scene, a taken key must also leave the
 		// disappeared list, or the scene would still track its cell.
-		if (GameData.qo == GameMode.eDownthrow || (SpecialSceneManager.curSpecialScene != null && SpecialSceneManager.curSpecialScene.type == SpecialSceneType.eDisappearing))
+		if (GameData.mode == GameMode.eDownthrow || (SpecialSceneManager.curSpecialScene != null && SpecialSceneManager.curSpecialScene.type == SpecialSceneType.eDisappearing))
 		{
 			DisappearinglScene.RemoveFromDisappearedList(MatrixPos);
 		}

@@ -14,7 +14,7 @@ public class KillerByRandomSkill : PropSkillBase {
     protected List<Monster> GetHurtedMonsters()
     {
         List<Monster> hurtedMonsters = new List<Monster>();
-        List<Monster> monsters = GameData.bhw();
+        List<Monster> monsters = GameData.GetCanUseListenMonster();
         foreach (Monster monster in monsters)
         {
             if (monster.state != ActorState.eDied && monster.bbo < 1.0f)

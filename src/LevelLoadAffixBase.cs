@@ -15,11 +15,11 @@ public class LevelLoadAffixBase : AffixSkillBase
     {
         base.SetOwner(actor);
         // Registered in a GameData list, not on the owner. The owner is only stored.
-        GameData.LoadEquipAttrList.Add(this);
+        GameData.levelAutoWorkList.Add(this);
     }
 
     protected override void UnInit()
     {
-        GameData.LoadEquipAttrList.Remove(this);
+        GameData.levelAutoWorkList.Remove(this);
     }
 }

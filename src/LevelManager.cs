@@ -16,7 +16,7 @@ public class LevelManager
 			if (hero) 
 			{
 				// In normal mode the hero stops at level 12; other modes have no cap here.
-				if (GameData.gameMode == GameMode.eNormal && hero.level >= 12) 
+				if (GameData.mode == GameMode.eNormal && hero.level >= 12) 
 				{
 					return false;
 				}
@@ -69,10 +69,66 @@ public class LevelManager
 			hero.attrPoints += point * UpAttrPoint;
 
 			hero.geniusPoints += point;
-			hero.baseAttr.hp += point * hero.GetHpGrowth (); //IMPORTANT!!!!!!
+			hero.baseAttr.hp += point * hero.GetStamina2Hp (); //IMPORTANT!!!!!!
 			hero.UpdateAttributes(true, false, false);
 		}
 	}
 
+	#endregion
+
+	#region Level scene
+	private static LevelManager instance;
+
+	//战场回合数UI
+	public BattleNum battleNum = new BattleNum();
+
+	public static LevelManager GetInstance()
+	{
+		if (instance == null)
+		{
+			instance = new LevelManager();
+		}
+		return instance;
+	}
+
+	/// <summary>
+	/// Forgets the floor's layout (monsters, masks, free and opened cells), so the next load builds it anew.
+	/// </summary>
+	public void InitLevelScene()
+	{
+		GameData.CleanBuffers();
+		GameData.maskGridList.Clear();
+		GameData.usableGridList.Clear();
+		GameData.openedGridList.Clear();
+	}
+
+	/// <summary>
+	/// The boss stops watching the hero: its stop position and the boss-floor flag are cleared.
+	/// </summary>
+	public void CallBossAttentionOver()
+	{
+		GameData.bossPosition = null;
+		GameData.sx = false;
+	}
+
+	public void ShowRandomAffixSkill()
+	{
+		SkillUI.RefreshSkills();
+	}
+
+	/// <summary>
+	/// The rounds fought on the current floor, counted for the hero it was started with.
+	/// </summary>
+	public class BattleNum
+	{
+		public Hero owner;
+		public int rounds;
+
+		public void Init(Hero hero)
+		{
+			owner = hero;
+			rounds = 0;
+		}
+	}
 	#endregion
 }

@@ -84,6 +84,6 @@ public class LifeAuraAffix : EventAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.hpRate = val;
-        monster.AddAttrBase(attr, true);
+        monster.SetTempAttribute(attr, true);
     }
 }

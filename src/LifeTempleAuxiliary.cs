@@ -40,7 +40,7 @@ public class LifeTempleAuxiliary : TempleAuxiliaryBase
         HpAffix warriorRootSkill;
         warriorRootSkill = new HpAffix(true);
         // The affix is dropped when the level changes, so the buff lasts only one floor.
-        warriorRootSkill.isDeleteInLevel = true;
+        warriorRootSkill.isClearByLevel = true;
         warriorRootSkill.SetAffixAttr(baseAttri);
         warriorRootSkill.SetOwner(Hero.getInstance());
         warriorRootSkill.SetTarget(Hero.getInstance());       

@@ -69,7 +69,7 @@ public class Loading : MonoBehaviour
 			PropUI.Uninit ();
 			PassiveSkillUI.Uninit ();
 			BuffManagerBase.GetInstance ().Clear ();
-			GameData.ResetLevelData ();
+			GameData.CleanBuffers ();
 			GameObject.Destroy (GameData.persistentRoot);
 
 			GameData.isSceneReset = true;

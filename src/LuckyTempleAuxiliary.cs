@@ -38,7 +38,7 @@ public class LuckyTempleAuxiliary : TempleAuxiliaryBase
         baseAttri.minVal = baseAttri.maxVal = val;
         MFAffix warriorRootSkill = new MFAffix(true);
         // Dropped on level change, so the bonus holds for the current floor only.
-        warriorRootSkill.isDeleteInLevel = true;
+        warriorRootSkill.isClearByLevel = true;
         warriorRootSkill.SetAffixAttr(baseAttri);
         warriorRootSkill.SetOwner(Hero.getInstance());
         warriorRootSkill.SetTarget(Hero.getInstance());

@@ -44,6 +44,6 @@ public class LuckyTotemAffix : EventAffixBase
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.mf = isOn ? 20 : -20;
         attr.extAttr.coinRate = isOn ? 0.2f : -0.2f;
-        owner.AddAttrBase(attr, true);
+        owner.SetTempAttribute(attr, true);
     }
 }

@@ -3,7 +3,7 @@ public class MFAffix : AttributeAffixBase
 {
     public MFAffix(bool autoRefresh = false)
     {
-        this.autoRefresh = autoRefresh;
+        this.isClear = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -13,7 +13,7 @@ public class MFAffix : AttributeAffixBase
             BaseAttribute at = new BaseAttribute();
             // Magic find is truncated to int.
             at.extAttr.mf = (int)val;
-            this.target.ChangeAttr(at, this.autoRefresh);
+            this.target.ChangeAttr(at, this.isClear);
 
             if (this.showBuff)
             {

@@ -123,7 +123,7 @@ public class MagicBltUI : ObjectBase
 		}
 		else 
 		{
-			Monster monster = GameData.uw(null);
+			Monster monster = GameData.GetMpDependMonster(null);
 			if (monster)
 			{
 				SkillFxManager.FlySoulFx(new Vector3(GameMacro.wy, GameMacro.wz, 0), monster.transform.localPosition, 0, false);
@@ -275,9 +275,9 @@ public class MagicBltUI : ObjectBase
 	/// </summary>
 	static void CheckPropCanUse()
 	{
-		for (int i = 0; i < PropUIManager.zt.Count; i++)
+		for (int i = 0; i < PropUIManager.mPropsBtn.Count; i++)
 		{
-			GameObject obj = PropUIManager.zt[i];
+			GameObject obj = PropUIManager.mPropsBtn[i];
 			if (obj != null)
 			{
 				PropUI o = obj.GetComponent<PropUI>();

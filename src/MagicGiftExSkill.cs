@@ -14,7 +14,7 @@ public class MagicGiftExSkill : PropSkillBase {
         {
             return false;
         }
-        if (GameData.bhw().Count <= 0)
+        if (GameData.GetCanUseListenMonster().Count <= 0)
         {
             tips = Localization.Get("ppc_no_monster");
             return false;
@@ -29,7 +29,7 @@ public class MagicGiftExSkill : PropSkillBase {
         // done twice.
         if (CommonUtils.acr(0.2f))
         {
-            List<Monster> monsterList = GameData.bhw();
+            List<Monster> monsterList = GameData.GetCanUseListenMonster();
             for (int i = 0;i < monsterList.Count;i++)
             {
                 Monster car = monsterList[i];

@@ -14,7 +14,7 @@ public class MagicGiftSkill : PropSkillBase {
         {
             return false;
         }
-        if (GameData.bhw().Count <= 0)
+        if (GameData.GetCanUseListenMonster().Count <= 0)
         {
             tips = Localization.Get("ppc_no_monster");
             return false;
@@ -25,7 +25,7 @@ public class MagicGiftSkill : PropSkillBase {
     public override bool DoWork()
     {
         base.DoWork();
-        List<Monster> monsterList = GameData.bhw();
+        List<Monster> monsterList = GameData.GetCanUseListenMonster();
         for (int i = 0;i < monsterList.Count;i++)
         {
             Monster car = monsterList[i];

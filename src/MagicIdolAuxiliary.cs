@@ -32,7 +32,7 @@ public class MagicIdolAuxiliary : AuxiliaryBase
                 sprite.spriteName = "auxiliary_magicdo_on";
                 MagicBltUI.DecreaseVal(soulCost);
                 //恢复魔法cd
-                Hero.getInstance().RestoreMagicCd(2);
+                Hero.getInstance().IncreaseMagicVal(2);
                 StatisticsAuxiliary();
             }
             else

@@ -42,6 +42,6 @@ public class MagicTotemAffix : EventAffixBase
         isUsed = isOn;
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.mgRate = isOn ? 0.2f : -0.2f;
-        owner.AddAttrBase(attr, true);
+        owner.SetTempAttribute(attr, true);
     }
 }

@@ -61,12 +61,12 @@ public class MainScene : ObjectBase
 			return;
 		}
 		
-		if (GameData.rc.Count <= 0)
+		if (GameData.L10nMap.Count <= 0)
         {
             DataFactory.nl();
 		}
 		
-		GameData.tx = UserPropertyAttribute.GetUserProperty(GameData.subScene);
+		GameData.userProperty = UserPropertyAttribute.GetUserProperty(GameData.subScene);
 		
 		HeroDatabase.oy();
         EquipDatabase.ot();
@@ -75,9 +75,9 @@ public class MainScene : ObjectBase
 		// 加载控制其他项信息
 		// 战绩
 		
-		if (GameData.ta == null || GameData.ta.Count == 0)
+		if (GameData.userStarList == null || GameData.userStarList.Count == 0)
 		{
-		  	GameData.ta = UserStarsAttribute.GetByUserId(GameData.subScene); 
+		  	GameData.userStarList = UserStarsAttribute.GetByUserId(GameData.subScene); 
 		}
 		
         if (GameData.tb == null || GameData.tb.Count == 0)
@@ -93,9 +93,9 @@ public class MainScene : ObjectBase
 		
 		// The god map and carry-over map are reloaded on every first-time init, unlike the lists
 		// above.
-		GameData.td = GodAttribute.GetGodMap();
+		GameData.godMap = GodAttribute.GetGodMap();
 
-		GameData.tj = UserCarryOverAttribute.GetUserCarryOverMap();
+		GameData.userCarryOverMap = UserCarryOverAttribute.GetUserCarryOverMap();
 		
 		CarryOverFactory.InitCarryOver();
 		

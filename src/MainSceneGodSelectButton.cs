@@ -18,7 +18,7 @@ public class MainSceneGodSelectButton : MonoBehaviour {
 					iconSprite.spriteName = value.spriteName;
 
                 // GameData.bcq picks the Chinese text. Otherwise the English text is shown.
-                if (GameData.bcq)
+                if (GameData.isChinese)
                     detailLabel.text = value.name + "\n" + value.detail;
                 else
                     detailLabel.text = value.nameEn + "\n" + value.detailEn;

@@ -86,11 +86,11 @@ public class MainScenePropPanel : MonoBehaviour {
 	}
 	
     void Start() {
-		System.Collections.Generic.List<PropType> originPropTypesList = GameData.bht();
+		System.Collections.Generic.List<PropType> originPropTypesList = GameData.GetOriginPropTypes();
         List<PropAttribute> temp = new List<PropAttribute>();
 
         // Skips props already in the starting loadout, so they only appear in the selected slots.
-        foreach (PropAttribute i in GameData.sh.Values)
+        foreach (PropAttribute i in GameData.propPool.Values)
         {
             bool shouldSkipSpriteList = false;
 
@@ -132,7 +132,7 @@ public class MainScenePropPanel : MonoBehaviour {
             if (i < originPropTypesList.Count)
             {
                 // Fills slots in order from the starting types. Extra slots are cleared.
-                selectPropList[i].Attr = GameData.sh[originPropTypesList[i]];
+                selectPropList[i].Attr = GameData.propPool[originPropTypesList[i]];
             }
 			else
 			{

@@ -83,13 +83,13 @@ public class MainSceneSelectHeroPanel : MonoBehaviour
                         // Hit, dodge and resist add a bonus derived from dex or intelligence to
                         // the base rate; "{0:0%}" multiplies by 100 and rounds, so 0.153 shows as
                         // "15%".
-                        hitLabel.text = string.Format("{0:0%}", heroAttr.baseAttr.extAttr.hitRate + Hero.HitRateBeyond(heroAttr.baseAttr.dex));
+                        hitLabel.text = string.Format("{0:0%}", heroAttr.baseAttr.extAttr.hitRate + Hero.CalHeroHitRate(heroAttr.baseAttr.dex));
                         criticalLabel.text = string.Format("{0:0%}", heroAttr.baseAttr.extAttr.criticalAtkRate);
                         luckLabel.text = heroAttr.baseAttr.extAttr.mf.ToString();
                         armorLabel.text = heroAttr.baseAttr.maxDEF.ToString();
-                        dodgeLabel.text = string.Format("{0:0%}", heroAttr.baseAttr.extAttr.dodgeRate + Hero.DodgeRateBeyond(heroAttr.baseAttr.dex));
+                        dodgeLabel.text = string.Format("{0:0%}", heroAttr.baseAttr.extAttr.dodgeRate + Hero.CalHeroDodgeRate(heroAttr.baseAttr.dex));
                         blockLabel.text = string.Format("{0:0%}", heroAttr.baseAttr.extAttr.blkRate);
-                        resLabel.text = string.Format("{0:0%}", heroAttr.baseAttr.extAttr.resistRate + Hero.ResistRateBeyond(heroAttr.baseAttr.intelligence));
+                        resLabel.text = string.Format("{0:0%}", heroAttr.baseAttr.extAttr.resistRate + Hero.CalHeroResistRate(heroAttr.baseAttr.intelligence));
                         var heroPassive = HeroPassiveSkillAttribute.GetByHeroId(heroAttr.id);
                         if (heroPassive != null)
                         {
@@ -141,7 +141,7 @@ public class MainSceneSelectHeroPanel : MonoBehaviour
         // Ranger, so each button takes the next eligible hero.
         if (displayCount == 0)
         {
-            var heroAttrs = GameData.allHeros;
+            var heroAttrs = GameData.heroAttrCloneList;
             int curHeroId = HeroDatabase.GetCurrentCareerId(GameData.subScene);
             int j = 0;
             for (int i = 0; i < heroBase.Length; ++i)

@@ -39,7 +39,7 @@ public class ManaTempleAuxiliary : TempleAuxiliaryBase
         baseAttri.minVal = baseAttri.maxVal = val;
         MpAffix warriorRootSkill = new MpAffix(true);
         // Dropped on level change, so the bonus holds for the current floor only.
-        warriorRootSkill.isDeleteInLevel = true;
+        warriorRootSkill.isClearByLevel = true;
         warriorRootSkill.SetAffixAttr(baseAttri);
         warriorRootSkill.SetOwner(Hero.getInstance());
         warriorRootSkill.SetTarget(Hero.getInstance());

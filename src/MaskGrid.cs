@@ -25,8 +25,8 @@ public class MaskGrid : GridBase
 	public static Vector2 PositionToMatrixIndex(Vector3 position)
 	{
 		// The grid origin depends on the scene: main scene uses we/wf, any other scene wg/wh.
-		int originX = (GameData.sr == SceneType.eMain) ? GameMacro.we : GameMacro.wg;
-		int originY = (GameData.sr == SceneType.eMain) ? GameMacro.wf : GameMacro.wh;
+		int originX = (GameData.curSceneType == SceneType.eMain) ? GameMacro.we : GameMacro.wg;
+		int originY = (GameData.curSceneType == SceneType.eMain) ? GameMacro.wf : GameMacro.wh;
 		int cellWidth = GameMacro.wc;
 		float cellHeight = GameMacro.wd;
 		// Rows count downward from the origin's y, so a position one cell height below the origin
@@ -64,7 +64,7 @@ public class MaskGrid : GridBase
 				isMultiGrid = false;
 			}
 		}
-		GameData.sm.Add(MatrixPos);
+		GameData.openedGridList.Add(MatrixPos);
 		DebugInfo.SetLuckyInfo("Lucky Event: None");
 		gridState = GridState.eFree;
 		base.StartCoroutine(RealOpenGrid(0f, needSoundFx));
@@ -91,7 +91,7 @@ public class MaskGrid : GridBase
 		}
 		if (isNotGotoSamePos)
 		{
-			GameData.rj.Add(matrixPos);
+			GameData.usableGridList.Add(matrixPos);
 		}
 	}
 
@@ -124,7 +124,7 @@ public class MaskGrid : GridBase
 				waitTime = 0.21f;
 				needSoundFx = false;
 			}
-			GameData.sm.Add(MatrixPos);
+			GameData.openedGridList.Add(MatrixPos);
 			RefreshGridStateSprite(GridState.eFree);
 			base.StartCoroutine(RealOpenGrid(waitTime, needSoundFx));
 			return;
@@ -157,8 +157,8 @@ public class MaskGrid : GridBase
 		if (!isMultiGrid)
 		{
 			// Affix handlers are told which mask opened only for a single, player-driven open.
-			GridRoundAffixBase.ly = this;
-			GridTurnOverAffixBase.lz = this;
+			GridRoundAffixBase.sMaskGridTarget = this;
+			GridTurnOverAffixBase.sMaskGridTarget = this;
 		}
 		// With waitTime 0 this still yields, so the mask disappears one frame later, not
 		// immediately.
@@ -193,11 +193,11 @@ public class MaskGrid : GridBase
 			Vector2[] nearby = GridWork.yh((int)matrixPos.x, (int)matrixPos.y, false, false, false);
 			if (isNotGotoSamePos)
 			{
-				GameData.rj.Add(matrixPos);
+				GameData.usableGridList.Add(matrixPos);
 			}
 			MaskControl.instance.OpenGrid((int)matrixPos.x, (int)matrixPos.y, nearby);
 		}
-		GameData.ri = GridWork.biu();
+		GameData.unblockGridList = GridWork.biu();
 		// A multi-grid open resets its flag and skips the monster turn; only a single open
 		// advances monsters and closing behaviour.
 		if (isMultiGrid)
@@ -210,13 +210,13 @@ public class MaskGrid : GridBase
 			// With a 0.01 chance, GameData.um extra monster activations are added to this turn.
 			if (CommonUtils.acr(0.01f))
 			{
-				curActiveCount += GameData.um;
+				curActiveCount += GameData.extraCounts;
 			}
 			MonsterBase.lc(null, base.transform, curActiveCount);
 			MonsterBase.lc(null, false);
 			CalculateCloseBehavior();
 		}
-		GameData.vi();
+		GameData.ApplyAction();
 		GridWork.yi();
 		GridWork.yk();
 		yield break;
@@ -227,11 +227,11 @@ public class MaskGrid : GridBase
 		// Every actor runs hr before any runs hs, so the second pass sees all first-pass results.
 		if (!isMultiGrid)
 		{
-			foreach (Actor actor in GameData.uc)
+			foreach (Actor actor in GameData.autoList)
 			{
 				actor.hr();
 			}
-			foreach (Actor actor2 in GameData.uc)
+			foreach (Actor actor2 in GameData.autoList)
 			{
 				actor2.hs();
 			}
@@ -367,9 +367,9 @@ public class MaskGrid : GridBase
 			{
 				Monster monster = bindObject.GetComponent<Monster>();
 				// The monster is added to GameData.rh once, even if opened again.
-				if (monster != null && GameData.rh.IndexOf(monster) == -1)
+				if (monster != null && GameData.visiableMonsterList.IndexOf(monster) == -1)
 				{
-					GameData.rh.Add(monster);
+					GameData.visiableMonsterList.Add(monster);
 				}
 			}
 			else if (bindType == MaskGridBindType.eTombStone)
@@ -386,9 +386,9 @@ public class MaskGrid : GridBase
 					{
 						// The condition is set only while the awaken check runs, then cleared so
 						// it cannot fire other events.
-						GameData.uu(QuestEventCondType.eFindWitchBody_GT_3, true);
+						GameData.mapEventConditionSet(QuestEventCondType.eFindWitchBody_GT_3, true);
 						EventManager.CheckEventTriggerByType(QuestEventType.eAwaken);
-						GameData.uu(QuestEventCondType.eFindWitchBody_GT_3, false);
+						GameData.mapEventConditionSet(QuestEventCondType.eFindWitchBody_GT_3, false);
 					}
 				}
 			}
@@ -401,7 +401,7 @@ public class MaskGrid : GridBase
 	protected void DisappearCurObject()
 	{
 		bindObject.SetActive(false);
-		ElementsFactory.ne(bindType, base.transform.localPosition, SceneType.eSubCommon);
+		ElementsFactory.CreateGatesFactory(bindType, base.transform.localPosition, SceneType.eSubCommon);
 	}
 
 	public static MaskGrid GetMaskGridByXMatrix(int row, int col)

@@ -3,7 +3,7 @@ public class MgAffix : AttributeAffixBase
 {
     public MgAffix(bool autoRefresh = false)
     {
-        this.autoRefresh = autoRefresh;
+        this.isClear = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -13,7 +13,7 @@ public class MgAffix : AttributeAffixBase
             BaseAttribute at = new BaseAttribute();
             // Stored as a rate, kept as a float.
             at.extAttr.mgRate = val;
-            this.target.ChangeAttr(at, this.autoRefresh);
+            this.target.ChangeAttr(at, this.isClear);
             UnityEngine.Debug.Log("MgAffix trigger!");
         }
     }

@@ -84,6 +84,6 @@ public class MgAuraAffix : EventAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.mgRate = val;
-        monster.AddAttrBase(attr, true);
+        monster.SetTempAttribute(attr, true);
     }
 }

@@ -72,6 +72,6 @@ public class MgAuraOfBossAffix : EventAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.mgRate = val;
-        actor.AddAttrBase(attr, true);
+        actor.SetTempAttribute(attr, true);
     }
 }

@@ -68,6 +68,6 @@ public class MgAuraOfNormalAffix : EventAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.mgRate = val;
-        actor.AddAttrBase(attr, true);
+        actor.SetTempAttribute(attr, true);
     }
 }

@@ -69,6 +69,6 @@ public class MgSunderAffix : EventAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.mgRate = val;
-        Hero.getInstance().AddAttrBase(attr, true);
+        Hero.getInstance().SetTempAttribute(attr, true);
     }
 }

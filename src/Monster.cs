@@ -12,7 +12,7 @@ public class Monster : MonsterBase
     protected override void __n8d7f7d4d96368539325e532f()
     {
         //如果是降落者模式 或者 是遇难场景 死亡后将从消失名单中移除
-        if (GameData.qo == GameMode.eDownthrow || (SpecialSceneManager.curSpecialScene != null && SpecialSceneManager.curSpecialScene.type == SpecialSceneType.eDisappearing))
+        if (GameData.mode == GameMode.eDownthrow || (SpecialSceneManager.curSpecialScene != null && SpecialSceneManager.curSpecialScene.type == SpecialSceneType.eDisappearing))
         {
             DisappearinglScene.RemoveFromDisappearedList(MatrixPos);
         }
@@ -55,8 +55,8 @@ public class Monster : MonsterBase
         if (monsterLvlType == MonsterLevelType.eBoss && !isBossSubMonster)
         {
              Singleton2Mono<AudioManager>.GetInstance().PlayArenaWin();
-             DiabloScene.aac(GameData.bhq() - 1);
-             GameData.sy = true;
+             DiabloScene.InitMusic(GameData.curLvlPoint - 1);
+             GameData.isExist3star = true;
         }
 
         // A monster that dies under the cursor would otherwise leave the attack cursor showing.
@@ -70,15 +70,15 @@ public class Monster : MonsterBase
         {
             // The kill condition is set to true only around the trigger check and reset to false
             // right after, so it counts for this check alone and does not leak into later checks.
-            GameData.uu(QuestEventCondType.eKillOgre, true);
+            GameData.mapEventConditionSet(QuestEventCondType.eKillOgre, true);
             EventManager.CheckEventTriggerByType(QuestEventType.eOgreChieftain);
-            GameData.uu(QuestEventCondType.eKillOgre, false);
+            GameData.mapEventConditionSet(QuestEventCondType.eKillOgre, false);
         }
 
-        GameData.uu(QuestEventCondType.eKillMonster, true);
+        GameData.mapEventConditionSet(QuestEventCondType.eKillMonster, true);
         EventManager.CheckEventTriggerByType(QuestEventType.eInBloodBath);
         EventManager.CheckEventTriggerByType(QuestEventType.eEscapeFromCage);
-        GameData.uu(QuestEventCondType.eKillMonster, false);
+        GameData.mapEventConditionSet(QuestEventCondType.eKillMonster, false);
 
         //判断成就
         var totalKill = DataStatistics.data.killNormalMonsterCounts + DataStatistics.data.killEliteMonsterCounts + DataStatistics.data.killBossMonsterCounts
@@ -121,8 +121,8 @@ public class Monster : MonsterBase
             // Kill mode skips the whole exchange. The monster dies outright and no counterattack
             // runs.
             SetState(ActorState.eDied, false);
-            GameData.vi();
-            GameData.vg();
+            GameData.ApplyAction();
+            GameData.ResetEventsWorkState();
             return;
         }
 
@@ -218,7 +218,7 @@ public class Monster : MonsterBase
             if (!gm)
             {
                 MonsterBase.lc(this, true);
-                GameData.vi();
+                GameData.ApplyAction();
             }
         }
     }
@@ -230,6 +230,19 @@ public class Monster : MonsterBase
         isShowInfo = false;
     }
 
+    //怪物信息面板是否正显示该怪物
+    public bool isVisiable()
+    {
+        CommonTooltipMonster tip = CommonTooltip.Instance.monsterTip;
+        return tip.mMonsterAttr == this && tip.gameObject.activeSelf;
+    }
+
+    //显示或隐藏怪物信息
+    public void ShowOrHideMonsterInfo()
+    {
+        CommonTooltip.Instance.ShowMonsterTip(!isVisiable(), this, false);
+    }
+
     public virtual void CounterAttack(Actor a)
     {
         // An inactive monster ends both round flags at once and hands lc a null actor, so the turn
@@ -239,7 +252,7 @@ public class Monster : MonsterBase
             isAtkRoundEnd = true;
             isRoundEnd    = true;
             MonsterBase.lc(null, false);
-            GameData.vi();
+            GameData.ApplyAction();
             return;
         }
 
@@ -276,7 +289,7 @@ public class Monster : MonsterBase
         MonsterBase.lc(this, false);
         
         BeAttack(a, true);
-        GameData.vi();
+        GameData.ApplyAction();
         yield return 0;
     }
 
@@ -323,7 +336,7 @@ public class Monster : MonsterBase
             BeAttack(a, true);
         }
 
-        GameData.vi();
+        GameData.ApplyAction();
         yield return 0;
     }
 
@@ -357,10 +370,47 @@ public class Monster : MonsterBase
         base.Start();
 
         // A ranged monster joins MonsterBase.ko unless its type is listed in GameData.rv.
-        if (rangeMode == AttackRange.eRemote && GameData.rv.IndexOf(monsterType) == -1)
+        if (rangeMode == AttackRange.eRemote && GameData.arenaTypeList.IndexOf(monsterType) == -1)
         {
             MonsterBase.ko.Add(this);
         }
+    }
+
+    //传送前去掉留在原处的标记
+    public void HideRange()
+    {
+        ld(false);
+        le(false);
+    }
+
+    /// <summary>
+    /// Each point of speed halves the time of the monster's tweens; a negative one (fog) doubles it.
+    /// </summary>
+    public void addSpeedVal(int val)
+    {
+        float rate = Mathf.Pow(2f, -val);
+        foreach (List<UITweener> list in new List<UITweener>[] { attackTweenList, beAttackTweenList, dodgeTweenList })
+        {
+            foreach (UITweener tweener in list)
+            {
+                tweener.duration *= rate;
+            }
+        }
+    }
+
+    //按比例去掉魔法抗性（1为全部）
+    public void ChangeMagicReduce(float rate)
+    {
+        BaseAttribute attr = new BaseAttribute();
+        attr.extAttr.resistRate = -fu.extAttr.resistRate * rate;
+        SetTempAttribute(attr, true);
+    }
+
+    //重新掷魔法怪的奖励（死亡时回蓝），同Start
+    public void RefreshPrize()
+    {
+        lc();
+        bgComponent.spriteName = lc(monsterLvlType, bco);
     }
     #endregion
 

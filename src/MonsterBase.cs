@@ -150,6 +150,17 @@ public class MonsterBase : Actor
 	}
 
 	/// <summary>
+	/// Redraws the level, range and number widgets, after a promotion.
+	/// </summary>
+	public void RefreshAppearance() {
+		this.avatarComponent.spriteName = this.bcn;
+		this.bgComponent.spriteName = lc(this.monsterLvlType, this.bco);
+		this.attackTypeComponent.spriteName = this.GetAttackTypeSpriteName();
+		this.hpComponent.text = this.ft.hp.ToString();
+		this.dmgComponent.text = this.bei().ToString();
+	}
+
+	/// <summary>
 	/// Setup order: labels and sprites first, then skills and affixes, then the attribute refresh,
 	/// which needs those affixes in place before damage is clamped to 999 and shown.
 	/// </summary>
@@ -167,7 +178,7 @@ public class MonsterBase : Actor
 		this.bgComponent.spriteName		= lc(this.monsterLvlType, this.bco);
 		this.attackTypeComponent.spriteName = this.GetAttackTypeSpriteName();
 
-		if (this.monsterLvlType == MonsterLevelType.eNormal && Hero.getInstance().state != ActorState.eDied && GameData.sr != SceneType.eTutorial && !MonsterDatabase.bgx(this.id))
+		if (this.monsterLvlType == MonsterLevelType.eNormal && Hero.getInstance().state != ActorState.eDied && GameData.curSceneType != SceneType.eTutorial && !MonsterDatabase.bgx(this.id))
 		{
 			MonsterDatabase.pc(this.id);
 			
@@ -277,11 +288,11 @@ public class MonsterBase : Actor
 	/// </summary>
 	public void lb()
 	{
-		GameObject obj			= Resources.Load(GameData.va("treasure_box_in_main_game")) as GameObject;
+		GameObject obj			= Resources.Load(GameData.GetBattlePath("treasure_box_in_main_game")) as GameObject;
 		GameObject treasureBox	= GameObject.Instantiate(obj) as GameObject;
 		treasureBox.name = "treasure_box_" + this.matrixPos.x.ToString() + this.matrixPos.y.ToString();
 		
-		treasureBox.transform.parent		 = GameData.bib("battleLayer2").transform;
+		treasureBox.transform.parent		 = GameData.GetCurrentTarget("battleLayer2").transform;
 		treasureBox.transform.localPosition	 = this.transform.localPosition;
 		treasureBox.transform.localScale	 = Vector3.one;
 		treasureBox.SetActive(false);
@@ -317,7 +328,7 @@ public class MonsterBase : Actor
 		}
 		else
 		{
-			GameData.rj.Add(this.matrixPos);
+			GameData.usableGridList.Add(this.matrixPos);
 
 			NGUITools.Destroy(treasureBox);
 		}
@@ -329,11 +340,11 @@ public class MonsterBase : Actor
 	/// </summary>
 	public static void lc(Vector2 matrixPos, Vector3 localPos, int coinNum = 0)
 	{
-		GameObject obj			= Resources.Load(GameData.va("treasure_box_in_main_game")) as GameObject;
+		GameObject obj			= Resources.Load(GameData.GetBattlePath("treasure_box_in_main_game")) as GameObject;
 		GameObject treasureBox	= GameObject.Instantiate(obj) as GameObject;
 		treasureBox.name = "treasure_box_" + matrixPos.x.ToString() + matrixPos.y.ToString();
 		
-		treasureBox.transform.parent		 = GameData.bib("battleLayer2").transform;
+		treasureBox.transform.parent		 = GameData.GetCurrentTarget("battleLayer2").transform;
 		treasureBox.transform.localPosition	 = localPos;
 		treasureBox.transform.localScale	 = Vector3.one;
 		treasureBox.SetActive(false);
@@ -362,7 +373,7 @@ public class MonsterBase : Actor
 		}
 		else
 		{
-			GameData.rj.Add(matrixPos);
+			GameData.usableGridList.Add(matrixPos);
 			
 			NGUITools.Destroy(treasureBox);
 		}
@@ -372,11 +383,11 @@ public class MonsterBase : Actor
 	{
 		if (this.isHasKey)
 		{
-			GameObject obj			 = Resources.Load(GameData.va("key")) as GameObject;
+			GameObject obj			 = Resources.Load(GameData.GetBattlePath("key")) as GameObject;
 			GameObject key			 = GameObject.Instantiate(obj) as GameObject;
 			key.name				 = "key_" + this.matrixPos.x + this.matrixPos.y;
 
-			key.transform.parent		 = GameData.bib("battleLayer2").transform;
+			key.transform.parent		 = GameData.GetCurrentTarget("battleLayer2").transform;
 			key.transform.localPosition	 = this.transform.localPosition;
 			key.transform.localScale	 = Vector3.one;
 
@@ -400,14 +411,14 @@ public class MonsterBase : Actor
 
 		if (GameData.rs == false)
 		{
-			if (this.gm == false && GameData.sx == false && isHasKey == false && GameData.sr != SceneType.eTutorial && !RuneStoneManager.zw(this))
+			if (this.gm == false && GameData.sx == false && isHasKey == false && GameData.curSceneType != SceneType.eTutorial && !RuneStoneManager.TryCreateByMonster(this))
 			{
 				this.lb();
 			}
 			
-			if (GameData.sr == SceneType.eMain)
+			if (GameData.curSceneType == SceneType.eMain)
 			{
-				GameData.tv++;
+				GameData.levelKillCounts++;
 			}
 			else 
 			{	
@@ -418,16 +429,16 @@ public class MonsterBase : Actor
 		{
 			// This branch only takes the monster out of GameData.rt. It skips the drops and the
 			// kill counters above.
-			GameData.rt.Remove(this);
+			GameData.arenaMonsterList.Remove(this);
 		}
 
 		// 怪物死亡效果
 		if ( this.monsterLvlType != MonsterLevelType.eSubMonster )
 		{
 			// 普通死亡效果
-			ElementsFactory.ne(this);
+			ElementsFactory.CreateHeadStone(this);
 	
-			GameData.uu(this.matrixPos, true);
+			GameData.UpdateGridStateAtPosition(this.matrixPos, true);
 	
 			if ( this.ku == true && this.gm == false )
 			{
@@ -470,9 +481,9 @@ public class MonsterBase : Actor
 		}
 
 		// 记录怪物死亡
-		GameData.rh.Remove(this);
+		GameData.visiableMonsterList.Remove(this);
 
-		GameData.tw++;
+		GameData.totalKillCounts++;
 
 
 		HeroLifeRestoreSkill.killCount++;
@@ -485,7 +496,7 @@ public class MonsterBase : Actor
 		}
 
 		int multi = 1;
-		if(GameData.sr == SceneType.eSubCommon)
+		if(GameData.curSceneType == SceneType.eSubCommon)
 		{
 			multi = 2;
 		}
@@ -537,7 +548,7 @@ public class MonsterBase : Actor
 
 		// Hero.ig is set again once the last monster on the board is gone.
 		// __n9d1e0e2d9459d06523ad13e2 clears it whenever a living monster that can be hurt is hit.
-		if (GameData.rh.Count == 0)
+		if (GameData.visiableMonsterList.Count == 0)
 		{
 			Hero.isActionsAllOk = true;
 		}
@@ -552,7 +563,7 @@ public class MonsterBase : Actor
 		
 		this.__n5c6037e17112ad2502ced33a();
 	
-		GameData.vi();
+		GameData.ApplyAction();
 	}
 
 	protected void bel() {
@@ -575,7 +586,7 @@ public class MonsterBase : Actor
 				this.ft.hp = 1;
 				this.hl(ActorDebuffState.ePetrochemical, true);
 				
-				GameData.vg();
+				GameData.ResetEventsWorkState();
 			}
 		}
 		else 
@@ -659,7 +670,7 @@ public class MonsterBase : Actor
 	
 	public virtual int __n4e354948009000152409650b()
 	{
-		return this.level * GameData.bhq() * (int)GameData.qs;
+		return this.level * GameData.curLvlPoint * (int)GameData.qs;
 	}
 	
 	public override bool __n9d1e0e2d9459d06523ad13e2(Actor atacker, bool isDecreaseHp = true)
@@ -748,7 +759,7 @@ public class MonsterBase : Actor
 			break;
 
 		case BeAttackStatusType.eArmor:
-			Vector3 globalPos = GameData.bib("battleLayer2").transform.InverseTransformPoint(this.transform.TransformPoint(this.armorComponent.transform.localPosition));
+			Vector3 globalPos = GameData.GetCurrentTarget("battleLayer2").transform.InverseTransformPoint(this.transform.TransformPoint(this.armorComponent.transform.localPosition));
 			bool isHeroCritical = false;
 			if(attacker != null)
 			{
@@ -1012,7 +1023,7 @@ public class MonsterBase : Actor
 				MonsterBase.kq = true;
 				Hero.getInstance().__n77adfc95029e73b173f60e55();
 
-				Hero.jk();
+				Hero.RoundEndForMonster();
 			}
 		}
 	}
@@ -1174,64 +1185,64 @@ public class MonsterBase : Actor
 		switch(type)
 		{
 		case ActorDebuffState.eStun:
-			res		= GameData.vc("yun_ani"); // 眩晕
+			res		= GameData.GetPropFxPath("yun_ani"); // 眩晕
 			pos.x	= 0f;
 			pos.y	= 10f;
 			break;
 
 		case ActorDebuffState.eSleep:
-			res		= GameData.vb("sleep"); // 睡眠
+			res		= GameData.GetParticlePath("sleep"); // 睡眠
 			break;
 			
 		case ActorDebuffState.eFrost:
 			if (this.sizeType == MonsterSizeType.eSmall)
 			{
-				res 	= GameData.vc("ice_ani"); // 冻结
+				res 	= GameData.GetPropFxPath("ice_ani"); // 冻结
 			}
 			else if (this.sizeType == MonsterSizeType.eMedium)
 			{
-				res 	= GameData.vc("ice_ani_medium"); // 冻结
+				res 	= GameData.GetPropFxPath("ice_ani_medium"); // 冻结
 			}
 			else if (this.sizeType == MonsterSizeType.eLarge)
 			{
-				res 	= GameData.vc("ice_ani_large"); // 冻结
+				res 	= GameData.GetPropFxPath("ice_ani_large"); // 冻结
 			}
 			break;
 			
 		case ActorDebuffState.ePetrochemical:
 			if (this.sizeType == MonsterSizeType.eSmall)
 			{
-				res 	= GameData.vc("stone_ani"); // 石化
+				res 	= GameData.GetPropFxPath("stone_ani"); // 石化
 			}
 			else if (this.sizeType == MonsterSizeType.eMedium)
 			{
-				res 	= GameData.vc("stone_ani_medium"); // 石化
+				res 	= GameData.GetPropFxPath("stone_ani_medium"); // 石化
 			}
 			else if (this.sizeType == MonsterSizeType.eLarge)
 			{
-				res 	= GameData.vc("stone_ani_large"); // 石化
+				res 	= GameData.GetPropFxPath("stone_ani_large"); // 石化
 			}
 			break;
 			
 		case ActorDebuffState.ePoison:
 			if (this.monsterLvlType == MonsterLevelType.eBoss)
 			{
-				res 	= GameData.vd("zhongdu_boss"); // 中毒
+				res 	= GameData.GetMonsterFxPath("zhongdu_boss"); // 中毒
 			}
 			else 
 			{
-				res 	= GameData.vd("zhongdu"); // 中毒
+				res 	= GameData.GetMonsterFxPath("zhongdu"); // 中毒
 			}
 			break;
 			
 		case ActorDebuffState.eBleed:
 			if (this.monsterLvlType == MonsterLevelType.eBoss)
 			{
-				res 	= GameData.vd("hurt_boss"); // 流血
+				res 	= GameData.GetMonsterFxPath("hurt_boss"); // 流血
 			}
 			else 
 			{
-				res 	= GameData.vd("hurt_npc"); // 流血
+				res 	= GameData.GetMonsterFxPath("hurt_npc"); // 流血
 			}
 			break;
 		}
@@ -1277,10 +1288,10 @@ public class MonsterBase : Actor
 		
 		if (isHold)
 		{
-			GameObject obj 		 = Resources.Load(GameData.vb("monster_buff")) as GameObject;
+			GameObject obj 		 = Resources.Load(GameData.GetParticlePath("monster_buff")) as GameObject;
 			this.bufferObject	 = GameObject.Instantiate(obj) as GameObject;
 			
-			this.bufferObject.transform.parent 			 = GameData.bib("battleLayer4").transform;
+			this.bufferObject.transform.parent 			 = GameData.GetCurrentTarget("battleLayer4").transform;
 			this.bufferObject.transform.localPosition 	 = this.transform.localPosition;
 			this.bufferObject.transform.localScale 		 = Vector3.one;
 		}
@@ -1292,7 +1303,7 @@ public class MonsterBase : Actor
 		
 		if (isHold)
 		{
-			GameObject obj 		 = Resources.Load(GameData.vb("monster_domain")) as GameObject;
+			GameObject obj 		 = Resources.Load(GameData.GetParticlePath("monster_domain")) as GameObject;
 			this.domainObject	 = GameObject.Instantiate(obj) as GameObject;
 			
 			this.domainObject.transform.parent 			 = this.transform;
@@ -1536,7 +1547,7 @@ public class MonsterBase : Actor
 	/// instead of to a monster.
 	/// </summary>
 	public static void lc(MonsterBase monster, Transform trans, int type = 1) {
-		Monster m = GameData.uw(monster);
+		Monster m = GameData.GetMpDependMonster(monster);
 		if (m == null) {
 			SkillFxManager.FlySoulFx(trans.localPosition, new Vector3((float)GameMacro.wy, (float)GameMacro.wz, 0f), type, true);
 		} else {
@@ -1545,7 +1556,7 @@ public class MonsterBase : Actor
 	}
 
 	public static void lc(MonsterBase monster, Transform trans) {
-		Monster m = GameData.uu(monster);
+		Monster m = GameData.GetHpDependMonster(monster);
 		if (m == null) {
 			SkillFxManager.PlayRestoreMp(trans.localPosition, SkillFxManager.GetPropBgTransform(Hero.getInstance()), true);
 		} else {
@@ -1557,11 +1568,11 @@ public class MonsterBase : Actor
 	{
 		base.__n76041893ded822cad95e7825();
 				
-		GameData.rh.Remove(this);
-		GameData.uw(this);
-		if (GameData.rj.IndexOf(this.MatrixPos) == -1)
+		GameData.visiableMonsterList.Remove(this);
+		GameData.GetMpDependMonster(this);
+		if (GameData.usableGridList.IndexOf(this.MatrixPos) == -1)
 		{
-			GameData.rj.Add(this.MatrixPos);
+			GameData.usableGridList.Add(this.MatrixPos);
 		}
 		this.__necabcf9456f655b8133caeb0(true);
 	}
@@ -1588,12 +1599,12 @@ public class MonsterBase : Actor
 				}
 			}
 
-			if (GameData.rh.IndexOf(this) == -1)
+			if (GameData.visiableMonsterList.IndexOf(this) == -1)
 			{
-				GameData.rh.Add(this);
+				GameData.visiableMonsterList.Add(this);
 			}
 
-			GameData.rj.Remove(this.MatrixPos);
+			GameData.usableGridList.Remove(this.MatrixPos);
 
 			// The first call only sets the flag; __necabcf9456f655b8133caeb0 runs on later calls.
 			if (isFirstAppeard)

@@ -41,7 +41,7 @@ public class MonsterCleaner : AuxiliaryBase
                 StartCoroutine(FlyDarts());
                 isUsed = true;
                 MagicBltUI.DecreaseVal(soulCost);
-                List<Monster> monsterList = GameData.GetMonsterList();
+                List<Monster> monsterList = GameData.GetCanUseListenMonster();
                 for (int i = 0; i < monsterList.Count; i++)
                 {
                     Monster monster = monsterList[i];

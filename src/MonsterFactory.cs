@@ -10,27 +10,14 @@ using System.Collections.Generic;
 public class MonsterFactory
 {
     /// <summary>
-    /// The whole monster table, kept on the first floor: the witch floor replaces the map with the
-    /// witch alone, and the next floor needs the table back.
-    /// </summary>
-    protected static List<MonsterAttrClone> allMonsters;
-
-    /// <summary>
-    /// Assigns the monster types of a new floor: puts the whole table back into
-    /// GameData.monsterCloneMap.
+    /// Assigns the monster types of a new floor: loads the monster table again, with its skills and
+    /// affixes, as the witch floor leaves the witch alone in GameData.monsterCloneMap.
     /// </summary>
     public static void zi()
     {
-        if (allMonsters == null)
-        {
-            allMonsters = new List<MonsterAttrClone>(GameData.monsterCloneMap.Values);
-        }
-
-        GameData.monsterCloneMap.Clear();
-        foreach (MonsterAttrClone attr in allMonsters)
-        {
-            GameData.monsterCloneMap[attr.id] = attr;
-        }
+        MonsterDatabase.InitMonsterData();
+        MonsterDatabase.InitMonsterInitData();
+        MonsterDatabase.InitMonsterAffixData();
     }
 
     /// <summary>
@@ -99,10 +86,7 @@ public class MonsterFactory
         }
 
         Vector2 pos = cells[Random.Range(0, cells.Count)];
-        Monster monster = GetInstance(attr, GridBase.GetLocalPosition((int)pos.x, (int)pos.y, 0), MonsterSizeType.eNormal);
-        monster.matrixPos = pos;
-        monster.name = "monster_" + (int)pos.x + (int)pos.y;
-        GridBase.SetOccupancyTypeByMatrixPos(pos, GridOccupancyType.eOccupancyAlone);
+        Monster monster = Place(attr, pos);
         HelpBehavior.InitGridBind(GridWork.GetMaskGrid(pos), MaskGridBindType.eMonster, monster.gameObject);
         // Start (skills, affixes, board registration) runs when the mask opens and shows it.
         monster.gameObject.SetActive(false);
@@ -123,7 +107,11 @@ public class MonsterFactory
         int index = Random.Range(0, GameData.usableGridList.Count);
         Vector2 pos = GameData.usableGridList[index];
         GameData.usableGridList.RemoveAt(index);
+        return Place(attr, pos);
+    }
 
+    protected static Monster Place(MonsterAttrClone attr, Vector2 pos)
+    {
         Monster monster = GetInstance(attr, GridBase.GetLocalPosition((int)pos.x, (int)pos.y, 0), MonsterSizeType.eNormal);
         monster.matrixPos = pos;
         monster.name = "monster_" + (int)pos.x + (int)pos.y;
@@ -132,8 +120,8 @@ public class MonsterFactory
     }
 
     /// <summary>
-    /// Makes a monster from a table row at a position of battleLayer2 and lists it on the floor. The
-    /// row is copied, never changed. eNormal keeps the row's own size.
+    /// Makes a monster from a table row at a position of battleLayer2 (its cell follows from it) and
+    /// lists it on the floor. The row is copied, never changed. eNormal keeps the row's own size.
     /// </summary>
     public static Monster GetInstance(MonsterAttrClone attr, Vector3 pos, MonsterSizeType size)
     {

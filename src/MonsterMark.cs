@@ -6,7 +6,7 @@ public class MonsterMark : GridBase
 
 	public override void OnRightClick()
 	{
-		PropAttribute propAttribute = GameData.sh[PropType.eMonsterMark];
+		PropAttribute propAttribute = GameData.propPool[PropType.eMonsterMark];
 		// GameData.sh must contain eMonsterMark, or the indexer throws before the tooltip shows.
 		CommonTooltip.Instance.ShowBattleItem(true, propAttribute.name, propAttribute.detail, sprite.atlas, sprite.spriteName, null, null, false);
 	}

@@ -14,9 +14,9 @@ public class MonsterMarkSkill : PropSkillBase {
         if (gridTarget!=null)
         {
             HelpBehavior.GetInstance().ShowMonsters(GridWork.yh(MaskGridBindType.eMonster));
-            GameObject markRes = Resources.Load<GameObject>(GameData.va("monster_mark"));
+            GameObject markRes = Resources.Load<GameObject>(GameData.GetBattlePath("monster_mark"));
             GameObject go = Object.Instantiate(markRes) as GameObject;
-            go.transform.parent = GameData.bib("battleLayer1").transform;
+            go.transform.parent = GameData.GetCurrentTarget("battleLayer1").transform;
             go.transform.localScale = Vector3.one;
             // The name joins x and y with no separator, so positions like (1,12) and (11,2) give
             // the same name.
@@ -26,7 +26,7 @@ public class MonsterMarkSkill : PropSkillBase {
             mark.MatrixPos= gridTarget.MatrixPos;
             mark.FitPosition();
             // The marked position is removed from GameData.rj after the mark is placed.
-            GameData.rj.Remove(mark.MatrixPos);
+            GameData.usableGridList.Remove(mark.MatrixPos);
             mark.ya();
         }
         return true;

@@ -3,7 +3,7 @@ public class MpAffix : AttributeAffixBase
 {
     public MpAffix(bool autoRefresh = false)
     {
-        this.autoRefresh = autoRefresh;
+        this.isClear = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -13,7 +13,7 @@ public class MpAffix : AttributeAffixBase
             BaseAttribute at = new BaseAttribute();
             // Max MP comes from the magic field, truncated to int.
             at.magic = (int)val;
-            this.target.ChangeAttr(at, this.autoRefresh);
+            this.target.ChangeAttr(at, this.isClear);
             UnityEngine.Debug.Log("MpAffix trigger!");
         }
     }

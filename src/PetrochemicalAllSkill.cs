@@ -15,7 +15,7 @@ public class PetrochemicalAllSkill : PropSkillBase {
         {
             return false;
         }
-        if (GameData.bhw().Count <= 0)
+        if (GameData.GetCanUseListenMonster().Count <= 0)
         {
             tips = Localization.Get("ppc_no_monster");
             return false;
@@ -26,7 +26,7 @@ public class PetrochemicalAllSkill : PropSkillBase {
     public override bool DoWork()
     {
         base.DoWork();
-        List<Monster> monsterList = GameData.bhw();
+        List<Monster> monsterList = GameData.GetCanUseListenMonster();
         for (int i = 0; i < monsterList.Count; i++)
         {
             Monster car = monsterList[i];

@@ -19,7 +19,7 @@ public class Portal : GridBase
 	{
 		Portal.curPortal = this;
 		// At level index 0 the door is plain and always opens to level 1 without a key.
-		if (GameData.bhq() == 0)
+		if (GameData.curLvlPoint == 0)
 		{
 			normalDoorAni.gameObject.SetActive(false);
 			return;
@@ -59,9 +59,9 @@ public class Portal : GridBase
 		{
 			return;
 		}
-		if (GameData.bhq() == 0)
+		if (GameData.curLvlPoint == 0)
 		{
-			DiabloScene.GotoLevel(GameData.bhq() + 1, null);
+			DiabloScene.GotoLevel(GameData.curLvlPoint + 1, null);
 		}
 		else if (this.portalType == DoorType.eExit)
 		{
@@ -69,7 +69,7 @@ public class Portal : GridBase
 			// without paying a key.
 			if ((this.isLocked && !GameData.sx && !this.mUnLockAnimate))
 			{
-				if (GameData.ty <= 0)
+				if (GameData.keyCount <= 0)
 				{
 					AudioManager.GetInstance().PlayWrong();
 					CommonTooltip.Instance.ShowToast(Localization.Get("at_not_enough_key"), 3f);
@@ -87,12 +87,12 @@ public class Portal : GridBase
 				if (hero != null)
 				{
 					LevelInfo item = new LevelInfo();
-					item.levelIndex = GameData.bhq();
+					item.levelIndex = GameData.curLvlPoint;
 					item.heroLevel = hero.level;
 					DataStatistics.data.levelInfo.Add(item);
 				}
 				AudioManager.GetInstance().PlayDownStare();
-				DiabloScene.GotoLevel(GameData.bhq() + 1, null);
+				DiabloScene.GotoLevel(GameData.curLvlPoint + 1, null);
 			}
 		}
 	}
@@ -105,7 +105,7 @@ public class Portal : GridBase
 		if (!isForceOpen)
 		{
 			// A forced open unlocks without spending a key.
-			GameData.ty--;
+			GameData.keyCount--;
 		}
 		this.normalDoorAni.enabled = true;
 		this.lockdoorLight.SetActive(true);

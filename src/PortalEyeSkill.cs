@@ -20,7 +20,7 @@ public class PortalEyeSkill : PropSkillBase {
             tips = Localization.Get("ppc_boss");
             return false;
         }
-        if (GameData.sr != SceneType.eMain)
+        if (GameData.curSceneType != SceneType.eMain)
         {
             tips = Localization.Get("ppc_only_effect_in_main_scene");
             return false;

@@ -27,11 +27,11 @@ public class PropGiftSkill : PropSkillBase {
         if (baseList==null)
         {
             baseList = new List<PropAttribute>();
-            foreach (PropType type in GameData.sh.Keys)
+            foreach (PropType type in GameData.propPool.Keys)
             {
                 if (type!= PropType.ePropGift)
                 {
-                    baseList.Add(GameData.sh[type]);
+                    baseList.Add(GameData.propPool[type]);
                 }
             }
         }

@@ -87,7 +87,7 @@ public class PropUI : ObjectBase
     {
         // Outside the tutorial, nothing happens with hero level 0 or below or with no skill; in
         // the tutorial propSkill is still dereferenced below, so it must be set.
-        if (GameData.curSceneType != SceneType.eTutorial && (GameData.GetHeroCurLevel() <= 0 || this.propSkill == null))
+        if (GameData.curSceneType != SceneType.eTutorial && (GameData.curLvlPoint <= 0 || this.propSkill == null))
         {
             return;
         }
@@ -104,25 +104,25 @@ public class PropUI : ObjectBase
         if (propSkill.isTargetSelf)
         {
             propSkill.SetTarget(propSkill.owner);
-            GameData.isMonsterTurn = true;
+            GameData.isPropUsed = true;
         }
         else if (propSkill.isTargetAll)
         {
             propSkill.SetTarget(null);
-            GameData.isMonsterTurn = true;
+            GameData.isPropUsed = true;
         }
         else if (propSkill.isTargetGrid)
         {
             currentSkill = this.propSkill;
             currentObj = this.gameObject;
-            GameData.GetBattleScene().BeginDirection(TileGrid.GetUsableTileGridList(), "battleLayer0", DirectionLayerSkillType.eProp);
+            GameData.GetCurrentSkillLayerScript().BeginDirection(TileGrid.GetUsableTileGridList(), "battleLayer0", DirectionLayerSkillType.eProp);
         }
         else
         {
             List<Monster> targetList = propSkill.CheckAvailableMonster();
             currentSkill = this.propSkill;
             currentObj = this.gameObject;
-            GameData.GetBattleScene().BeginDirection(targetList, "battleLayer2", DirectionLayerSkillType.eProp);
+            GameData.GetCurrentSkillLayerScript().BeginDirection(targetList, "battleLayer2", DirectionLayerSkillType.eProp);
         }
     }
 
@@ -206,7 +206,7 @@ public class PropUI : ObjectBase
             if (currentSkill.SetTarget(monster))
             {
                 ClearSelectProp();
-                GameData.isMonsterTurn = true;
+                GameData.isPropUsed = true;
                 ret = false;
             }
 
@@ -233,7 +233,7 @@ public class PropUI : ObjectBase
             if (currentSkill.SetGrid(grid))
             {
                 ClearSelectProp();
-                GameData.isMonsterTurn = true;
+                GameData.isPropUsed = true;
                 return false;
             }
         }
@@ -259,7 +259,7 @@ public class PropUI : ObjectBase
     public static void ClearSelectProp()
     {
         currentSkill = null;
-        GameData.GetBattleScene().EndDirection();
+        GameData.GetCurrentSkillLayerScript().EndDirection();
         currentObj = null;
     }
 

@@ -37,7 +37,7 @@ public class PropUIManager
         return null;
     }
 
-    public static GameObject Get(int index)
+    public static GameObject GetPropObj(int index)
     {
         // A negative index is not guarded and throws.
         if (index >= GameMacro.mPropMaxNumInGame)
@@ -48,7 +48,7 @@ public class PropUIManager
         return child;
     }
 
-    public static string GetCurPropTypes()
+    public static string GetAllPropString()
     {
         string info = string.Empty;
         for (int i = 0; i < GameMacro.mPropMaxNumInGame; i++)
@@ -70,7 +70,7 @@ public class PropUIManager
         return info;
     }
 
-    public static string GetCurPropCounts()
+    public static string GetAllLeftCountString()
     {
         string info = string.Empty;
         for (int i = 0; i < GameMacro.mPropMaxNumInGame; i++)
@@ -169,10 +169,10 @@ public class PropUIManager
     }
 
     //随机增加道具的增加方式
-    public static void AddPropRandom(int count = 1)
+    public static void CreateProp(int count = 1)
     {
         List<PropAttribute> list = new List<PropAttribute>();
-        foreach(PropAttribute item in GameData.propsAttrDict.Values)
+        foreach(PropAttribute item in GameData.propPool.Values)
         {
             if (item.canDrop)
             {
@@ -196,7 +196,7 @@ public class PropUIManager
         }
     }
 
-    public static void RemovePropRandom(int count = 1)
+    public static void LoseProp(int count = 1)
     {
         List<GameObject> list = new List<GameObject>();
         for (int i = 0; i < GameMacro.mPropMaxNumInGame; i++)
@@ -225,7 +225,26 @@ public class PropUIManager
         }
     }
 
-    public static void RemoveAllProps()
+    /// <summary>
+    /// Checks again whether each item can be used, e.g. after the item costs went up.
+    /// </summary>
+    public static void ClearUseConditon()
+    {
+        if (mPropsBtn == null)
+        {
+            return;
+        }
+        foreach (GameObject child in mPropsBtn)
+        {
+            PropUI prop = GetPropUIByCont(child);
+            if (prop != null)
+            {
+                prop.CheckSoulEnough();
+            }
+        }
+    }
+
+    public static void ClearProp()
     {
         for (int i = 0; i < GameMacro.mPropMaxNumInGame; i++)
         {

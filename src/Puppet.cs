@@ -14,6 +14,8 @@ public class Puppet : Actor
     protected UIProgressBar hpBar;
 
     public bool isPlayingFx = true;
+    // Like a monster's, the hp stops at 999; false lifts the limit (the magic-call puppet).
+    public bool setFullLimit = true;
 
     #region override Actor
     protected override void Awake()
@@ -47,11 +49,20 @@ public class Puppet : Actor
         }
     }
 
+    public override void RefreshEquipBonus(bool isNewPlayer, bool isAdvancedLevel, bool useBackup = false)
+    {
+        base.RefreshEquipBonus(isNewPlayer, isAdvancedLevel, useBackup);
+        if (setFullLimit)
+        {
+            curAttr.hp = Mathf.Min(curAttr.hp, 999);
+        }
+    }
+
     protected override void Start()
     {
         base.Start();
         // Registered here and removed in Update once dead.
-        GameData.PuppetList.Add(this);
+        GameData.puppetList.Add(this);
     }
 
     public override void BeAttack()
@@ -95,7 +106,7 @@ public class Puppet : Actor
         }
         else//若死亡，移除
         {
-            GameData.PuppetList.Remove(this);
+            GameData.puppetList.Remove(this);
         }
     }
 
@@ -143,7 +154,7 @@ public class Puppet : Actor
             {
                 StartCoroutine(AppearOutGrid(false));
             }
-            GameData.AddAliveMonster(this);
+            GameData.AddAutoActor(this);
         }
 
         isAppeared = true;
@@ -154,13 +165,13 @@ public class Puppet : Actor
     public static Puppet CreateModel(Vector3 pos)
     {
         #region 布局 背景层 
-        GameObject rootRes = Resources.Load(GameData.GetDefaultPath("puppet"), typeof(GameObject)) as GameObject;
+        GameObject rootRes = Resources.Load(GameData.GetBattlePath("puppet"), typeof(GameObject)) as GameObject;
         GameObject objRoot = GameObject.Instantiate(rootRes) as GameObject;
         // A failed instantiation returns null. If the prefab's actor is not a Puppet, the cast
         // throws.
         if (!objRoot) return null;
 
-        objRoot.transform.parent = GameData.GetRootObject("battleLayer2").transform;
+        objRoot.transform.parent = GameData.GetCurrentTarget("battleLayer2").transform;
         objRoot.transform.localPosition = pos;
         objRoot.transform.localScale = Vector3.one;
         objRoot.SetActive(true);
@@ -169,6 +180,14 @@ public class Puppet : Actor
 
         return comp;
         #endregion
+    }
+
+    // A puppet standing on the grid.
+    public static Puppet CreatePuppet(MaskGrid grid)
+    {
+        Puppet puppet = CreateModel(grid.transform.localPosition);
+        puppet.MatrixPos = grid.MatrixPos;
+        return puppet;
     }
     #endregion
 }

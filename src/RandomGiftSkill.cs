@@ -29,7 +29,7 @@ public class RandomGiftSkill : PropSkillBase
             return false;
         }
 
-        List<Monster> curMonsterList = GameData.GetCurMonsterList();
+        List<Monster> curMonsterList = GameData.GetCanUseListenMonster();
         if(curMonsterList.Count <= 0)
         {
             tips = Localization.Get("ppc_no_monster");
@@ -43,7 +43,7 @@ public class RandomGiftSkill : PropSkillBase
     {
         base.DoWork();
 
-        List<Monster> monsterList = GameData.GetCurMonsterList();
+        List<Monster> monsterList = GameData.GetCanUseListenMonster();
         for(int i = 0; i < monsterList.Count; i++)
         {
             Monster monster = monsterList[i];

@@ -10,19 +10,19 @@ public class KillAllMonsterTask : RandomTask
         base.Begin();
         isCompleted = false;
         // Resets the quest flag so a cleared state from the last level does not carry over.
-        GameData.levelCleared[QuestEventCondType.eIsLevelCleared] = false;
+        GameData.mapEventCondition[QuestEventCondType.eIsLevelCleared] = false;
     }
     //检查本关怪物是否已全部被消灭
     public override bool IsDone()
     {
         // Killed plus walked-out monsters covering the level total triggers the walk-out effect in
         // the main scene, but the task is done only when every monster is killed.
-        if ((GameData.mKilledMonsterNums + GameData.GetOutTileNum()) == GameData.mCurLevelMonsterNums &&
+        if ((GameData.levelKillCounts + GameData.GetOutTileNum()) == GameData.mCurLevelMonsterNums &&
                         GameData.IsInMainScene())
         {
             SkillFxManager.OneMonsterWalkOut();
         }
-        if (GameData.mKilledMonsterNums == GameData.mCurLevelMonsterNums)
+        if (GameData.levelKillCounts == GameData.mCurLevelMonsterNums)
         {
             return true;
         }
@@ -34,7 +34,7 @@ public class KillAllMonsterTask : RandomTask
         if (IsDone())
         {
             isCompleted = true;
-            GameData.levelCleared[QuestEventCondType.eIsLevelCleared] = true;
+            GameData.mapEventCondition[QuestEventCondType.eIsLevelCleared] = true;
             // Each completion adds 10 to the extra bonus.
             DataStatistics.data.extraBonus += 10;
             if (SpecialSceneManager.curSpecialScene != null && SpecialSceneManager.curSpecialScene.type == SpecialSceneType.eWitch)
@@ -46,7 +46,7 @@ public class KillAllMonsterTask : RandomTask
                 // Outside the main scene a clear ends the dungeon: experience and gold are
                 // checked, then the reward is shown.
                 GameData.CheckLevelExpAndGold();
-                List<BonusAttribute> bonusList = GameData.GetBonusBySceneType();
+                List<BonusAttribute> bonusList = GameData.GetBonusAttrList();
                 CommonTooltip.Instance.ShowDungeonReward(true, bonusList);
             }
         }
@@ -187,13 +187,13 @@ public class RandomTaskKillAll : RandomTask
     public override void Begin()
     {
         // Shows the count before registering; it is refreshed on each death.
-        RandomTask.UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.mKilledMonsterNums));
+        RandomTask.UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.levelKillCounts));
         base.Begin();
     }
 
     public override bool IsDone()
     {
-        if (GameData.mKilledMonsterNums == GameData.mCurLevelMonsterNums)
+        if (GameData.levelKillCounts == GameData.mCurLevelMonsterNums)
         {
             return true;
         }
@@ -202,7 +202,7 @@ public class RandomTaskKillAll : RandomTask
 
     public override void OnMonsterDied(MonsterBase monster)
     {
-        RandomTask.UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.mKilledMonsterNums));
+        RandomTask.UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.levelKillCounts));
         if (IsDone())
         {
             Hero hero = Hero.getInstance();
@@ -217,13 +217,13 @@ public class RandomTaskKillAll2 : RandomTask
 {
     public override void Begin()
     {
-        RandomTask.UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.mKilledMonsterNums));
+        RandomTask.UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.levelKillCounts));
         base.Begin();
     }
 
     public override bool IsDone()
     {
-        if (GameData.mKilledMonsterNums == GameData.mCurLevelMonsterNums)
+        if (GameData.levelKillCounts == GameData.mCurLevelMonsterNums)
         {
             return true;
         }
@@ -245,7 +245,7 @@ public class RandomTaskKillAll2 : RandomTask
 
     public override void OnMonsterDied(MonsterBase monster)
     {
-        RandomTask.UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.mKilledMonsterNums));
+        RandomTask.UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.levelKillCounts));
         if (IsDone())
         {
             Hero.getInstance().AddHp(1.0f);
@@ -255,7 +255,7 @@ public class RandomTaskKillAll2 : RandomTask
 
     public void UnInit()
     {
-        RandomTask.UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.mKilledMonsterNums));
+        RandomTask.UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.levelKillCounts));
         this.RemoveSelf();
     }
 }
@@ -289,7 +289,7 @@ public class RandomTaskPlant : RandomTask
                 GameObject savereGo = GameObject.Instantiate(prefGo) as GameObject;
 
                 savereGo.name = "plant_" + matrixPos.x.ToString() + matrixPos.y.ToString();
-                savereGo.transform.parent = GameData.GetBattleLayer("battleLayer2").transform;
+                savereGo.transform.parent = GameData.GetCurrentTarget("battleLayer2").transform;
                 savereGo.transform.localPosition = new Vector3(grid.transform.localPosition.x, grid.transform.localPosition.y, 0);
                 savereGo.transform.localScale = Vector3.one;
                 // Hidden until revealed through the mask grid it is bound to.

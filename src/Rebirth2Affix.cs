@@ -9,7 +9,7 @@ public class Rebirth2Affix : DiedAffixBase
     protected int mutiple = 1;
     public Rebirth2Affix():base()
     {
-        lx = true;
+        isClear = true;
     }
 
     /// <summary>

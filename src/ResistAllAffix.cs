@@ -3,7 +3,7 @@ public class ResistAllAffix : AttributeAffixBase
 {
     public ResistAllAffix(bool autoRefresh = false)
     {
-        this.autoRefresh = autoRefresh;
+        this.isClear = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -13,7 +13,7 @@ public class ResistAllAffix : AttributeAffixBase
             BaseAttribute at = new BaseAttribute();
             // ResistAll, Fire, Frost, Poison and Thunder all write the same resistRate field.
             at.extAttr.resistRate = val;
-            this.target.ChangeAttr(at, this.autoRefresh);
+            this.target.ChangeAttr(at, this.isClear);
 
             if (this.showBuff)
             {

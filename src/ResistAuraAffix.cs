@@ -84,6 +84,6 @@ public class ResistAuraAffix : EventAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.resistRate = val;
-        monster.AddAttrBase(attr, true);
+        monster.SetTempAttribute(attr, true);
     }
 }

@@ -20,7 +20,7 @@ public class ResistDecMAffix : LevelLoadAffixBase
             return false;
         }
 
-        foreach (Actor item in GameData.monsterInScene)
+        foreach (Actor item in GameData.monsterList)
         {
             // This is a hard cast, so a non-Monster item would throw.
             target = (Monster)item;

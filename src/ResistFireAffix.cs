@@ -3,7 +3,7 @@ public class ResistFireAffix : AttributeAffixBase
 {
     public ResistFireAffix(bool autoRefresh = false)
     {
-        this.autoRefresh = autoRefresh;
+        this.isClear = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -13,7 +13,7 @@ public class ResistFireAffix : AttributeAffixBase
             BaseAttribute at = new BaseAttribute();
             // Writes the shared resistRate field, not a fire-only one.
             at.extAttr.resistRate = val;
-            this.target.ChangeAttr(at, this.autoRefresh);
+            this.target.ChangeAttr(at, this.isClear);
 
             UnityEngine.Debug.Log("ResistFireAffix trigger!");
         }

@@ -3,7 +3,7 @@ public class ResistPoisonAffix : AttributeAffixBase
 {
     public ResistPoisonAffix(bool autoRefresh = false)
     {
-        this.autoRefresh = autoRefresh;
+        this.isClear = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -13,7 +13,7 @@ public class ResistPoisonAffix : AttributeAffixBase
             BaseAttribute at = new BaseAttribute();
             // Writes the shared resistRate field.
             at.extAttr.resistRate = val;
-            this.target.ChangeAttr(at, this.autoRefresh);
+            this.target.ChangeAttr(at, this.isClear);
 
             UnityEngine.Debug.Log("ResistPoisonAffix trigger!");
         }

@@ -46,6 +46,6 @@ public class ResistSunderAffix : CombatAttackAffixBase
     {
         BaseAttribute at = new BaseAttribute();
         at.extAttr.resistRate = val;
-        sunderTarget.AddAttrBase(at, true);
+        sunderTarget.SetTempAttribute(at, true);
     }
 }

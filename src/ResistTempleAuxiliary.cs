@@ -40,7 +40,7 @@ public class ResistTempleAuxiliary : TempleAuxiliaryBase
         baseAttri.minVal = baseAttri.maxVal = val;
         ResistAllAffix warriorRootSkill = new ResistAllAffix(true);
         // Dropped on level change, so the resist lasts for the current floor only.
-        warriorRootSkill.isDeleteInLevel = true;
+        warriorRootSkill.isClearByLevel = true;
         warriorRootSkill.SetAffixAttr(baseAttri);
         warriorRootSkill.SetOwner(Hero.getInstance());
         warriorRootSkill.SetTarget(Hero.getInstance());

@@ -8,17 +8,17 @@ internal class RuneStoneManager : MonoBehaviour
         switch (monster.monsterLvlType)
         {
             case MonsterLevelType.eNormal:
-                rsAttr = RSAttribute.GetById(GameData.pSceneData.rsId);
+                rsAttr = RSAttribute.GetById(GameData.sceneAttr.rsId);
                 break;
             case MonsterLevelType.eElite:
-                rsAttr = RSAttribute.GetById(GameData.pSceneData.eliteRsId);
+                rsAttr = RSAttribute.GetById(GameData.sceneAttr.eliteRsId);
                 break;
             case MonsterLevelType.eBoss:
                 // Sub-monsters of a boss drop nothing, so a boss fight gives only one boss-level
                 // roll.
                 if (!monster.isBossSubMonster)
                 {
-                    rsAttr = RSAttribute.GetById(GameData.pSceneData.bossRsId);
+                    rsAttr = RSAttribute.GetById(GameData.sceneAttr.bossRsId);
                 }
                 break;
         }
@@ -83,11 +83,11 @@ internal class RuneStoneManager : MonoBehaviour
     {
         int x = (int)monster.MatrixPos.x;
         int y = (int)monster.MatrixPos.y;
-        GameObject prefGo = Resources.Load(GameData.GetUIPrefabPath("rune_stone"), typeof(GameObject)) as GameObject;
+        GameObject prefGo = Resources.Load(GameData.GetPrefabPath("rune_stone"), typeof(GameObject)) as GameObject;
         GameObject rsGo = GameObject.Instantiate(prefGo) as GameObject;
 
         rsGo.name = "runestone_" + x.ToString() + y.ToString();
-        rsGo.transform.parent = GameData.GetBattleLayer("battleLayer2").transform;
+        rsGo.transform.parent = GameData.GetCurrentTarget("battleLayer2").transform;
         rsGo.transform.localPosition = GridBase.CalcPosByMatrixPos(x, y, 0f);
         rsGo.transform.localScale = Vector3.one;
 
@@ -102,21 +102,21 @@ internal class RuneStoneManager : MonoBehaviour
 
     public static void CheckIsRuneStoneExist ()
     {
-        if (UserStarsAttribute.GetStarNumsByMainType(GameData.curSceneID, SceneStarType.eCopper) > 0 ||
-            UserStarsAttribute.GetStarNumsByMainType(GameData.curSceneID, SceneStarType.eSilver) > 0 ||
-            UserStarsAttribute.GetStarNumsByMainType(GameData.curSceneID, SceneStarType.eGold) > 0)
+        if (UserStarsAttribute.GetStarNumsByMainType(GameData.userStarList, SceneStarType.eCopper) > 0 ||
+            UserStarsAttribute.GetStarNumsByMainType(GameData.userStarList, SceneStarType.eSilver) > 0 ||
+            UserStarsAttribute.GetStarNumsByMainType(GameData.userStarList, SceneStarType.eGold) > 0)
         {
-            GameData.levelCleared[QuestEventCondType.eHasRuneStone] = true;
+            GameData.mapEventCondition[QuestEventCondType.eHasRuneStone] = true;
         }
         else
         {
-            GameData.levelCleared[QuestEventCondType.eHasRuneStone] = false;
+            GameData.mapEventCondition[QuestEventCondType.eHasRuneStone] = false;
         }
     }
 
     public static void AddStarGotBy(SceneStarType type, SceneStarSubType subType, int num = 1)
     {
-        UserStarsAttribute starAttr = UserStarsAttribute.GetStarAttrByType(GameData.curSceneID, type, subType);
+        UserStarsAttribute starAttr = UserStarsAttribute.GetStarAttrByType(GameData.userStarList, type, subType);
         if (starAttr != null)
         {
             starAttr.starNums += num;
@@ -156,7 +156,7 @@ internal class RuneStoneManager : MonoBehaviour
 
     public static bool UseStarByTypeAndNum (SceneStarType type, SceneStarSubType subType, int num)
     {
-        UserStarsAttribute starAttr = UserStarsAttribute.GetStarAttrByType(GameData.curSceneID, type, subType);
+        UserStarsAttribute starAttr = UserStarsAttribute.GetStarAttrByType(GameData.userStarList, type, subType);
         // starAttr is not null-checked, so the type must have an entry for the current scene.
         if (starAttr.starNums >= num)
         {
@@ -178,7 +178,7 @@ internal class RuneStoneManager : MonoBehaviour
             }
             // Each spend scores hero level × 3, 2 or 1 for gold, silver or copper. Random
             // deletions count too.
-            DataStatistics.data.runstoneScores += GameData.GetHeroCurLevel () * scores;
+            DataStatistics.data.runstoneScores += GameData.curLvlPoint * scores;
             return true;
         }
         return false;
@@ -199,7 +199,7 @@ internal class RuneStoneManager : MonoBehaviour
                 for (int k = 1; k < 4; k++)
                 {
                     SceneStarSubType subType = (SceneStarSubType)k;
-                    int existNum = UserStarsAttribute.GetStarNumsBySubType (GameData.curSceneID, type, subType);
+                    int existNum = UserStarsAttribute.GetStarNumsBySubType (GameData.userStarList, type, subType);
                     if (existNum > 0)
                     {
                         DeleteUseC deleteUse = new DeleteUseC();
@@ -228,7 +228,7 @@ internal class RuneStoneManager : MonoBehaviour
             for (int j = 1; j < 4; j++)
             {
                 SceneStarSubType subType = (SceneStarSubType)j;
-                int existNum = UserStarsAttribute.GetStarNumsBySubType(GameData.curSceneID, type, subType);
+                int existNum = UserStarsAttribute.GetStarNumsBySubType(GameData.userStarList, type, subType);
                 if (existNum > 0)
                 {
                     DeleteUseC deleteUse = new DeleteUseC();

@@ -187,7 +187,7 @@ public class SceneBase<T> :Singleton2Mono<T>
 			portal.matrixPos = portalPos;
 			portal.SetType(DoorType.eExit);
 			PortalEyeSkill.portal = maskGrid;
-			GameData.exitPortal = portal;
+			GameData.curPortal = portal;
 		}
 	}
 	
@@ -247,11 +247,11 @@ public class SceneBase<T> :Singleton2Mono<T>
 		GameObject maskPrefab = Resources.Load(GameData.GetResPath("mask_new"), typeof(GameObject)) as GameObject;
 
 		
-		GameObject gridContainer = GameData.GetGameObject("battleLayer0");
+		GameObject gridContainer = GameData.GetCurrentTarget("battleLayer0");
 		
-		GameObject maskContainer = GameData.GetGameObject("battleLayer1");
+		GameObject maskContainer = GameData.GetCurrentTarget("battleLayer1");
 		
-		GameObject portalContainer = GameData.GetGameObject("battleLayer2");
+		GameObject portalContainer = GameData.GetCurrentTarget("battleLayer2");
 		
 
 		entryGrid = null;    //setting entrance position
@@ -303,7 +303,7 @@ public class SceneBase<T> :Singleton2Mono<T>
 		{
 			entryGrid.gridState = GridState.eUnblock;
 			entryGrid.RefreshGridStateSprite(GridState.eUnblock);
-			GameData.monsterGridList.Add(entryGrid.MatrixPos);
+			GameData.usableGridList.Add(entryGrid.MatrixPos);
 		}
 
 		
@@ -338,22 +338,22 @@ public class SceneBase<T> :Singleton2Mono<T>
 		
 		if (Input.GetKeyDown (KeyCode.F3))
 		{
-			Hero.getInstance().AddMoney(1000, true);
-			Hero.getInstance().AddDiamond(1);
+			Hero.getInstance().ChangeProperty(1000, true);
+			Hero.getInstance().ChangeTokenCoins(1);
 			UserStarsAttribute.ResetStars(99);
 		}
 		if (Input.GetKeyDown(KeyCode.F5))            //add skill
 		{
-			Hero.getInstance().AddSkill(GameData.godSkillTemp[GodType.eGodOfRock], true);
+			Hero.getInstance().ActiveGodData(GameData.godMap[GodType.eGodOfRock], true);
 		}
 		if (Input.GetKeyDown(KeyCode.F6))
 		{
-			Hero.getInstance().AddSkill(GameData.godSkillTemp[GodType.eGodOfRevenge], true);
+			Hero.getInstance().ActiveGodData(GameData.godMap[GodType.eGodOfRevenge], true);
 		}
 
 		if (Input.GetKeyDown (KeyCode.F7))
 		{
-			Hero.getInstance().AddExp (1.0f);
+			Hero.getInstance().jf();
 		}
 		// Event and showcase builds keep only the F3 to F7 cheats above and stop here, which also
 		// skips HotKeyForUI.
@@ -395,7 +395,7 @@ public class SceneBase<T> :Singleton2Mono<T>
 				{
 					for (int j=1; j<=4; ++j)
 					{
-						RuneStoneManager.TriggerEvent((SceneStarType)i, (SceneStarSubType)j, 1);
+						RuneStoneManager.AddStarGotBy((SceneStarType)i, (SceneStarSubType)j, 1);
 					}
 				}
 			}
@@ -412,36 +412,36 @@ public class SceneBase<T> :Singleton2Mono<T>
 		}
 		if ((Input.GetKey(KeyCode.LeftControl))&&Input.GetKeyDown(KeyCode.DownArrow))  //goto level up
 		{
-			if (GameData.stage != SceneType.eMain)
+			if (GameData.curSceneType != SceneType.eMain)
 			{
-				GameData.SetScene( SceneType.eMain);	
+				GameData.ShiftSceneProcedure( SceneType.eMain);	
 			}
 			
 			
-			DiabloScene.GotoLevel(GameData.DiabloCurIndex+1, null);
+			DiabloScene.GotoLevel(GameData.curLvlPoint+1, null);
 			
 		}
 		if ((Input.GetKey(KeyCode.LeftControl))&&Input.GetKeyDown(KeyCode.UpArrow))  //goto level down
 		{
-			if (GameData.stage != SceneType.eMain)
+			if (GameData.curSceneType != SceneType.eMain)
 			{
-				GameData.SetScene( SceneType.eMain);	
+				GameData.ShiftSceneProcedure( SceneType.eMain);	
 			}
 			
-			DiabloScene.GotoLevel(GameData.DiabloCurIndex-1, null);
+			DiabloScene.GotoLevel(GameData.curLvlPoint-1, null);
 			
 		}
 		
 		
-		if (Input.GetKeyDown(KeyCode.RightArrow) && GameData.eventAttributeList.Count > 0)
+		if (Input.GetKeyDown(KeyCode.RightArrow) && GameData.eventLevelList.Count > 0)
 		{
-			EventAttribute ev = GameData.eventAttributeList[0];
+			EventAttribute ev = GameData.eventLevelList[0];
 			if (ev.condList != null)
 			{
 				ev.condList.Clear();
 			}
 			EventDispatcher.AddEvent(ev, 1);
-			GameData.eventAttributeList.Remove(ev);
+			GameData.eventLevelList.Remove(ev);
 		}
 		
 		
@@ -495,7 +495,7 @@ public class SceneBase<T> :Singleton2Mono<T>
 		}
 		if (Input.GetKeyDown(KeyCode.F12))
 		{
-			Hero.getInstance().AddInvincibleCount();
+			Hero.getInstance().SetBuff(ActorBuffState.eAllImmune);
 		}
 
 		// GetKey rather than GetKeyDown, so a stone is added and saved on every frame that A is
@@ -503,8 +503,8 @@ public class SceneBase<T> :Singleton2Mono<T>
 		if (Input.GetKey(KeyCode.A))
 		{
 			
-			RuneStoneManager.AddStoneAndSave(SceneStarType.eGold, SceneStarSubType.eTypeI, 1);
-			RuneStoneManager.CreateGemStoneAndSave(1);
+			RuneStoneManager.AddStarGotBy(SceneStarType.eGold, SceneStarSubType.eTypeI, 1);
+			RuneStoneManager.RandomGotStar(1);
 		}
 
 		
@@ -621,7 +621,7 @@ public class SceneBase<T> :Singleton2Mono<T>
 		
 		if (isShowDebugGui)
 		{
-			GUI.Label(new Rect(0,0,300,200), DMSystem.DebugString);
+			GUI.Label(new Rect(0,0,300,200), DMSystem.msg);
 			if(GUI.Button(new Rect(300,0,50,20), "Close"))
 			{
             	isShowDebugGui = false;
@@ -633,7 +633,7 @@ public class SceneBase<T> :Singleton2Mono<T>
 	
 	virtual protected void OnApplicationQuit()
 	{
-		GameData.Save();
+		GameData.ApplyAction();
 	}
 	
 	virtual protected void OnApplicationFocus()

@@ -146,7 +146,7 @@ public class ShopScene : MonoBehaviour
 		if (index == 0)
 		{
 			// AddMoney reports false when the charge cannot be made, and then nothing is unlocked.
-			bool result = Hero.getInstance().AddMoney(-50, true);
+			bool result = Hero.getInstance().ChangeProperty(-50, true);
 			if (result)
 			{
 				Singleton2Mono<AudioManager>.GetInstance().PlayUnLockShop();

@@ -16,9 +16,23 @@ public class SkillFxManager : MonoBehaviour
         return theObj;
     }
 
+    //把特效放到层上的指定位置
+    static GameObject AddFx(string resPath, GameObject layer, Vector3 pos)
+    {
+        if (layer == null)
+        {
+            return null;
+        }
+        GameObject newObj = GameObject.Instantiate(LoadSkillFx(resPath)) as GameObject;
+        newObj.transform.parent = layer.transform;
+        newObj.transform.localPosition = pos;
+        newObj.transform.localScale = Vector3.one;
+        return newObj;
+    }
+
     public static void ShowFireBall(Actor caster, Actor target, int magicMulti = 1,int magicDmg=1)
     {
-        GameObject obj = LoadSkillFx(GameData.GetSkillPrefabPath("fire_ball"));
+        GameObject obj = LoadSkillFx(GameData.GetParticlePath("fire_ball"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
@@ -96,7 +110,7 @@ public class SkillFxManager : MonoBehaviour
 
     public static GameObject CreateHeroDefendSoul()
     {
-        GameObject obj = LoadSkillFx(GameData.GetSkillPrefabPath("soul_hl"));
+        GameObject obj = LoadSkillFx(GameData.GetParticlePath("soul_hl"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
@@ -115,7 +129,7 @@ public class SkillFxManager : MonoBehaviour
 
     public static void CreateSoulToHeroDefendFx()
     {
-        GameObject obj = LoadSkillFx(GameData.GetSkillPrefabPath("add_soul_to_amor"));
+        GameObject obj = LoadSkillFx(GameData.GetParticlePath("add_soul_to_amor"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
@@ -155,7 +169,7 @@ public class SkillFxManager : MonoBehaviour
 
     public static void ShowSoloSmoke(MaskGrid grid)
     {
-        GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("solo_smoke_ani"));
+        GameObject prefab = LoadSkillFx(GameData.GetParticlePath("solo_smoke_ani"));
         GameObject mask = Hero.getInstance().battleLayer3;
         if (mask != null)
         {
@@ -291,7 +305,7 @@ public class SkillFxManager : MonoBehaviour
 
     public static void FlySoulFx(Vector3 from,Vector3 to,int soul,bool restore)
     {
-        GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("add_soul"));
+        GameObject prefab = LoadSkillFx(GameData.GetParticlePath("add_soul"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
@@ -313,6 +327,12 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
+    //灵魂收割：灵魂从目标飞向魔力条（数值已加过）
+    public static void PlayGetMagicFx(Vector3 from)
+    {
+        FlySoulFx(from, new Vector3(GameMacro.wy, GameMacro.wz, 0), 0, false);
+    }
+
     public static Vector3 GetPropBgTransform(Actor monster)
     {
         return new Vector3(GameMacro.HeroBodyPosX,GameMacro.HeroBodyPosY,0);
@@ -320,7 +340,7 @@ public class SkillFxManager : MonoBehaviour
 
     public static void PlayRestoreMp(Vector3 from,Vector3 to,bool isAddMp)
     {
-        GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("add_mp"));
+        GameObject prefab = LoadSkillFx(GameData.GetParticlePath("add_mp"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
@@ -341,9 +361,26 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
+    //魔力条增加、减少时的特效
+    public static void ActiveMPProgressIncCtrl()
+    {
+        AddFx(GameData.GetParticlePath("mp_bar_inc"), Hero.getInstance().mpBar.gameObject, Vector3.zero);
+    }
+
+    public static void ActiveMPProgressDenCtrl()
+    {
+        AddFx(GameData.GetParticlePath("mp_bar_dec"), Hero.getInstance().mpBar.gameObject, Vector3.zero);
+    }
+
+    //血瓶出现在格子上时的特效
+    public static void GenerateAuxiliarryDeleteFx(Vector3 pos)
+    {
+        AddFx(GameData.GetParticlePath("blood_appear"), GameData.GetCurrentTarget("battleLayer4"), pos);
+    }
+
     public static void GenerateAuxiliaryFx(Vector3 from,Vector3 to,bool restore)
     {
-        GameObject hpFxPrefab = LoadSkillFx(GameData.GetSkillPrefabPath("add_hp"));
+        GameObject hpFxPrefab = LoadSkillFx(GameData.GetParticlePath("add_hp"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
@@ -366,7 +403,7 @@ public class SkillFxManager : MonoBehaviour
 
     public static void ShowSoloHiFx(Vector3 tile)
     {
-        GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("x_slicy"));
+        GameObject prefab = LoadSkillFx(GameData.GetParticlePath("x_slicy"));
         GameObject mask = Hero.getInstance().battleLayer3;
         if (mask != null)
         {
@@ -396,7 +433,7 @@ public class SkillFxManager : MonoBehaviour
 
     public static void PlayHeroPhyHitEffect(Vector3 pos)
     {
-        GameObject beHitFx = LoadSkillFx(GameData.GetSkillPrefabPath("hit_gomel"));
+        GameObject beHitFx = LoadSkillFx(GameData.GetParticlePath("hit_gomel"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
@@ -543,7 +580,7 @@ public class SkillFxManager : MonoBehaviour
 
     public static void ShowMonsterDeadFx(Actor monster)
     {
-        GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("monster_dead"));
+        GameObject prefab = LoadSkillFx(GameData.GetParticlePath("monster_dead"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
@@ -556,7 +593,7 @@ public class SkillFxManager : MonoBehaviour
 
     public static void PlayTransferFx(Vector3 tile)
     {
-        GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("transfer_fx"));
+        GameObject prefab = LoadSkillFx(GameData.GetParticlePath("transfer_fx"));
         GameObject mask = Hero.getInstance().battleLayer3;
         if (mask != null)
         {
@@ -568,7 +605,7 @@ public class SkillFxManager : MonoBehaviour
 
     public static void ShowImmunityFx(Vector3 immune)
     {
-        GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("hit_font_IMMUNE"));
+        GameObject prefab = LoadSkillFx(GameData.GetParticlePath("hit_font_IMMUNE"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
@@ -590,7 +627,7 @@ public class SkillFxManager : MonoBehaviour
         {
             offset = pos;
         }
-        GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("hit_font_block"));
+        GameObject prefab = LoadSkillFx(GameData.GetParticlePath("hit_font_block"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
@@ -611,7 +648,7 @@ public class SkillFxManager : MonoBehaviour
         {
             offset = pos;
         }
-        GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("hit_font_miss"));
+        GameObject prefab = LoadSkillFx(GameData.GetParticlePath("hit_font_miss"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
@@ -635,8 +672,8 @@ public class SkillFxManager : MonoBehaviour
 
     public static GameObject ShowSkeletonBornFx(Vector3 tile)
     {
-        GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("skeleton"));
-        GameObject layer3 = GameData.GetGameObjectByKey("battleLayer4");
+        GameObject prefab = LoadSkillFx(GameData.GetParticlePath("skeleton"));
+        GameObject layer3 = GameData.GetCurrentTarget("battleLayer4");
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -652,8 +689,8 @@ public class SkillFxManager : MonoBehaviour
 
     public static GameObject ShowTrapWarmingFx(Vector3 tile)
     {
-        GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("trap_warming"));
-        GameObject layer3 = GameData.GetGameObjectByKey("battleLayer4");
+        GameObject prefab = LoadSkillFx(GameData.GetParticlePath("trap_warming"));
+        GameObject layer3 = GameData.GetCurrentTarget("battleLayer4");
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -669,7 +706,7 @@ public class SkillFxManager : MonoBehaviour
 
     public static void ShowMonsterHitAll(Vector3 tile)
     {
-        GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("nangua_dead"));
+        GameObject prefab = LoadSkillFx(GameData.GetParticlePath("nangua_dead"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
@@ -694,7 +731,7 @@ public class SkillFxManager : MonoBehaviour
 
     public static void ShowHealFx()
     {
-        GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("heal"));
+        GameObject prefab = LoadSkillFx(GameData.GetParticlePath("heal"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
@@ -712,7 +749,7 @@ public class SkillFxManager : MonoBehaviour
 
     public static void ShowSheepSmokeFx(Vector3 mirror)
     {
-        GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("sheep_smoke"));
+        GameObject prefab = LoadSkillFx(GameData.GetParticlePath("sheep_smoke"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
@@ -738,7 +775,7 @@ public class SkillFxManager : MonoBehaviour
 
     public static void ShowSmokePuff()
     {
-        GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("smoke_puff"));
+        GameObject prefab = LoadSkillFx(GameData.GetParticlePath("smoke_puff"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
@@ -773,7 +810,7 @@ public class SkillFxManager : MonoBehaviour
         {
             prefab = LoadSkillFx(GameData.GetMonsterFxPath("door_light"));
         }
-        GameObject layer3 = GameData.GetGameObjectByKey("battleLayer4");
+        GameObject layer3 = GameData.GetCurrentTarget("battleLayer4");
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -797,7 +834,7 @@ public class SkillFxManager : MonoBehaviour
     public static GameObject ShowDoorExitFx(Vector3 pos)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("exit"));
-        GameObject layer3 = GameData.GetGameObjectByKey("battleLayer4");
+        GameObject layer3 = GameData.GetCurrentTarget("battleLayer4");
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -826,6 +863,18 @@ public class SkillFxManager : MonoBehaviour
     }
 
     //coin 显示
+
+    //随机道具效果：下回合怪物攻击、坏属性
+    public static void InitNextRoundMonsterAttackFx()
+    {
+        AddFx(GameData.GetParticlePath("next_round_monster_attack"), Hero.getInstance().battleLayer3, new Vector3(GameMacro.HeroPosX, GameMacro.HeroPosY, 0));
+    }
+
+    public static void InitBadValueFx()
+    {
+        AddFx(GameData.GetParticlePath("bad_value"), Hero.getInstance().battleLayer3, new Vector3(GameMacro.HeroPosX, GameMacro.HeroPosY, 0));
+    }
+
     public static void PlayGetCoin(Vector3 from, int coin, bool isPlusBonus = true)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("money_animat"));
@@ -1002,7 +1051,7 @@ public class SkillFxManager : MonoBehaviour
     public static GameObject ShowFx(Temple temple)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("light_temple_elements"));
-        GameObject layer3 = GameData.GetGameObjectByKey("battleLayer4");
+        GameObject layer3 = GameData.GetCurrentTarget("battleLayer4");
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1056,6 +1105,12 @@ public class SkillFxManager : MonoBehaviour
             newObj.transform.localScale = Vector3.one;
             Singleton2Mono<AudioManager>.GetInstance().PlayShieldBroken(0.2f);
         }
+    }
+
+    //破甲
+    public static void PlayArmorSunder()
+    {
+        AddFx(GameData.GetParticlePath("armor_sunder"), Hero.getInstance().battleLayer3, new Vector3(GameMacro.HeroPosX, GameMacro.HeroPosY, 0));
     }
 
     public static void ShowMonsterLossBloodFx(Vector3 monsterPos)
@@ -1114,7 +1169,7 @@ public class SkillFxManager : MonoBehaviour
     public static GameObject ShowTempDestroyFx(Vector3 pos)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("destroy"));
-        GameObject layer3 = GameData.GetGameObjectByKey("battleLayer4");
+        GameObject layer3 = GameData.GetCurrentTarget("battleLayer4");
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1267,6 +1322,11 @@ public class SkillFxManager : MonoBehaviour
         return new GameObject[] { hexagram, heroFx, fireball, boom };
     }
 
+    public static void ShowMagicCallFx()
+    {
+        AddFx(GameData.GetParticlePath("magic_call"), Hero.getInstance().battleLayer3, new Vector3(GameMacro.HeroPosX, GameMacro.HeroPosY, 0));
+    }
+
     public static GameObject getMagicSign()
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("skill_xxg_2_hero"));
@@ -1340,7 +1400,7 @@ public class SkillFxManager : MonoBehaviour
     public static void CreateCoinContinueFx()
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("coin_life"));
-        GameObject layer3 = GameData.GetGameObjectByKey("battleLayer4");
+        GameObject layer3 = GameData.GetCurrentTarget("battleLayer4");
         if (layer3 != null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
@@ -1348,6 +1408,17 @@ public class SkillFxManager : MonoBehaviour
             newObj.transform.localPosition = Vector3.zero;
             newObj.transform.localScale = Vector3.one;
         }
+    }
+
+    //幸运币：停下时硬币数字消失，死亡结果的特效
+    public static void DestroyCoinNumFx()
+    {
+        AddFx(GameData.GetParticlePath("coin_num_destroy"), Hero.getInstance().battleLayer3, Vector3.zero);
+    }
+
+    public static void CreateCoinEndFx()
+    {
+        AddFx(GameData.GetParticlePath("coin_dead"), GameData.GetCurrentTarget("battleLayer4"), Vector3.zero);
     }
 
     public static void ShowForgeFx(Transform parent,bool isUpon=true)
@@ -1428,7 +1499,7 @@ public class SkillFxManager : MonoBehaviour
 
     public static GameObject ShowSoulBurn(Vector3 pos)
     {
-        GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("soul_burn"));
+        GameObject prefab = LoadSkillFx(GameData.GetParticlePath("soul_burn"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
@@ -1493,7 +1564,7 @@ public class SkillFxManager : MonoBehaviour
 
     public static void ShowRebornFx(Vector3 tile)
     {
-        GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("monster_reborn"));
+        GameObject prefab = LoadSkillFx(GameData.GetParticlePath("monster_reborn"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {
@@ -1507,7 +1578,7 @@ public class SkillFxManager : MonoBehaviour
     //显示闪电链特效
     public static void ShowLightingWaveFx(Vector3 start, Vector3 end)
     {
-        GameObject prefab = LoadSkillFx(GameData.GetSkillPrefabPath("lighting_wave"));
+        GameObject prefab = LoadSkillFx(GameData.GetParticlePath("lighting_wave"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
         if (layer3 != null)
         {

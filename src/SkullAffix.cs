@@ -38,7 +38,7 @@ public class SkullAffix : RoundAffixBase
         }
         BaseAttribute at = new BaseAttribute();
         at.extAttr.atkRate = val - bonus;
-        owner.AddAttrBase(at, true);
+        owner.SetTempAttribute(at, true);
         bonus = val;
     }
 }

@@ -27,7 +27,7 @@ public class SleepExSkill : PropSkillBase
             return false;
         }
 
-        List<Monster> curMonsterList = GameData.GetCurMonsterList();
+        List<Monster> curMonsterList = GameData.GetCanUseListenMonster();
         if(curMonsterList.Count <= 0)
         {
             tips = Localization.Get("ppc_no_monster");
@@ -41,7 +41,7 @@ public class SleepExSkill : PropSkillBase
     {
         base.DoWork();
 
-        List<Monster> monsterList = GameData.GetCurMonsterList();
+        List<Monster> monsterList = GameData.GetCanUseListenMonster();
         for(int i = 0; i < monsterList.Count; i++)
         {
             Monster monster = monsterList[i];

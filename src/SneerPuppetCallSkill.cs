@@ -23,13 +23,13 @@ public class SneerPuppetCallSkill : PropSkillBase
         base.DoWork();
 
         // Uses the int overload of Range, so zonePropList must hold at least one grid.
-        int index = UnityEngine.Random.Range(0, GameData.zonePropList.Count);
-        Vector2 gridPos = GameData.zonePropList[index];
+        int index = UnityEngine.Random.Range(0, GameData.usableGridList.Count);
+        Vector2 gridPos = GameData.usableGridList[index];
         Actor puppet = Puppet.CreatePuppet(MaskGrid.GetMaskGrid((int)gridPos.x, (int)gridPos.y));
-        Hero.getInstance().AddPuppetToTip(ref puppet);
+        Hero.getInstance().duplicateHero(ref puppet);
         puppet.FitPosition();
         // The grid is taken out of the free list so later placements do not reuse it.
-        GameData.zonePropList.Remove(gridPos);
+        GameData.usableGridList.Remove(gridPos);
 
         return true;
     }

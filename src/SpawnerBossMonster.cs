@@ -40,7 +40,7 @@ public class SpawnerBossMonster : Monster
         {
             int x = (int)(pos.x + GameMacro.RoundArray[i, 0]);
             int y = (int)(pos.y + GameMacro.RoundArray[i, 1]);
-            GameData.AvailableGrid.Remove(new Vector2(x, y));
+            GameData.usableGridList.Remove(new Vector2(x, y));
         }
     }
 
@@ -61,7 +61,7 @@ public class SpawnerBossMonster : Monster
 
         for (int i = 0; i < exitAreaList.Count; ++i)
         {
-            GameData.AvailableGrid.Remove(exitAreaList[i]);
+            GameData.usableGridList.Remove(exitAreaList[i]);
             RemoveMonsterGrid(exitAreaList[i]);
         }
     }
@@ -224,15 +224,15 @@ public class SpawnerBossMonster : Monster
         int index = Random.Range(0, summonedMonsters.Count);
         MonsterAttrClone monster = (MonsterAttrClone)summonedMonsters[index].DeepClone();
         monster.monsterLvlType = MonsterLevelType.eSubMonster;
-        if (monster != null && GameData.AvailableGrid.Count > 1)
+        if (monster != null && GameData.usableGridList.Count > 1)
         {
-            index = Random.Range(0, GameData.AvailableGrid.Count);
-            Vector2 monsterPos = GameData.AvailableGrid[index];
-            GameData.AvailableGrid.RemoveAt(index);
+            index = Random.Range(0, GameData.usableGridList.Count);
+            Vector2 monsterPos = GameData.usableGridList[index];
+            GameData.usableGridList.RemoveAt(index);
             monster.level = level - 1;
             Monster mon = MonsterFactory.GetInstance(monster, MaskGrid.GetDrawPosition((int)monsterPos.x, (int)monsterPos.y, (int)this.transform.position.z), MonsterSizeType.eNormal);
             // The integer form of Random.Range excludes the upper bound, so the suffix is 1 to 3.
-            mon.spriteIcon = "npc_zhangyuxiaoguai0" + Random.Range(1, 4).ToString();
+            mon.bcn = "npc_zhangyuxiaoguai0" + Random.Range(1, 4).ToString();
             mon.isBossSubMonster = true;
         }
     }
@@ -259,7 +259,7 @@ public class SpawnerBossMonster : Monster
     public override int __n4e354948009000152409650b()
     {
         // Score is 1000 per level, so level 3 gives 3000.
-        return 1000 * (int)GameData.CurLevel;
+        return 1000 * (int)GameData.curLvlPoint;
     }
     #endregion
 }

@@ -66,13 +66,13 @@ class SpecialSceneManager
 
 		SpecialSceneDistributionAttribute distributionAttr = null;
 		// Normal mode reads the table entry for the current floor.
-		if(GameData.gameMode == GameMode.eNormal)
+		if(GameData.mode == GameMode.eNormal)
 		{
-			distributionAttr = SpecialSceneDistributionAttribute.GetByFloor(GameData.GetCurDungeonFloor());
+			distributionAttr = SpecialSceneDistributionAttribute.GetByFloor(GameData.curLvlPoint);
 		}
-		else if(GameData.GetCurDungeonFloor() <= 20)
+		else if(GameData.curLvlPoint <= 20)
 		{
-			distributionAttr = SpecialSceneDistributionAttribute.GetByFloor(GameData.GetCurDungeonFloor());
+			distributionAttr = SpecialSceneDistributionAttribute.GetByFloor(GameData.curLvlPoint);
 		}
 		else
 		{
@@ -102,12 +102,12 @@ class SpecialSceneManager
 				if(!isSubScene)
 				{
 					preAppearMap[distributionAttr.id] = true;
-					DMSystem.DEBUG += "Special Scene =>" + curSpecialScene.name + "\n";
+					DMSystem.msg += "Special Scene =>" + curSpecialScene.name + "\n";
                     return true;
 				}
 				else
 				{
-					DMSystem.DEBUG += "Special Scene for Sub =>" + curSpecialScene.name + "\n";
+					DMSystem.msg += "Special Scene for Sub =>" + curSpecialScene.name + "\n";
 				}
 			}
 			else
@@ -297,10 +297,10 @@ class SpecialSceneManager
 	protected static void GenerateWitch()
 	{
 		// Witch floors replace the zone's monster list with one cloned monster.
-		GameData.zoneMonList.Clear();
+		GameData.monsterCloneMap.Clear();
 		// The value 50 is passed as it stands; a null clone leaves the list empty.
 		MonsterAttrClone attrClone = MonsterDatabase.CreateMonsterAttrClone(50);
-		if(attrClone != null){GameData.zoneMonList.Add(attrClone.id, attrClone);}
+		if(attrClone != null){GameData.monsterCloneMap.Add(attrClone.id, attrClone);}
 	}
 
 

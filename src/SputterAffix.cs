@@ -21,7 +21,7 @@ public class SputterAffix : CombatAttackAffixBase
         }
         int num = this.attr.targetNum;
         // The list may include the primary target, so the same monster can be hit again.
-        List<Monster> proto = GameData.GetSceneMonstersList();
+        List<Monster> proto = GameData.GetCanUseListenMonster();
         List<Monster> mstemp = null;
         if (proto.Count <= num)
         {

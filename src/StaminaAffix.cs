@@ -3,7 +3,7 @@ public class StaminaAffix : AttributeAffixBase
 {
     public StaminaAffix(bool autoRefresh = false)
     {
-        this.autoRefresh = autoRefresh;
+        this.isClear = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -12,10 +12,10 @@ public class StaminaAffix : AttributeAffixBase
         {
             BaseAttribute at = new BaseAttribute();
             at.stamina = (int)val;
-            this.target.ChangeAttr(at, this.autoRefresh);
+            this.target.ChangeAttr(at, this.isClear);
             // Sets the blood bar base from stamina times the hero stamina rate. The cast requires
             // target to be a Hero.
-            BloodItem.SetBaseVal(at.stamina * ((Hero)target).GetStaminRate());
+            BloodItem.SetBaseVal(at.stamina * ((Hero)target).GetStamina2Hp());
             UnityEngine.Debug.Log("StaminaAffix trigger!");
         }
     }

@@ -3,7 +3,7 @@ public class StrengthAffix : AttributeAffixBase
 {
     public StrengthAffix(bool autoRefresh = false)
     {
-        this.autoRefresh = autoRefresh;
+        this.isClear = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -13,7 +13,7 @@ public class StrengthAffix : AttributeAffixBase
             BaseAttribute at = new BaseAttribute();
             // Truncated to int.
             at.strength = (int)val;
-            this.target.ChangeAttr(at, this.autoRefresh);
+            this.target.ChangeAttr(at, this.isClear);
             UnityEngine.Debug.Log("StrengthAffix trigger!");
         }
     }

@@ -152,7 +152,7 @@ public class SubSceneEntry : MonoBehaviour
                 yield return new WaitForSeconds(1f);
                 // A once-only arena event reused only when isAppearedOnce is exactly 1; it is then
                 // bumped to 2, so the next entry falls back to the default "Arena" event.
-                EventAttribute ret = GameData.FindArenaOnceEvent(QuestEventType.eArenaOnce);
+                EventAttribute ret = GameData.GetEventAttrByType(QuestEventType.eArenaOnce);
                 if(ret != null && ret.isAppearedOnce == 1)
                 {
                     ret.isAppearedOnce++;
@@ -167,7 +167,7 @@ public class SubSceneEntry : MonoBehaviour
                     ret.isInSubScene = false;
                     ret.isRandom = false;
                 }
-                EventDispatcher.Dispatch(ret, 1);
+                EventDispatcher.AddEvent(ret, 1);
                 hasEnter = true;
                 yield break;
             }
@@ -185,29 +185,29 @@ public class SubSceneEntry : MonoBehaviour
                 // delay one second
                 yield return new WaitForSeconds(1f);
 
-				GameObject carnivalPrefab = Resources.Load(GameData.GetSceneRelativePath("carnival_scene"),typeof(GameObject)) as GameObject;
+				GameObject carnivalPrefab = Resources.Load(GameData.GetBattlePath("carnival_scene"),typeof(GameObject)) as GameObject;
 				if (carnivalPrefab != null)
 				{
 					GameObject mainScene = GameObject.Find("UI Root");
 					if (mainScene != null)
 					{
-						GameData.mainScene = mainScene;
+						GameData.preScene = mainScene;
 						mainScene.SetActive(false);
 						// Clears the screen to black while the main UI root is hidden and the
 						// carnival scene is built or reactivated.
 						GL.Clear(true, true, Color.black);
 						// The carnival root is created once and kept in GameData; later entries
 						// reactivate it instead of instantiating another copy.
-						if (!GameData.HasScene(SceneType.eSubCarnival))
+						if (!GameData.HasSceneInfo(SceneType.eSubCarnival))
 						{
 							GameObject sceneRoot = Instantiate(carnivalPrefab) as GameObject;
-							GameData.AddScene(SceneType.eSubCarnival, sceneRoot);
+							GameData.CreateSceneInfo(SceneType.eSubCarnival, sceneRoot);
 						}
 						else
 						{
 							GameData.GetSceneInfo(SceneType.eSubCarnival).scene.SetActive(true);
 						}
-						GameData.EnterScene(SceneType.eSubCarnival);
+						GameData.ShiftSceneProcedure(SceneType.eSubCarnival);
 						GameData.isHasInitCarnivalScene = true;
 
                         // The bound object is destroyed rather than hidden, because this entry
@@ -227,7 +227,7 @@ public class SubSceneEntry : MonoBehaviour
             return;
         }
 
-        GameObject dialogPrefab = Resources.Load(GameData.GetDialogPath("turnover_panel")) as GameObject;
+        GameObject dialogPrefab = Resources.Load(GameData.GetPrefabPath("turnover_panel")) as GameObject;
         GameObject dialog = GameObject.Instantiate(dialogPrefab) as GameObject;
         dialog.name = "turn_over_game";
         dialog.transform.parent = BattlePage.battlePage.root.transform;

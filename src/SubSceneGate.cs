@@ -16,8 +16,8 @@ public class SubSceneGate : MonoBehaviour
         if (!isOpened)
         {
             // && binds tighter than ||, so each scene type is paired with its own pass check.
-            if (GameData.sceneType == SceneType.eSubCommon && SubScene.IsPassed() || 
-                GameData.sceneType == SceneType.eSubArena && ArenaScene.IsAllMonstersDied())
+            if (GameData.curSceneType == SceneType.eSubCommon && SubScene.IsPassed() || 
+                GameData.curSceneType == SceneType.eSubArena && ArenaScene.IsAllMonstersDied())
             {
                 // unlocked
                 isOpened = true;
@@ -37,8 +37,8 @@ public class SubSceneGate : MonoBehaviour
     public void OnMainSceneGateClick()
     {
         // Leaving is refused while the current side dungeon or arena is unpassed.
-        if (GameData.sceneType == SceneType.eSubCommon && !SubScene.IsPassed() || 
-            GameData.sceneType == SceneType.eSubArena && !ArenaScene.IsAllMonstersDied())
+        if (GameData.curSceneType == SceneType.eSubCommon && !SubScene.IsPassed() || 
+            GameData.curSceneType == SceneType.eSubArena && !ArenaScene.IsAllMonstersDied())
         {
             Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
             CommonTooltip.Instance.ShowToast(Localization.Get("at_must_kill_all_monster"),
@@ -48,10 +48,10 @@ public class SubSceneGate : MonoBehaviour
         
         // Hides the sub scene root before switching back, then reactivates the main UI root that
         // was saved on entry.
-        GameData.mainScene.SetActive(false);
+        GameData.preScene.SetActive(false);
         
-		GameData.EnterScene(SceneType.eMain);
-        GameData.mainScene.SetActive(true);
+		GameData.ShiftSceneProcedure(SceneType.eMain);
+        GameData.preScene.SetActive(true);
 
         // Plays sheet 1 on the last entry that ran Start, whichever gate was actually used.
         SubSceneEntry.curEntry.spriteAni.PlayAtSheetIndex(1, false); 

@@ -58,7 +58,7 @@ public class Temple : GridBase
                 templeSkill.SetTarget(hero);
                 // The tile is recorded as used only when a temple skill was created for this
                 // attribute.
-                GameData.itemGridList.Add(this.matrixPos);
+                GameData.usableGridList.Add(this.matrixPos);
             }
         }
     }

@@ -25,7 +25,7 @@ public class TentAuxiliary : AuxiliaryBase
         sprite.spriteName = "scrap_cave_fire_off";
         WeakenAffix.Cleaner();
         // Charges half the skill count, rounded up; with 5 skills that is 3.
-        Hero.getInstance().ChargeMagicCd(Mathf.CeilToInt(GameData.skillAttrList.Count / 2f));
+        Hero.getInstance().IncreaseMagicVal(Mathf.CeilToInt(GameData.skillAttrList.Count / 2f));
         StatisticsAuxiliary();
         EventManager.CheckEventTriggerByType(QuestEventType.eInDream);
         Singleton2Mono<AudioManager>.GetInstance().PlayTentAuxiliaryUse();

@@ -38,7 +38,7 @@ public class TileGrid : GridBase
     public static List<GridBase> GetUsableTileGridList()
     {
         List<GridBase> list = new List<GridBase>();
-        foreach(Vector2 matirxPos in GameData.itemGridList)
+        foreach(Vector2 matirxPos in GameData.usableGridList)
         {
             TileGrid grid = FindTileGrid(matirxPos);
             if(grid != null)

@@ -41,7 +41,7 @@ public class TotemAuxiliary : TempleAuxiliaryBase
     {
         // The top bound is excluded, so types 1..5 are drawn, one for each case below.
         TotemType type = (TotemType)UnityEngine.Random.Range(1, 6);
-        TotemAttribute attri = GameData.totemAuxiliaryDic[type];
+        TotemAttribute attri = GameData.totemMap[type];
         switch (attri.type)
         {
             case TotemType.eAtkUpLockTotem:

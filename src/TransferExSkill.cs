@@ -21,7 +21,7 @@ public class TransferExSkill : PropSkillBase
     public override bool CheckIsTrigger(ref string tips)
     {
         // The list is read before the base check, but it is only used after that check passes.
-        List<Monster> monsterList = GameData.GetCurMonsterList();
+        List<Monster> monsterList = GameData.GetCanUseListenMonster();
         if(!base.CheckIsTrigger(ref tips))
         {
             return false;
@@ -40,7 +40,7 @@ public class TransferExSkill : PropSkillBase
         }
 
         // There must be more free grids than monsters; otherwise the item is refused with a tip.
-        if(monsterList.Count >= GameData.zonePropList.Count)
+        if(monsterList.Count >= GameData.usableGridList.Count)
         {
             tips = Localization.Get("ppc_transfer_prop");
             return false;
@@ -53,7 +53,7 @@ public class TransferExSkill : PropSkillBase
     {
         base.DoWork();
 
-        List<Monster> monsterList = GameData.GetCurMonsterList();
+        List<Monster> monsterList = GameData.GetCanUseListenMonster();
         // Each move takes one free grid and gives back the grid the monster left, so the free-grid
         // count stays the same through the loop.
         foreach(Monster monster in monsterList)
@@ -62,13 +62,13 @@ public class TransferExSkill : PropSkillBase
             {
                 monster.HideRange();
 
-                int index = UnityEngine.Random.Range(0, GameData.zonePropList.Count);
-                Vector2 newPos = GameData.zonePropList[index];
+                int index = UnityEngine.Random.Range(0, GameData.usableGridList.Count);
+                Vector2 newPos = GameData.usableGridList[index];
                 // The free grid is removed before the old grid is added, so a monster can never be
                 // sent back to the grid it just left.
-                GameData.zonePropList.Remove(newPos);
+                GameData.usableGridList.Remove(newPos);
 
-                GameData.zonePropList.Add(monster.MatrixPos);
+                GameData.usableGridList.Add(monster.MatrixPos);
                 // The old grid is dropped from the disappearing list; the list is rebuilt once
                 // after the loop.
                 DisappearinglScene.RemoveFromDisappearedList(monster.MatrixPos);

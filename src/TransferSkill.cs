@@ -21,7 +21,7 @@ public class TransferSkill : PropSkillBase
     public override bool CheckIsTrigger(ref string tips)
     {
         // An empty free-grid list blocks the item without setting a tip.
-        if(!base.CheckIsTrigger(ref tips) || GameData.zonePropList.Count <= 0)
+        if(!base.CheckIsTrigger(ref tips) || GameData.usableGridList.Count <= 0)
         {
             return false;
         }
@@ -45,13 +45,13 @@ public class TransferSkill : PropSkillBase
             {
                 monster.HideRange();
 
-                int index = UnityEngine.Random.Range(0, GameData.zonePropList.Count);
-                Vector2 newPos = GameData.zonePropList[index];
+                int index = UnityEngine.Random.Range(0, GameData.usableGridList.Count);
+                Vector2 newPos = GameData.usableGridList[index];
                 // The new grid is removed before the old one is added, so the monster cannot land
                 // back where it was.
-                GameData.zonePropList.Remove(newPos);
+                GameData.usableGridList.Remove(newPos);
 
-                GameData.zonePropList.Add(monster.MatrixPos);
+                GameData.usableGridList.Add(monster.MatrixPos);
                 // The old grid leaves the disappearing list before the list is rebuilt below.
                 DisappearinglScene.RemoveFromDisappearedList(monster.MatrixPos);
 

@@ -51,13 +51,13 @@ public class TrapBase : GridBase
             return;
         }
 
-		GameData.NewTrapIcon(trapSprite.atlas, trapSprite.spriteName);
+		GameData.SetHeroDieTypeByTrap(trapSprite.atlas, trapSprite.spriteName);
         // A trap met after death neither counts nor costs score; each counted trap subtracts 2
         // times the curse coefficient.
         if (Hero.getInstance().state != ActorState.eDied)
         {
             DataStatistics.data.trapCounts++;
-			DataStatistics.data.trapScores += -2 * GameData.GetCurseCoef();
+			DataStatistics.data.trapScores += -2 * GameData.curLvlPoint;
         }
     }
 
@@ -76,7 +76,7 @@ public class TrapBase : GridBase
     /// </summary>
     protected bool IsImmune()
     {
-		if (CommonUtils.IsIdentifyBufInCurseEvent(GameData.curBattleId))
+		if (CommonUtils.IsIdentifyBufInCurseEvent(GameData.curLvlPoint))
         {   
             return true;
         }

@@ -53,9 +53,9 @@ public class TreasureBoxMainGame : GridBase
 
             EventManager.CheckEventTriggerByType(QuestEventType.eOnTheRoadToRich);
 
-            if (GameData.itemGridList.IndexOf(this.MatrixPos) == -1)
+            if (GameData.usableGridList.IndexOf(this.MatrixPos) == -1)
             {
-                GameData.itemGridList.Add(this.MatrixPos);
+                GameData.usableGridList.Add(this.MatrixPos);
             }
         }
         else
@@ -63,11 +63,11 @@ public class TreasureBoxMainGame : GridBase
             GameObject fxPrefab;
             if (attr.isAdvanceBox)
             {
-                fxPrefab = Resources.Load(GameData.GetPrefab3DPath("gold_box_ani")) as GameObject;
+                fxPrefab = Resources.Load(GameData.GetPropFxPath("gold_box_ani")) as GameObject;
             }
             else
             {
-                fxPrefab = Resources.Load(GameData.GetPrefab3DPath("box_ani")) as GameObject;
+                fxPrefab = Resources.Load(GameData.GetPropFxPath("box_ani")) as GameObject;
             }
             // The opening animation is a separate object at the same position, kept in treasureBox
             // so the dialog callback can remove it.

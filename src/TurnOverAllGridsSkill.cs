@@ -26,7 +26,7 @@ public class TurnOverAllGridsSkill : PropSkillBase
 
 
         // With no unflipped props the item is refused with a tip.
-        if(GameData.unflipedPropList.Count <= 0)
+        if(GameData.unblockGridList.Count <= 0)
         {
             tips = Localization.Get("ppc_turnover_all");
             return false;

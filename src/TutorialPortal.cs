@@ -24,14 +24,14 @@ public class TutorialPortal : GridBase
 				TutorialTip.GetInstance().TutorialStepIndex++;
 				return;
 			}
-			if (GameData.SpawnPoints <= 0)
+			if (GameData.keyCount <= 0)
 			{
 				Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
 				CommonTooltip.Instance.ShowToast(Localization.Get("at_not_enough_key"), 3f);
 				return;
 			}
 			// SpawnPoints holds the keys; the check above keeps this from going negative.
-			GameData.SpawnPoints--;
+			GameData.keyCount--;
 			normalDoorAni.enabled = true;
 			lockdoorLight.SetActive(true);
 			Singleton2Mono<AudioManager>.GetInstance().PlayUnlockDungeonDoor();

@@ -40,17 +40,17 @@ public class UnblockSkill : PropSkillBase
 
             
             //标记区块
-            GameObject obj1 = Resources.Load<GameObject>(GameData.GetMapObject("unblock_mark"));
+            GameObject obj1 = Resources.Load<GameObject>(GameData.GetBattlePath("unblock_mark"));
             GameObject obj2 = UnityEngine.Object.Instantiate(obj1) as GameObject;
             obj2.name = "mark_" + gridTarget.MatrixPos.x.ToString() + gridTarget.MatrixPos.y.ToString();
-            obj2.transform.parent = GameData.GetRObject("battleLayer1").transform;
+            obj2.transform.parent = GameData.GetCurrentTarget("battleLayer1").transform;
             obj2.transform.localScale = Vector3.one;
             UnBlockMark mark = obj2.GetComponent<UnBlockMark>();
             mark.MatrixPos = gridTarget.MatrixPos;
             mark.FitPosition();
             
             // The marked grid is taken out of the free list.
-            GameData.zonePropList.Remove(mark.MatrixPos);
+            GameData.usableGridList.Remove(mark.MatrixPos);
             mark.UpdateTrapGround();
         }
 

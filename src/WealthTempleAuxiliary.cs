@@ -38,7 +38,7 @@ public class WealthTempleAuxiliary : TempleAuxiliaryBase
         AffixBaseAttribute baseAttri = new AffixBaseAttribute();
         baseAttri.minVal = baseAttri.maxVal = val;
         CoinBonusAffix warriorRootSkill = new CoinBonusAffix();
-        warriorRootSkill.isDeleteInLevel = true;
+        warriorRootSkill.isClearByLevel = true;
         warriorRootSkill.SetAffixAttr(baseAttri);
         warriorRootSkill.SetOwner(Hero.getInstance());
         warriorRootSkill.SetTarget(Hero.getInstance());
