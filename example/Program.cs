@@ -56,7 +56,7 @@ public static class Program
         }
     }
 
-    static GameObject Find(string name)
+    public static GameObject Find(string name)
     {
         return Engine.AllObjects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
     }
@@ -70,50 +70,62 @@ public static class Program
         }
     }
 
-    public static void Main()
+    /// <summary>Starts the game at its first scene, the logo screen.</summary>
+    public static void Start()
     {
         Engine.SceneLoader = LoadScene;
         LoadScene("logo");
         Engine.RunFrame();
+    }
+
+    /// <summary>Carries out one typed command; the start reads them from standard input.</summary>
+    public static void Command(string line)
+    {
+        string[] parts = line.Trim().Split(' ', 2);
+        string arg = parts.Length > 1 ? parts[1].Trim() : "";
+        switch (parts[0])
+        {
+            case "click":
+            case "rclick":
+                GameObject obj = Find(arg);
+                if (obj == null)
+                {
+                    Console.WriteLine("no active object named " + arg);
+                    break;
+                }
+                UICamera.currentTouchID = parts[0] == "rclick" ? -2 : -1;
+                obj.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                UICamera.currentTouchID = -1;
+                Engine.RunFrame();
+                break;
+            case "key":
+                Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
+                Engine.RunFrame();
+                break;
+            case "frames":
+                Engine.RunFrames(int.Parse(arg));
+                break;
+            case "look":
+                Look();
+                break;
+            case "quit":
+                Application.Quit();
+                break;
+            case "":
+                break;
+            default:
+                Console.WriteLine("commands: click NAME, rclick NAME, key KEYCODE, frames N, look, quit");
+                break;
+        }
+    }
+
+    public static void Main()
+    {
+        Start();
         string line;
         while (!Engine.quitRequested && (line = Console.ReadLine()) != null)
         {
-            string[] parts = line.Trim().Split(' ', 2);
-            string arg = parts.Length > 1 ? parts[1].Trim() : "";
-            switch (parts[0])
-            {
-                case "click":
-                case "rclick":
-                    GameObject obj = Find(arg);
-                    if (obj == null)
-                    {
-                        Console.WriteLine("no active object named " + arg);
-                        break;
-                    }
-                    UICamera.currentTouchID = parts[0] == "rclick" ? -2 : -1;
-                    obj.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-                    UICamera.currentTouchID = -1;
-                    Engine.RunFrame();
-                    break;
-                case "key":
-                    Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
-                    Engine.RunFrame();
-                    break;
-                case "frames":
-                    Engine.RunFrames(int.Parse(arg));
-                    break;
-                case "look":
-                    Look();
-                    break;
-                case "quit":
-                    Application.Quit();
-                    break;
-                case "":
-                    break;
-                default:
-                    Console.WriteLine("commands: click NAME, rclick NAME, key KEYCODE, frames N, look, quit");
-                    break;
-            }
+            Command(line);
         }
     }
 }
