@@ -72,6 +72,7 @@ CREATE TABLE GodAttribute (type INTEGER PRIMARY KEY, name TEXT, nameEn TEXT, det
   maxFloor INTEGER, isOpen INTEGER, isUnlock INTEGER, isEnabled INTEGER);
 CREATE TABLE GodBuffAttribute (id INTEGER PRIMARY KEY, godType INTEGER, buffType INTEGER, isExtraDebuff INTEGER, level INTEGER,
   name TEXT, nameEn TEXT, detail TEXT, detailEn TEXT, iconName TEXT, minVal REAL, maxVal REAL, round INTEGER, triggerRate REAL);
+CREATE TABLE Genius (id INTEGER PRIMARY KEY, affixName TEXT, affixDetail TEXT, minVal REAL, maxVal REAL, round INTEGER, triggerRate REAL);
 CREATE TABLE EventAttribute (id INTEGER PRIMARY KEY, type INTEGER, name TEXT, npcName TEXT, conversationName TEXT,
   isRandom INTEGER, isInSubScene INTEGER, triggerRate REAL, isAppearedOnce INTEGER);
 CREATE TABLE EventCondAttribute (id INTEGER PRIMARY KEY, eventId INTEGER, type INTEGER, cond INTEGER);
@@ -108,7 +109,7 @@ WITH RECURSIVE l(n) AS (SELECT 1 UNION ALL SELECT n + 1 FROM l WHERE n < 50)
 INSERT INTO HeroLevel SELECT n, 10 * n * (n - 1), 10 * n * (n + 1) - 1 FROM l;
 INSERT INTO HeroAttrClone (id, heroType, actorName, actorDetail, selectAvatarName, avatarName, unlockLvl, isUnlock, stamina2Hp, attackMode, rangeMode, magicType, hp, magic, strength, dex, intelligence, stamina, damage, maxATK, maxDEF, hitRate, criticalAtkRate, mf, dodgeRate, blkRate, resistRate) VALUES
 (1, 1, 'Adventurer', 'A sword and a shield.', 'select_adventurer', 'hero_adventurer', 0, 1, 5, 0, 0, 1, 20, 5, 5, 4, 3, 4, 1, 4, 2, 0, 0.05, 0, 0.05, 0.05, 0.05),
-(2, 3, 'Witch', 'Fire from afar.', 'select_witch', 'hero_witch', 3, 0, 4, 1, 1, 2, 14, 12, 2, 3, 6, 3, 1, 5, 0, 0, 0.05, 1, 0.05, 0, 0.15),
+(2, 3, 'Witch', 'Fire from afar.', 'select_witch', 'hero_witch', 3, 1, 4, 1, 1, 2, 14, 12, 2, 3, 6, 3, 1, 5, 0, 0, 0.05, 1, 0.05, 0, 0.15),
 (7, 6, 'Mystery', 'Coming soon.', 'select_mystery', 'hero_mystery', 99, 0, 5, 0, 0, 1, 20, 5, 5, 5, 5, 5, 1, 4, 1, 0, 0, 0, 0, 0, 0);
 INSERT INTO HeroAttrClonePlus (type) VALUES
 (1),
@@ -285,6 +286,8 @@ INSERT INTO TempleAttribute (type, name, detail, round, spriteName) VALUES
 (4, 'Money Temple', 'A blessing of money.', 5, 'temple_money'),
 (5, 'Resist Temple', 'A blessing of resist.', 5, 'temple_resist');
 -- The nine gods: Rock and Magic open from the start; a blessing and a curse each, and Rock's three tattoos.
+-- GodBuffAttribute: isExtraDebuff 0 a gift by level (0 blessing, 1..3 tattoos); 1 a curse, level 0 that of
+-- worship bought at an altar, level 1 that of betrayal (gods whose betrayal curse has fixed effects have none).
 INSERT INTO GodAttribute (type, name, nameEn, detail, detailEn, ringName, spriteName, spriteNameHL, spriteNameBroken, outSatiCost, sceneType, minFloor, maxFloor, isOpen, isUnlock, isEnabled) VALUES
 (1, 'God of Rock', 'God of Rock', 'The god of rock.', 'The god of rock.', 'Rock Ring', 'god_rock', 'god_rock_hl', 'god_rock_broken', 5, 0, 2, 19, 1, 1, 1),
 (2, 'God of Contract', 'God of Contract', 'The god of contract.', 'The god of contract.', 'Contract Ring', 'god_contract', 'god_contract_hl', 'god_contract_broken', 5, 0, 2, 19, 0, 0, 1),
@@ -297,26 +300,55 @@ INSERT INTO GodAttribute (type, name, nameEn, detail, detailEn, ringName, sprite
 (9, 'God of Evil', 'God of Evil', 'The god of evil.', 'The god of evil.', 'Evil Ring', 'god_evil', 'god_evil_hl', 'god_evil_broken', 5, 0, 2, 19, 0, 0, 1);
 INSERT INTO GodBuffAttribute (godType, buffType, isExtraDebuff, level, name, nameEn, detail, detailEn, iconName, minVal, maxVal, round, triggerRate) VALUES
 (1, 1, 0, 0, 'Rock Blessing', 'Rock Blessing', 'The blessing of rock.', 'The blessing of rock.', 'buff_rock', 0.1, 0.2, 0, 1),
-(1, 0, 1, 0, 'Rock Curse', 'Rock Curse', 'The price of rock.', 'The price of rock.', 'curse_rock', 0.1, 0.1, 0, 1),
+(1, 0, 1, 0, 'Rock Curse', 'Rock Curse', 'The price of rock.', 'The price of rock.', 'curse_rock', -2, -2, 0, 1),
 (2, 5, 0, 0, 'Contract Blessing', 'Contract Blessing', 'The blessing of contract.', 'The blessing of contract.', 'buff_contract', 0.1, 0.2, 0, 1),
-(2, 0, 1, 0, 'Contract Curse', 'Contract Curse', 'The price of contract.', 'The price of contract.', 'curse_contract', 0.1, 0.1, 0, 1),
+(2, 0, 1, 0, 'Contract Curse', 'Contract Curse', 'The price of contract.', 'The price of contract.', 'curse_contract', -2, -2, 0, 1),
 (3, 9, 0, 0, 'Revenge Blessing', 'Revenge Blessing', 'The blessing of revenge.', 'The blessing of revenge.', 'buff_revenge', 0.1, 0.2, 0, 1),
-(3, 0, 1, 0, 'Revenge Curse', 'Revenge Curse', 'The price of revenge.', 'The price of revenge.', 'curse_revenge', 0.1, 0.1, 0, 1),
-(4, 13, 0, 0, 'Magic Blessing', 'Magic Blessing', 'The blessing of magic.', 'The blessing of magic.', 'buff_magic', 0.1, 0.2, 0, 1),
-(4, 0, 1, 0, 'Magic Curse', 'Magic Curse', 'The price of magic.', 'The price of magic.', 'curse_magic', 0.1, 0.1, 0, 1),
-(5, 17, 0, 0, 'Goblin Blessing', 'Goblin Blessing', 'The blessing of goblin.', 'The blessing of goblin.', 'buff_goblin', 0.1, 0.2, 0, 1),
-(5, 0, 1, 0, 'Goblin Curse', 'Goblin Curse', 'The price of goblin.', 'The price of goblin.', 'curse_goblin', 0.1, 0.1, 0, 1),
+(3, 0, 1, 0, 'Revenge Curse', 'Revenge Curse', 'The price of revenge.', 'The price of revenge.', 'curse_revenge', 20, 20, 0, 1),
+(4, 13, 0, 0, 'Magic Blessing', 'Magic Blessing', 'The blessing of magic.', 'The blessing of magic.', 'buff_magic', 2, 2, 0, 1),
+(4, 0, 1, 0, 'Magic Curse', 'Magic Curse', 'The price of magic.', 'The price of magic.', 'curse_magic', -3, -3, 0, 1),
+(5, 17, 0, 0, 'Goblin Blessing', 'Goblin Blessing', 'The blessing of goblin.', 'The blessing of goblin.', 'buff_goblin', 10, 10, 0, 0.5),
+(5, 0, 1, 0, 'Goblin Curse', 'Goblin Curse', 'The price of goblin.', 'The price of goblin.', 'curse_goblin', -20, -20, 0, 1),
 (6, 21, 0, 0, 'Cure Blessing', 'Cure Blessing', 'The blessing of cure.', 'The blessing of cure.', 'buff_cure', 0.1, 0.2, 0, 1),
-(6, 0, 1, 0, 'Cure Curse', 'Cure Curse', 'The price of cure.', 'The price of cure.', 'curse_cure', 0.1, 0.1, 0, 1),
-(7, 25, 0, 0, 'Combat Blessing', 'Combat Blessing', 'The blessing of combat.', 'The blessing of combat.', 'buff_combat', 0.1, 0.2, 0, 1),
-(7, 0, 1, 0, 'Combat Curse', 'Combat Curse', 'The price of combat.', 'The price of combat.', 'curse_combat', 0.1, 0.1, 0, 1),
+(6, 0, 1, 0, 'Cure Curse', 'Cure Curse', 'The price of cure.', 'The price of cure.', 'curse_cure', 20, 20, 0, 1),
+(7, 25, 0, 0, 'Combat Blessing', 'Combat Blessing', 'The blessing of combat.', 'The blessing of combat.', 'buff_combat', 1, 1, 0, 1),
+(7, 0, 1, 0, 'Combat Curse', 'Combat Curse', 'The price of combat.', 'The price of combat.', 'curse_combat', -2, -2, 0, 1),
 (8, 29, 0, 0, 'Desolation Blessing', 'Desolation Blessing', 'The blessing of desolation.', 'The blessing of desolation.', 'buff_desolation', 0.1, 0.2, 0, 1),
-(8, 0, 1, 0, 'Desolation Curse', 'Desolation Curse', 'The price of desolation.', 'The price of desolation.', 'curse_desolation', 0.1, 0.1, 0, 1),
-(9, 33, 0, 0, 'Evil Blessing', 'Evil Blessing', 'The blessing of evil.', 'The blessing of evil.', 'buff_evil', 0.1, 0.2, 0, 1),
-(9, 0, 1, 0, 'Evil Curse', 'Evil Curse', 'The price of evil.', 'The price of evil.', 'curse_evil', 0.1, 0.1, 0, 1),
+(8, 0, 1, 0, 'Desolation Curse', 'Desolation Curse', 'The price of desolation.', 'The price of desolation.', 'curse_desolation', 0, 0, 0, 1),
+(9, 33, 0, 0, 'Evil Blessing', 'Evil Blessing', 'The blessing of evil.', 'The blessing of evil.', 'buff_evil', 0.01, 0.02, 0, 1),
+(9, 0, 1, 0, 'Evil Curse', 'Evil Curse', 'The price of evil.', 'The price of evil.', 'curse_evil', -10, -10, 0, 1),
 (1, 2, 0, 1, 'Rock Tattoo I', 'Rock Tattoo I', 'Tougher skin.', 'Tougher skin.', 'tattoo_rock_1', 0.05, 0.1, 0, 1),
 (1, 3, 0, 2, 'Rock Tattoo II', 'Rock Tattoo II', 'Tougher skin.', 'Tougher skin.', 'tattoo_rock_2', 0.05, 0.1, 0, 1),
-(1, 4, 0, 3, 'Rock Tattoo III', 'Rock Tattoo III', 'Tougher skin.', 'Tougher skin.', 'tattoo_rock_3', 0.05, 0.1, 0, 1);
+(1, 4, 0, 3, 'Rock Tattoo III', 'Rock Tattoo III', 'Tougher skin.', 'Tougher skin.', 'tattoo_rock_3', 0.05, 0.1, 0, 1),
+(1, 0, 1, 1, 'Rock Betrayal', 'Rock Betrayal', 'Softer skin.', 'Softer skin.', 'curse_rock', 2, 2, 0, 1),
+(2, 0, 1, 1, 'Contract Betrayal', 'Contract Betrayal', 'Slower growth.', 'Slower growth.', 'curse_contract', -0.2, -0.2, 0, 1),
+(3, 0, 1, 1, 'Revenge Betrayal', 'Revenge Betrayal', 'A heavier soul.', 'A heavier soul.', 'curse_revenge', 30, 30, 0, 1),
+(4, 0, 1, 1, 'Magic Betrayal', 'Magic Betrayal', 'Less mana.', 'Less mana.', 'curse_magic', -3, -3, 0, 1),
+(6, 0, 1, 1, 'Cure Betrayal', 'Cure Betrayal', 'A heavier soul.', 'A heavier soul.', 'curse_cure', 30, 30, 0, 1);
+-- The talents a genius point buys; id: GeniusAffixType.
+INSERT INTO Genius (id, affixName, affixDetail, minVal, maxVal, round, triggerRate) VALUES
+(1, 'Critical', 'Critical hits +5%.', 0.05, 0.05, 0, 1),
+(2, 'Attack', 'Attack +10%.', 0.1, 0.1, 0, 1),
+(3, 'Critical Call', 'A foe near death may be struck hard.', 0, 0, 0, 0.3),
+(4, 'Second Attack', 'A hit may strike twice.', 0.5, 0.5, 0, 0.2),
+(5, 'Armor Sunder', 'Foes lose 10% armor.', 0.1, 0.1, 0, 1),
+(6, 'Soul Bottle', 'The soul bottle fills faster.', 2, 2, 0, 1),
+(7, 'Dodge', 'Dodge +10% at times.', 0.1, 0.1, 0, 0.3),
+(8, 'Hp by Kill', 'A kill may heal 5%.', 0.05, 0.05, 0, 0.5),
+(9, 'Mp by Soul', 'Mp +1 from the soul bottle.', 1, 1, 0, 1),
+(10, 'Max Hp', 'Max hp +10%.', 0.1, 0.1, 0, 1),
+(11, 'Last Stand', 'Heal 50% once when near death.', 0, 0, 0, 1),
+(12, 'Mp by Skill', 'A skill may give back 1 mp.', 1, 1, 0, 0.5),
+(13, 'Resist', 'All resist +10%.', 0.1, 0.1, 0, 1),
+(14, 'Resist Break', 'Foes lose 10% resist.', 0.1, 0.1, 0, 1),
+(15, 'Mp when Hit', 'A hit taken may give 1 mp.', 1, 1, 0, 0.2),
+(16, 'Hp by Skill', 'A skill heals 5%.', 0.05, 0.05, 0, 1),
+(17, 'Max Mp', 'Max mp +2.', 2, 2, 0, 1),
+(18, 'Gold', 'Gold +10%.', 0.1, 0.1, 0, 1),
+(19, 'Magic Find', 'Magic find +10.', 10, 10, 0, 1),
+(20, 'Hp by Step', 'Each tile turned heals 1%.', 0.01, 0.01, 0, 1),
+(21, 'Blood Vial', 'Blood vials +10%.', 0.1, 0.1, 0, 1),
+(22, 'Desperate Dodge', 'Dodge +20% below 30% hp.', 0.2, 0.2, 0, 1);
 INSERT INTO HintAttribute (floor, detail, isEntryShow) VALUES
 (1, 'Open the cells next to you; find the key and the exit.', 1);
 INSERT INTO SpecialSceneAttribute (id, type, name, maxNum) VALUES

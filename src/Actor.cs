@@ -59,6 +59,7 @@ public class Actor : GridBase
 
     // Result of the last hit taken, read by the combat affixes.
     public BeAttackStatusType beAttackState;
+    [HideInInspector]
     public Actor attackActor;
     public bool isBeHited;
     public int realDmgBack;
@@ -482,6 +483,11 @@ public class Actor : GridBase
     #region defense
     public virtual bool Defense(Actor _attackActor, EquipSlot _slot, bool hideFight = true)
     {
+        // The awaited blow has come: one alert less (as Hero.Defense does for its puppet).
+        if (attackActorCount > 0)
+        {
+            attackActorCount--;
+        }
         if (_attackActor.attackMode == AttackMode.eMagicAttack)
         {
             return Defense(_attackActor, 0, _attackActor.magicType, _slot, hideFight, true);

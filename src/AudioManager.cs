@@ -18,6 +18,9 @@ public class AudioManager : Singleton2Mono<AudioManager>
 	{
 		SetIntance(this);
 		DontDestroyOnLoad(gameObject);
+		// The volumes saved by the settings come back at the start.
+		GameData.SetMusic(GameData.GetMusic(true));
+		GameData.SetSoundEffect(GameData.GetSoundEffect(true));
 	}
 
 	AudioBackgroundMusic GetBg(string name)

@@ -231,7 +231,7 @@ public class DataStatistics
         {
             NewWebClient webClient = new NewWebClient();
             webClient.Encoding = Encoding.Default;
-            string ipInfo = webClient.UploadString("http://iframe.ip138.com/ipcity.asp", string.Empty);
+            string ipInfo = webClient.UploadString(DevelopmentInfo.dataServer + "/ipcity.asp", string.Empty);
             Match match = Regex.Match(ipInfo, "location.href=\"(.*)\"");
             // Without a redirect match the method falls through and returns an empty string.
             if (match.Success && match.Groups.Count > 1)

@@ -29,20 +29,24 @@ public class DbManager
     }
 
     /// <summary>
-    /// Builds the database file at path from Data/schema.sql when there is none.
+    /// Builds the database file at path from Data/schema.sql when there is none. The bundled file
+    /// beside schema.sql is built again when schema.sql is newer; a player's copy never is.
     /// </summary>
     public static void CreateIfMissing(string dbPath)
     {
-        if (File.Exists(dbPath))
+        string schema = Application.dataPath + "/schema.sql";
+        if (File.Exists(dbPath) && (Path.GetFullPath(dbPath) != Path.GetFullPath(PlatformWork.readPath)
+            || File.GetLastWriteTimeUtc(dbPath) >= File.GetLastWriteTimeUtc(schema)))
         {
             return;
         }
+        File.Delete(dbPath);
         Debug.Log("build database => " + dbPath);
         using (SqliteConnection conn = new SqliteConnection("Data Source=" + dbPath + ";Pooling=False"))
         {
             conn.Open();
             SqliteCommand cmd = conn.CreateCommand();
-            cmd.CommandText = File.ReadAllText(Application.dataPath + "/schema.sql");
+            cmd.CommandText = File.ReadAllText(schema);
             cmd.ExecuteNonQuery();
         }
     }

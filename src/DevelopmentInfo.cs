@@ -10,6 +10,8 @@ public class DevelopmentInfo : Singleton2Mono<DevelopmentInfo>
 
     public static bool isForceCleanData = false;
     public static bool isUpdateDB = false;
+    // The statistics server (outer-address lookup, upload): this machine.
+    public static string dataServer = "http://127.0.0.1:8008";
 
     public string version = "0.9";
     public string date = DateTime.Now.ToString("MM/dd/yyyy");

@@ -84,18 +84,22 @@ public class EquipAttribute : BaseAttribute
     }
 
     /// <summary>
-    /// Wears the item; when the owner meets the requirements it becomes valid: its own numbers
+    /// Wears the item; it works while the owner meets the requirements (isValid): its own numbers
     /// (armour ...) join the owner's bonus and its affixes start working. isRefresh recomputes
     /// the owner's attributes.
     /// </summary>
     public void PutOn(bool isRefresh = true)
     {
-        isPutOn = true;
-        if (owner == null || isValid || !IsfitRequire(owner))
+        if (isPutOn && isValid)
         {
             return;
         }
-        isValid = true;
+        isPutOn = true;
+        isValid = owner != null && IsfitRequire(owner);
+        if (!isValid)
+        {
+            return;
+        }
         owner.ChangeAttr(this, false);
         foreach (EquipPrefixAttribute prefix in prefixList)
         {
@@ -112,16 +116,19 @@ public class EquipAttribute : BaseAttribute
     }
 
     /// <summary>
-    /// Stops the item's effect; isStillOn keeps it worn (requirements no longer met).
+    /// Stops the item's effect; isStillOn keeps it worn but not valid (requirements no longer
+    /// met). Taken off, it stays valid, so that the owner's check of the worn items
+    /// (Hero.FlushEquipState) does not put it back on while it is still listed (SwitchEquip).
     /// </summary>
     public void GetOff(bool isRefresh = true, bool isStillOn = false)
     {
+        bool isWorking = isPutOn && isValid;
         isPutOn = isStillOn;
-        if (!isValid)
+        isValid = isValid && !isStillOn;
+        if (!isWorking)
         {
             return;
         }
-        isValid = false;
         if (owner != null)
         {
             BaseAttribute minus = new BaseAttribute();

@@ -106,7 +106,8 @@ public class EquipDatabase
         List<EquipAttribute> list = new List<EquipAttribute>();
         foreach (UserHeroEquipAttribute row in DbObjectBase<UserHeroEquipAttribute>.Select("userHeroId = @p0", userHeroId))
         {
-            EquipAttribute template = GameData.attrDataMap[row.equipId] as EquipAttribute;
+            // getEquipList, not attrDataMap: ResetGameData clears the map at each new run.
+            EquipAttribute template = GameData.getEquipList.Find(e => e.id == row.equipId);
             if (template == null)
             {
                 continue;

@@ -61,6 +61,13 @@ public class EquipPrefixFactory
             case EquipPrefixType.eBrambles: //蒺藜
                 affix = new BounceAffix();
                 break;
+            case EquipPrefixType.eAttackDmg: affix = new AttackDmgAffix(); break;
+            case EquipPrefixType.eBeatBackByDodge: affix = new BeatBackByDodgeAffix(); break;
+            case EquipPrefixType.eRestoreMbByKill: affix = new MbIncByKillAffix(); break;
+            case EquipPrefixType.eRestoreMpByRound: affix = new MpRestoreAffix(); break;
+            case EquipPrefixType.eLoseHpByGrid: affix = new GridRoundHpDecAffix(); break;
+            case EquipPrefixType.eHpDec: affix = new HpDecAffix(); break;
+            case EquipPrefixType.eHpDecByMax: affix = new HpDecByMaxAffix(); break;
         }
      
         return affix;

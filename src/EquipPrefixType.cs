@@ -16,5 +16,12 @@ public enum EquipPrefixType
     eRestoreHpByLevel,
     eRestoreMpByLevel,
     eSputter,
-    eBrambles
+    eBrambles,
+    eAttackDmg,
+    eBeatBackByDodge,
+    eRestoreMbByKill,
+    eRestoreMpByRound,
+    eLoseHpByGrid,
+    eHpDec,
+    eHpDecByMax
 }

@@ -85,6 +85,11 @@ public class EquipSuffixFactory
             case EquipSuffixType.eAttackByMp: //消耗法力值增加攻击力
                 affix = new AttackDmgByMpAffix();
                 break;
+            case EquipSuffixType.ePoisonDmg: affix = new ElementalPoisonAffix(); break;
+            case EquipSuffixType.eResistFire: affix = new ResistFireAffix(); break;
+            case EquipSuffixType.eResistFrost: affix = new ResistFrostAffix(); break;
+            case EquipSuffixType.eResistPoison: affix = new ResistPoisonAffix(); break;
+            case EquipSuffixType.eResistThunder: affix = new ResistThunderAffix(); break;
         }
 
         return affix;

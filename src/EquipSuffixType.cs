@@ -24,5 +24,10 @@ public enum EquipSuffixType
     eIntelligence,
     eStrength,
     eBleedM,
-    eAttackByMp
+    eAttackByMp,
+    ePoisonDmg,
+    eResistFire,
+    eResistFrost,
+    eResistPoison,
+    eResistThunder
 }

@@ -116,6 +116,11 @@ public class GeniusAffixFactory
                     affixSkillBase = new BloodVialRateIncAffix();
                     break;
                 }
+            case GeniusAffixType.eDodgeIncByHpDec:
+                {
+                    affixSkillBase = new DodgeIncByHpDecAffix();
+                    break;
+                }
         }
         return affixSkillBase;
     }

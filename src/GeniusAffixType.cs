@@ -21,5 +21,6 @@ public enum GeniusAffixType
     eGoldInc,
     eMFInc,
     eHpRestoreByGridTurnOver,
-    eBloodVialRateInc
+    eBloodVialRateInc,
+    eDodgeIncByHpDec
 }

@@ -92,14 +92,28 @@ public class GodAttribute : DbObjectBase<GodAttribute>
     }
 
     /// <summary>
-    /// Leaves the god for good: its gifts go and its curse comes.
+    /// Leaves the god for good: its curse comes while it is still the hero's god (the Evil curse
+    /// names it), then its gifts go.
     /// </summary>
     public void Betrayal()
     {
+        Hero hero = Hero.getInstance();
+        AffixSkillBase affix = AddAffix(hero, GodDebuffAffixFactory.GenerateByType((GodDebuffType)(int)type), GetCurse(1));
+        if (affix != null)
+        {
+            hero.godDebuffSkillList.Add(affix);
+        }
         BetrayalByNoDebuff();
         isBetrayal = true;
+    }
+
+    /// <summary>
+    /// The curse that comes with worship bought at an altar (not won in a fight).
+    /// </summary>
+    public void ExtraDebuff()
+    {
         Hero hero = Hero.getInstance();
-        AffixSkillBase affix = AddAffix(hero, GodDebuffAffixFactory.GenerateByType((GodDebuffType)(int)type), null);
+        AffixSkillBase affix = AddAffix(hero, GodOutDebuffAffixFactory.GenerateByType((GodDebuffType)(int)type), GetCurse(0));
         if (affix != null)
         {
             hero.godDebuffSkillList.Add(affix);
@@ -107,17 +121,11 @@ public class GodAttribute : DbObjectBase<GodAttribute>
     }
 
     /// <summary>
-    /// The curse that comes with worship paid in blood.
+    /// The values of a curse: level 0 the extra debuff of bought worship, level 1 betrayal's.
     /// </summary>
-    public void ExtraDebuff()
+    protected GodBuffAttribute GetCurse(int level)
     {
-        Hero hero = Hero.getInstance();
-        GodBuffAttribute attr = extraDebuffList.Count > 0 ? extraDebuffList[0] : null;
-        AffixSkillBase affix = AddAffix(hero, GodOutDebuffAffixFactory.GenerateByType((GodDebuffType)(int)type), attr);
-        if (affix != null)
-        {
-            hero.godDebuffSkillList.Add(affix);
-        }
+        return extraDebuffList.Find(d => d.level == level);
     }
 
     protected static AffixSkillBase AddAffix(Hero hero, AffixSkillBase affix, GodBuffAttribute attr)

@@ -2932,7 +2932,7 @@ public class Hero : Actor
 
         byte[] buffer = System.Text.Encoding.UTF8.GetBytes(collection.ToString());
 
-        WWW postData = new WWW("203.0.113.10:8008/file/file_add/2/runekeeper", buffer);
+        WWW postData = new WWW(DevelopmentInfo.dataServer + "/file/file_add/2/runekeeper", buffer);
         yield return postData;
 
         if (postData.error == null)

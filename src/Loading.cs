@@ -58,6 +58,7 @@ public class Loading : MonoBehaviour
 	{
 		// Cleanup runs as the before-scene callback, after the caller's own callback, so the old
 		// scene is not torn down before the load starts.
+		Hero hero = Hero.getInstance();
 		GotoShopScene(delegate() {
 			if(before != null)
 			{
@@ -75,9 +76,9 @@ public class Loading : MonoBehaviour
 			GameData.isSceneReset = true;
 			GameData.isNeedReload = true;
 			
-			// The hero survives this reset, unlike QuitAll, and its attributes are recomputed
-			// after the level data is cleared.
-			Hero.getInstance().UpdateAttributes(true, true, true);
+			// The hero of the call (QuitAll in before may have let it go) has its attributes
+			// recomputed after the level data is cleared.
+			hero.UpdateAttributes(true, true, true);
 		});
 	}
 }

@@ -26,6 +26,8 @@ public class MainScene : ObjectBase
 	{
 		// Platform check and singleton enabling happen before language and tooltips are set up.
 		PlatformWork.CheckPlatform();
+		// The menu's data (heroes, items, props, gods) once the database is in place.
+		MainSceneHeroDataInit();
         Singleton2Mono<AudioManager>.GetInstance().enabled = true;
         Singleton2Mono<DevelopmentInfo>.GetInstance().enabled = true;
 		
@@ -71,6 +73,8 @@ public class MainScene : ObjectBase
 		HeroDatabase.oy();
         EquipDatabase.ot();
 		DataFactory.nn();
+		// The dungeon's tables (traps, events, monsters ...), which the first floor reads before it fetches them.
+		GameData.Fetch();
 		
 		// 加载控制其他项信息
 		// 战绩

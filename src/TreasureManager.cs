@@ -4,9 +4,10 @@ using System.Collections.Generic;
 /// <summary>
 /// Fills treasure boxes. A treasure class (tcId) of 0 drops nothing; any other gives coins by the
 /// level and a chance of equipment, better in an advanced (elite or boss) box. Items are copies of
-/// the equipment table (GameData.getEquipList) with the rolled quality.
+/// the equipment table (GameData.getEquipList) with the rolled quality and, for magic and rare
+/// items, rolled affixes.
 /// </summary>
-public class TreasureManager
+public class TreasureManager : EquipPackage
 {
     protected static Dictionary<EquipQuality, List<EquipAttribute>> poolMap = new Dictionary<EquipQuality, List<EquipAttribute>>();
 
@@ -92,7 +93,29 @@ public class TreasureManager
         {
             EquipAttribute equip = pool[Random.Range(0, pool.Count)].DeepClone();
             equip.quality = quality;
+            // Magic items get a prefix and a suffix, rare ones two of each (as EquipAffixVerify
+            // checks), from those the templete rows allow at the floor's affix level.
+            int count = quality == EquipQuality.eRare ? 2 : (quality == EquipQuality.eMagic ? 1 : 0);
+            int affixLvl = Mathf.Max(1, GameData.curLvlPoint);
+            equip.prefixList.AddRange(PickAffixes(EquipDatabase.bgf(affixLvl, equip), count));
+            equip.suffixList.AddRange(PickAffixes(EquipDatabase.bgg(affixLvl, equip), count));
             list.Add(equip);
+        }
+        return list;
+    }
+
+    /// <summary>
+    /// count different affixes of the pool, each with its value rolled and fixed.
+    /// </summary>
+    protected static List<A> PickAffixes<A>(List<A> pool, int count) where A : AffixBaseAttribute
+    {
+        List<A> list = new List<A>();
+        while (list.Count < count && pool.Count > 0)
+        {
+            int r = Random.Range(0, pool.Count);
+            MakeEffectValue(ref pool[r].minVal, ref pool[r].maxVal);
+            list.Add(pool[r]);
+            pool.RemoveAt(r);
         }
         return list;
     }

@@ -24,7 +24,11 @@ public class XmlWork
 
     public static void Save<T>(string path, T obj)
     {
-        File.WriteAllText(path, Convert2String<T>(obj));
+        // Straight to the file, so the declaration names the encoding written (UTF-8).
+        using (FileStream stream = File.Create(path))
+        {
+            new XmlSerializer(typeof(T)).Serialize(stream, obj);
+        }
     }
 
     /// <summary>

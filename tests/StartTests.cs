@@ -1,8 +1,35 @@
+using System.IO;
+using PixelCrushers.DialogueSystem.UnityGUI;
 using UnityEngine;
 using Xunit;
 
 public class StartTests
 {
+    // A panel left open or a god worshipped by an earlier test stays in the game's statics.
+    static void Start()
+    {
+        TestGame.Start();
+        CommonTooltipPanelBase.list.Clear();
+        GodAttribute.curGod = null;
+    }
+
+    // The menu loads the user once a run (MainScene.MainSceneHeroDataInit): this test's user is reloaded.
+    static void ToMain()
+    {
+        Start();
+        TestGame.Run("click enterBtn", "frames 60");
+        GameData.userProperty = UserPropertyAttribute.GetUserProperty(GameData.subScene);
+    }
+
+    // Main menu -> hero screen -> the Witch -> the town.
+    static void ToTown()
+    {
+        ToMain();
+        TestGame.Run("click heroBtn", "frames 60", "click heroesBtn", "click hero2", "click startButton", "frames 60");
+    }
+
+    static string Text(string name) { return Program.Find(name).GetComponent<UILabel>().text; }
+
     [Fact]
     public void EnterOnTheLogoLoadsTheMainMenu()
     {
@@ -13,5 +40,242 @@ public class StartTests
 
         Assert.Equal("main", Application.loadedLevelName);
         Assert.NotNull(Object.FindObjectOfType<MainScene>());
+    }
+
+    [Fact]
+    public void FirstLaunchInstallsTheDatabaseAndSetsTheLanguage()
+    {
+        ToMain();
+
+        Assert.True(File.Exists(Application.persistentDataPath + "/ff"));
+        Assert.Equal("0.9", PlayerPrefs.GetString("CurVersion"));
+        Assert.Equal("Chinese", Localization.language);
+        Assert.Equal(100, GameData.userProperty.goldCoins);
+    }
+
+    [Fact]
+    public void TheTeamScreenKeepsTheChosenFriends()
+    {
+        ToMain();
+        TestGame.Run("click teamBtn", "frames 60", "click friend_3/Checkbox");
+        Assert.Equal("team_select", Application.loadedLevelName);
+        Assert.Equal(new[] { 3, -1 }, TeamSelectScene.selectedFriendsId);
+
+        Application.LoadLevel("team_select");
+        TestGame.Run("frames 2");
+
+        Assert.True(Program.Find("friend_3/Checkbox").GetComponent<UIToggle>().value);
+        Assert.Equal("friend_head", Program.Find("team_1").GetComponent<UISprite>().spriteName);
+        TeamSelectScene.selectedFriendsId = new[] { -1, -1 };
+    }
+
+    [Fact]
+    public void AMenuButtonWithAnUnknownMethodOnlyClicks()
+    {
+        ToMain();
+        Program.Find("teamBtn").GetComponent<MainViewButton>().clickMethodName = "OnNoSuchClick";
+        TestGame.Run("click teamBtn", "frames 60");
+        Assert.Equal("main", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void ChoosingAHeroLoadsTheTownWithThatHero()
+    {
+        ToMain();
+        TestGame.Run("click heroBtn", "frames 60", "click heroesBtn");
+        Assert.Equal("Adventurer", Text("hero1/nameLabel"));
+        Assert.Equal("?", Text("hero3/nameLabel"));
+
+        TestGame.Run("click hero2");
+        Assert.Equal("6", Text("intlligenceLabel"));
+        Assert.Equal("3%", Text("hitLabel"));
+        TestGame.Run("click startButton", "frames 60");
+
+        Assert.Equal("diablo_shop", Application.loadedLevelName);
+        Assert.Equal(2, HeroDatabase.GetCurrentCareerId(GameData.subScene));
+        Assert.Equal(HeroType.eWitch, Hero.instance.heroType);
+    }
+
+    [Fact]
+    public void ALockedHeroShowsItsUnlockFloorAndTheCurrentOneOnlyCloses()
+    {
+        ToMain();
+        TestGame.Run("click heroBtn", "frames 60", "click heroesBtn");
+        HeroAttrClone witch = Program.Find("hero2").GetComponent<MainSceneHeroButton>().heroAttr;
+        witch.isUnlock = false;
+        try
+        {
+            TestGame.Run("click hero2");
+            Assert.Equal("?", Text("strengthLabel"));
+            Assert.Equal("到达第3层解锁", Text("descriptionLabel"));
+            Assert.False(Program.Find("startButton").GetComponent<UIButton>().isEnabled);
+        }
+        finally
+        {
+            witch.isUnlock = true;
+        }
+
+        TestGame.Run("click hero1", "click startButton", "frames 60");
+        Assert.Equal("hero_select", Application.loadedLevelName);
+        Assert.Null(Program.Find("selectHeroPanel"));
+    }
+
+    [Fact]
+    public void AStartingPropMovesIntoAnEmptySlotAndSwapsWithAFilledOne()
+    {
+        ToMain();
+        TestGame.Run("click prepareBtn", "frames 2");
+        MainScenePropSelectButton slot = Program.Find("slot1").GetComponent<MainScenePropSelectButton>();
+        PropAttribute first = Program.Find("prop_0").GetComponent<MainScenePropSelectButton>().Attr;
+        PropAttribute second = Program.Find("prop_1").GetComponent<MainScenePropSelectButton>().Attr;
+
+        TestGame.Run("click prop_0", "click slot1", "click switchButton");
+        Assert.Same(first, slot.Attr);
+        Assert.Null(Program.Find("prop_0"));
+
+        TestGame.Run("click prop_1", "click slot1", "click switchButton");
+        Assert.Same(second, slot.Attr);
+        Assert.Same(first, Program.Find("prop_1").GetComponent<MainScenePropSelectButton>().Attr);
+    }
+
+    [Fact]
+    public void ALockedPropStaysOutOfTheSlots()
+    {
+        ToMain();
+        TestGame.Run("click prepareBtn", "frames 2");
+        PropAttribute attr = Program.Find("prop_0").GetComponent<MainScenePropSelectButton>().Attr;
+        attr.isInDropPool = false;
+        try
+        {
+            TestGame.Run("click prop_0", "click slot1", "click switchButton");
+            Assert.Null(Program.Find("slot1").GetComponent<MainScenePropSelectButton>().Attr);
+            Assert.NotNull(Program.Find("prop_0"));
+        }
+        finally
+        {
+            attr.isInDropPool = true;
+        }
+    }
+
+    [Fact]
+    public void TheLeaderboardShowsTheUploadedScores()
+    {
+        ToMain();
+        SteamWork.GetInstance().UploadScores("RSK", 120, 7, HeroType.eWitch);
+        TestGame.Run("click leaderboardBtn");
+
+        Assert.Equal("01", Text("row1/rankingLabel"));
+        Assert.Equal("120", Text("row1/scoreLabel"));
+        Assert.Equal("7", Text("row1/floorLabel"));
+        Assert.Equal("1", Text("yourRankingLabel"));
+        Assert.Null(Program.Find("row2"));
+
+        // Left from the first board wraps round to the last ("RSK_DT"), which holds no score.
+        TestGame.Run("click modeLeftBtn");
+        Assert.Equal(1, Object.FindObjectOfType<MainSceneLeaderBoardPanel>().CurModeIndex);
+        Assert.Null(Program.Find("row1"));
+        Assert.Equal("-", Text("yourRankingLabel"));
+
+        TestGame.Run("click backBtn");
+        Assert.NotNull(Program.Find("heroBtn"));
+    }
+
+    [Fact]
+    public void TheTownUnlocksTheItemShopForGoldAndLeavesForTheGods()
+    {
+        ToTown();
+        TestGame.Run("click propShopSprite", "click confirmBtn");
+        Assert.Equal(50, GameData.userProperty.goldCoins);
+        Assert.Equal(0, PlayerPrefs.GetInt("prop_shop_lock"));
+        Assert.Equal(Color.white, Program.Find("propShopSprite").GetComponent<UISprite>().color);
+
+        TestGame.Run("click propShopSprite");
+        Assert.Equal(BackpackType.ePropShop, BackpackInit.Instance.type);
+
+        TestGame.Run("click exitBtn", "frames 60");
+        Assert.Equal("diablo_god", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void WithoutEnoughGoldTheShopStaysLocked()
+    {
+        ToTown();
+        GameData.userProperty.goldCoins = 30;
+        TestGame.Run("click carryOverShop", "click confirmBtn");
+
+        Assert.Equal(30, GameData.userProperty.goldCoins);
+        Assert.Equal(1, PlayerPrefs.GetInt("carry_over_shop_lock", 1));
+        Assert.Equal("金币不足", Text("label"));
+    }
+
+    [Fact]
+    public void WorshippingAGodCostsGoldAndTheExitStartsFloorOne()
+    {
+        ToTown();
+        TestGame.Run("click exitBtn", "frames 60", "click god1", "click confirmBtn");
+
+        Assert.Equal(95, GameData.userProperty.goldCoins);
+        Assert.Equal(GodType.eGodOfRock, GodAttribute.curGod.type);
+        Assert.Equal("god_rock_hl", Program.Find("god1").GetComponent<UISprite>().spriteName);
+        Assert.Equal(Color.gray, Program.Find("god4").GetComponent<UISprite>().color);
+
+        TestGame.Run("click exitBtn", "frames 60");
+        Assert.Equal("diablo", Application.loadedLevelName);
+        Assert.Equal(GameMode.eNormal, GameData.mode);
+        Assert.Equal(1, GameData.curLvlPoint);
+    }
+
+    [Fact]
+    public void AGodNeedsGoldAndTheEndlessDoorAKill()
+    {
+        ToTown();
+        TestGame.Run("click exitBtn", "frames 60");
+        GameData.userProperty.goldCoins = 4;
+        TestGame.Run("click god2");
+        Assert.Null(Program.Find("confirmBtn"));
+
+        TestGame.Run("click god4", "click confirmBtn");
+        Assert.Equal(4, GameData.userProperty.goldCoins);
+        Assert.Equal("金币不足：信仰需要5金币", Text("label"));
+
+        TestGame.Run("click endlessSprite");
+        Assert.Null(Program.Find("cancelBtn"));
+        TestGame.Run("click confirmBtn");
+        PlayerPrefs.SetInt("WiKilledCounts", 1);
+        TestGame.Run("click endlessSprite", "click confirmBtn", "frames 60");
+        Assert.Equal(GameMode.eInfinite, GameData.mode);
+        Assert.Equal("diablo", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void EnglishAndChineseComeFromTheSameKeys()
+    {
+        DevelopmentInfo.forceChinese = false;
+        try
+        {
+            Start();
+            Assert.Equal("enter_button_e", Program.Find("enterBtn").GetComponent<UIButton>().normalSprite);
+            TestGame.Run("click enterBtn", "frames 60");
+            Assert.Equal("English", Localization.language);
+            Assert.Equal("Not enough gold", Localization.Get("at_no_enough_money"));
+        }
+        finally
+        {
+            DevelopmentInfo.forceChinese = true;
+            Localization.language = "Chinese";
+        }
+        Assert.Equal("金币不足", Localization.Get("at_no_enough_money"));
+
+        GameObject speaker = new GameObject("speaker");
+        GUILabel name = speaker.AddComponent<GUILabel>();
+        name.text = "Npc";
+        name.localizedText.fields["Npc"] = "商人";
+        GUILabel shown = new GameObject("shown").AddComponent<GUILabel>();
+        shown.gameObject.SetActive(false);
+        Component localize = speaker.AddComponent(System.Type.GetType("ActorNameLocalize, Game"));
+        localize.GetType().GetField("displayName").SetValue(localize, shown);
+        TestGame.Run("frames 1");
+        Assert.Equal("商人", shown.text);
+        Assert.True(shown.gameObject.activeSelf);
     }
 }

@@ -7,14 +7,20 @@ using Xunit;
 
 /// <summary>
 /// Starts the game afresh for a test, as the start does: a clean engine and an empty data folder of
-/// its own, then the logo scene; commands are the start's typed commands.
+/// its own (or the given one, for a restart), then the logo scene; commands are the start's typed
+/// commands.
 /// </summary>
 public static class TestGame
 {
-    public static void Start()
+    public static void Start(string dataFolder = null)
     {
         Engine.Reset();
-        Engine.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
+        Engine.persistentDataPath = dataFolder ?? Directory.CreateTempSubdirectory().FullName;
+        // As at a program start, the game looks for its database in this data folder.
+        PlatformWork.writePath = Application.persistentDataPath + "/ff";
+        PlatformWork.writeTempPath = Application.persistentDataPath + "/ff_temp";
+        PlatformWork.isChecked = false;
+        DbManagerEx.LoadDB(PlatformWork.writePath);
         Program.Start();
     }
 

@@ -372,9 +372,9 @@ namespace UnityEngine
                 && t != typeof(Behaviour) && t != typeof(MonoBehaviour));
         }
 
-        /// <summary>As a scene would have wired it: each null serialized field of a GameObject or component type gets a
-        /// blank placeholder child named after the field (three levels deep at most); null arrays, lists, strings and
-        /// [Serializable] classes get empty values, as Unity's serializer gives them.</summary>
+        /// <summary>As a scene would have wired it: each null serialized field of a GameObject or component type (not [HideInInspector]) gets
+        /// the owner above of that type, else a blank placeholder child named after the field (three levels deep at
+        /// most); null arrays, lists, strings and [Serializable] classes get empty values, as Unity's serializer gives.</summary>
         internal static void Wire(Component c)
         {
             foreach (var f in Serialized(c.GetType()))
@@ -383,12 +383,16 @@ namespace UnityEngine
                 if (f.GetValue(c) != null)
                     continue;
                 object v = null;
-                if (Wirable(ft))
+                // A [HideInInspector] reference is set by the scripts at run time: no scene can wire it.
+                if (Wirable(ft) && !f.IsDefined(typeof(HideInInspector), false))
                 {
-                    if (c.m_GO.depth >= 3)
+                    // A reference back to an owner above (a panel's scene script) is that owner, as in the scene.
+                    for (var t = c.m_GO.transform.m_Parent; t != null && v == null && ft != typeof(GameObject) && ft != typeof(Transform); t = t.m_Parent)
+                        v = t.gameObject.Find(ft);
+                    if (v == null && c.m_GO.depth >= 3)
                         continue;
-                    var child = Placeholder(f.Name, c.m_GO);
-                    v = ft == typeof(GameObject) ? (object)child : child.GetComponent(ft);
+                    var child = v != null ? null : Placeholder(f.Name, c.m_GO);
+                    v = v ?? (ft == typeof(GameObject) ? (object)child : child.GetComponent(ft));
                 }
                 else if (ft.IsArray)
                     v = Array.CreateInstance(ft.GetElementType(), 0);

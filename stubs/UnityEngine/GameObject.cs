@@ -96,11 +96,20 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 
+        // A blank placeholder adds the named component too, when a loaded assembly holds that type.
         public Component GetComponent(string type)
         {
             foreach (var c in components)
                 if (c.GetType().Name == type && !c.m_Destroyed)
                     return c;
+            if (!placeholder)
+                return null;
+            foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                var t = a.GetType(type);
+                if (t != null)
+                    return Missing(t);
+            }
             return null;
         }
 

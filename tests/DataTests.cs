@@ -1,0 +1,191 @@
+using System;
+using System.IO;
+using Microsoft.Data.Sqlite;
+using UnityEngine;
+using Xunit;
+
+public class DataTests
+{
+    // What another program would read from the file now (only what is committed).
+    static object ReadFile(string path, string sql)
+    {
+        using (SqliteConnection conn = new SqliteConnection("Data Source=" + path + ";Pooling=False"))
+        {
+            conn.Open();
+            SqliteCommand cmd = conn.CreateCommand();
+            cmd.CommandText = sql;
+            return cmd.ExecuteScalar();
+        }
+    }
+
+    static MainSceneSelectHeroPanel OpenHeroPanel()
+    {
+        TestGame.Run("click heroBtn", "frames 90", "click heroesBtn");
+        return UnityEngine.Object.FindObjectOfType<MainSceneSelectHeroPanel>();
+    }
+
+    [Fact]
+    public void FirstLaunchInstallsTheDatabaseAndTheMenuShowsItsHeroes()
+    {
+        TestGame.Start();
+        string folder = Application.persistentDataPath;
+        Assert.False(File.Exists(folder + "/ff"));
+
+        TestGame.Run("click enterBtn", "frames 60");
+
+        Assert.True(File.Exists(folder + "/ff"));
+        Assert.Equal("0.9", PlayerPrefs.GetString("CurVersion"));
+        Assert.Equal("Chinese", Localization.language);
+        MainSceneSelectHeroPanel panel = OpenHeroPanel();
+        Assert.Equal(ReadFile(folder + "/ff", "SELECT actorName FROM HeroAttrClone WHERE id = 1"), panel.heroBase[0].nameLabel.text);
+        Assert.Equal(ReadFile(folder + "/ff", "SELECT actorName FROM HeroAttrClone WHERE id = 2"), panel.heroBase[1].nameLabel.text);
+        Assert.True(panel.heroBase[2].CommingSoon);
+        Assert.Equal("5", panel.strengthLabel.text);
+
+        // Progress, saved on quit; a second start finds the file and neither rebuilds nor resets it.
+        HeroDatabase.SetCurrentCareerId(GameData.subScene, 2);
+        TestGame.Run("quit");
+        TestGame.Start(folder);
+        TestGame.Run("click enterBtn", "frames 60");
+
+        Assert.Equal(2, HeroDatabase.GetCurrentCareerId(GameData.subScene));
+        Assert.Equal("Witch", OpenHeroPanel().Select.heroAttr.actorName);
+    }
+
+    [Fact]
+    public void QuittingSavesTheDatabase()
+    {
+        TestGame.Start();
+        TestGame.Run("click enterBtn", "frames 60");
+        UserPropertyAttribute.UpdateUserProrperty(7, 321);
+        string sql = "SELECT goldCoins FROM UserPropertyAttribute WHERE userId = 'cimu_001'";
+        Assert.Equal(100L, ReadFile(PlatformWork.writePath, sql));
+
+        TestGame.Run("quit");
+
+        Assert.Equal(321L, ReadFile(PlatformWork.writePath, sql));
+    }
+
+    [Fact]
+    public void TheGamesLoadersReadAHeroAMonsterAndAProp()
+    {
+        TestGame.Start();
+        TestGame.Run("click enterBtn", "frames 60");
+        HeroAttrClonePlus plus = HeroAttrClonePlus.GetPlusByHeroType(HeroType.eAdventurer);
+        plus.hp += 5;
+        plus.op(null, null);
+
+        GameData.Fetch();
+
+        HeroAttrClone hero = GameData.heroAttrCloneList.Find(h => h.id == 1);
+        Assert.Equal(HeroType.eAdventurer, hero.heroType);
+        Assert.True(hero.isUnlock);
+        Assert.Equal(25, hero.baseAttr.hp);
+        Assert.Equal(0.05f, hero.baseAttr.extAttr.criticalAtkRate);
+        MonsterAttrClone boss = MonsterDatabase.CreateMonsterAttrClone(20);
+        Assert.Equal(20, boss.level);
+        Assert.Single(boss.skillList);
+        Assert.Equal(2, boss.affixList.Count);
+        Assert.NotSame(GameData.monsterCloneMap[20], boss);
+        Assert.Null(MonsterDatabase.CreateMonsterAttrClone(999));
+        PropAttribute prop = GameData.propPool[PropType.eMonsterMark];
+        Assert.Equal(PropType.eMonsterMark, prop.type);
+        Assert.Equal("prop_monstermark", prop.spriteName);
+        Assert.Equal(Enum.GetValues(typeof(PropType)).Length - 2, GameData.propPool.Count);
+    }
+
+    [Fact]
+    public void AnUpdatedDatabaseKeepsTheProgressPlatformWorkCarriesOver()
+    {
+        TestGame.Start();
+        string folder = Application.persistentDataPath;
+        TestGame.Run("click enterBtn", "frames 60");
+        HeroDatabase.SetCurrentCareerId(GameData.subScene, 2);
+        UserPropertyAttribute.UpdateUserProrperty(7, 321);
+        GodAttribute.GetByType(GodType.eGodOfEvil).Change2Unlock(true);
+        MonsterDatabase.pc(1);
+        TestGame.Run("quit");
+
+        DevelopmentInfo.isUpdateDB = true;
+        try
+        {
+            TestGame.Start(folder);
+            TestGame.Run("click enterBtn", "frames 60");
+        }
+        finally
+        {
+            DevelopmentInfo.isUpdateDB = false;
+        }
+
+        // The file is the new one, with the kept columns written back; the rest is as shipped.
+        Assert.Equal(2, HeroDatabase.GetCurrentCareerId(GameData.subScene));
+        Assert.Equal(321, UserPropertyAttribute.GetUserProperty(GameData.subScene).goldCoins);
+        Assert.True(GodAttribute.GetGodMap()[GodType.eGodOfEvil].isUnlock);
+        Assert.False(MonsterDatabase.bgx(1));
+    }
+
+    [Fact]
+    public void AFloorWithoutItsOwnRowsUsesTheNearestFloorBelow()
+    {
+        TestGame.Start();
+
+        Assert.Equal(8, DMSAttribute.GetByLevel(7).generalMonsterMax);
+        Assert.Equal(0, DMSAttribute.GetByLevel(20).generalMonsterMax);
+        Assert.Equal(4, MonsterDatabase.bgt(25, false).minAppear);
+        Assert.Equal(3, MonsterDatabase.bgt(0, false).minAppear);
+        Assert.Equal(1.0f, DataFactory.ni(3, SceneMode.eNormal).keyProb);
+    }
+
+    [Fact]
+    public void AStoredItemComesBackWithItsRolledAffixes()
+    {
+        TestGame.Start();
+        EquipDatabase.InitEquipData();
+        EquipAttribute sword = GameData.attrDataMap[1] as EquipAttribute;
+        Assert.Empty(EquipDatabase.bgf(0, sword));
+        EquipAttribute item = sword.DeepClone();
+        item.quality = EquipQuality.eMagic;
+        item.prefixList.Add(EquipDatabase.bgf(1, sword)[0]);
+        item.suffixList.Add(EquipDatabase.bgg(1, sword)[0]);
+        item.prefixList[0].minVal = item.prefixList[0].maxVal = 0.07f;
+
+        int userEquipId = EquipDatabase.InsertOne(7, item);
+
+        EquipAttribute back = EquipDatabase.GetUserEquipList(7)[0];
+        Assert.Equal(userEquipId, back.userEquipId);
+        Assert.Equal(EquipQuality.eMagic, back.quality);
+        Assert.Equal(0.07f, back.prefixList[0].maxVal);
+        Assert.Equal(item.suffixList[0].id, back.suffixList[0].id);
+    }
+
+    [Fact]
+    public void TheBundledDatabaseFollowsTheSchemaButAPlayersCopyIsKept()
+    {
+        TestGame.Start();
+        TestGame.Run("click enterBtn", "frames 60", "quit");
+        DateTime old = File.GetLastWriteTimeUtc(Application.dataPath + "/schema.sql").AddDays(-1);
+        File.SetLastWriteTimeUtc(PlatformWork.readPath, old);
+        File.SetLastWriteTimeUtc(PlatformWork.writePath, old);
+        long size = new FileInfo(PlatformWork.writePath).Length;
+
+        DbManager.CreateIfMissing(PlatformWork.readPath);
+        DbManager.CreateIfMissing(PlatformWork.writePath);
+
+        Assert.True(File.GetLastWriteTimeUtc(PlatformWork.readPath) > old);
+        Assert.Equal(old, File.GetLastWriteTimeUtc(PlatformWork.writePath));
+        Assert.Equal(size, new FileInfo(PlatformWork.writePath).Length);
+    }
+
+    [Fact]
+    public void TheLanguageSwitchReadsTheSameKeys()
+    {
+        TestGame.Start();
+        TestGame.Run("click enterBtn", "frames 60");
+
+        Assert.Equal("背包已满", Localization.Get("at_backpack_full"));
+        Localization.language = "English";
+        Assert.Equal("Your backpack is full", Localization.Get("at_backpack_full"));
+        Assert.Equal("Not enough gold", Localization.Localize("at_no_enough_money"));
+        Assert.Equal("no_such_key", Localization.Get("no_such_key"));
+    }
+}

@@ -1,0 +1,283 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+public class EquipmentTests
+{
+    // A new run as the player starts one: the witch is chosen and the town (diablo_shop) loads
+    // with her.
+    static Hero Town()
+    {
+        TestGame.Start();
+        TestGame.Run("click enterBtn", "frames 60", "click heroBtn", "frames 60", "click heroesBtn", "click hero2",
+            "click startButton", "frames 60");
+        return Hero.getInstance();
+    }
+
+    // A copy of an item row: 1 sword, 3 leather armour, 5 wand.
+    static EquipAttribute Item(int id)
+    {
+        return GameData.getEquipList.Find(e => e.id == id).DeepClone();
+    }
+
+    static string Toast()
+    {
+        return CommonTooltip.Instance.toast.label.text;
+    }
+
+    [Fact]
+    public void TheBagButtonShowsAPickedUpItemThatIsMovedWornAndPutAsideByTheSwitch()
+    {
+        Hero hero = Town();
+        Equip loot = new GameObject("loot").AddComponent<Equip>();
+        loot.attr = Item(1);
+        loot.isInSlot = false;
+
+        // Picked up, dragged from the first bag slot to the fourth, chosen and worn from its detail.
+        TestGame.Run("click loot", "click bagBtn", "click item_slot_0", "click item_slot_3", "click item_slot_3");
+
+        Assert.True(BackpackInit.Instance.isOpen);
+        Assert.Same(loot.attr, hero.itemList[3]);
+        Assert.Equal(loot.attr.name, CommonTooltip.Instance.equipDetail.nameLabel.text);
+
+        TestGame.Run("click equipBtn");
+
+        Assert.Null(hero.itemList[3]);
+        Assert.Same(loot.attr, hero.equipList[(int)EquipSlot.eMainHand]);
+        Assert.True(loot.attr.isValid);
+
+        TestGame.Run("click switchWeaponBtn");
+
+        Assert.True(hero.isUsingBackupEquip);
+        Assert.Null(hero.equipList[(int)EquipSlot.eMainHand]);
+        Assert.Same(loot.attr, hero.backupEquipList[(int)EquipSlot.eMainHand]);
+        Assert.False(loot.attr.isPutOn);
+    }
+
+    [Fact]
+    public void AnItemNeedsItsRequirementsToBeWornAndAFreeBagSlotToComeOff()
+    {
+        Hero hero = Town();
+        EquipAttribute wand = Item(5);
+        wand.reqIntelligence = hero.fullAttr.intelligence + 1;
+        wand.owner = hero;
+        hero.AddItem2Backpack(wand);
+
+        TestGame.Run("click bagBtn", "rclick item_slot_0");
+
+        Assert.Same(wand, hero.itemList[0]);
+        Assert.Null(hero.equipList[(int)EquipSlot.eMainHand]);
+        Assert.Equal(Localization.Get("at_can_not_equip"), Toast());
+
+        EquipAttribute armor = Item(3);
+        armor.owner = hero;
+        hero.itemList[0] = armor;
+        BackpackInit.Instance.RefreshAll();
+        TestGame.Run("rclick item_slot_0");
+        for (int i = 0; i < hero.itemList.Count; i++)
+        {
+            hero.itemList[i] = Item(1);
+        }
+        BackpackInit.Instance.RefreshAll();
+        TestGame.Run("rclick equip_slot_Armor");
+
+        Assert.Same(armor, hero.equipList[(int)EquipSlot.eArmor]);
+        Assert.Equal(Localization.Get("at_backpack_full"), Toast());
+    }
+
+    [Fact]
+    public void ADroppedRareItemRollsTwoPrefixesAndTwoSuffixesThatWorkOnlyWhileWorn()
+    {
+        Hero hero = Town();
+        EquipAttribute item;
+        do
+        {
+            item = TreasureManager.CreateEquipAttributes(EquipQuality.eRare, 1)[0];
+        } while (!item.IsfitRequire(hero));
+        int strength = hero.fullAttr.strength;
+        int armor = hero.fullAttr.extAttr.armor;
+        TreasureBoxAttr box = new TreasureBoxAttr();
+        box.equipList.Add(item);
+
+        Assert.True(hero.PickTreasures(box));
+
+        // The seed rows: prefixes Sharp (hit rate 0.05-0.1) and Hungry (hp on a kill 1-2),
+        // suffixes of the Bear (strength 1-2) and of the Turtle (armour 1-3); each value is fixed.
+        EquipSuffixAttribute bear = item.suffixList.Find(s => s.type == EquipSuffixType.eStrength);
+        EquipSuffixAttribute turtle = item.suffixList.Find(s => s.type == EquipSuffixType.eArmor);
+        EquipPrefixAttribute sharp = item.prefixList.Find(p => p.type == EquipPrefixType.eHitRate);
+        Assert.Equal(2, item.prefixList.Count);
+        Assert.InRange(bear.minVal, 1, 2);
+        Assert.InRange(turtle.minVal, 1, 3);
+        Assert.InRange(sharp.minVal, 0.05f, 0.1f);
+        Assert.Equal(sharp.minVal, sharp.maxVal);
+        Assert.True(item.isValid);
+        Assert.Equal(strength + (int)bear.minVal, hero.fullAttr.strength);
+        Assert.Equal(armor + item.extAttr.armor + (int)turtle.minVal, hero.fullAttr.extAttr.armor);
+        Assert.Contains(hero.combatAtkAffixList, a => a is HpIncByKillAffix);
+        // The rolled values are kept with the hero's item.
+        EquipAttribute kept = EquipDatabase.GetUserEquipList(hero.userHeroId).Find(e => e.userEquipId == item.userEquipId);
+        Assert.Equal(bear.minVal, kept.suffixList.Find(s => s.type == EquipSuffixType.eStrength).minVal);
+
+        TestGame.Run("click bagBtn", "rclick equip_slot_" + BackpackItemSlot.ChangeSlotType(item.slot).ToString().Substring(1));
+
+        Assert.Same(item, hero.itemList[0]);
+        Assert.Equal(strength, hero.fullAttr.strength);
+        Assert.Equal(armor, hero.fullAttr.extAttr.armor);
+        Assert.DoesNotContain(hero.combatAtkAffixList, a => a is HpIncByKillAffix);
+    }
+
+    [Fact]
+    public void EveryEquipmentAffixTypeHasItsAffixClass()
+    {
+        foreach (EquipPrefixType type in Enum.GetValues(typeof(EquipPrefixType)))
+        {
+            Assert.True(type == EquipPrefixType.eUnknow || EquipPrefixFactory.GenerateByType(type) != null, type.ToString());
+        }
+        foreach (EquipSuffixType type in Enum.GetValues(typeof(EquipSuffixType)))
+        {
+            Assert.True(type == EquipSuffixType.eUnknow || EquipSuffixFactory.GenerateByType(type) != null, type.ToString());
+        }
+        Assert.IsType<ElementalPoisonAffix>(EquipSuffixFactory.GenerateByType(EquipSuffixType.ePoisonDmg));
+        Assert.IsType<MpRestoreAffix>(EquipPrefixFactory.GenerateByType(EquipPrefixType.eRestoreMpByRound));
+    }
+
+    [Fact]
+    public void TheMerchantSellsAnItemForGoldIntoTheBag()
+    {
+        Hero hero = Town();
+        ShopGrid merchant = new GameObject("merchant").AddComponent<ShopGrid>();
+        merchant.type = ShopType.eEquipShop;
+        int gold = GameData.userProperty.goldCoins = 1000;
+
+        TestGame.Run("frames 1", "click merchant", "click shop_equip_0");
+        EquipAttribute goods = BackpackInit.Instance.equipShopPanel.Selected.attr;
+        int price = GameData.EquipCostConvert(goods.GetSalePrice());
+        TestGame.Run("click buyBtn");
+
+        Assert.Equal(gold - price, GameData.userProperty.goldCoins);
+        Assert.Equal(goods.id, ((EquipAttribute)hero.itemList[0]).id);
+        Assert.Null(BackpackInit.Instance.equipShopPanel.equipSlotList[0].attr);
+
+        // The merchant buys it back for half its sale price.
+        int back = ((EquipAttribute)hero.itemList[0]).GetPrice();
+        TestGame.Run("rclick item_slot_0");
+
+        Assert.Null(hero.itemList[0]);
+        Assert.Equal(gold - price + back, GameData.userProperty.goldCoins);
+    }
+
+    [Fact]
+    public void TheMerchantSellsNothingWithoutEnoughGoldOrAFreeBagSlot()
+    {
+        Hero hero = Town();
+        ShopGrid merchant = new GameObject("merchant").AddComponent<ShopGrid>();
+        merchant.type = ShopType.eEquipShop;
+        GameData.userProperty.goldCoins = 1;
+
+        TestGame.Run("frames 1", "click merchant", "click shop_equip_0", "click buyBtn");
+
+        Assert.Equal(1, GameData.userProperty.goldCoins);
+        Assert.Null(hero.itemList[0]);
+
+        GameData.userProperty.goldCoins = 1000;
+        for (int i = 0; i < hero.itemList.Count; i++)
+        {
+            hero.itemList[i] = Item(1);
+        }
+        TestGame.Run("click shop_equip_0", "click buyBtn");
+
+        Assert.Equal(1000, GameData.userProperty.goldCoins);
+        Assert.NotNull(BackpackInit.Instance.equipShopPanel.equipSlotList[0].attr);
+    }
+
+    [Fact]
+    public void ThePropAndSkillShopsSellForGold()
+    {
+        Hero hero = Town();
+        ShopGrid merchant = new GameObject("merchant").AddComponent<ShopGrid>();
+        merchant.type = ShopType.eSkillShop;
+        GameData.userProperty.goldCoins = 1000;
+
+        TestGame.Run("frames 1", "click merchant");
+        HeroSkillAttribute skill = BackpackInit.Instance.skillShopPanel.goods[0];
+        int price = BackpackInit.Instance.skillShopPanel.GetPrice();
+        TestGame.Run("click shop_skill_0");
+
+        Assert.Equal(1000 - price, GameData.userProperty.goldCoins);
+        Assert.True(SkillUI.learnSktSkill(skill.skillType));
+
+        BackpackInit.Instance.Close(false);
+        merchant.type = ShopType.ePropShop;
+        TestGame.Run("click merchant");
+        PropAttribute prop = BackpackInit.Instance.propShopPanel.goods[0];
+        TestGame.Run("click shop_prop_0");
+
+        Assert.Equal(1000 - price - BackpackInit.Instance.propShopPanel.GetPrice(), GameData.userProperty.goldCoins);
+        Assert.Null(BackpackInit.Instance.propShopPanel.goods[0]);
+    }
+
+    [Fact]
+    public void TheTattooistShowsTheLearnedGodSkillsOfTheHerosGod()
+    {
+        Hero hero = Town();
+        Tattooist tattooist = new GameObject("tattooist").AddComponent<Tattooist>();
+
+        TestGame.Run("frames 1", "click tattooist");
+
+        Assert.False(BackpackInit.Instance.isOpen);
+        Assert.Equal(Localization.Get("at_no_god_bless_you"), Toast());
+
+        for (int i = 0; i < 3; i++)
+        {
+            hero.ActiveGodData(GameData.godMap[GodType.eGodOfRock], true);
+        }
+        TestGame.Run("click tattooist");
+
+        CommonTooltipTatoo tatoo = BackpackInit.Instance.tatooPanel.tatoo;
+        Assert.Equal(BackpackType.eTatoo, BackpackInit.Instance.type);
+        Assert.Equal(2, Array.FindAll(tatoo.buttonList, b => b.gameObject.activeSelf).Length);
+        Assert.Equal(hero.godLearnedSkillList[1].godBuff.iconName, tatoo.buttonList[1].iconSprite.spriteName);
+    }
+}
+
+public class EquipProbe
+{
+    [Fact]
+    public void ProbeAffixes()
+    {
+        TestGame.Start();
+        TestGame.Run("click enterBtn", "frames 60", "click heroBtn", "frames 60", "click heroesBtn", "click hero2",
+            "click startButton", "frames 60");
+        DiabloScene.GotoLevel(1);
+        TestGame.Run("frames 60");
+        Hero hero = Hero.getInstance();
+        var m = (MonsterBase)GameData.monsterList[0];
+        var types = new System.Collections.Generic.List<object>();
+        foreach (var t in System.Enum.GetValues(typeof(EquipPrefixType))) types.Add(t);
+        foreach (var t in System.Enum.GetValues(typeof(EquipSuffixType))) types.Add(t);
+        foreach (object t in types)
+        {
+            var eq = GameData.getEquipList.Find(e => e.id == 1).DeepClone();
+            if (t is EquipPrefixType pt) eq.prefixList.Add(new EquipPrefixAttribute { type = pt, minVal = 2, maxVal = 2, triggerRate = 1, round = 2, targetNum = 1 });
+            else eq.suffixList.Add(new EquipSuffixAttribute { type = (EquipSuffixType)t, minVal = 2, maxVal = 2, triggerRate = 1, round = 2, targetNum = 1 });
+            eq.owner = hero;
+            string stage = "puton";
+            try
+            {
+                int hp0 = hero.curAttr.hp, mhp0 = m.curAttr.hp;
+                eq.PutOn();
+                hero.curAttr.hp = 5;
+                stage = "atk"; hero.RunAffixes(hero.combatBeforeAtkAffixList, m); hero.RunAffixes(hero.combatAtkAffixList, m);
+                stage = "beatk"; hero.RunAffixes(hero.combatBeforeBeAtkAffixList, m); hero.RunAffixes(hero.combatBeAtkAffixList, m);
+                stage = "round"; hero.RunAffixes(hero.roundAffixList, null);
+                stage = "grid"; hero.hr(); hero.RunAffixes(hero.gridRoundAffixList, null);
+                stage = "level"; foreach (AffixSkillBase a in GameData.levelAutoWorkList.ToArray()) a.AutoWork();
+                System.Console.WriteLine("AFX " + t + " hero hp 5->" + hero.curAttr.hp + " monster hp " + mhp0 + "->" + m.curAttr.hp);
+                stage = "getoff"; eq.GetOff();
+                m.curAttr.hp = mhp0; hero.curAttr.hp = hp0;
+            }
+            catch (System.Exception e) { System.Console.WriteLine("AFX " + t + " EXC at " + stage + ": " + e.GetType().Name + " " + e.Message + " " + e.StackTrace.Split('\n')[0]); }
+        }
+    }
+}
