@@ -118,8 +118,22 @@ INSERT INTO HeroPassiveSkillAttribute (heroId, detail) VALUES
 (1, 'Finds more gold.'),
 (2, 'Spells cost less mana.');
 INSERT INTO HeroSkillTemplete (skillType, skillName, skillDetail, round, mpCost, val, isLearnable) VALUES
+(1, 'Blood Sacrifice', 'Attack up for max hp.', 3, 3, 0, 1),
+(2, 'Bounce', 'Hits come back.', 3, 3, 0, 1),
+(3, 'Coins Attack', '500 gold hit all monsters.', 0, 2, 0, 1),
+(4, 'Crush', 'Attack up, breaks a block.', 3, 3, 0, 1),
+(5, 'Blood Drink', 'Damage heals.', 3, 3, 0, 1),
+(6, 'Dodge', 'Dodge up.', 3, 3, 0, 1),
 (7, 'Fire Ball', 'Burns one monster.', 0, 2, 5, 1),
-(12, 'Heal', 'Restores hp.', 0, 2, 5, 1);
+(8, 'Fire Balls', 'Burns one monster, many times.', 0, 3, 0, 1),
+(9, 'Fire Rain', 'Burns all monsters.', 1, 5, 0, 1),
+(10, 'Fog', 'Slows the monsters.', 0, 3, 0, 1),
+(11, 'Frost', 'Freezes one monster.', 2, 3, 0, 1),
+(12, 'Heal', 'Restores hp.', 0, 2, 5, 1),
+(13, 'Life Guard', 'Armour and hp by shields.', 3, 3, 0, 1),
+(14, 'Magic Call', 'Calls a copy of the hero.', 5, 5, 0, 1),
+(15, 'Magic Guard', 'Souls guard the hero.', 5, 4, 0, 1),
+(16, 'Missiles', 'Missiles hit random monsters.', 0, 4, 0, 1);
 INSERT INTO EquipBaseAttribute (id, name, nameEn, spriteName, type, subType, classType, slot, quality, weaponByHand, attackMode, attackRange, magicType, level, reqStrength, reqDex, reqIntelligence, reqStamina, minAtk, maxAtk, armor, basePrice, price) VALUES
 (1, 'Short Sword', 'Short Sword', 'equip_sword', 1, 1, 1, 1, 1, 0, 0, 0, 1, 1, 0, 0, 0, 0, 2, 4, 0, 10, 10),
 (2, 'Buckler', 'Buckler', 'equip_shield', 3, 5, 0, 2, 1, 0, 0, 0, 1, 1, 0, 0, 0, 0, 0, 0, 2, 8, 8),
@@ -214,9 +228,10 @@ INSERT INTO MonsterDistributionAttribute (floor, monsterId, weight) VALUES
 (21, 2, 2),
 (21, 3, 2),
 (21, 4, 1);
--- Floors 1 and 20 (boss) of the normal mode (SceneMode 1); rune-stone rows 1..3.
+-- Floors 1, 2 (a temple always) and 20 (boss) of the normal mode (SceneMode 1); rune-stone rows 1..3.
 INSERT INTO SceneAttribute (floor, mode, templeProb, palaceProb, randomItemProb, furnaceProb, businessmanProb, keyProb, rsId, eliteRsId, bossRsId) VALUES
 (1, 1, 0, 0, 0, 0, 0, 1.0, 1, 2, 3),
+(2, 1, 1.0, 0, 0, 0, 0, 1.0, 1, 2, 3),
 (20, 1, 0, 0, 0, 0, 0, 0, 1, 2, 3);
 INSERT INTO SceneMonsterAttribute (floor, minAppear) VALUES
 (1, 3),
@@ -284,7 +299,14 @@ INSERT INTO TempleAttribute (type, name, detail, round, spriteName) VALUES
 (2, 'Mana Temple', 'A blessing of mana.', 5, 'temple_mana'),
 (3, 'Rune Temple', 'A blessing of rune.', 5, 'temple_rune'),
 (4, 'Money Temple', 'A blessing of money.', 5, 'temple_money'),
-(5, 'Resist Temple', 'A blessing of resist.', 5, 'temple_resist');
+(5, 'Resist Temple', 'A blessing of resist.', 5, 'temple_resist'),
+(6, 'Exp Temple', 'A blessing of experience.', 5, 'temple_exp'),
+(7, 'Armor Temple', 'A blessing of armor.', 5, 'temple_armor'),
+(8, 'Combat Temple', 'A blessing of combat.', 5, 'temple_combat'),
+(9, 'Fire Temple', 'A blessing against fire.', 5, 'temple_fire'),
+(10, 'Frost Temple', 'A blessing against frost.', 5, 'temple_frost'),
+(11, 'Poison Temple', 'A blessing against poison.', 5, 'temple_poison'),
+(12, 'Thunder Temple', 'A blessing against thunder.', 5, 'temple_thunder');
 -- The nine gods: Rock and Magic open from the start; a blessing and a curse each, and Rock's three tattoos.
 -- GodBuffAttribute: isExtraDebuff 0 a gift by level (0 blessing, 1..3 tattoos); 1 a curse, level 0 that of
 -- worship bought at an altar, level 1 that of betrayal (gods whose betrayal curse has fixed effects have none).

@@ -14,7 +14,7 @@ public static class Program
 {
     // Scene name -> the scene's objects, one a line: "path Type... field=value... click=path.Method open=path off"
     // - path: object names from a root down ("MainScene/mainPanel/heroBtn"); a missing object is made (a
-    //   placeholder that the engine made for a null field is taken as it is). "name_*3" stands for name_1..name_3.
+    //   placeholder that the engine made for a null field is taken as it is). "name_*3" stands for name_1..name_3, "%20" for a space.
     // - Type: a component of the game or the stand-ins, added unless the object holds one.
     // - field=value: a field or property of the object's components; the value is text, a number, an enum
     //   name, or an object path (its component of the field's type; "." is the object itself), paths
@@ -89,19 +89,125 @@ public static class Program
             "GodSelectScene/disappearSprite click=GodSelectScene.OnDisappearClick",
             "GodSelectScene/exitBtn click=GodSelectScene.OnExitClick" } },
         { "diablo", new[] {
-            "DiabloScene DiabloScene normalWallObjs=DiabloScene/wall*4",
-            "battleLayer0", "battleLayer1", "battleLayer2", "battleLayer21", "battleLayer4_Camera" } },
+            // The floor under the UI Root, which a sub scene hides while it is played.
+            "UI%20Root/DiabloScene DiabloScene normalWallObjs=UI%20Root/DiabloScene/wall*4 dmObj=Dialogue%20Manager",
+            // The Dialogue Manager (switched on by DiabloScene) plays the story events through its NGUI panel.
+            "Dialogue%20Manager off PixelCrushers.DialogueSystem.DialogueSystemController PixelCrushers.DialogueSystem.NGUI.NGUIDialogueUI EventDispatcher portraitName=Dialogue%20Manager/portraitName",
+            "Dialogue%20Manager/portraitName PixelCrushers.DialogueSystem.UnityGUI.GUILabel ActorNameLocalize",
+            "UI%20Root/battleLayer0", "UI%20Root/battleLayer1", "UI%20Root/battleLayer2", "UI%20Root/battleLayer21 DirectionalSkillLayer",
+            "battleLayer4_Camera" } },
         { "map_select", new[] { "MapSelect MapSelect" } },
-        { "diablo_tutorial", new[] { "TutorialScene TutorialScene" } },
+        { "diablo_tutorial", new[] { "TutorialScene TutorialScene", "TutorialTip TutorialTip",
+            "battleLayer0", "battleLayer1", "battleLayer2", "battleLayer21", "battleLayer4_Camera" } },
     };
 
     // The objects that live across the dungeon's scenes (GameData.persistentRoot): built when a scene
     // below loads without them (at the start of a run, and after Loading.QuitAll/ResetScene destroyed them).
     static readonly string[] persistent = { "persistentRoot", "persistentRoot/hero Hero", "persistentRoot/hero/bagBtn FriendUI",
         "persistentRoot/hero/switchWeaponBtn click=persistentRoot/hero.OnSwitchBtnClick",
-        "persistentRoot/propBar/prop1 PropUI propIndex=0", "persistentRoot/propBar/prop2 PropUI propIndex=1",
-        "persistentRoot/propBar/prop3 PropUI propIndex=2", "persistentRoot/propBar/prop4 PropUI propIndex=3" };
+        "persistentRoot/propBar/prop1 UISprite PropUI propIndex=0 sprite=.", "persistentRoot/propBar/prop2 UISprite PropUI propIndex=1 sprite=.",
+        "persistentRoot/propBar/prop3 UISprite PropUI propIndex=2 sprite=.", "persistentRoot/propBar/prop4 UISprite PropUI propIndex=3 sprite=.",
+        "persistentRoot/skillBar/skill1 UISprite SkillUI skillIndex=0 sprite=.", "persistentRoot/skillBar/skill2 UISprite SkillUI skillIndex=1 sprite=.",
+        "persistentRoot/skillBar/skill3 UISprite SkillUI skillIndex=2 sprite=.", "persistentRoot/magicBottle MagicBltUI" };
     static readonly string[] runScenes = { "diablo_shop", "diablo_god", "diablo", "diablo_tutorial" };
+
+    // Resources path -> what the prefab asset holds where the code does not ask for it itself.
+    static readonly Dictionary<string, string[]> prefabs = new Dictionary<string, string[]>
+    {
+        { "Battle/key", new[] { "Key" } },
+        { "Battle/puppet", new[] { "Puppet" } },
+        { "Battle/boss", new[] { "SpawnerBossMonster" } },
+        { "Animations/Sprite_Sheet/boss_entry", new[] { "BossEntry" } },
+        // The tooltips' close buttons.
+        { "UI/root_prefab/common_tooltip", new[] { "CommonTooltip",
+            "monsterTip/closeBtn/CommonTooltipButtons", "monsterTip/closeBtn/clickMethodName=OnMonsterTipCloseClick",
+            "battleItem/closeBtn/CommonTooltipButtons", "battleItem/closeBtn/clickMethodName=OnBattleItemCloseClick",
+            "skillPanel/forgetBtn/click=skillPanel.OnForgetBtnClick",
+            // The tombstone, the ending poem.
+            "tombStoneTip/confirmBtn/click=tombStoneTip.OnConfirmClick", "tombStoneTip/cancelBtn/click=tombStoneTip.OnCancelClick",
+            "poemPanel/closeBtn/click=poemPanel.OnCloseClick",
+            // The settings panel's buttons, sliders, check box and list.
+            "settingPanel/closeBtn/click=settingPanel.OnCloseBtnClick", "settingPanel/quitBtn/click=settingPanel.OnQuitBtnClick",
+            "settingPanel/restartBtn/click=settingPanel.OnRestartBtnClick", "settingPanel/confirmBtn/click=settingPanel.OnConfirmClick",
+            "settingPanel/musicVolume/change=settingPanel.OnMusicVolumeChange", "settingPanel/soundVolume/change=settingPanel.OnSoundVolumeChange",
+            "settingPanel/fullScreenCheck/change=settingPanel.OnFullScreenSelect", "settingPanel/popList/change=settingPanel.OnPopListSelect" } },
+        // The temple's light: two particle systems that the temple tints.
+        { "Animations/Particle/light_temple_elements", new[] { "glow/ParticleSystem", "sparks/ParticleSystem" } },
+        { "UI/root_prefab/auxiliary_life_temple", new[] { "LifeTempleAuxiliary" } },
+        { "UI/root_prefab/auxiliary_mana_temple", new[] { "ManaTempleAuxiliary" } },
+        { "UI/root_prefab/auxiliary_lucky_temple", new[] { "LuckyTempleAuxiliary" } },
+        { "UI/root_prefab/auxiliary_resist_temple", new[] { "ResistTempleAuxiliary" } },
+        { "UI/root_prefab/auxiliary_wealth_temple", new[] { "WealthTempleAuxiliary" } },
+        { "UI/root_prefab/auxiliary_totem", new[] { "TotemAuxiliary" } },
+        { "UI/root_prefab/auxiliary_atkRobot", new[] { "AtkRobot" } },
+        { "Battle/auxiliary_test", new[] { "AuxiliaryTest" } },
+        { "UI/root_prefab/auxiliary_ballistaAuxiliary", new[] { "BallistaAuxiliary" } },
+        { "UI/root_prefab/auxiliary_curseCleaner", new[] { "CurseCleaner" } },
+        { "UI/root_prefab/auxiliary_etchCleaner", new[] { "EtchCleaner" } },
+        { "UI/root_prefab/auxiliary_tentAuxiliary", new[] { "TentAuxiliary" } },
+        { "UI/root_prefab/auxiliary_tombstoneAuxiliary", new[] { "TombstoneAuxiliary",
+            "tombSpriteNames=tombstone_1,tombstone_2", "tombSpriteBreakNames=tombstone_1_broken,tombstone_2_broken" } },
+        { "UI/root_prefab/auxiliary_lifedo", new[] { "LifeIdolAuxiliary" } },
+        { "UI/root_prefab/auxiliary_magicdo", new[] { "MagicIdolAuxiliary" } },
+        { "UI/root_prefab/auxiliary_monsterCleaner", new[] { "MonsterCleaner", "dartNum=8" } },
+        { "Animations/Sprite_Sheet/spike_trap_ani_1", new[] { "SpikeTrap" } },
+        { "Animations/Sprite_Sheet/acid_trap_ani", new[] { "AcidTrap" } },
+        { "Animations/Sprite_Sheet/soul_trap_ani", new[] { "SoulTrap" } },
+        { "Animations/Sprite_Sheet/venom_trap_ani", new[] { "VenomTrap" } },
+        { "UI/root_prefab/bomb", new[] { "BombTrap" } },
+        { "Animations/Sprite_Sheet/floor_broken", new[] { "FloorBroken", "type=eChasm" } },
+        { "UI/root_prefab/pillars", new[] { "Pillars", "type=eColumn" } },
+        // The sub scenes' entries on a floor, their roots (a scene script over its own layers) and their gates back.
+        { "Battle/sub_scene", new[] { "SubSceneEntry" } },
+        { "Battle/carnival_scene", new[] { "SubSceneEntry", "type=eCarnival" } },
+        { "Battle/sub_scene_common", SubSceneRoot("SubScene") },
+        { "Battle/arena_scene", SubSceneRoot("ArenaScene") },
+        { "UI/root_prefab/carnival_scene", SubSceneRoot("CarnivalScene") },
+        { "UI/sub_scene_gate", new[] { "SubSceneGate" } },
+        { "UI/arena_scene_gate", new[] { "SubSceneGate" } },
+    };
+
+    static string[] SubSceneRoot(string script)
+    {
+        return new[] { script, "battleLayer0/UIPanel", "battleLayer1/UIPanel", "battleLayer2/UIPanel", "battleLayer21/DirectionalSkillLayer" };
+    }
+
+    // A word is a script of the prefab, "field=value" a field of its scripts; "child/Script" and "child/field=value"
+    // the same for a child (a path, made where missing); "child/click=path.Method" wires the child's button.
+    static void BuildPrefab(string path, GameObject prefab)
+    {
+        if (!prefabs.TryGetValue(path, out string[] words))
+            return;
+        foreach (string word in words)
+        {
+            int eq = word.IndexOf('='), slash = word.LastIndexOf('/', eq > 0 ? eq : word.Length - 1);
+            GameObject obj = prefab;
+            foreach (string name in word.Substring(0, Math.Max(slash, 0)).Split('/', StringSplitOptions.RemoveEmptyEntries))
+                obj = obj.transform.Find(name)?.gameObject ?? Engine.NewChild(obj, name);
+            string rest = word.Substring(slash + 1);
+            if (rest.StartsWith("click=") || rest.StartsWith("change="))
+            {
+                // The button (or slider, toggle, list) of a copy calls the method of its own copy: found from it up.
+                bool click = rest.StartsWith("click=");
+                int depth = Math.Max(slash, 0) == 0 ? 0 : word.Substring(0, slash).Split('/').Length;
+                string target = rest.Substring(rest.IndexOf('=') + 1, rest.LastIndexOf('.') - rest.IndexOf('=') - 1), method = rest.Substring(rest.LastIndexOf('.') + 1);
+                List<EventDelegate> list = click ? Button(obj).onClick : obj.GetComponent<UIToggle>()?.onChange
+                    ?? obj.GetComponent<UIProgressBar>()?.onChange ?? obj.GetComponent<UIPopupList>().onChange;
+                list.Add(new EventDelegate(() =>
+                {
+                    Transform root = click ? UIButton.current.transform : ((Component)UIToggle.current
+                        ?? (Component)UIProgressBar.current ?? UIPopupList.current).transform;
+                    for (int i = 0; i < depth; i++)
+                        root = root.parent;
+                    (target == "." ? root : root.Find(target)).SendMessage(method);
+                }));
+            }
+            else if (eq > 0)
+                Set(obj, rest.Substring(0, rest.IndexOf('=')), rest.Substring(rest.IndexOf('=') + 1), null);
+            else
+                obj.AddComponent(TypeOf(rest));
+        }
+    }
 
     // The hero panel (MainSceneSelectHeroPanel) under root, as the town and the hero screen hold it.
     static string[] HeroPanel(string root)
@@ -194,7 +300,7 @@ public static class Program
     // The object at path, made (inactive at the root until the scene is built) where missing.
     static GameObject Make(string path, List<GameObject> roots)
     {
-        string[] names = path.Split('/');
+        string[] names = path.Replace("%20", " ").Split('/');
         GameObject obj = roots.FirstOrDefault(r => r.name == names[0]);
         if (obj == null)
         {
@@ -207,8 +313,7 @@ public static class Program
             Transform child = obj.transform.Find(name);
             if (child == null)
             {
-                child = new GameObject(name).transform;
-                child.parent = obj.transform;
+                child = Engine.NewChild(obj, name).transform;
             }
             obj = child.gameObject;
         }
@@ -284,12 +389,12 @@ public static class Program
         GameObject[] active = Engine.AllObjects.Where(o => o.activeInHierarchy).ToArray();
         foreach (GameObject obj in active)
         {
-            UILabel label = obj.GetComponents<UILabel>().FirstOrDefault();
+            string label = obj.GetComponents<UILabel>().FirstOrDefault()?.text ?? obj.GetComponents<PixelCrushers.DialogueSystem.UnityGUI.GUILabel>().FirstOrDefault()?.text;
             UIToggle toggle = obj.GetComponents<UIToggle>().FirstOrDefault();
             UISprite sprite = obj.GetComponents<UISprite>().FirstOrDefault();
             string name = active.Count(o => o.name == obj.name) > 1 && obj.transform.parent != null ? obj.transform.parent.name + "/" + obj.name : obj.name;
-            if (label != null && !string.IsNullOrEmpty(label.text))
-                Console.WriteLine(name + ": " + label.text.Replace("\n", " | "));
+            if (!string.IsNullOrEmpty(label))
+                Console.WriteLine(name + ": " + label.Replace("\n", " | "));
             else if (obj.GetComponents<MonoBehaviour>().Any(Clickable))
                 Console.WriteLine("[" + name + "]" + (toggle != null ? (toggle.value ? " on" : " off") : "") + (sprite != null ? " " + sprite.spriteName : ""));
         }
@@ -309,6 +414,7 @@ public static class Program
     public static void Start()
     {
         Engine.SceneLoader = LoadScene;
+        Engine.PrefabBuilder = BuildPrefab;
         LoadScene("logo");
         Engine.RunFrame();
     }
@@ -330,8 +436,19 @@ public static class Program
                     break;
                 }
                 UICamera.currentTouchID = parts[0] == "rclick" ? -2 : -1;
+                Engine.ReleaseKey(parts[0] == "rclick" ? KeyCode.Mouse1 : KeyCode.Mouse0);
                 obj.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
                 UICamera.currentTouchID = -1;
+                Engine.RunFrame();
+                break;
+            case "hover":
+                GameObject over = Find(arg);
+                if (over == null)
+                {
+                    Console.WriteLine("no active object named " + arg);
+                    break;
+                }
+                over.SendMessage("OnHover", true, SendMessageOptions.DontRequireReceiver);
                 Engine.RunFrame();
                 break;
             case "key":
@@ -350,7 +467,7 @@ public static class Program
             case "":
                 break;
             default:
-                Console.WriteLine("commands: click NAME, rclick NAME, key KEYCODE, frames N, look, quit");
+                Console.WriteLine("commands: click NAME, rclick NAME, hover NAME, key KEYCODE, frames N, look, quit");
                 break;
         }
     }

@@ -970,7 +970,8 @@ public class Actor : GridBase
 
     public void hl(ActorDebuffState type, bool isHold) { SetDebuffState(type, isHold); }
     public void UpdateDebuffState(ActorDebuffState type, bool isHold) { SetDebuffState(type, isHold); }
-    public void AddSpecialState(ActorDebuffState type, bool isHold) { SetDebuffState(type, isHold); }
+    // Adds the debuff whatever the flag: the frost skill stuns with false.
+    public void AddSpecialState(ActorDebuffState type, bool isHold) { SetDebuffState(type, true); }
     public void ChangeDebuff(ActorDebuffState type) { SetDebuffState(type, true); }
     public void RemoveSpecialState(ActorDebuffState type) { SetDebuffState(type, false); }
     public void SetFrozenState(bool isHold, ActorDebuffState type) { __n67586e98fad27da0b9968bc0(isHold, type); }

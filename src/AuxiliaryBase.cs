@@ -1,14 +1,11 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Base of the single-use buildings on the board (idols, cleaners, tent, ballista, rune temples).
-/// The first building of each type shows its tooltip when it appears.
+/// The first building of each type the player meets shows its tooltip when it appears.
 /// </summary>
 public class AuxiliaryBase : GridBase
 {
-    protected static List<AuxiliaryType> shownTypes = new List<AuxiliaryType>();
-
     public AuxiliaryType type;
     public UISprite sprite;
     /// <summary>
@@ -51,12 +48,16 @@ public class AuxiliaryBase : GridBase
             UpdateGrids(false, false, false);
         }
 
-        hasStartShowed = shownTypes.Contains(type);
+        // The player's data keeps which types have shown their first appearance.
+        hasStartShowed = row != null && row.isShowed;
         if (!hasStartShowed)
         {
-            shownTypes.Add(type);
             OnRightClick();
             hasStartShowed = true;
+            if (row != null)
+            {
+                row.Change2Showed(true);
+            }
         }
     }
 

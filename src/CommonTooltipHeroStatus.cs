@@ -47,8 +47,7 @@ public class CommonTooltipHeroStatus : CommonTooltipPanelBase
 			obj.transform.localScale = Vector3.one;
 			obj.SetActive(true);
 			obj.transform.FindChild("name").GetComponent<UILabel>().text = attr.affixName + ": " + attr.affixDetail;
-			AffixBaseAttribute genius = attr;
-			EventDelegate.Add(obj.GetComponent<UIButton>().onClick, delegate { OnGeniusClick(genius); });
+			EventDelegate.Add(obj.GetComponent<UIButton>().onClick, delegate { OnGeniusClick(attr); });
 		}
 		geniusGrid.Reposition();
 	}

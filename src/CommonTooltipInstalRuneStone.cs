@@ -59,6 +59,8 @@ public class CommonTooltipInstalRuneStone : CommonTooltipPanelBase
 
 	protected override void Begin()
 	{
+		// Shown first: the first showing wakes the panel, which makes its buttons.
+		base.Begin();
 		nameLabel.text = mName;
 		detailLabel.text = mDetail;
 		foreach (CommonTooltipInstallRuneStoneButton button in buttons)
@@ -66,7 +68,6 @@ public class CommonTooltipInstalRuneStone : CommonTooltipPanelBase
 			button.FitByType();
 		}
 		Select = null;
-		base.Begin();
 	}
 
 	public void OnConfirmClick()

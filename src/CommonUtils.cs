@@ -41,7 +41,8 @@ public static class CommonUtils
 	public static bool IsValid(ICollection list) { return acr(list); }
 	public static bool IsValidList(ICollection list) { return acr(list); }
 	public static bool HasItems(ICollection list) { return acr(list); }
-	public static bool IsEmptyList(ICollection list) { return !acr(list); }
+	// Every caller asks it whether the list holds something.
+	public static bool IsEmptyList(ICollection list) { return acr(list); }
 
 	/// <summary>
 	/// Raises val to min.

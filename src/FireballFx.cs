@@ -6,8 +6,8 @@ using UnityEngine;
 /// </summary>
 public class FireballFx : MonoBehaviour
 {
-    public Actor Owner;
-    public Actor Target;
+    [HideInInspector] public Actor Owner;
+    [HideInInspector] public Actor Target;
     public int dmg;
     public int multi = 1;
 

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class FlyKnifeAni : MonoBehaviour
 {
-    public Monster monster;
+    [HideInInspector] public Monster monster;
 
     void OnCurveEnd()
     {

@@ -55,7 +55,7 @@ public class GameData
     //随机任务列表
     public static List<RandomTask> mCurSceneConnectedTasks = new List<RandomTask>();
     //是否出现弹出框
-    public static bool isShowHintUI = false;
+    public static bool rs = false;
 
     //本关挑战的怪物，在系统为怪物代理链表；这么做主要是体验要求，怪物的攻击者其实也是熊孩子而不是怪物...
     public static List<MonsterBase> arenaMonsterList = new List<MonsterBase>();
@@ -337,6 +337,7 @@ public class GameData
     public static void CleanBuffers()
     {
         levelKillCounts = 0;
+        mCurLevelMonsterNums = 0;
         diedCounts = 0;
 
         monsterList.Clear();
@@ -354,7 +355,7 @@ public class GameData
         monsterAppearList.Clear();
         GridWork.remoteMonsterGridList.Clear();
         GridWork.trapClearGridList.Clear();
-        isShowHintUI = false;
+        rs = false;
 
         //虚拟怪物队列
         arenaMonsterList.Clear();
@@ -1884,17 +1885,6 @@ public class GameData
         }
     }
 
-    /// <summary>
-    /// In the arena monsters drop nothing and are not counted as kills, and melee reaches ranged
-    /// monsters.
-    /// </summary>
-    public static bool rs
-    {
-        get
-        {
-            return curSceneType == SceneType.eSubArena;
-        }
-    }
 
     public static bool isTutorial
     {

@@ -18,8 +18,6 @@ public class GameOverUI : CommonTooltipPanelBase
 	public UILabel floorLabel;
 	public UILabel coinLabel;
 	public UILabel reviveCostLabel;
-	public GameObject reviveView;
-	public GameObject summaryView;
 	public AlertViewButton reviveBtn;
 	public AlertViewButton giveUpBtn;
 	public UIButton restartBtn;
@@ -44,8 +42,10 @@ public class GameOverUI : CommonTooltipPanelBase
 	{
 		Hero hero = Hero.getInstance();
 		bool offerRevive = hero.state == ActorState.eDied && !isGameOver && !isCompleted && hero.reliveTokenCoins != offeredPrice;
-		reviveView.SetActive(offerRevive);
-		summaryView.SetActive(!offerRevive);
+		reviveBtn.gameObject.SetActive(offerRevive);
+		giveUpBtn.gameObject.SetActive(offerRevive);
+		reviveCostLabel.gameObject.SetActive(offerRevive);
+		restartBtn.gameObject.SetActive(!offerRevive);
 		if (offerRevive)
 		{
 			offeredPrice = hero.reliveTokenCoins;
@@ -68,10 +68,16 @@ public class GameOverUI : CommonTooltipPanelBase
 	}
 
 	/// <summary>
-	/// Keeps the coins with their bonus and starts again from town.
+	/// Keeps the coins with their bonus and starts again from town. A dead hero leaves its gift in a
+	/// tombstone on this floor for the next hero.
 	/// </summary>
 	public void OnRestartClick()
 	{
+		if (Hero.getInstance().state == ActorState.eDied)
+		{
+			Hero.getInstance().CreateHeroGift();
+			PlayerPrefs.SetInt("diedLevel", GameData.curLvlPoint);
+		}
 		GameData.userProperty.goldCoins = Mathf.Max(0, GameData.userProperty.goldCoins + GetCoinBonus());
 		GameData.userProperty.UpdateSelf();
 		offeredPrice = 0;

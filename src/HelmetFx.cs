@@ -3,7 +3,7 @@
 /// </summary>
 public class HelmetFx : FxWorkBase
 {
-    public Actor Target;
+    [UnityEngine.HideInInspector] public Actor Target;
     protected static HeroStunSkill fear = new HeroStunSkill();
 
     protected override void EndWork()

@@ -83,12 +83,18 @@ public class HelpBehavior : MonoBehaviour
 		GetInstance().EnableHelpButton(false);
 	}
 
+	/// <summary>
+	/// Enters the arena behind the entry once its keeper has talked: the floor's root waits hidden
+	/// while the arena is built and fought.
+	/// </summary>
 	public static void EntryArena(SubSceneEntry entry)
 	{
-		if (entry != null)
-		{
-			entry.StartCoroutine(entry.OnArenaSceneGateClick());
-		}
+		SubSceneEntry.curEntry = entry;
+		GameData.preScene = GameObject.Find("UI Root");
+		GameData.preScene.SetActive(false);
+		GameObject prefab = Resources.Load(GameData.GetBattlePath("arena_scene"), typeof(GameObject)) as GameObject;
+		GameData.CreateSceneInfo(SceneType.eSubArena, Object.Instantiate(prefab) as GameObject);
+		GameData.ShiftSceneProcedure(SceneType.eSubArena);
 	}
 
 	public void EnableHelpButton(bool enable)

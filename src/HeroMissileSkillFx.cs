@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class HeroMissileSkillFx : PositionFxBase
 {
-    public Actor Owner;
+    [HideInInspector] public Actor Owner;
     public int damage;
     public MagicType magicType;
     public CurveAnimation curve;

@@ -80,12 +80,33 @@ public class MonsterDatabase
     }
 
     /// <summary>
-    /// A copy of the monster, or null when there is no such monster.
+    /// A copy of the monster read from the table, or null when there is no such monster: the witch
+    /// floor asks for it after emptying GameData.monsterCloneMap.
     /// </summary>
     public static MonsterAttrClone CreateMonsterAttrClone(int id)
     {
-        MonsterAttrClone attr;
-        return GameData.monsterCloneMap.TryGetValue(id, out attr) ? attr.DeepClone() : null;
+        MonsterAttrClone attr = DbObjectBase<MonsterAttrClone>.GetDbObjectById(id, false);
+        if (attr != null)
+        {
+            foreach (int skillId in DbObjectBase<MonsterAttrClone>.ParseIds(attr.skillIds))
+            {
+                if (GameData.skillDataMap.ContainsKey(skillId))
+                {
+                    attr.skillList.Add(GameData.skillDataMap[skillId]);
+                }
+            }
+            foreach (int affixId in DbObjectBase<MonsterAttrClone>.ParseIds(attr.affixIds))
+            {
+                foreach (MonsterAffixAttribute affix in GameData.monsterAffixList)
+                {
+                    if (affix.id == affixId)
+                    {
+                        attr.affixList.Add(affix);
+                    }
+                }
+            }
+        }
+        return attr;
     }
 
     /// <summary>

@@ -51,7 +51,24 @@ public class MonsterFactory
 
     public static void CreateDistrubutionMonsters()
     {
+        if (GameData.sx)
+        {
+            CreateBoss(PickMonster());
+            return;
+        }
         GenerateMonsters(false);
+    }
+
+    /// <summary>
+    /// The boss floor's monster: the summoning boss (the "boss" prefab) on the centre cell, which
+    /// InitBoss keeps out of the free cells; shown at once, as the boss floor has no masks.
+    /// </summary>
+    public static Monster CreateBoss(MonsterAttrClone attr)
+    {
+        Vector2 pos = new Vector2(GameMacro.wa / 2, GameMacro.wb / 2);
+        Monster boss = GetInstance(attr, GridBase.GetLocalPosition((int)pos.x, (int)pos.y, 0), MonsterSizeType.eNormal, "boss");
+        GridBase.SetOccupancyTypeByMatrixPos(pos, GridOccupancyType.eOccupancyAlone);
+        return boss;
     }
 
     /// <summary>
@@ -113,8 +130,6 @@ public class MonsterFactory
     protected static Monster Place(MonsterAttrClone attr, Vector2 pos)
     {
         Monster monster = GetInstance(attr, GridBase.GetLocalPosition((int)pos.x, (int)pos.y, 0), MonsterSizeType.eNormal);
-        monster.matrixPos = pos;
-        monster.name = "monster_" + (int)pos.x + (int)pos.y;
         GridBase.SetOccupancyTypeByMatrixPos(pos, GridOccupancyType.eOccupancyAlone);
         return monster;
     }
@@ -123,9 +138,9 @@ public class MonsterFactory
     /// Makes a monster from a table row at a position of battleLayer2 (its cell follows from it) and
     /// lists it on the floor. The row is copied, never changed. eNormal keeps the row's own size.
     /// </summary>
-    public static Monster GetInstance(MonsterAttrClone attr, Vector3 pos, MonsterSizeType size)
+    public static Monster GetInstance(MonsterAttrClone attr, Vector3 pos, MonsterSizeType size, string prefabName = "monster")
     {
-        GameObject prefab = Resources.Load(GameData.GetBattlePath("monster")) as GameObject;
+        GameObject prefab = Resources.Load(GameData.GetBattlePath(prefabName)) as GameObject;
         GameObject obj = Object.Instantiate(prefab) as GameObject;
         obj.transform.parent = GameData.GetCurrentTarget("battleLayer2").transform;
         obj.transform.localPosition = pos;
@@ -133,6 +148,7 @@ public class MonsterFactory
 
         Monster monster = obj.GetComponent<Monster>();
         monster.matrixPos = MaskGrid.PositionToMatrixIndex(pos);
+        obj.name = prefabName + "_" + (int)monster.matrixPos.x + (int)monster.matrixPos.y;
         monster.id = attr.id;
         monster.level = attr.level;
         monster.actorName = attr.actorName;
@@ -163,6 +179,9 @@ public class MonsterFactory
             monster.skillList.Add(skill);
         }
         monster.affixList.AddRange(attr.affixList);
+        // Full and current numbers from the row at once: Start shows them before its own refresh.
+        monster.RefreshEquipBonus(true, false);
+
 
         GameData.monsterList.Add(monster);
         if (monster.rangeMode == AttackRange.eRemote)

@@ -8,7 +8,7 @@ public class PositionFxBase : MonoBehaviour
 {
     public Vector3 StartPos;
     public Vector3 EndPos;
-    public Actor Target;
+    [HideInInspector] public Actor Target;
     public float duration = 0.5f;
     protected float elapsed = -1f;
 

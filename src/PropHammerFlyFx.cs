@@ -6,8 +6,8 @@ using UnityEngine;
 /// </summary>
 public class PropHammerFlyFx : MonoBehaviour
 {
-    public Actor Owner;
-    public Actor Target;
+    [HideInInspector] public Actor Owner;
+    [HideInInspector] public Actor Target;
     public HeroStunSkill root;
     public PropAttribute attr;
 

@@ -4,7 +4,7 @@
 /// </summary>
 public class PropSwordFx : FxWorkBase
 {
-    public Monster monster;
+    [UnityEngine.HideInInspector] public Monster monster;
 
     protected override void EndWork()
     {

@@ -6,8 +6,8 @@ using UnityEngine;
 /// </summary>
 public class RemoteMonsterAttackAni : MonoBehaviour
 {
-    public Monster monster;
-    public Actor hero;
+    [HideInInspector] public Monster monster;
+    [HideInInspector] public Actor hero;
     public bool isRealAttack;
 
     protected void OnCurveEnd()

@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// A button of the skill bar and, in its statics, the bar: the learned skills, one per slot (keys
-/// 1 to 3). Casting builds the slot's skill: a self skill starts at once, the others wait for the
-/// player to click a monster (abb).
+/// 1 to 3). Each slot keeps its skill: a self skill starts at once, the others wait for the player
+/// to click a monster (abb).
 /// </summary>
 public class SkillUI : SkillUIBase
 {
@@ -17,6 +17,7 @@ public class SkillUI : SkillUIBase
     public int skillIndex;      // slot, from 0
     public UISprite sprite;
     protected HeroSkillAttribute attr;
+    protected SkillBase skill;  // built once per learned skill: a running skill is cast again as itself
 
     void Awake()
     {
@@ -31,7 +32,12 @@ public class SkillUI : SkillUIBase
     // A slot shows the skill learned into it; an empty slot hides.
     protected void Refresh()
     {
-        attr = skillIndex < learnedList.Count ? learnedList[skillIndex] : null;
+        HeroSkillAttribute learned = skillIndex < learnedList.Count ? learnedList[skillIndex] : null;
+        if (learned != attr)
+        {
+            attr = learned;
+            skill = attr != null ? HeroSkillFactory.GenerateByType(attr.skillType) : null;
+        }
         gameObject.SetActive(attr != null);
         if (attr != null)
         {
@@ -39,6 +45,7 @@ public class SkillUI : SkillUIBase
         }
     }
 
+    // A right click shows the skill's tip, from which it can be forgotten.
     void OnClick()
     {
         if (Input.GetMouseButtonUp(1))
@@ -63,7 +70,7 @@ public class SkillUI : SkillUIBase
         }
         if (curSkill != null)
         {
-            bool isSame = curSkill.abk == slot.attr;
+            bool isSame = curSkill == slot.skill;
             CancelSelectedSkill();
             if (isSame)
             {
@@ -72,7 +79,7 @@ public class SkillUI : SkillUIBase
         }
 
         Hero hero = Hero.getInstance();
-        SkillBase skill = HeroSkillFactory.GenerateByType(slot.attr.skillType);
+        SkillBase skill = slot.skill;
         skill.acc(slot.attr);
         skill.acc(hero);
         if (SkillLockAffix.refCount > 0 || skill.acd() || (skill.isAutoSkill && !skill.CheckIsTrigger(hero)))

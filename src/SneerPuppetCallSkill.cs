@@ -27,6 +27,7 @@ public class SneerPuppetCallSkill : PropSkillBase
         Vector2 gridPos = GameData.usableGridList[index];
         Actor puppet = Puppet.CreatePuppet(MaskGrid.GetMaskGrid((int)gridPos.x, (int)gridPos.y));
         Hero.getInstance().duplicateHero(ref puppet);
+        puppet.RefreshInTheNextFrame();
         puppet.FitPosition();
         // The grid is taken out of the free list so later placements do not reuse it.
         GameData.usableGridList.Remove(gridPos);

@@ -185,7 +185,7 @@ public class SubSceneEntry : MonoBehaviour
                 // delay one second
                 yield return new WaitForSeconds(1f);
 
-				GameObject carnivalPrefab = Resources.Load(GameData.GetBattlePath("carnival_scene"),typeof(GameObject)) as GameObject;
+				GameObject carnivalPrefab = Resources.Load(GameData.GetPrefabPath("carnival_scene"),typeof(GameObject)) as GameObject;
 				if (carnivalPrefab != null)
 				{
 					GameObject mainScene = GameObject.Find("UI Root");

@@ -31,5 +31,6 @@ public class SubSceneManager
         curMonsterCount = 0;
         deadMonsterCount = 0;
         Instance.deposit = 0;
+        GameData.canOpenSubScene = true;
     }
 }

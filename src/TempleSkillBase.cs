@@ -76,8 +76,7 @@ public class TempleSkillBase : SkillBase
 
 
     /// <summary>
-    /// Only Life, Mana, Rune, Money and Resist are built here; any other type returns null, so
-    /// callers must check for it.
+    /// Each TempleType builds its blessing; eRandom returns null, so callers must check for it.
     /// </summary>
     public static TempleSkillBase GenerateTempleSkillByAttrbute(TempleAttribute attr)
     {
@@ -98,6 +97,13 @@ public class TempleSkillBase : SkillBase
             case TempleType.eResist:
                 TempleSkillResist templeSkillResist = new TempleSkillResist(attr);
                 return templeSkillResist;
+            case TempleType.eExp: return new TempleSkillExp(attr);
+            case TempleType.eArmor: return new TempleSkillArmor(attr);
+            case TempleType.eCombat: return new TempleSkillCombat(attr);
+            case TempleType.eFire: return new TempleSkillFire(attr);
+            case TempleType.eFrost: return new TempleSkillFrost(attr);
+            case TempleType.ePoison: return new TempleSkillPoison(attr);
+            case TempleType.eThunder: return new TempleSkillThunder(attr);
         }
         return null;
     }

@@ -6,5 +6,12 @@ public enum TempleType
     eMana,
     eRune,
     eMoney,
-    eResist
+    eResist,
+    eExp,
+    eArmor,
+    eCombat,
+    eFire,
+    eFrost,
+    ePoison,
+    eThunder
 }

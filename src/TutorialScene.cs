@@ -16,9 +16,11 @@ public class TutorialScene : SceneBase<TutorialScene>
     protected override void Start()
     {
         base.Start();
+        GameData.CleanBuffers();
         GridBase.Reset0();
         GridWork.InitMatrixPosList();
         GridWork.InitMatrixAlignList();
+        GameData.ResetGridStateMap();
         MaskControl.instance.ResetEx(true);
 
         InitGrids();
@@ -29,6 +31,9 @@ public class TutorialScene : SceneBase<TutorialScene>
             GameData.sceneMonsterAttr = MonsterDatabase.bgt(1, true);
         }
         MonsterFactory.GenerateMonsters(false);
+        // One of them drops the door's key.
+        DMSystem.keyAppear = 1;
+        ElementsFactory.CreateKeysForMonsters();
         if (entryGrid != null)
         {
             GridWork.yh(entryGrid);

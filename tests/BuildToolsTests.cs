@@ -4,6 +4,7 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
+[FreshStatics]
 public class BuildToolsTests
 {
     // The start: the menu has copied the bundled database to the data folder.
@@ -112,7 +113,6 @@ public class BuildToolsTests
         {
             Thread.Sleep(100);
         }
-        DbManagerEx.GetInstance().Execute("UPDATE EquipSuffixTemplete SET reqAffixLevel = 1 WHERE affixId = 2");
         Assert.Empty(XmlWork.Load<EquipAffixInfo>(Report(dir, "VerifyMagic_", start)).rows);
         EquipAffixInfo rare = XmlWork.Load<EquipAffixInfo>(Report(dir, "VerifyRare_", start));
         Assert.Equal(GameData.getEquipList.Count * 2, rare.rows.Count);

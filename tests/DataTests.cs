@@ -4,6 +4,7 @@ using Microsoft.Data.Sqlite;
 using UnityEngine;
 using Xunit;
 
+[FreshStatics]
 public class DataTests
 {
     // What another program would read from the file now (only what is committed).

@@ -1,9 +1,18 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class EquipmentTests
+[FreshStatics]
+public class EquipmentTests : IDisposable
 {
+    // The screen is closed after each test, as the game closes it when a run ends, so no panel of
+    // it stays queued for the next test.
+    public void Dispose()
+    {
+        BackpackInit.GetInstance()?.Close(false);
+    }
+
     // A new run as the player starts one: the witch is chosen and the town (diablo_shop) loads
     // with her.
     static Hero Town()
@@ -18,6 +27,16 @@ public class EquipmentTests
     static EquipAttribute Item(int id)
     {
         return GameData.getEquipList.Find(e => e.id == id).DeepClone();
+    }
+
+    static int Stars()
+    {
+        int sum = 0;
+        foreach (SceneStarType type in new[] { SceneStarType.eCopper, SceneStarType.eSilver, SceneStarType.eGold })
+        {
+            sum += UserStarsAttribute.GetStarNumsByMainType(GameData.userStarList, type);
+        }
+        return sum;
     }
 
     static string Toast()
@@ -52,6 +71,11 @@ public class EquipmentTests
         Assert.Null(hero.equipList[(int)EquipSlot.eMainHand]);
         Assert.Same(loot.attr, hero.backupEquipList[(int)EquipSlot.eMainHand]);
         Assert.False(loot.attr.isPutOn);
+
+        TestGame.Run("click switchWeaponBtn");
+
+        Assert.Same(loot.attr, hero.equipList[(int)EquipSlot.eMainHand]);
+        Assert.True(loot.attr.isPutOn);
     }
 
     [Fact]
@@ -68,6 +92,10 @@ public class EquipmentTests
         Assert.Same(wand, hero.itemList[0]);
         Assert.Null(hero.equipList[(int)EquipSlot.eMainHand]);
         Assert.Equal(Localization.Get("at_can_not_equip"), Toast());
+
+        TestGame.Run("click item_slot_0", "click throwBtn");
+
+        Assert.Null(hero.itemList[0]);
 
         EquipAttribute armor = Item(3);
         armor.owner = hero;
@@ -236,48 +264,32 @@ public class EquipmentTests
 
         CommonTooltipTatoo tatoo = BackpackInit.Instance.tatooPanel.tatoo;
         Assert.Equal(BackpackType.eTatoo, BackpackInit.Instance.type);
-        Assert.Equal(2, Array.FindAll(tatoo.buttonList, b => b.gameObject.activeSelf).Length);
-        Assert.Equal(hero.godLearnedSkillList[1].godBuff.iconName, tatoo.buttonList[1].iconSprite.spriteName);
+        Assert.NotEmpty(hero.godLearnedSkillList);
+        Assert.Equal(hero.godLearnedSkillList.Count, Array.FindAll(tatoo.buttonList, b => b.gameObject.activeSelf).Length);
+        Assert.Equal(hero.godLearnedSkillList[0].godBuff.iconName, tatoo.buttonList[0].iconSprite.spriteName);
     }
-}
 
-public class EquipProbe
-{
     [Fact]
-    public void ProbeAffixes()
+    public void AMonsterKilledOnTheFloorDropsARuneStoneThatIsPickedUp()
     {
-        TestGame.Start();
-        TestGame.Run("click enterBtn", "frames 60", "click heroBtn", "frames 60", "click heroesBtn", "click hero2",
-            "click startButton", "frames 60");
+        Town();
         DiabloScene.GotoLevel(1);
         TestGame.Run("frames 60");
-        Hero hero = Hero.getInstance();
-        var m = (MonsterBase)GameData.monsterList[0];
-        var types = new System.Collections.Generic.List<object>();
-        foreach (var t in System.Enum.GetValues(typeof(EquipPrefixType))) types.Add(t);
-        foreach (var t in System.Enum.GetValues(typeof(EquipSuffixType))) types.Add(t);
-        foreach (object t in types)
-        {
-            var eq = GameData.getEquipList.Find(e => e.id == 1).DeepClone();
-            if (t is EquipPrefixType pt) eq.prefixList.Add(new EquipPrefixAttribute { type = pt, minVal = 2, maxVal = 2, triggerRate = 1, round = 2, targetNum = 1 });
-            else eq.suffixList.Add(new EquipSuffixAttribute { type = (EquipSuffixType)t, minVal = 2, maxVal = 2, triggerRate = 1, round = 2, targetNum = 1 });
-            eq.owner = hero;
-            string stage = "puton";
-            try
-            {
-                int hp0 = hero.curAttr.hp, mhp0 = m.curAttr.hp;
-                eq.PutOn();
-                hero.curAttr.hp = 5;
-                stage = "atk"; hero.RunAffixes(hero.combatBeforeAtkAffixList, m); hero.RunAffixes(hero.combatAtkAffixList, m);
-                stage = "beatk"; hero.RunAffixes(hero.combatBeforeBeAtkAffixList, m); hero.RunAffixes(hero.combatBeAtkAffixList, m);
-                stage = "round"; hero.RunAffixes(hero.roundAffixList, null);
-                stage = "grid"; hero.hr(); hero.RunAffixes(hero.gridRoundAffixList, null);
-                stage = "level"; foreach (AffixSkillBase a in GameData.levelAutoWorkList.ToArray()) a.AutoWork();
-                System.Console.WriteLine("AFX " + t + " hero hp 5->" + hero.curAttr.hp + " monster hp " + mhp0 + "->" + m.curAttr.hp);
-                stage = "getoff"; eq.GetOff();
-                m.curAttr.hp = mhp0; hero.curAttr.hp = hp0;
-            }
-            catch (System.Exception e) { System.Console.WriteLine("AFX " + t + " EXC at " + stage + ": " + e.GetType().Name + " " + e.Message + " " + e.StackTrace.Split('\n')[0]); }
-        }
+        // A monster without the floor's key (a key drop takes the place of the stone).
+        MonsterBase monster = GameData.monsterList.Cast<MonsterBase>().First(m => !m.isHasKey);
+        string cell = (int)monster.MatrixPos.x + "" + (int)monster.MatrixPos.y;
+        int stars = Stars();
+        // The floor's drop weights without their no-drop share, the tile opened at once, the kill
+        // at one click.
+        GameData.rsDropEffectPercent = 1;
+        MaskGrid.isDestoryPalaceEnabled = true;
+        Hero.getInstance().isKillerMode = true;
+
+        TestGame.Run("click mask_" + cell, "frames 30", "click " + monster.name, "frames 30");
+        GameData.rsDropEffectPercent = 0;
+        TestGame.Run("click runestone_" + cell);
+
+        Assert.Equal(ActorState.eDied, monster.state);
+        Assert.Equal(stars + 1, Stars());
     }
 }

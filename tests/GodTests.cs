@@ -2,48 +2,59 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
+[FreshStatics]
 public class GodTests
 {
-    // The god scene with the hero made as the game makes it (its data loaded first, as the menu does).
-    static (GodSelectScene scene, Hero hero) GodScene()
+    // From the start to the altars (diablo_god) with a new hero; the gods of a new run.
+    static Hero StartAtTheAltars()
     {
         TestGame.Start();
         TestGame.Run("click enterBtn", "frames 60");
-        MainScene.MainSceneHeroDataInit();
-        GameData.ResetGameData();             // a new run, as Loading.ResetScene starts it
+        GameData.userProperty = UserPropertyAttribute.GetUserProperty(GameData.subScene);
         GameData.godMap = GodAttribute.GetGodMap();
-        Application.LoadLevel("diablo_god");
-        TestGame.Run("frames 2");
-        Hero hero = Hero.getInstance() ?? new GameObject("Hero").AddComponent<Hero>();
-        TestGame.Run("frames 2");
-        return (Object.FindObjectOfType<GodSelectScene>(), hero);
+        GodAttribute.curGod = null;
+        GodAttribute.betrayalCounts = 0;
+        TestGame.Run("click heroBtn", "frames 60", "click heroesBtn", "click hero2", "click startButton", "frames 60",
+            "click exitBtn", "frames 60");
+        Assert.Equal("diablo_god", Application.loadedLevelName);
+        return Hero.getInstance();
     }
 
     static string Names(System.Collections.IEnumerable list) => string.Join(",", list.Cast<object>().Select(o => o.GetType().Name));
 
-    [Fact]
-    public void WorshipAtTheAltarBlessesAndCursesTheHero()
-    {
-        var (scene, hero) = GodScene();
-        int gold = GameData.userProperty.goldCoins, armor = hero.fullAttr.extAttr.armor;
+    static MaskGrid OpenableMask() => Object.FindObjectsOfType<MaskGrid>().First(m => m.gridState == GridState.eUnblock && m.gameObject.activeInHierarchy);
 
-        TestGame.Run("click god1", "frames 2");
-        Assert.Contains("The blessing of rock.", Program.Find("detailLabel").GetComponent<UILabel>().text);
+    [Fact]
+    public void AGodWorshippedAtTheAltarBlessesAndCursesTheHeroOnTheFloor()
+    {
+        Hero hero = StartAtTheAltars();
+        GameData.godMap[GodType.eGodOfCombat].Change2Unlock(true);
+        int gold = GameData.userProperty.goldCoins, strength = hero.fullAttr.strength;
+
+        TestGame.Run("click god7", "frames 2");
+        Assert.Contains("The blessing of combat.", Program.Find("detailLabel").GetComponent<UILabel>().text);
         TestGame.Run("click confirmBtn", "frames 2");
 
-        Assert.Equal(GameData.godMap[GodType.eGodOfRock], GodAttribute.curGod);
+        Assert.Equal(GameData.godMap[GodType.eGodOfCombat], GodAttribute.curGod);
         Assert.Equal(gold - 5, GameData.userProperty.goldCoins);
-        Assert.Equal("RockBuffAffix", Names(hero.godBuffSkillList));
-        Assert.Equal("RockDebuffOutAffix", Names(hero.godDebuffSkillList));
-        Assert.Equal(armor + 10, hero.fullAttr.extAttr.armor);
-        Assert.Equal("god_rock_hl", Program.Find("god1").GetComponent<GodSelectItem>().sprite.spriteName);
-        Assert.Equal(Color.gray, Program.Find("god4").GetComponent<GodSelectItem>().sprite.color);
+        Assert.Equal("CombateBuffAffix", Names(hero.godBuffSkillList));
+        Assert.Equal("CombateDebuffOutAffix", Names(hero.godDebuffSkillList));
+        Assert.Equal(strength - 2, hero.fullAttr.strength);       // the price: -2 strength and intelligence
+        Assert.Equal("god_combat_hl", Program.Find("god7").GetComponent<GodSelectItem>().sprite.spriteName);
+        Assert.Equal(Color.gray, Program.Find("god1").GetComponent<GodSelectItem>().sprite.color);
+
+        // The blessing works as tiles turn over: +1 physical damage a tile, and the mana drops to 1.
+        TestGame.Run("click exitBtn", "frames 60");
+        int dmg = hero.dmgPhyBuff;
+        TestGame.Run("click " + OpenableMask().name, "frames 30");
+        Assert.Equal(dmg + 1, hero.dmgPhyBuff);
+        Assert.Equal(1, hero.curAttr.magic);
     }
 
     [Fact]
     public void EachGodGivesItsBlessingAndItsPriceAndBetrayalItsCurse()
     {
-        var (_, hero) = GodScene();
+        Hero hero = StartAtTheAltars();
         foreach (GodAttribute god in GameData.godMap.Values)
         {
             string name = god.type.ToString().Substring(6).Replace("Combat", "Combate");
@@ -66,12 +77,13 @@ public class GodTests
     [Fact]
     public void ANewGodBetraysTheOldOneWhoStaysBetrayed()
     {
-        var (_, hero) = GodScene();
+        Hero hero = StartAtTheAltars();
         GodAttribute rock = GameData.godMap[GodType.eGodOfRock], magic = GameData.godMap[GodType.eGodOfMagic];
         int armor = hero.fullAttr.extAttr.armor, dmgTaken = hero.takeDmgAllDebuff;
 
         hero.ActiveGodData(rock, true);       // won in a fight: no price
         Assert.Empty(hero.godDebuffSkillList);
+        Assert.Equal(armor + 10, hero.fullAttr.extAttr.armor);
         hero.ActiveGodData(magic, true);
 
         Assert.True(rock.isBetrayal);
@@ -98,7 +110,7 @@ public class GodTests
     [Fact]
     public void WorshippingTheSameGodAgainTeachesATattooTheTattooistShows()
     {
-        var (_, hero) = GodScene();
+        Hero hero = StartAtTheAltars();
         var tattooist = new GameObject("tattooist").AddComponent<Tattooist>();
         tattooist.OnLeftClick();
         Assert.False(BackpackInit.Instance.isOpen);
@@ -114,23 +126,25 @@ public class GodTests
     }
 
     [Fact]
-    public void AGeniusPointBuysATalentOnce()
+    public void AGeniusPointFromALevelUpBuysATalentOnce()
     {
-        var (_, hero) = GodScene();
-        DataFactory.GetAdvancedLevelGifts(1);
-        int points = hero.geniusPoints;
+        Hero hero = StartAtTheAltars();
+        TestGame.Run("click exitBtn", "frames 60");
+        hero.exp = HeroDatabase.GetMinExpVal(2);
+        LevelManager.PreCheckUpLevel();
+        Assert.Equal(1, hero.geniusPoints);
         float atkRate = hero.fullAttr.extAttr.atkRate;
 
-        HeadUI.GenniusHotKey(false);
-        TestGame.Run("frames 2", "click genius_eAtkInc", "frames 2");
+        DevelopmentInfo.buildType = BuildType.eTesting;           // the hotkeys are for test builds
+        TestGame.Run("key G", "frames 2", "click genius_eAtkInc", "frames 2");
+        DevelopmentInfo.buildType = BuildType.eRelease;
 
-        Assert.Equal(points - 1, hero.geniusPoints);
+        Assert.Equal(0, hero.geniusPoints);
         Assert.Equal("AttackRateAffix", Names(hero.geniusAffixSkillList));
         Assert.Equal(atkRate + 0.1f, hero.fullAttr.extAttr.atkRate, 3);
         Assert.Null(Program.Find("genius_eAtkInc"));
 
-        hero.geniusPoints = 0;
-        TestGame.Run("click genius_eDodgeIncByHpDec", "frames 2");
+        TestGame.Run("click genius_eDodgeIncByHpDec", "frames 2");   // no point left
         Assert.Single(hero.geniusAffixSkillList);
         Assert.NotNull(Program.Find("genius_eDodgeIncByHpDec"));
     }
@@ -153,7 +167,7 @@ public class GodTests
     [Fact]
     public void MonsterCursesLowerTheHeroUnlessAnImmunityBlocksThem()
     {
-        var (_, hero) = GodScene();
+        Hero hero = StartAtTheAltars();
         var monster = new GameObject("monster").AddComponent<Monster>();
         MonsterAffix(monster, MonsterAffixType.eCurse, hero);
         int strength = hero.fullAttr.strength;

@@ -3,13 +3,20 @@ using PixelCrushers.DialogueSystem.UnityGUI;
 using UnityEngine;
 using Xunit;
 
-public class StartTests
+[FreshStatics]
+public class StartTests : System.IDisposable
 {
-    // A panel left open or a god worshipped by an earlier test stays in the game's statics.
+    // A panel left open or a god worshipped stays in the game's statics: none before or after a test.
     static void Start()
     {
         TestGame.Start();
+        new StartTests().Dispose();
+    }
+
+    public void Dispose()
+    {
         CommonTooltipPanelBase.list.Clear();
+        CommonTooltipPanelBase.currentPanel = null;
         GodAttribute.curGod = null;
     }
 

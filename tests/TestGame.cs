@@ -1,6 +1,13 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
+using Xunit.Sdk;
 
 // The game keeps its state in statics, as Unity games do: the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -12,6 +19,59 @@ using Xunit;
 /// </summary>
 public static class TestGame
 {
+    // The statics of the game and the stand-ins as a fresh program has them, taken before the first test.
+    static List<(FieldInfo field, object value)> initial;
+
+    // Puts every static back as it was at the program's start, as a new process would have it.
+    public static void RestoreStatics()
+    {
+        if (initial == null)
+        {
+            initial = new List<(FieldInfo, object)>();
+            foreach (Type type in typeof(GameData).Assembly.GetTypes().Concat(typeof(UILabel).Assembly.GetTypes()))
+            {
+                if (type.ContainsGenericParameters || type.IsDefined(typeof(CompilerGeneratedAttribute)))
+                    continue;
+                RuntimeHelpers.RunClassConstructor(type.TypeHandle);
+                foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (!f.IsLiteral)
+                        initial.Add((f, Copy(f.GetValue(null))));
+            }
+        }
+        foreach (var (field, value) in initial)
+        {
+            if (!field.IsInitOnly)
+                field.SetValue(null, Copy(value));
+            else if (field.GetValue(null) is Array fixedSize && value is Array elements)
+                Array.Copy(elements, fixedSize, elements.Length);
+            else if (field.GetValue(null) is IList list && value is IList items)
+            {
+                list.Clear();
+                foreach (object item in items)
+                    list.Add(item);
+            }
+            else if (field.GetValue(null) is IDictionary map && value is IDictionary entries)
+            {
+                map.Clear();
+                foreach (DictionaryEntry entry in entries)
+                    map.Add(entry.Key, entry.Value);
+            }
+        }
+    }
+
+    // Collections and the game's own objects are copied one level deep, so what a test changes in them
+    // does not reach the next test.
+    static object Copy(object value)
+    {
+        if (value is Array array)
+            return array.Clone();
+        if (value is ICollection && value.GetType().IsGenericType || value is Hashtable || value is ArrayList)
+            return Activator.CreateInstance(value.GetType(), value);
+        if (value != null && value.GetType().Assembly == typeof(GameData).Assembly && !(value is UnityEngine.Object) && !(value is Delegate))
+            return typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(value, null);
+        return value;
+    }
+
     public static void Start(string dataFolder = null)
     {
         Engine.Reset();
@@ -21,6 +81,8 @@ public static class TestGame
         PlatformWork.writeTempPath = Application.persistentDataPath + "/ff_temp";
         PlatformWork.isChecked = false;
         DbManagerEx.LoadDB(PlatformWork.writePath);
+        // A fresh program has no panel queued (the tooltip's queue is static).
+        CommonTooltipPanelBase.list.Clear();
         Program.Start();
     }
 
@@ -30,5 +92,18 @@ public static class TestGame
         {
             Program.Command(command);
         }
+    }
+}
+
+/// <summary>
+/// Each test of a class so marked begins as a new program would: every static as at the start.
+/// </summary>
+public class FreshStaticsAttribute : BeforeAfterTestAttribute
+{
+    public override void Before(MethodInfo methodUnderTest)
+    {
+        // The last test's objects go first: the engine's own lists are among the statics.
+        Engine.Reset();
+        TestGame.RestoreStatics();
     }
 }

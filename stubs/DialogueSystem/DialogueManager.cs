@@ -1,4 +1,4 @@
-// Stand-in for PixelCrushers.DialogueSystem.DialogueManager: the conversations of Dialogues.json, the running one and the Lua observers.
+// Stand-in for PixelCrushers.DialogueSystem.DialogueManager: the conversations of Dialogues.json and the Dialogue Manager in the scene.
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
@@ -10,7 +10,6 @@ namespace PixelCrushers.DialogueSystem
     {
         static DialogueSystemController instance;
         static Dictionary<string, List<DialogueEntry>> conversations;
-        static readonly List<LuaWatchItem> observers = new List<LuaWatchItem>();
 
         /// <summary>The Dialogue Manager in the scene; one is made if there is none.</summary>
         public static DialogueSystemController Instance
@@ -57,17 +56,10 @@ namespace PixelCrushers.DialogueSystem
             Instance.StartConversation(title, actor, conversant);
         }
 
+        /// <summary>The observer belongs to the Dialogue Manager and goes with it.</summary>
         public static void AddLuaObserver(string luaExpression, LuaWatchFrequency frequency, LuaChangedDelegate luaChangedHandler)
         {
-            observers.Add(new LuaWatchItem(luaExpression, frequency, luaChangedHandler));
-        }
-
-        internal static void NotifyObservers(LuaWatchFrequency frequency)
-        {
-            foreach (LuaWatchItem item in observers.ToArray())
-            {
-                if (item.frequency == frequency) item.Check();
-            }
+            Instance.observers.Add(new LuaWatchItem(luaExpression, frequency, luaChangedHandler));
         }
     }
 }

@@ -15,6 +15,7 @@ namespace PixelCrushers.DialogueSystem
         Subtitle subtitle;
         string actorName;
         string conversantName;
+        internal readonly List<LuaWatchItem> observers = new List<LuaWatchItem>();
 
         /// <summary>The UI on this object; the game's dispatcher expects the NGUI one, so that is added if there is none.</summary>
         public UnityDialogueUI DialogueUI
@@ -35,7 +36,7 @@ namespace PixelCrushers.DialogueSystem
 
         void Update()
         {
-            DialogueManager.NotifyObservers(LuaWatchFrequency.EveryUpdate);
+            NotifyObservers(LuaWatchFrequency.EveryUpdate);
         }
 
         public void StartConversation(string title, Transform actor, Transform conversant)
@@ -72,7 +73,7 @@ namespace PixelCrushers.DialogueSystem
                 string language = displaySettings.localizationSettings.language;
                 DialogueUI.ShowResponses(subtitle, links.Select(link => new Response(link.GetText(language), link)).ToArray(), 0f);
             }
-            DialogueManager.NotifyObservers(LuaWatchFrequency.EveryDialogueEntry);
+            NotifyObservers(LuaWatchFrequency.EveryDialogueEntry);
         }
 
         List<DialogueEntry> Links(DialogueEntry entry)
@@ -100,13 +101,21 @@ namespace PixelCrushers.DialogueSystem
             Play(response.destinationEntry);
         }
 
+        void NotifyObservers(LuaWatchFrequency frequency)
+        {
+            foreach (LuaWatchItem item in observers.ToArray())
+            {
+                if (item.frequency == frequency) item.Check();
+            }
+        }
+
         public void StopConversation()
         {
             if (current == null) return;
             current = null;
             subtitle = null;
             DialogueUI.Close();
-            DialogueManager.NotifyObservers(LuaWatchFrequency.EndOfConversation);
+            NotifyObservers(LuaWatchFrequency.EndOfConversation);
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for PixelCrushers.DialogueSystem.UnityGUI.UnityDialogueUI: keeps what the dialogue shows (line, speaker, responses, alert) and passes the player's choice on.
+// Stand-in for PixelCrushers.DialogueSystem.UnityGUI.UnityDialogueUI: shows the line, the speaker, the continue button and a button for each response, and passes the player's choice on.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -17,8 +17,28 @@ namespace PixelCrushers.DialogueSystem.UnityGUI
         public readonly List<int> qteIndicators = new List<int>();
         public Texture2D pcPortrait;
         public string pcPortraitName;
+        /// <summary>The panel's controls: the speaker's name, the line, the continue button; a response
+        /// button each (response1, response2 ...) is made under the panel while responses are offered.</summary>
+        public GUILabel portraitName;
+        public GUILabel subtitleLine;
+        public GUIButton continueButton;
+        readonly List<GUIButton> responseButtons = new List<GUIButton>();
 
-        public virtual void Awake() { }
+        public virtual void Awake()
+        {
+            continueButton.target = this;
+            Refresh();
+        }
+
+        // Shows the controls as the state stands.
+        void Refresh()
+        {
+            portraitName.text = subtitle != null ? subtitle.speakerName : string.Empty;
+            subtitleLine.text = subtitle != null ? subtitle.text : string.Empty;
+            portraitName.gameObject.SetActive(subtitle != null);
+            subtitleLine.gameObject.SetActive(subtitle != null);
+            continueButton.gameObject.SetActive(isContinueButtonVisible);
+        }
 
         public virtual void Start() { }
 
@@ -39,6 +59,7 @@ namespace PixelCrushers.DialogueSystem.UnityGUI
             subtitle = null;
             isContinueButtonVisible = false;
             isOpen = false;
+            Refresh();
         }
 
         public virtual void ShowSubtitle(Subtitle subtitle)
@@ -63,11 +84,13 @@ namespace PixelCrushers.DialogueSystem.UnityGUI
                 this.subtitle = null;
                 isContinueButtonVisible = false;
             }
+            Refresh();
         }
 
         public virtual void HideContinueButton(Subtitle subtitle)
         {
             isContinueButtonVisible = false;
+            Refresh();
         }
 
         /// <summary>Shows the responses under the line; they wait for OnClick (no time-out is kept).</summary>
@@ -76,11 +99,26 @@ namespace PixelCrushers.DialogueSystem.UnityGUI
             this.subtitle = subtitle;
             this.responses = responses;
             isContinueButtonVisible = false;
+            Refresh();
+            for (int i = 0; i < responses.Length; i++)
+            {
+                GUIButton button = new GameObject("response" + (i + 1)).AddComponent<GUIButton>();
+                button.transform.parent = transform;
+                button.text = responses[i].text;
+                button.data = responses[i];
+                button.target = this;
+                responseButtons.Add(button);
+            }
         }
 
         public virtual void HideResponses()
         {
             responses = null;
+            foreach (GUIButton button in responseButtons)
+            {
+                DestroyImmediate(button.gameObject);
+            }
+            responseButtons.Clear();
         }
 
         public virtual void ShowAlert(string message, float duration)

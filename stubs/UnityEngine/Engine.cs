@@ -16,6 +16,9 @@ namespace UnityEngine
         /// <summary>Builds a scene: called by Application.LoadLevel/LoadLevelAsync with the scene name.</summary>
         public static Action<string> SceneLoader;
 
+        /// <summary>Gives a Resources placeholder prefab (path, object) the components its asset holds.</summary>
+        public static Action<string, GameObject> PrefabBuilder;
+
         /// <summary>Set by Application.Quit.</summary>
         public static bool quitRequested;
 
@@ -55,6 +58,9 @@ namespace UnityEngine
 
         /// <summary>The key is down (GetKeyDown and GetKey) during the next frame only.</summary>
         public static void PressKey(KeyCode key) { Input.pending.Add(key); }
+
+        /// <summary>The button comes up now (Input.GetKeyUp until the next frame): a click's mouse button.</summary>
+        public static void ReleaseKey(KeyCode key) { Input.Release(key); }
 
         public static void RunFrames(int n)
         {
@@ -352,6 +358,16 @@ namespace UnityEngine
                     if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsDefined(typeof(NonSerializedAttribute), false) && !f.IsInitOnly)
                         list.Add(f);
             return fields[type] = list.ToArray();
+        }
+
+        /// <summary>A new child of parent: a scene object, or inside a Resources prefab a blank placeholder as the prefab is.</summary>
+        public static GameObject NewChild(GameObject parent, string name)
+        {
+            if (!parent.live)
+                return Placeholder(name, parent);
+            var go = new GameObject(name);
+            go.transform.parent = parent.transform;
+            return go;
         }
 
         internal static GameObject Placeholder(string name, GameObject parent)

@@ -16,6 +16,9 @@ namespace UnityEngine
             pending.Clear();
         }
 
+        // A button that came up now, outside a frame (a click): up until the next frame.
+        internal static void Release(KeyCode key) { up.Add(key); }
+
         public static Vector3 mousePosition { get; set; }
 
         public static bool anyKey { get { return down.Count > 0; } }

@@ -13,7 +13,8 @@ namespace UnityEngine
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 
         // A GameObject asset is a blank placeholder prefab (not in the scene) named after the last part of the
-        // path; a component type gives that component on it; other assets are new instances named after the path.
+        // path, with the components the host gives it (Engine.PrefabBuilder); a component type gives that
+        // component on it; other assets are new instances named after the path.
         public static Object Load(string path, Type systemTypeInstance)
         {
             Object prefab;
@@ -21,6 +22,8 @@ namespace UnityEngine
             {
                 prefab = Engine.Placeholder(path.Substring(path.LastIndexOf('/') + 1), null);
                 cache[path] = prefab;
+                if (Engine.PrefabBuilder != null)
+                    Engine.PrefabBuilder(path, (GameObject)prefab);
             }
             var go = (GameObject)prefab;
             if (systemTypeInstance.IsAssignableFrom(typeof(GameObject)))

@@ -1,0 +1,236 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[FreshStatics]
+public class SkillPropTests : IDisposable
+{
+    public void Dispose()
+    {
+        DevelopmentInfo.buildType = BuildType.eRelease;
+    }
+
+    // The README's run to floor 1 with the Witch, in a test build (the game's own setting) so that
+    // the skill keys 1-3 and the prop keys Q-R work, as SceneBase.HotKeyForUI needs.
+    static Hero ToFloor()
+    {
+        TestGame.Start();
+        TestGame.Run("click enterBtn", "frames 60", "click heroBtn", "frames 60", "click heroesBtn", "click hero2",
+            "click startButton", "frames 60", "click exitBtn", "frames 60", "click exitBtn", "frames 90");
+        DevelopmentInfo.buildType = BuildType.eTesting;
+        return Hero.getInstance();
+    }
+
+    // Opens the cell of a monster (as a cell opened by the game's code); the player closes its first-sight tip.
+    static Monster Reveal(Func<Monster, bool> which)
+    {
+        Monster mon = GameData.monsterList.OfType<Monster>().First(which);
+        Program.Find("mask_" + (int)mon.MatrixPos.x + (int)mon.MatrixPos.y).GetComponent<MaskGrid>().CMDOpenGrid(false);
+        TestGame.Run("frames 30");
+        if (CommonTooltipPanelBase.currentPanel != null)
+        {
+            TestGame.Run("click monsterTip/closeBtn", "frames 30");
+        }
+        return mon;
+    }
+
+    static void Learn(params SkillType[] types)
+    {
+        foreach (SkillType type in types)
+        {
+            SkillUI.learnSktSkill(HeroSkillTemplete.GetSkillByType(type), true);
+        }
+    }
+
+    static PropUI Prop(int slot)
+    {
+        return PropUIManager.mPropsBtn[slot].GetComponent<PropUI>();
+    }
+
+    static DirectionalSkillLayer Layer()
+    {
+        return GameData.GetCurrentSkillLayerScript();
+    }
+
+    [Fact]
+    public void AMonsterSkillWaitsForItsTargetAndASelfSkillWorksAtOnceBothCostingMana()
+    {
+        Hero hero = ToFloor();
+        Monster mon = Reveal(m => true);
+        Learn(SkillType.eFireBall, SkillType.eHeal);
+        int mp = hero.CurMp, hp = mon.curAttr.hp;
+
+        TestGame.Run("key Alpha1");
+
+        Assert.IsType<HeroFireBallSkill>(SkillUI.curSkill);
+        Assert.Equal(DirectionLayerSkillType.eSkill, Layer().GetCurrentType());
+        Assert.NotNull(Program.Find("direction_" + mon.name));
+        Assert.Equal(mp, hero.CurMp);
+
+        TestGame.Run("click " + mon.name, "frames 60");
+
+        Assert.True(mon.curAttr.hp < hp || mon.state == ActorState.eDied);
+        Assert.Equal(mp - 2, hero.CurMp);
+        Assert.Null(SkillUI.curSkill);
+        Assert.False(Layer().IsSkillLayerActiving());
+
+        // Heal: 10% of max hp plus twice the stamina, rounded up, on the caster.
+        hero.HurtMe(5, PetBlood.ePlayer, false);
+        hp = hero.curAttr.hp;
+        int heal = Mathf.CeilToInt(hero.MaxBlood * 0.1f + hero.GetActorAttribute(AttrOperateAction.eGetAll).stamina * 2f);
+        TestGame.Run("click skill2");
+
+        Assert.True(hero.curAttr.hp >= Math.Min(hero.MaxBlood, hp + heal));
+        Assert.Equal(mp - 4, hero.CurMp);
+    }
+
+    [Fact]
+    public void ARunningSkillIsNotCastAgainAManaShortOneNotAtAllAndAForgottenOneLeavesTheBar()
+    {
+        Hero hero = ToFloor();
+        Monster mon = Reveal(m => m.rangeMode == AttackRange.eClose);
+        Learn(SkillType.eBloodSacrifice, SkillType.eFrost);
+        int mp = hero.CurMp;
+
+        TestGame.Run("key Alpha1");
+        SkillBase sacrifice = hero.autoworkList.OfType<HeroBloodSacrificeSkill>().Single();
+        TestGame.Run("key Alpha1");
+
+        Assert.Equal(mp - 3, hero.CurMp);
+        Assert.True(sacrifice.bkb());
+
+        // The key of the pending skill takes it back.
+        TestGame.Run("key Alpha2");
+        Assert.IsType<HeroFrostSkill>(SkillUI.curSkill);
+        TestGame.Run("key Alpha2");
+        Assert.Null(SkillUI.curSkill);
+
+        // Three rounds: the cast, the frost cast on the monster, a blow; then it may be cast again.
+        TestGame.Run("key Alpha2", "click " + mon.name, "frames 30");
+        Assert.True(mon.HasDebuffState(ActorDebuffState.eStun));
+        Assert.Contains(sacrifice, hero.autoworkList);
+        TestGame.Run("click " + mon.name, "frames 30");
+        Assert.DoesNotContain(sacrifice, hero.autoworkList);
+        TestGame.Run("key Alpha1");
+        Assert.Equal(mp - 9, hero.CurMp);
+
+        hero.DecreaseMP(1);
+        TestGame.Run("key Alpha2");
+        Assert.Null(SkillUI.curSkill);
+        Assert.Equal(mp - 10, hero.CurMp);
+
+        // Right click: the tip, whose forget button empties the slot; the next skill moves up.
+        TestGame.Run("rclick skill1");
+        Assert.Equal("Blood Sacrifice", CommonTooltip.Instance.skillPanel.skillNameLabel.text);
+        TestGame.Run("click forgetBtn");
+
+        Assert.Equal("eFrost", SkillUI.GetCurrentLearnedSkillString());
+        Assert.Null(Program.Find("skill2"));
+    }
+
+    [Fact]
+    public void EverySkillAndPropIsMadeByItsFactoryAndPicksItsKindOfTarget()
+    {
+        SkillType[] monsterSkills = { SkillType.eFireBall, SkillType.eFireBallMulti, SkillType.eFrost };
+        foreach (SkillType type in Enum.GetValues(typeof(SkillType)).Cast<SkillType>().Skip(1))
+        {
+            SkillBase skill = HeroSkillFactory.GenerateByType(type);
+            Assert.Equal("Hero" + type.ToString().Substring(1) + "Skill", skill.GetType().Name);
+            Assert.Equal(!monsterSkills.Contains(type), skill.isAutoSkill);
+        }
+
+        var kinds = Enum.GetValues(typeof(PropType)).Cast<PropType>().Where(t => t != PropType.eNone).Select(type =>
+        {
+            PropSkillBase prop = PropSkillFactory.GenerateByType(type);
+            Assert.Equal(type.ToString().Substring(1) + "Skill", prop.GetType().Name);
+            return prop.isTargetSelf ? "self" : prop.isTargetAll ? "all" : prop.isTargetGrid ? "grid" : "monster";
+        }).ToList();
+        Assert.Equal(49, kinds.Count);
+        Assert.Equal(15, kinds.Count(k => k == "self"));
+        Assert.Equal(16, kinds.Count(k => k == "all"));
+        Assert.Equal(3, kinds.Count(k => k == "grid"));
+        Assert.Equal(15, kinds.Count(k => k == "monster"));
+    }
+
+    [Fact]
+    public void PropsWorkOnTheHeroOnAPickedMonsterOnAllMonstersAndOnAPickedCellEachForItsSouls()
+    {
+        Hero hero = ToFloor();
+        Monster mon = Reveal(m => true);
+        MagicBltUI.IncreaseValToMax();
+        int souls = MagicBltUI.MagicVal(), hp = mon.curAttr.hp;
+        foreach (PropType type in new[] { PropType.eScalpel, PropType.eIceCrystal, PropType.eTrapMark, PropType.eGreatShield })
+        {
+            PropUIManager.AddPropBy(PropItem.GetPropAttrByType(type));
+        }
+
+        TestGame.Run("key R");
+
+        Assert.True(hero.bda(ActorBuffState.eAllImmune));
+        Assert.False(Prop(3).gameObject.activeSelf);
+        Assert.Equal(souls - 10, MagicBltUI.MagicVal());
+
+        // Scalpel: a share (0.3) of the monster's max hp, rounded up.
+        TestGame.Run("key Q");
+        Assert.Equal(DirectionLayerSkillType.eProp, Layer().GetCurrentType());
+        TestGame.Run("click " + mon.name, "frames 30");
+
+        Assert.Equal(hp - Mathf.CeilToInt(mon.MaxHp * 0.3f), mon.curAttr.hp);
+        Assert.False(Prop(0).gameObject.activeSelf);
+        Assert.Null(PropUI.GetCurrentSkill());
+
+        TestGame.Run("click prop2", "frames 60");
+
+        Assert.Contains(mon.autoworkList, w => w is HeroFrostSkill);
+        Assert.True(mon.HasDebuffState(ActorDebuffState.eStun));
+
+        GridBase cell = TileGrid.GetUsableTileGridList().First();
+        TestGame.Run("click prop3", "click " + cell.name, "frames 5");
+
+        Assert.NotNull(Program.Find("mark_" + cell.MatrixPos.x + cell.MatrixPos.y));
+        Assert.DoesNotContain(cell.MatrixPos, GameData.usableGridList);
+        Assert.Equal(souls - 40, MagicBltUI.MagicVal());
+        Assert.Equal(0, PropUIManager.GetCurPropCount());
+    }
+
+    [Fact]
+    public void APropNeedsItsSoulsAndATargetItAcceptsAndKeepsItsSlotWhileUsesAreLeft()
+    {
+        Hero hero = ToFloor();
+        Monster melee = Reveal(m => m.rangeMode == AttackRange.eClose);
+        PropUIManager.AddPropBy(PropItem.GetPropAttrByType(PropType.eGreatShield));
+        PropUIManager.AddPropBy(PropItem.GetPropAttrByType(PropType.eFlyCutter));
+        PropUIManager.AddPropBy(PropItem.GetPropAttrByType(PropType.eScalpel), 2);
+
+        // A right click shows the tip; a left click without the souls only says so.
+        MagicBltUI.DecreaseVal(MagicBltUI.MagicVal());
+        TestGame.Run("rclick prop1");
+        Assert.Same(Prop(0).propAttr, CommonTooltip.Instance.propPanel.attr);
+        TestGame.Run("click prop1");
+
+        Assert.Equal(Localization.Get("at_not_enough_soul"), CommonTooltip.Instance.toast.label.text);
+        Assert.False(hero.bda(ActorBuffState.eAllImmune));
+
+        // The flying cutter only takes ranged monsters: a melee one leaves it waiting, its key takes it back.
+        MagicBltUI.IncreaseValToMax();
+        int souls = MagicBltUI.MagicVal();
+        TestGame.Run("key W", "click " + melee.name, "frames 30");
+        Assert.IsType<FlyCutterSkill>(PropUI.GetCurrentSkill());
+        TestGame.Run("key W");
+        Assert.Null(PropUI.GetCurrentSkill());
+        Assert.Equal(souls, MagicBltUI.MagicVal());
+
+        TestGame.Run("key E", "click " + melee.name, "frames 30");
+
+        Assert.True(Prop(2).gameObject.activeSelf);
+        Assert.Equal(1, Prop(2).GetPropSkill().GetLeftUseCount());
+        Assert.Equal("eGreatShield,eFlyCutter,eScalpel", PropUIManager.GetAllPropString());
+
+        // A full bar takes no more; the hero can lose one at random.
+        PropUIManager.AddPropBy(PropItem.GetPropAttrByType(PropType.eHammer));
+        Assert.False(PropUIManager.AddPropBy(PropItem.GetPropAttrByType(PropType.eDrill)));
+        hero.jd(1);
+        Assert.Equal(3, PropUIManager.GetCurPropCount());
+    }
+}
