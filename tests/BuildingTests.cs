@@ -166,6 +166,7 @@ public class BuildingTests
         Reveal(monster.MatrixPos);
         int hp = monster.Blood;
         // Each grid the player turns over, the robot strikes a seen monster with thunder.
+        System.Console.WriteLine("DEBUG ok=" + Hero.isActionsAllOk + " kq=" + MonsterBase.kq + " mask=" + GameData.unblockGridList.First(m => m.bindType == MaskGridBindType.eUnknow).name + " " + GameData.unblockGridList.First(m => m.bindType == MaskGridBindType.eUnknow).gridState);
         TestGame.Run("click " + GameData.unblockGridList.First(m => m.bindType == MaskGridBindType.eUnknow).name, "frames 30");
         Assert.True(monster.Blood < hp, "hp " + hp + " now " + monster.Blood + " listen " + GameData.GetCanUseListenMonster().Count);
 

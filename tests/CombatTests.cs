@@ -130,6 +130,7 @@ public class CombatTests
         Assert.Equal("2", Program.Find("reviveCostLabel").GetComponent<UILabel>().text);
         TestGame.Run("click reviveBtn", "frames 3");
         Assert.Equal(ActorState.eAlive, h.state);
+        Assert.False(Program.Find("reviveBtn"));
         Assert.Equal(h.MaxHp, h.curAttr.hp);
         Assert.Equal(4, h.reliveTokenCoins);
         h.SetBeHurted(100, false, true);

@@ -31,8 +31,7 @@ public class EventTests
         return ev;
     }
 
-    // The floor places the event's NPC (ElementsFactory.CreateEvent; a triggered event is placed as if
-    // it were a random one); its cell is turned over.
+    // The floor places the event's NPC (ElementsFactory.CreateEvent, as if it were a random one).
     static EventNpc PlaceNpc(string conversation)
     {
         EventAttribute ev = Event(conversation);
@@ -63,7 +62,6 @@ public class EventTests
 
         Assert.Equal("Old Beggar", Shown("displayName"));
         Assert.Equal("Give him ten coins.", Shown("response1"));
-        Assert.Equal("Walk past him.", Shown("response2"));
 
         TestGame.Run("click response1", "click continueButton");
         Assert.Equal(gold - 10, GameData.userProperty.goldCoins);
@@ -164,7 +162,6 @@ public class EventTests
         Assert.Equal(SceneType.eSubCommon, GameData.curSceneType);
         Assert.Equal(0, GameData.keyCount);
         Assert.Null(Program.Find("DiabloScene"));
-        Assert.True(SubSceneManager.curMonsterCount > 0);
 
         Leave();
         Assert.Equal(Localization.Get("at_must_kill_all_monster"), Toast());

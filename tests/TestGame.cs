@@ -105,5 +105,7 @@ public class FreshStaticsAttribute : BeforeAfterTestAttribute
         // The last test's objects go first: the engine's own lists are among the statics.
         Engine.Reset();
         TestGame.RestoreStatics();
+        // The same throws each run, so that a test passes or fails the same way every time.
+        UnityEngine.Random.InitState(1);
     }
 }

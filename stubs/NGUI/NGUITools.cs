@@ -30,8 +30,9 @@ public static class NGUITools
 	{
 		for (Transform t = go.transform; t != null; t = t.parent)
 		{
-			T comp = t.GetComponent<T>();
-			if (comp != null) return comp;
+			// GetComponents: it finds and never adds (GetComponent adds to a placeholder).
+			T[] comps = t.GetComponents<T>();
+			if (comps.Length > 0) return comps[0];
 		}
 		return null;
 	}
