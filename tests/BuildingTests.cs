@@ -9,7 +9,6 @@ public class BuildingTests
     // From the start to floor 1 as the README types it; floor 2 (a temple always) as the exit door leads.
     static Hero Floor(int level = 1)
     {
-        System.Console.SetOut(new System.IO.StreamWriter("/tmp/temples-" + new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name + ".txt") { AutoFlush = true }); // DEBUG
         TestGame.Start();
         TestGame.Run("click enterBtn", "frames 60", "click heroBtn", "frames 60", "click heroesBtn", "click hero2",
             "click startButton", "frames 60", "click exitBtn", "frames 60", "click exitBtn", "frames 60");
@@ -31,10 +30,8 @@ public class BuildingTests
 
     static void CloseTip()
     {
-        System.Console.WriteLine("DEBUG panel " + CommonTooltipPanelBase.currentPanel + " list=" + CommonTooltipPanelBase.list.Count);
         if (CommonTooltipPanelBase.currentPanel != null)
             TestGame.Run("click " + CommonTooltipPanelBase.currentPanel.name + "/closeBtn");
-        System.Console.WriteLine("DEBUG after " + CommonTooltipPanelBase.currentPanel + " list=" + CommonTooltipPanelBase.list.Count);
     }
 
     // Built as the floor's pool does, on a free cell (or at) under its mask, then revealed.
@@ -99,6 +96,8 @@ public class BuildingTests
             string before = Stats(hero);
             skill.SetTarget(hero);
             Assert.Contains(skill, hero.autoworkList);
+            // Life and Mana refill at once, Exp changes nothing; the others raise a rate until they end.
+            Assert.Equal(type <= TempleType.eMana || type == TempleType.eExp, before == Stats(hero));
             for (int i = 0; i < 5; i++)
                 skill.AutoWork();
             Assert.DoesNotContain(skill, hero.autoworkList);
@@ -166,9 +165,8 @@ public class BuildingTests
         Reveal(monster.MatrixPos);
         int hp = monster.Blood;
         // Each grid the player turns over, the robot strikes a seen monster with thunder.
-        System.Console.WriteLine("DEBUG ok=" + Hero.isActionsAllOk + " kq=" + MonsterBase.kq + " mask=" + GameData.unblockGridList.First(m => m.bindType == MaskGridBindType.eUnknow).name + " " + GameData.unblockGridList.First(m => m.bindType == MaskGridBindType.eUnknow).gridState);
         TestGame.Run("click " + GameData.unblockGridList.First(m => m.bindType == MaskGridBindType.eUnknow).name, "frames 30");
-        Assert.True(monster.Blood < hp, "hp " + hp + " now " + monster.Blood + " listen " + GameData.GetCanUseListenMonster().Count);
+        Assert.True(monster.Blood < hp);
 
         // The totem stands off the board, shown at once; a stone raises a random totem.
         var totem = (TotemAuxiliary)InteractivePool.GenerateAuxiliary(Vector2.zero, AuxiliaryType.eTotem, false);

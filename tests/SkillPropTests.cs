@@ -26,7 +26,11 @@ public class SkillPropTests : IDisposable
     static Monster Reveal(Func<Monster, bool> which)
     {
         Monster mon = GameData.monsterList.OfType<Monster>().First(which);
-        Program.Find("mask_" + (int)mon.MatrixPos.x + (int)mon.MatrixPos.y).GetComponent<MaskGrid>().CMDOpenGrid(false);
+        GameObject mask = Program.Find("mask_" + (int)mon.MatrixPos.x + (int)mon.MatrixPos.y);
+        if (mask != null)
+        {
+            mask.GetComponent<MaskGrid>().CMDOpenGrid(false);
+        }
         TestGame.Run("frames 30");
         if (CommonTooltipPanelBase.currentPanel != null)
         {
@@ -76,12 +80,13 @@ public class SkillPropTests : IDisposable
         Assert.False(Layer().IsSkillLayerActiving());
 
         // Heal: 10% of max hp plus twice the stamina, rounded up, on the caster.
-        hero.HurtMe(5, PetBlood.ePlayer, false);
+        hero.HurtMe(10, PetBlood.ePlayer, false);
         hp = hero.curAttr.hp;
         int heal = Mathf.CeilToInt(hero.MaxBlood * 0.1f + hero.GetActorAttribute(AttrOperateAction.eGetAll).stamina * 2f);
         TestGame.Run("click skill2");
 
-        Assert.True(hero.curAttr.hp >= Math.Min(hero.MaxBlood, hp + heal));
+        Assert.True(hp + heal < hero.MaxBlood);
+        Assert.Equal(hp + heal, hero.curAttr.hp);
         Assert.Equal(mp - 4, hero.CurMp);
     }
 
