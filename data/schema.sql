@@ -231,7 +231,7 @@ INSERT INTO MonsterDistributionAttribute (floor, monsterId, weight) VALUES
 -- Floors 1, 2 (a temple always) and 20 (boss) of the normal mode (SceneMode 1); rune-stone rows 1..3.
 INSERT INTO SceneAttribute (floor, mode, templeProb, palaceProb, randomItemProb, furnaceProb, businessmanProb, keyProb, rsId, eliteRsId, bossRsId) VALUES
 (1, 1, 0, 0, 0, 0, 0, 1.0, 1, 2, 3),
-(2, 1, 1.0, 0, 0, 0, 0, 1.0, 1, 2, 3),
+(2, 1, 1.0, 0, 0, 0, 1.0, 1.0, 1, 2, 3),
 (20, 1, 0, 0, 0, 0, 0, 0, 1, 2, 3);
 INSERT INTO SceneMonsterAttribute (floor, minAppear) VALUES
 (1, 3),
