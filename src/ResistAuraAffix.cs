@@ -1,86 +1,9 @@
-using System.Collections.Generic;
-
 /// <summary>
-/// 抗性光环 (elite): while a holder lives and can act, the other monsters of the floor resist
-/// magic better (resist rate).
-/// refCount counts the holders: only the first gives the bonus, by its value, and only the last
-/// one to die (or be suspended) takes it back.
+/// 抗性光环 (elite): the other monsters of the floor resist magic better (resist rate).
 /// </summary>
-public class ResistAuraAffix : EventAffixBase
+public class ResistAuraAffix : AuraAffixBase<ResistAuraAffix>
 {
-    public static int refCount;
-    protected static List<Actor> affectedList = new List<Actor>();
-    protected static float auraVal;
-
-    public static void Reset()
-    {
-        refCount = 0;
-        affectedList.Clear();
-    }
-
-    public ResistAuraAffix() : base()
-    {
-        isClearByLevel = true;
-    }
-
-    public override void SetOwner(Actor actor)
-    {
-        base.SetOwner(actor);
-        // Listed with the died affixes too, so that the holder's death lets it go
-        // (EventAffixBase.AutoWork).
-        owner.diedAffixList.Add(this);
-        Resume();
-    }
-
-    public override void Resume()
-    {
-        base.Resume();
-        if (isUsed)
-        {
-            return;
-        }
-        isUsed = true;
-        if (refCount++ <= 0)
-        {
-            auraVal = affectVal;
-            foreach (Actor monster in GameData.monsterList)
-            {
-                if (monster != owner && monster.state != ActorState.eDied)
-                {
-                    SetEffect(monster, auraVal);
-                    affectedList.Add(monster);
-                }
-            }
-        }
-    }
-
-    public override void Suspend()
-    {
-        base.Suspend();
-        if (!isUsed)
-        {
-            return;
-        }
-        isUsed = false;
-        if (--refCount <= 0)
-        {
-            refCount = 0;
-            foreach (Actor monster in affectedList)
-            {
-                SetEffect(monster, -auraVal);
-            }
-            affectedList.Clear();
-        }
-    }
-
-    protected override void UnInit()
-    {
-        Suspend();
-        owner.diedAffixList.Remove(this);
-        base.UnInit();
-    }
-
-    protected static void SetEffect(Actor monster, float val)
+    protected override void SetEffect(Actor monster, float val)
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.resistRate = val;

@@ -1,0 +1,85 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// A monster's aura: while a holder lives and can act, the other monsters of the floor (or all of
+/// them, the holder too) have its effect. refCount counts the holders of one aura (T): only the
+/// first gives the effect, by its value, and only the last one to die (or be suspended) takes it back.
+/// </summary>
+public abstract class AuraAffixBase<T> : EventAffixBase
+{
+    public static int refCount;
+    protected static List<Actor> affectedList = new List<Actor>();
+    protected static float auraVal;
+    // Whether the holder has the effect too.
+    protected bool isOwnerAffected;
+
+    public static void Reset()
+    {
+        refCount = 0;
+        affectedList.Clear();
+    }
+
+    protected AuraAffixBase() : base()
+    {
+        isClearByLevel = true;
+    }
+
+    public override void SetOwner(Actor actor)
+    {
+        base.SetOwner(actor);
+        // Listed with the died affixes too, so that the holder's death lets it go
+        // (EventAffixBase.AutoWork).
+        owner.diedAffixList.Add(this);
+        Resume();
+    }
+
+    public override void Resume()
+    {
+        base.Resume();
+        if (isUsed)
+        {
+            return;
+        }
+        isUsed = true;
+        if (refCount++ <= 0)
+        {
+            auraVal = affectVal;
+            foreach (Actor monster in GameData.monsterList)
+            {
+                if ((isOwnerAffected || monster != owner) && monster.state != ActorState.eDied)
+                {
+                    SetEffect(monster, auraVal);
+                    affectedList.Add(monster);
+                }
+            }
+        }
+    }
+
+    public override void Suspend()
+    {
+        base.Suspend();
+        if (!isUsed)
+        {
+            return;
+        }
+        isUsed = false;
+        if (--refCount <= 0)
+        {
+            refCount = 0;
+            foreach (Actor monster in affectedList)
+            {
+                SetEffect(monster, -auraVal);
+            }
+            affectedList.Clear();
+        }
+    }
+
+    protected override void UnInit()
+    {
+        Suspend();
+        owner.diedAffixList.Remove(this);
+        base.UnInit();
+    }
+
+    protected abstract void SetEffect(Actor monster, float val);
+}
