@@ -1,13 +1,8 @@
-using UnityEngine;
-
 /// <summary>
 /// 魔瓶封印: the magic bottle cannot be used.
-/// refCount counts the monsters holding the lock; it is on while any of them lives and can act.
 /// </summary>
-public class MagicBottleLockAffix : EventAffixBase
+public class MagicBottleLockAffix : LockAffixBase<MagicBottleLockAffix>
 {
-    public static int refCount;
-
     /// <summary>
     /// Sets the count, as when a saved scene comes back, and the lock with it.
     /// </summary>
@@ -17,44 +12,8 @@ public class MagicBottleLockAffix : EventAffixBase
         MagicBltUI.isEnable = refCount <= 0;
     }
 
-    public MagicBottleLockAffix() : base()
+    protected override void Lock(int count)
     {
-        isClearByLevel = true;
-    }
-
-    public override void SetOwner(Actor actor)
-    {
-        base.SetOwner(actor);
-        // Listed with the died affixes too, so that the holder's death lets it go
-        // (EventAffixBase.AutoWork).
-        owner.diedAffixList.Add(this);
-        Resume();
-    }
-
-    public override void Resume()
-    {
-        base.Resume();
-        if (!isUsed)
-        {
-            isUsed = true;
-            Flush(refCount + 1);
-        }
-    }
-
-    public override void Suspend()
-    {
-        base.Suspend();
-        if (isUsed)
-        {
-            isUsed = false;
-            Flush(Mathf.Max(0, refCount - 1));
-        }
-    }
-
-    protected override void UnInit()
-    {
-        Suspend();
-        owner.diedAffixList.Remove(this);
-        base.UnInit();
+        Flush(count);
     }
 }

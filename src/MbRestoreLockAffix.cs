@@ -1,14 +1,9 @@
-using UnityEngine;
-
 /// <summary>
 /// 魔瓶回复封印: souls no longer fill the magic bottle, they fly to the holder
 /// (GameData.GetMpDependMonster finds it in the event list).
-/// refCount counts the monsters holding the lock; it is on while any of them lives and can act.
 /// </summary>
-public class MbRestoreLockAffix : EventAffixBase
+public class MbRestoreLockAffix : LockAffixBase<MbRestoreLockAffix>
 {
-    public static int refCount;
-
     /// <summary>
     /// Sets the count, as when a saved scene comes back, and the lock with it.
     /// </summary>
@@ -18,44 +13,8 @@ public class MbRestoreLockAffix : EventAffixBase
         MagicBltUI.isRestoreEnable = refCount <= 0;
     }
 
-    public MbRestoreLockAffix() : base()
+    protected override void Lock(int count)
     {
-        isClearByLevel = true;
-    }
-
-    public override void SetOwner(Actor actor)
-    {
-        base.SetOwner(actor);
-        // Listed with the died affixes too, so that the holder's death lets it go
-        // (EventAffixBase.AutoWork).
-        owner.diedAffixList.Add(this);
-        Resume();
-    }
-
-    public override void Resume()
-    {
-        base.Resume();
-        if (!isUsed)
-        {
-            isUsed = true;
-            Flush(refCount + 1);
-        }
-    }
-
-    public override void Suspend()
-    {
-        base.Suspend();
-        if (isUsed)
-        {
-            isUsed = false;
-            Flush(Mathf.Max(0, refCount - 1));
-        }
-    }
-
-    protected override void UnInit()
-    {
-        Suspend();
-        owner.diedAffixList.Remove(this);
-        base.UnInit();
+        Flush(count);
     }
 }
