@@ -1,47 +1,10 @@
 /// <summary>
-/// 血之图腾: while the totem stands, until the floor ends, the hero has more life (max HP rate +20%).
-/// The temple gives the totem no values (0 to 0), so it brings its own.
+/// 血之图腾: the hero has more life (max HP rate +20%).
 /// </summary>
-public class BloodTotemAffix : EventAffixBase
+public class BloodTotemAffix : TotemAffixBase
 {
-    public BloodTotemAffix() : base()
+    protected override void Fill(BaseAttribute attr, int sign)
     {
-        isClearByLevel = true;
-    }
-
-    protected override bool Init()
-    {
-        Resume();
-        return true;
-    }
-
-    public override void Resume()
-    {
-        base.Resume();
-        SetEffect(true);
-    }
-
-    public override void Suspend()
-    {
-        base.Suspend();
-        SetEffect(false);
-    }
-
-    protected override void UnInit()
-    {
-        Suspend();
-        base.UnInit();
-    }
-
-    protected void SetEffect(bool isOn)
-    {
-        if (isOn == isUsed)
-        {
-            return;
-        }
-        isUsed = isOn;
-        BaseAttribute attr = new BaseAttribute();
-        attr.extAttr.hpRate = isOn ? 0.2f : -0.2f;
-        owner.SetTempAttribute(attr, true);
+        attr.extAttr.hpRate = 0.2f * sign;
     }
 }

@@ -1,49 +1,11 @@
 /// <summary>
-/// 幸运图腾: while the totem stands, until the floor ends, the hero finds more magic items (+20)
-/// and coins (+20%).
-/// The temple gives the totem no values (0 to 0), so it brings its own.
+/// 幸运图腾: the hero finds more magic items (+20) and coins (+20%).
 /// </summary>
-public class LuckyTotemAffix : EventAffixBase
+public class LuckyTotemAffix : TotemAffixBase
 {
-    public LuckyTotemAffix() : base()
+    protected override void Fill(BaseAttribute attr, int sign)
     {
-        isClearByLevel = true;
-    }
-
-    protected override bool Init()
-    {
-        Resume();
-        return true;
-    }
-
-    public override void Resume()
-    {
-        base.Resume();
-        SetEffect(true);
-    }
-
-    public override void Suspend()
-    {
-        base.Suspend();
-        SetEffect(false);
-    }
-
-    protected override void UnInit()
-    {
-        Suspend();
-        base.UnInit();
-    }
-
-    protected void SetEffect(bool isOn)
-    {
-        if (isOn == isUsed)
-        {
-            return;
-        }
-        isUsed = isOn;
-        BaseAttribute attr = new BaseAttribute();
-        attr.extAttr.mf = isOn ? 20 : -20;
-        attr.extAttr.coinRate = isOn ? 0.2f : -0.2f;
-        owner.SetTempAttribute(attr, true);
+        attr.extAttr.mf = 20 * sign;
+        attr.extAttr.coinRate = 0.2f * sign;
     }
 }
