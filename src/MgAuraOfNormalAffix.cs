@@ -1,73 +1,12 @@
-using System.Collections.Generic;
+using System.Collections;
 
 /// <summary>
 /// 魔法光环(普通): while the holder lives and can act, the boss of the floor deals more magic damage.
-/// Each holder gives its own value and takes it back when it dies or is suspended.
 /// </summary>
-public class MgAuraOfNormalAffix : EventAffixBase
+public class MgAuraOfNormalAffix : MgAuraOfBossAffix
 {
-    protected List<Actor> affectedList = new List<Actor>();
-
-    public MgAuraOfNormalAffix() : base()
+    protected override IEnumerable Targets()
     {
-        isClearByLevel = true;
-    }
-
-    public override void SetOwner(Actor actor)
-    {
-        base.SetOwner(actor);
-        // Listed with the died affixes too, so that the holder's death lets it go
-        // (EventAffixBase.AutoWork).
-        owner.diedAffixList.Add(this);
-        Resume();
-    }
-
-    public override void Resume()
-    {
-        base.Resume();
-        if (isUsed)
-        {
-            return;
-        }
-        isUsed = true;
-        Give(GameData.GetBossMonster());
-    }
-
-    public override void Suspend()
-    {
-        base.Suspend();
-        if (!isUsed)
-        {
-            return;
-        }
-        isUsed = false;
-        foreach (Actor actor in affectedList)
-        {
-            SetEffect(actor, -affectVal);
-        }
-        affectedList.Clear();
-    }
-
-    protected override void UnInit()
-    {
-        Suspend();
-        owner.diedAffixList.Remove(this);
-        base.UnInit();
-    }
-
-    protected void Give(Actor actor)
-    {
-        if (actor != null && actor != owner && actor.state != ActorState.eDied)
-        {
-            SetEffect(actor, affectVal);
-            affectedList.Add(actor);
-        }
-    }
-
-    protected static void SetEffect(Actor actor, float val)
-    {
-        BaseAttribute attr = new BaseAttribute();
-        attr.extAttr.mgRate = val;
-        actor.SetTempAttribute(attr, true);
+        return new Actor[] { GameData.GetBossMonster() };
     }
 }
