@@ -1,71 +1,9 @@
 /// <summary>
-/// 伤害光环: while a holder lives and can act, the hero's armour holds less (armour rate).
-/// refCount counts the holders: only the first takes its value from the hero, and only the last
-/// one to die (or be suspended) gives it back.
+/// 伤害光环: the hero's armour holds less (armour rate).
 /// </summary>
-public class HurtAuraAffix : EventAffixBase
+public class HurtAuraAffix : HeroAuraAffixBase<HurtAuraAffix>
 {
-    public static int refCount;
-    protected static float auraVal;
-
-    public static void Reset()
-    {
-        refCount = 0;
-        auraVal = 0f;
-    }
-
-    public HurtAuraAffix() : base()
-    {
-        isClearByLevel = true;
-    }
-
-    public override void SetOwner(Actor actor)
-    {
-        base.SetOwner(actor);
-        // Listed with the died affixes too, so that the holder's death lets it go
-        // (EventAffixBase.AutoWork).
-        owner.diedAffixList.Add(this);
-        Resume();
-    }
-
-    public override void Resume()
-    {
-        base.Resume();
-        if (isUsed)
-        {
-            return;
-        }
-        isUsed = true;
-        if (refCount++ <= 0)
-        {
-            auraVal = affectVal;
-            SetEffect(-auraVal);
-        }
-    }
-
-    public override void Suspend()
-    {
-        base.Suspend();
-        if (isUsed)
-        {
-            isUsed = false;
-            if (--refCount <= 0)
-            {
-                refCount = 0;
-                SetEffect(auraVal);
-                auraVal = 0f;
-            }
-        }
-    }
-
-    protected override void UnInit()
-    {
-        Suspend();
-        owner.diedAffixList.Remove(this);
-        base.UnInit();
-    }
-
-    protected static void SetEffect(float val)
+    protected override void SetEffect(float val)
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.armorRate = val;

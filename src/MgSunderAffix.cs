@@ -1,71 +1,9 @@
 /// <summary>
-/// 魔法削弱: while a holder lives and can act, the hero deals less magic damage (magic damage rate).
-/// refCount counts the holders: only the first takes its value from the hero, and only the last
-/// one to die (or be suspended) gives it back.
+/// 魔法削弱: the hero deals less magic damage (magic damage rate).
 /// </summary>
-public class MgSunderAffix : EventAffixBase
+public class MgSunderAffix : HeroAuraAffixBase<MgSunderAffix>
 {
-    public static int refCount;
-    protected static float auraVal;
-
-    public static void Reset()
-    {
-        refCount = 0;
-        auraVal = 0f;
-    }
-
-    public MgSunderAffix() : base()
-    {
-        isClearByLevel = true;
-    }
-
-    public override void SetOwner(Actor actor)
-    {
-        base.SetOwner(actor);
-        // Listed with the died affixes too, so that the holder's death lets it go
-        // (EventAffixBase.AutoWork).
-        owner.diedAffixList.Add(this);
-        Resume();
-    }
-
-    public override void Resume()
-    {
-        base.Resume();
-        if (isUsed)
-        {
-            return;
-        }
-        isUsed = true;
-        if (refCount++ <= 0)
-        {
-            auraVal = affectVal;
-            SetEffect(-auraVal);
-        }
-    }
-
-    public override void Suspend()
-    {
-        base.Suspend();
-        if (isUsed)
-        {
-            isUsed = false;
-            if (--refCount <= 0)
-            {
-                refCount = 0;
-                SetEffect(auraVal);
-                auraVal = 0f;
-            }
-        }
-    }
-
-    protected override void UnInit()
-    {
-        Suspend();
-        owner.diedAffixList.Remove(this);
-        base.UnInit();
-    }
-
-    protected static void SetEffect(float val)
+    protected override void SetEffect(float val)
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.mgRate = val;
