@@ -125,13 +125,15 @@ public static class Program
             "skillPanel/forgetBtn/click=skillPanel.OnForgetBtnClick",
             // The tombstone, the ending poem.
             "tombStoneTip/confirmBtn/click=tombStoneTip.OnConfirmClick", "tombStoneTip/cancelBtn/click=tombStoneTip.OnCancelClick",
-            "poemPanel/closeBtn/click=poemPanel.OnCloseClick",
+            "poemPanel/closeBtn/click=poemPanel.OnCloseClick", "backpackItemDetail/closeBtn/click=backpackItemDetail.OnCloseClick",
             // The settings panel's buttons, sliders, check box and list.
             "settingPanel/closeBtn/click=settingPanel.OnCloseBtnClick", "settingPanel/quitBtn/click=settingPanel.OnQuitBtnClick",
             "settingPanel/restartBtn/click=settingPanel.OnRestartBtnClick", "settingPanel/confirmBtn/click=settingPanel.OnConfirmClick",
             "settingPanel/musicVolume/change=settingPanel.OnMusicVolumeChange", "settingPanel/soundVolume/change=settingPanel.OnSoundVolumeChange",
             "settingPanel/fullScreenCheck/change=settingPanel.OnFullScreenSelect", "settingPanel/popList/change=settingPanel.OnPopListSelect" } },
         // The temple's light: two particle systems that the temple tints.
+        // The dust of a blocked cell that the crush skill breaks.
+        { "Animations/Particle/x_slicy", new[] { "ParticleSystem", "CrushGridFx" } },
         { "Animations/Particle/light_temple_elements", new[] { "glow/ParticleSystem", "sparks/ParticleSystem" } },
         { "UI/root_prefab/auxiliary_life_temple", new[] { "LifeTempleAuxiliary" } },
         { "UI/root_prefab/auxiliary_mana_temple", new[] { "ManaTempleAuxiliary" } },
@@ -452,7 +454,11 @@ public static class Program
                 Engine.RunFrame();
                 break;
             case "key":
-                Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
+                // Several keys are pressed together (a chord such as LeftShift F8).
+                foreach (string key in arg.Split(' ', StringSplitOptions.RemoveEmptyEntries))
+                {
+                    Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), key, true));
+                }
                 Engine.RunFrame();
                 break;
             case "frames":
@@ -467,13 +473,19 @@ public static class Program
             case "":
                 break;
             default:
-                Console.WriteLine("commands: click NAME, rclick NAME, hover NAME, key KEYCODE, frames N, look, quit");
+                Console.WriteLine("commands: click NAME, rclick NAME, hover NAME, key KEYCODE [KEYCODE ...], frames N, look, quit");
                 break;
         }
     }
 
-    public static void Main()
+    // "testing" plays a test build (DevelopmentInfo.buildType): the keys that release builds skip work
+    // (G the hero's status and genius, B the bag, T the weapons, 1-3 skills, Q-R props, F-keys).
+    public static void Main(string[] args)
     {
+        if (args.Contains("testing"))
+        {
+            DevelopmentInfo.buildType = BuildType.eTesting;
+        }
         Start();
         string line;
         while (!Engine.quitRequested && (line = Console.ReadLine()) != null)

@@ -72,6 +72,12 @@ public class BackpackPropShopPanel : MonoBehaviour
 	{
 		PropAttribute attr = goods[index];
 		int price = GetPrice();
+		// A right click shows the prop's detail with its price and soul cost instead of buying it.
+		if (attr != null && UICamera.currentTouchID == -2)
+		{
+			CommonTooltip.Instance.ShowBackpackItemDetail(true, null, attr.spriteName, attr.name, attr.detail, true, price, false, attr.GetFullCost());
+			return;
+		}
 		if (attr != null && GameData.userProperty.goldCoins >= price && PropUIManager.AddPropBy(attr))
 		{
 			GameData.userProperty.goldCoins -= price;

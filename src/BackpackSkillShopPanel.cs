@@ -59,6 +59,12 @@ public class BackpackSkillShopPanel : MonoBehaviour
 	{
 		HeroSkillAttribute attr = goods[index];
 		int price = GetPrice();
+		// A right click shows the skill's detail with its price and mana cost instead of learning it.
+		if (attr != null && UICamera.currentTouchID == -2)
+		{
+			CommonTooltip.Instance.ShowBackpackItemDetail(true, null, attr.skillType.ToString(), attr.skillName, attr.skillDetail, true, price, true, attr.mpCost);
+			return;
+		}
 		if (attr != null && GameData.userProperty.goldCoins >= price && !SkillUI.learnSktSkill(attr.skillType))
 		{
 			GameData.userProperty.goldCoins -= price;

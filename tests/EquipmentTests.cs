@@ -230,6 +230,15 @@ public class EquipmentTests : IDisposable
         TestGame.Run("frames 1", "click merchant");
         HeroSkillAttribute skill = BackpackInit.Instance.skillShopPanel.goods[0];
         int price = BackpackInit.Instance.skillShopPanel.GetPrice();
+        // A right click shows the good's detail (price, mana cost) and buys nothing.
+        TestGame.Run("rclick shop_skill_0");
+        CommonTooltipBackItemDetail detail = CommonTooltip.Instance.backpackItemDetail;
+        Assert.Equal(skill.skillName, detail.nameLabel.text);
+        Assert.Equal(price.ToString(), detail.moneyLabel.text);
+        Assert.Equal(skill.mpCost.ToString(), detail.costNumLabe.text);
+        Assert.Equal(1000, GameData.userProperty.goldCoins);
+        TestGame.Run("click backpackItemDetail/closeBtn");
+        Assert.False(detail.gameObject.activeSelf);
         TestGame.Run("click shop_skill_0");
 
         Assert.Equal(1000 - price, GameData.userProperty.goldCoins);

@@ -98,6 +98,18 @@ public class FloorTests
         TestGame.Run("click " + blocked.name, "frames 5", "click " + fogged.name, "frames 5");
 
         Assert.True(blocked.gameObject.activeSelf && fogged.gameObject.activeSelf);
+        // The crush skill breaks one (other) blocked tile, under its dust, which settles and goes.
+        MaskGrid crushed = GameData.maskGridList.First(g => g != blocked && g.gameObject.activeSelf && g.gridState == GridState.eBlock);
+        SkillUI.learnSktSkill(HeroSkillTemplete.GetSkillByType(SkillType.eCrush), false);
+        SkillUI.RefreshSkills();
+        TestGame.Run("click skill1", "frames 5");
+        Assert.True(Hero.getInstance().isCrushBlockGrid);
+        TestGame.Run("click " + crushed.name, "frames 30");
+        Assert.False(crushed.gameObject.activeSelf);
+        Assert.False(Hero.getInstance().isCrushBlockGrid);
+        Assert.Single(UnityEngine.Object.FindObjectsOfType<CrushGridFx>());
+        TestGame.Run("frames 200");
+        Assert.Empty(UnityEngine.Object.FindObjectsOfType<CrushGridFx>());
         Kill(m);
         Assert.Equal(GridState.eUnblock, blocked.gridState);
     }
