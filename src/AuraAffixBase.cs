@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// them, the holder too) have its effect. refCount counts the holders of one aura (T): only the
 /// first gives the effect, by its value, and only the last one to die (or be suspended) takes it back.
 /// </summary>
-public abstract class AuraAffixBase<T> : EventAffixBase
+public abstract class AuraAffixBase<T> : HeldAffixBase
 {
     public static int refCount;
     protected static List<Actor> affectedList = new List<Actor>();
@@ -17,20 +17,6 @@ public abstract class AuraAffixBase<T> : EventAffixBase
     {
         refCount = 0;
         affectedList.Clear();
-    }
-
-    protected AuraAffixBase() : base()
-    {
-        isClearByLevel = true;
-    }
-
-    public override void SetOwner(Actor actor)
-    {
-        base.SetOwner(actor);
-        // Listed with the died affixes too, so that the holder's death lets it go
-        // (EventAffixBase.AutoWork).
-        owner.diedAffixList.Add(this);
-        Resume();
     }
 
     public override void Resume()
@@ -72,13 +58,6 @@ public abstract class AuraAffixBase<T> : EventAffixBase
             }
             affectedList.Clear();
         }
-    }
-
-    protected override void UnInit()
-    {
-        Suspend();
-        owner.diedAffixList.Remove(this);
-        base.UnInit();
     }
 
     protected abstract void SetEffect(Actor monster, float val);

@@ -1,73 +1,21 @@
-using System.Collections.Generic;
+using System.Collections;
 
 /// <summary>
 /// 闪避降低: while the holder lives and can act, the hero dodges less often.
 /// Each holder gives its own value and takes it back when it dies or is suspended.
 /// </summary>
-public class DodgeDecAffix : EventAffixBase
+public class DodgeDecAffix : HolderAuraAffixBase
 {
-    protected List<Actor> affectedList = new List<Actor>();
-
-    public DodgeDecAffix() : base()
+    protected override IEnumerable Targets()
     {
-        isClearByLevel = true;
+        return new Actor[] { Hero.getInstance() };
     }
 
-    public override void SetOwner(Actor actor)
-    {
-        base.SetOwner(actor);
-        // Listed with the died affixes too, so that the holder's death lets it go
-        // (EventAffixBase.AutoWork).
-        owner.diedAffixList.Add(this);
-        Resume();
-    }
-
-    public override void Resume()
-    {
-        base.Resume();
-        if (isUsed)
-        {
-            return;
-        }
-        isUsed = true;
-        Give(Hero.getInstance());
-    }
-
-    public override void Suspend()
-    {
-        base.Suspend();
-        if (!isUsed)
-        {
-            return;
-        }
-        isUsed = false;
-        foreach (Actor actor in affectedList)
-        {
-            SetEffect(actor, affectVal);
-        }
-        affectedList.Clear();
-    }
-
-    protected override void UnInit()
-    {
-        Suspend();
-        owner.diedAffixList.Remove(this);
-        base.UnInit();
-    }
-
-    protected void Give(Actor actor)
-    {
-        if (actor != null && actor != owner && actor.state != ActorState.eDied)
-        {
-            SetEffect(actor, -affectVal);
-            affectedList.Add(actor);
-        }
-    }
-
-    protected static void SetEffect(Actor actor, float val)
+    // The hero's dodge falls by what the aura gives.
+    protected override void SetEffect(Actor actor, float val)
     {
         BaseAttribute attr = new BaseAttribute();
-        attr.extAttr.dodgeRate = val;
+        attr.extAttr.dodgeRate = -val;
         actor.SetTempAttribute(attr, true);
     }
 }

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// refCount counts the holders: only the first gives the shield, and only the last
 /// one to die (or be suspended) takes it back.
 /// </summary>
-public class GuardAllMonsterAffix : EventAffixBase
+public class GuardAllMonsterAffix : HeldAffixBase
 {
     public static int refCount;
     protected static List<Actor> affectedList = new List<Actor>();
@@ -15,20 +15,6 @@ public class GuardAllMonsterAffix : EventAffixBase
     {
         refCount = 0;
         affectedList.Clear();
-    }
-
-    public GuardAllMonsterAffix() : base()
-    {
-        isClearByLevel = true;
-    }
-
-    public override void SetOwner(Actor actor)
-    {
-        base.SetOwner(actor);
-        // Listed with the died affixes too, so that the holder's death lets it go
-        // (EventAffixBase.AutoWork).
-        owner.diedAffixList.Add(this);
-        Resume();
     }
 
     public override void Resume()
@@ -69,13 +55,6 @@ public class GuardAllMonsterAffix : EventAffixBase
             }
             affectedList.Clear();
         }
-    }
-
-    protected override void UnInit()
-    {
-        Suspend();
-        owner.diedAffixList.Remove(this);
-        base.UnInit();
     }
 
     protected static void SetEffect(Actor monster, bool isOn)

@@ -3,7 +3,7 @@
 /// refCount counts the holders of one aura (T): only the first takes its value from the hero, and only
 /// the last one to die (or be suspended) gives it back.
 /// </summary>
-public abstract class HeroAuraAffixBase<T> : EventAffixBase
+public abstract class HeroAuraAffixBase<T> : HeldAffixBase
 {
     public static int refCount;
     protected static float auraVal;
@@ -12,20 +12,6 @@ public abstract class HeroAuraAffixBase<T> : EventAffixBase
     {
         refCount = 0;
         auraVal = 0f;
-    }
-
-    protected HeroAuraAffixBase() : base()
-    {
-        isClearByLevel = true;
-    }
-
-    public override void SetOwner(Actor actor)
-    {
-        base.SetOwner(actor);
-        // Listed with the died affixes too, so that the holder's death lets it go
-        // (EventAffixBase.AutoWork).
-        owner.diedAffixList.Add(this);
-        Resume();
     }
 
     public override void Resume()
@@ -56,13 +42,6 @@ public abstract class HeroAuraAffixBase<T> : EventAffixBase
                 auraVal = 0f;
             }
         }
-    }
-
-    protected override void UnInit()
-    {
-        Suspend();
-        owner.diedAffixList.Remove(this);
-        base.UnInit();
     }
 
     // Takes (a negative value) from the hero or gives back.

@@ -5,7 +5,7 @@ using UnityEngine;
 /// refCount counts the holders: only the first takes its value from the hero, and only the last
 /// one to die (or be suspended) gives it back.
 /// </summary>
-public class HitRateDecAffix : EventAffixBase
+public class HitRateDecAffix : HeldAffixBase
 {
     public static int refCount;
     protected static float auraVal;
@@ -27,20 +27,6 @@ public class HitRateDecAffix : EventAffixBase
             SetEffect(auraVal);
             auraVal = 0f;
         }
-    }
-
-    public HitRateDecAffix() : base()
-    {
-        isClearByLevel = true;
-    }
-
-    public override void SetOwner(Actor actor)
-    {
-        base.SetOwner(actor);
-        // Listed with the died affixes too, so that the holder's death lets it go
-        // (EventAffixBase.AutoWork).
-        owner.diedAffixList.Add(this);
-        Resume();
     }
 
     public override void Resume()
@@ -66,13 +52,6 @@ public class HitRateDecAffix : EventAffixBase
             isUsed = false;
             Flush(refCount - 1);
         }
-    }
-
-    protected override void UnInit()
-    {
-        Suspend();
-        owner.diedAffixList.Remove(this);
-        base.UnInit();
     }
 
     protected static void SetEffect(float val)

@@ -5,23 +5,9 @@ using System.Collections.Generic;
 /// A monster's aura whose every holder gives its own value to the monsters it reaches, and takes it
 /// back when it dies or is suspended.
 /// </summary>
-public abstract class HolderAuraAffixBase : EventAffixBase
+public abstract class HolderAuraAffixBase : HeldAffixBase
 {
     protected List<Actor> affectedList = new List<Actor>();
-
-    protected HolderAuraAffixBase() : base()
-    {
-        isClearByLevel = true;
-    }
-
-    public override void SetOwner(Actor actor)
-    {
-        base.SetOwner(actor);
-        // Listed with the died affixes too, so that the holder's death lets it go
-        // (EventAffixBase.AutoWork).
-        owner.diedAffixList.Add(this);
-        Resume();
-    }
 
     public override void Resume()
     {
@@ -50,13 +36,6 @@ public abstract class HolderAuraAffixBase : EventAffixBase
             SetEffect(actor, -affectVal);
         }
         affectedList.Clear();
-    }
-
-    protected override void UnInit()
-    {
-        Suspend();
-        owner.diedAffixList.Remove(this);
-        base.UnInit();
     }
 
     protected void Give(Actor actor)
