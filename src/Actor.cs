@@ -541,6 +541,11 @@ public class Actor : GridBase
     /// </summary>
     public virtual bool Defense(Actor _attackActor, int _damage, MagicType _magicType, EquipSlot slot, bool _hideFight, bool isAffectState)
     {
+        // A physical missile is a blow: armour and dodge, not resistance.
+        if (_magicType == MagicType.ePhysics)
+        {
+            return Defense(_attackActor, _damage, slot, _hideFight, isAffectState);
+        }
         if (state == ActorState.eDied)
         {
             return true;

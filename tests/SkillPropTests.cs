@@ -57,6 +57,26 @@ public class SkillPropTests : IDisposable
         return GameData.GetCurrentSkillLayerScript();
     }
 
+    // The missile skill's element is drawn from Physics to Wind: a physical one meets the armour first.
+    [Fact]
+    public void APhysicalMissileMeetsTheArmourFirst_AFireOneGoesPastIt()
+    {
+        Hero hero = ToFloor();
+        Monster mon = Reveal(m => true);
+        mon.curAttr.hp = 50;
+        mon.gearDamage = 2;
+        mon.curAttr.extAttr.resistRate = 0f;
+        mon.curAttr.extAttr.blkRate = 0f;
+        hero.SetBuff(ActorBuffState.eHitCall);
+
+        mon.StartEffect(hero, 3, MagicType.ePhysics, EquipSlot.eMainHand, false, true);
+
+        Assert.Equal(0, mon.gearDamage);
+        Assert.Equal(49, mon.curAttr.hp);
+        mon.StartEffect(hero, 3, MagicType.eFire, EquipSlot.eMainHand, false, true);
+        Assert.Equal(46, mon.curAttr.hp);
+    }
+
     [Fact]
     public void AMonsterSkillWaitsForItsTargetAndASelfSkillWorksAtOnceBothCostingMana()
     {
