@@ -54,11 +54,17 @@ public abstract class AuraAffixBase<T> : HeldAffixBase
             refCount = 0;
             foreach (Actor monster in affectedList)
             {
-                SetEffect(monster, -auraVal);
+                TakeEffect(monster, auraVal);
             }
             affectedList.Clear();
         }
     }
 
     protected abstract void SetEffect(Actor monster, float val);
+
+    // Takes the effect back: by default the opposite value.
+    protected virtual void TakeEffect(Actor monster, float val)
+    {
+        SetEffect(monster, -val);
+    }
 }

@@ -1,71 +1,23 @@
-using System.Collections.Generic;
-
 /// <summary>
 /// 一次守护 (elite): while a holder lives and can act, every monster of the floor, the holder too,
 /// is shielded (life guard) from the next blow.
 /// refCount counts the holders: only the first gives the shield, and only the last
 /// one to die (or be suspended) takes it back.
 /// </summary>
-public class GuardAllMonsterAffix : HeldAffixBase
+public class GuardAllMonsterAffix : AuraAffixBase<GuardAllMonsterAffix>
 {
-    public static int refCount;
-    protected static List<Actor> affectedList = new List<Actor>();
-
-    public static void Reset()
+    public GuardAllMonsterAffix() : base()
     {
-        refCount = 0;
-        affectedList.Clear();
+        isOwnerAffected = true;
     }
 
-    public override void Resume()
+    protected override void SetEffect(Actor monster, float val)
     {
-        base.Resume();
-        if (isUsed)
-        {
-            return;
-        }
-        isUsed = true;
-        if (refCount++ <= 0)
-        {
-            foreach (Actor monster in GameData.monsterList)
-            {
-                if (monster.state != ActorState.eDied)
-                {
-                    SetEffect(monster, true);
-                    affectedList.Add(monster);
-                }
-            }
-        }
+        monster.SetBuff(ActorBuffState.eLifeGuard);
     }
 
-    public override void Suspend()
+    protected override void TakeEffect(Actor monster, float val)
     {
-        base.Suspend();
-        if (!isUsed)
-        {
-            return;
-        }
-        isUsed = false;
-        if (--refCount <= 0)
-        {
-            refCount = 0;
-            foreach (Actor monster in affectedList)
-            {
-                SetEffect(monster, false);
-            }
-            affectedList.Clear();
-        }
-    }
-
-    protected static void SetEffect(Actor monster, bool isOn)
-    {
-        if (isOn)
-        {
-            monster.SetBuff(ActorBuffState.eLifeGuard);
-        }
-        else
-        {
-            monster.RemoveBuff(ActorBuffState.eLifeGuard);
-        }
+        monster.RemoveBuff(ActorBuffState.eLifeGuard);
     }
 }

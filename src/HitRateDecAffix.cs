@@ -5,17 +5,8 @@ using UnityEngine;
 /// refCount counts the holders: only the first takes its value from the hero, and only the last
 /// one to die (or be suspended) gives it back.
 /// </summary>
-public class HitRateDecAffix : HeldAffixBase
+public class HitRateDecAffix : HeroAuraAffixBase<HitRateDecAffix>
 {
-    public static int refCount;
-    protected static float auraVal;
-
-    public static void Reset()
-    {
-        refCount = 0;
-        auraVal = 0f;
-    }
-
     /// <summary>
     /// Sets the count, as when a saved scene comes back; at 0 the hero gets the hit rate back.
     /// </summary>
@@ -24,37 +15,17 @@ public class HitRateDecAffix : HeldAffixBase
         refCount = Mathf.Max(0, count);
         if (refCount == 0 && auraVal != 0f)
         {
-            SetEffect(auraVal);
+            SetHitRate(auraVal);
             auraVal = 0f;
         }
     }
 
-    public override void Resume()
+    protected override void SetEffect(float val)
     {
-        base.Resume();
-        if (isUsed)
-        {
-            return;
-        }
-        isUsed = true;
-        if (refCount++ <= 0)
-        {
-            auraVal = affectVal;
-            SetEffect(-auraVal);
-        }
+        SetHitRate(val);
     }
 
-    public override void Suspend()
-    {
-        base.Suspend();
-        if (isUsed)
-        {
-            isUsed = false;
-            Flush(refCount - 1);
-        }
-    }
-
-    protected static void SetEffect(float val)
+    protected static void SetHitRate(float val)
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.hitRate = val;

@@ -1,29 +1,14 @@
 /// <summary>
 /// 魔法免疫: the monster shrugs off magic (resist rate +100%).
 /// </summary>
-public class MagicalImmuneAffix : AttributeAffixBase
+public class MagicalImmuneAffix : RateImmuneAffixBase
 {
-    public MagicalImmuneAffix(bool autoRefresh = false) : base()
+    public MagicalImmuneAffix(bool autoRefresh = false) : base(autoRefresh)
     {
-        this.isClear = autoRefresh;
     }
 
-    protected override bool Init()
+    protected override void SetRate(BaseAttribute.ExtAttribute attr, float val)
     {
-        SetImmune(1f);
-        return true;
-    }
-
-    protected override void UnInit()
-    {
-        base.UnInit();
-        SetImmune(-1f);
-    }
-
-    protected void SetImmune(float val)
-    {
-        BaseAttribute baseAttr = new BaseAttribute();
-        baseAttr.extAttr.resistRate = val;
-        owner.SetTempAttribute(baseAttr, this.isClear);
+        attr.resistRate = val;
     }
 }

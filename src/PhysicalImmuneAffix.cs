@@ -1,29 +1,14 @@
 /// <summary>
 /// 物理免疫: the monster blocks every physical blow (block rate +100%).
 /// </summary>
-public class PhysicalImmuneAffix : AttributeAffixBase
+public class PhysicalImmuneAffix : RateImmuneAffixBase
 {
-    public PhysicalImmuneAffix(bool autoRefresh = false) : base()
+    public PhysicalImmuneAffix(bool autoRefresh = false) : base(autoRefresh)
     {
-        this.isClear = autoRefresh;
     }
 
-    protected override bool Init()
+    protected override void SetRate(BaseAttribute.ExtAttribute attr, float val)
     {
-        SetImmune(1f);
-        return true;
-    }
-
-    protected override void UnInit()
-    {
-        base.UnInit();
-        SetImmune(-1f);
-    }
-
-    protected void SetImmune(float val)
-    {
-        BaseAttribute baseAttr = new BaseAttribute();
-        baseAttr.extAttr.blkRate = val;
-        owner.SetTempAttribute(baseAttr, this.isClear);
+        attr.blkRate = val;
     }
 }

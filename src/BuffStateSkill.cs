@@ -1,0 +1,31 @@
+/// <summary>
+/// A skill that keeps one buff state on its target (abr) while it works, abk.round rounds, and shows
+/// it in the buff bar.
+/// </summary>
+public abstract class BuffStateSkill : SkillBase
+{
+    protected abstract ActorBuffState BuffState { get; }
+
+    protected override bool Init()
+    {
+        if (!base.Init())
+            return false;
+
+        SetEffect(true);
+        return true;
+    }
+
+    public override void EndWork()
+    {
+        SetEffect(false);
+    }
+
+    protected void SetEffect(bool on)
+    {
+        if (on)
+            abr.SetBuff(BuffState);
+        else
+            abr.RemoveBuff(BuffState);
+        BuffManagerBase.GetInstance().setBuff(BuffState, on ? 1 : 0);
+    }
+}
