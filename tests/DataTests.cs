@@ -50,7 +50,7 @@ public class DataTests
         TestGame.Run("click enterBtn", "frames 60");
 
         Assert.Equal(2, HeroDatabase.GetCurrentCareerId(GameData.subScene));
-        Assert.Equal("Witch", OpenHeroPanel().Select.heroAttr.actorName);
+        Assert.Equal("女巫", OpenHeroPanel().Select.heroAttr.actorName);
     }
 
     [Fact]
@@ -86,7 +86,7 @@ public class DataTests
         MonsterAttrClone boss = MonsterDatabase.CreateMonsterAttrClone(20);
         Assert.Equal(20, boss.level);
         Assert.Single(boss.skillList);
-        Assert.Equal(2, boss.affixList.Count);
+        Assert.Equal(5, boss.affixList.Count);
         Assert.NotSame(GameData.monsterCloneMap[20], boss);
         Assert.Null(MonsterDatabase.CreateMonsterAttrClone(999));
         PropAttribute prop = GameData.propPool[PropType.eMonsterMark];

@@ -248,7 +248,7 @@ public class EventTests
         DbManagerEx.GetInstance().Execute("UPDATE SpecialSceneDistributionAttribute SET appearRate = 1, sceneIds = '1'");
         DiabloScene.GotoLevel(5);
         TestGame.Run("frames 60");
-        Assert.Contains("Special Scene =>Acid Floor", DMSystem.msg);
+        Assert.Contains("Special Scene =>酸液层", DMSystem.msg);
         Assert.True(Engine.AllObjects.Count(o => o.GetComponents<AcidTrap>().Any()) >= 3);
         Assert.Single(Engine.AllObjects, o => o.GetComponents<EtchCleaner>().Any());
         DiabloScene.GotoLevel(6);

@@ -32,7 +32,7 @@ public class GodTests
         int gold = GameData.userProperty.goldCoins, strength = hero.fullAttr.strength;
 
         TestGame.Run("click god7", "frames 2");
-        Assert.Contains("The blessing of combat.", Program.Find("detailLabel").GetComponent<UILabel>().text);
+        Assert.Contains("战斗的祝福。", Program.Find("detailLabel").GetComponent<UILabel>().text);
         TestGame.Run("click confirmBtn", "frames 2");
 
         Assert.Equal(GameData.godMap[GodType.eGodOfCombat], GodAttribute.curGod);
@@ -70,7 +70,7 @@ public class GodTests
         hero.ActiveGodData(GameData.godMap[GodType.eGodOfEvil], false);
         GodAttribute.curGod.Betrayal();
         Assert.Equal("EvilDebuffOutAffix,EvilDebuffAffix", Names(hero.godDebuffSkillList));
-        Assert.Equal("God of Evil", GameData.GetGodName());
+        Assert.Equal("邪恶之神", GameData.GetGodName());
         Assert.Null(GodAttribute.curGod);
     }
 

@@ -147,7 +147,7 @@ public class SkillPropTests : IDisposable
 
         // Right click: the tip, whose forget button empties the slot; the next skill moves up.
         TestGame.Run("rclick skill1");
-        Assert.Equal("Blood Sacrifice", CommonTooltip.Instance.skillPanel.skillNameLabel.text);
+        Assert.Equal("血祭", CommonTooltip.Instance.skillPanel.skillNameLabel.text);
         TestGame.Run("click forgetBtn");
 
         Assert.Equal("eFrost", SkillUI.GetCurrentLearnedSkillString());

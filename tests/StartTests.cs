@@ -90,7 +90,7 @@ public class StartTests : System.IDisposable
     {
         ToMain();
         TestGame.Run("click heroBtn", "frames 60", "click heroesBtn");
-        Assert.Equal("Adventurer", Text("hero1/nameLabel"));
+        Assert.Equal("冒险者", Text("hero1/nameLabel"));
         Assert.Equal("?", Text("hero3/nameLabel"));
 
         TestGame.Run("click hero2");
