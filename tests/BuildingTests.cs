@@ -284,4 +284,18 @@ public class BuildingTests
         Assert.Equal(50, MagicBltUI.MagicVal());
         Assert.True(pillar.domainFx.activeSelf);
     }
+
+    [Fact]
+    public void AFloorsRowNamesTheBuildingsAndTrapsItsCellsHold()
+    {
+        Floor(7);
+        InteractiveAttribute row = GameData.interactiveAttr;
+        InteractivePool.InitInteractivePool();
+        Vector2[] cells = GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone).Take(3).ToArray();
+        row.mainAuxiliaryRate = row.mainTrapRate = 1f;
+        Assert.Equal(row.mainAuxiliaryType, InteractivePool.GenerateAuxiliary(cells[0]).type);
+        Assert.Equal(row.mainTrapType, InteractivePool.GenerateTrap(cells[1]).GetComponent<TrapBase>().type);
+        row.mainAuxiliaryRate = 0f;
+        Assert.Contains(InteractivePool.GenerateAuxiliary(cells[2]).type, row.subAuxiliaryTypeList);
+    }
 }

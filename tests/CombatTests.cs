@@ -266,4 +266,21 @@ public class CombatTests
         Assert.Equal(max, h.curAttr.hp);
         Assert.Equal(4 + 4, h.curAttr.magic);
     }
+
+    [Fact]
+    public void ADeeperElitesTwoAffixesComeFromTheRowsItsFloorReaches()
+    {
+        Floor();
+        DiabloScene.GotoLevel(16);
+        TestGame.Run("frames 60");
+        MonsterFactory.CreateMonster(GameData.monsterCloneMap[2]);
+        Monster elite = (Monster)GameData.monsterList[GameData.monsterList.Count - 1];
+        MonsterFactory.PromoteToEliteMonster(ref elite);
+        GridWork.GetMaskGrid(elite.matrixPos).OnlyOpenGrid();
+        TestGame.Run("frames 3");
+        MonsterAffixAttribute[] affixes = elite.affixList.Cast<MonsterAffixAttribute>().ToArray();
+        Assert.Equal(2, affixes.Distinct().Count());
+        Assert.All(affixes, a => Assert.InRange(a.level, 1, 16));
+        Assert.All(affixes, a => Assert.Contains(elite.bej(), s => s.name == a.affixName));
+    }
 }

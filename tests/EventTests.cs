@@ -286,4 +286,37 @@ public class EventTests
         TestGame.Run("frames 60");
         Assert.Equal(SceneType.eMain, GameData.curSceneType);
     }
+
+    [Fact]
+    public void UsingTheTentFiresItsDreamAndTheAnswerTakesEffect()
+    {
+        Hero hero = ToFloor();
+        Vector2 cell = GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone)[0];
+        TentAuxiliary tent = (TentAuxiliary)InteractivePool.GenerateAuxiliary(cell, AuxiliaryType.eTent, false);
+        HelpBehavior.InitGridBind(GridWork.GetMaskGrid(cell), MaskGridBindType.eAuxiliary, tent.gameObject);
+        GridWork.GetMaskGrid(cell).CMDOpenGrid(true);
+        int exp = hero.exp;
+        TestGame.Run("frames 3", "click " + tent.name, "frames 40");
+        Assert.NotNull(Shown("response1"));
+        Assert.Equal(2, EventAttribute.GetEventsList().First(e => e.type == QuestEventType.eInDream).isAppearedOnce);
+
+        TestGame.Run("click response1", "click continueButton", "click continueButton");
+        Assert.True(hero.exp > exp);
+        Assert.Null(Program.Find("subtitleLine"));
+    }
+
+    [Fact]
+    public void TheBeggarsDiaryBringsTheLastPageToAFloor()
+    {
+        ToFloor();
+        // Only the last page may come as the floor's stranger.
+        foreach (EventAttribute e in GameData.eventLevelList)
+            e.triggerRate = e.conversationName == "LastPage" ? 1f : 0f;
+        ElementsFactory.CreateEvent();
+        Assert.Empty(Engine.AllObjects.Where(o => o.GetComponents<EventNpc>().Any()));
+
+        TestGame.Run("click " + PlaceNpc("Beggar").name, "frames 40", "click response1", "click continueButton", "click continueButton");
+        ElementsFactory.CreateEvent();
+        Assert.Contains(Engine.AllObjects, o => o.GetComponents<EventNpc>().Any(n => n.eventAttr?.conversationName == "LastPage"));
+    }
 }
