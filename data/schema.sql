@@ -474,7 +474,7 @@ INSERT INTO EventAttribute (id, type, name, npcName, conversationName, isRandom,
 (4, 0, '货郎', 'Peddler', 'Peddler', 1, 0, 0.4, 0),
 (5, 0, '岩石神龛', 'Shrine of Rock', 'RockShrine', 1, 0, 0.4, 1),
 (6, 0, '最后一页', 'Old Diary', 'LastPage', 1, 0, 0.5, 1),
-(7, 12, '兽人的房间', 'Orc Scout', 'RoomOfOrcs', 0, 0, 1.0, 1),
+(7, 12, '兽人的房间', 'Orc Scout', 'RoomOfOrcs', 0, 0, 0.1, 1),
 (8, 11, '洗礼者', 'Hooded Man', 'ResetMan', 0, 0, 0.2, 1),
 (9, 7, '恶魔的爪牙', 'Demon Minion', 'MinionOfDemonRage', 0, 0, 0.2, 1),
 (10, 4, '地狱厨房', 'Hell Cook', 'HellKitchen', 0, 0, 0.1, 1),
@@ -485,17 +485,16 @@ INSERT INTO EventAttribute (id, type, name, npcName, conversationName, isRandom,
 (15, 6, '梦境', 'Dream', 'InDream', 0, 0, 1.0, 1),
 (16, 1, '初次登场', 'Arena Keeper', 'ArenaOnce', 0, 0, 1.0, 1),
 (17, 10, '巫妖的护命匣', 'Phylactery', 'PhylacteryOfLich', 1, 0, 0.3, 1);
--- type: QuestEventCondType (3 eIsLevelCleared, 4 eIsSatiGod, 5 eKillMonster, 6 eKillOgre, 8 eHasOldDiary,
--- 9 eHasRuneStone, 12 eHeroWitch, 16 eFindWitchBody_GT_3); the flag must equal cond.
+-- type: QuestEventCondType (4 eIsSatiGod, 5 eKillMonster, 6 eKillOgre, 8 eHasOldDiary,
+-- 14 eBetrayalGod_GT_1, 16 eFindWitchBody_GT_3, 18 eRuneStone_GT_1); the flag must equal cond.
 INSERT INTO EventCondAttribute (eventId, type, cond) VALUES
 (1, 5, 1),
 (5, 4, 0),
 (6, 8, 1),
-(7, 3, 1),
+(7, 4, 0),
 (8, 4, 1),
-(9, 9, 1),
-(10, 12, 1),
+(9, 18, 1),
+(10, 14, 1),
 (11, 16, 1),
 (12, 6, 1),
-(13, 5, 1),
-(14, 5, 1);
+(13, 5, 1);
