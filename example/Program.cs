@@ -18,10 +18,10 @@ public static class Program
     // - Type: a component of the game or the stand-ins, added unless the object holds one.
     // - field=value: a field or property of the object's components; the value is text, a number, an enum
     //   name, or an object path (its component of the field's type; "." is the object itself), paths
-    //   joined by ',' for a list.
+    //   joined by ',' for a list; for a text table, a part of Dialogues.json.
     // - click=path.Method: the object's UIButton calls Method of a component at path (NGUI's onClick);
     //   open=path: the button activates path; off: the object starts inactive.
-    // The roots wake (Awake, OnEnable) once the whole scene is built, as in Unity.
+    // The roots wake (Awake, OnEnable) once the whole scene is built, as in Unity; a root marked off sleeps until switched on.
     static readonly Dictionary<string, string[]> scenes = new Dictionary<string, string[]>
     {
         { "logo", new[] {
@@ -93,7 +93,8 @@ public static class Program
             "UI%20Root/DiabloScene DiabloScene normalWallObjs=UI%20Root/DiabloScene/wall*4 dmObj=Dialogue%20Manager",
             // The Dialogue Manager (switched on by DiabloScene) plays the story events through its NGUI panel.
             "Dialogue%20Manager off PixelCrushers.DialogueSystem.DialogueSystemController PixelCrushers.DialogueSystem.NGUI.NGUIDialogueUI EventDispatcher portraitName=Dialogue%20Manager/portraitName",
-            "Dialogue%20Manager/portraitName PixelCrushers.DialogueSystem.UnityGUI.GUILabel ActorNameLocalize",
+            // The speaker's label translates the name through the speakers' table (ActorNameLocalize shows it as displayName).
+            "Dialogue%20Manager/portraitName PixelCrushers.DialogueSystem.UnityGUI.GUILabel ActorNameLocalize localizedText=actors",
             "UI%20Root/battleLayer0", "UI%20Root/battleLayer1", "UI%20Root/battleLayer2", "UI%20Root/battleLayer21 DirectionalSkillLayer",
             "battleLayer4_Camera" } },
         { "map_select", new[] { "MapSelect MapSelect" } },
@@ -121,6 +122,11 @@ public static class Program
         // The tooltips' close buttons.
         { "UI/root_prefab/common_tooltip", new[] { "CommonTooltip",
             "monsterTip/closeBtn/CommonTooltipButtons", "monsterTip/closeBtn/clickMethodName=OnMonsterTipCloseClick",
+            // The prop tip: throw the prop, or close.
+            "propPanel/confirmBtn/click=propPanel.OnThrowBtnClick",
+            "propPanel/closeBtn/CommonTooltipButtons", "propPanel/closeBtn/clickMethodName=OnPropCloseBtnClick",
+            // The cursor (the panel that the tooltip switches on): its sprite follows the mouse.
+            "cursorPanel/cursor/UICursor", "cursorPanel/cursor/UISprite", "cursorPanel/cursor/spriteName=cursor_normal",
             "battleItem/closeBtn/CommonTooltipButtons", "battleItem/closeBtn/clickMethodName=OnBattleItemCloseClick",
             "skillPanel/forgetBtn/click=skillPanel.OnForgetBtnClick",
             // The tombstone, the ending poem.
@@ -193,8 +199,9 @@ public static class Program
                 bool click = rest.StartsWith("click=");
                 int depth = Math.Max(slash, 0) == 0 ? 0 : word.Substring(0, slash).Split('/').Length;
                 string target = rest.Substring(rest.IndexOf('=') + 1, rest.LastIndexOf('.') - rest.IndexOf('=') - 1), method = rest.Substring(rest.LastIndexOf('.') + 1);
-                List<EventDelegate> list = click ? Button(obj).onClick : obj.GetComponent<UIToggle>()?.onChange
-                    ?? obj.GetComponent<UIProgressBar>()?.onChange ?? obj.GetComponent<UIPopupList>().onChange;
+                // The control the placeholder already holds (GetComponent would add a toggle to it).
+                List<EventDelegate> list = click ? Button(obj).onClick : obj.GetComponents<UIToggle>().FirstOrDefault()?.onChange
+                    ?? obj.GetComponents<UIProgressBar>().FirstOrDefault()?.onChange ?? obj.GetComponent<UIPopupList>().onChange;
                 list.Add(new EventDelegate(() =>
                 {
                     Transform root = click ? UIButton.current.transform : ((Component)UIToggle.current
@@ -274,7 +281,7 @@ public static class Program
         }
         foreach (GameObject obj in off)
             obj.SetActive(false);
-        foreach (GameObject root in roots)
+        foreach (GameObject root in roots.Except(off))
             root.SetActive(true);
         return roots;
     }
@@ -374,6 +381,8 @@ public static class Program
         }
         if (type.IsEnum)
             return Enum.Parse(type, value);
+        if (type == typeof(PixelCrushers.DialogueSystem.LocalizedTextTable))
+            return PixelCrushers.DialogueSystem.LocalizedTextTable.Load(value);
         return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
     }
 
@@ -384,7 +393,8 @@ public static class Program
     }
 
     // What the screen shows: the labels' text, and the objects that take a click as "[name]" (with its
-    // parent where the name is not unique), on/off for a check box, and the sprite they show.
+    // parent where the name is not unique), on/off for a check box, and the sprite they show; a slider's
+    // value, a list's choice and items; the GUI's labels and [buttons]; the cursor's sprite.
     // GetComponents: GetComponent would add the component to a placeholder.
     static void Look()
     {
@@ -395,11 +405,22 @@ public static class Program
             UIToggle toggle = obj.GetComponents<UIToggle>().FirstOrDefault();
             UISprite sprite = obj.GetComponents<UISprite>().FirstOrDefault();
             string name = active.Count(o => o.name == obj.name) > 1 && obj.transform.parent != null ? obj.transform.parent.name + "/" + obj.name : obj.name;
+            UISlider slider = obj.GetComponents<UISlider>().FirstOrDefault();
+            UIPopupList popup = obj.GetComponents<UIPopupList>().FirstOrDefault();
             if (!string.IsNullOrEmpty(label))
                 Console.WriteLine(name + ": " + label.Replace("\n", " | "));
+            else if (slider != null)
+                Console.WriteLine("[" + name + "] " + slider.value.ToString("0.##", CultureInfo.InvariantCulture));
+            else if (popup != null)
+                Console.WriteLine("[" + name + "] " + popup.value + " (" + string.Join(", ", popup.items) + ")");
             else if (obj.GetComponents<MonoBehaviour>().Any(Clickable))
                 Console.WriteLine("[" + name + "]" + (toggle != null ? (toggle.value ? " on" : " off") : "") + (sprite != null ? " " + sprite.spriteName : ""));
         }
+        // The immediate-mode GUI of the last frame (its buttons take a click on their text), and the cursor.
+        foreach (string drawn in Engine.GuiDrawn)
+            Console.WriteLine(drawn.Replace("\n", " | "));
+        if (UICursor.instance != null && UICursor.instance.gameObject.activeInHierarchy)
+            Console.WriteLine("cursor: " + UICursor.instance.GetComponentsInChildren<UISprite>().FirstOrDefault()?.spriteName);
     }
 
     static bool Clickable(MonoBehaviour c)
@@ -432,6 +453,12 @@ public static class Program
             case "click":
             case "rclick":
                 GameObject obj = Find(arg);
+                if (obj == null && parts[0] == "click" && Engine.PressGuiButton(arg))
+                {
+                    // A button of the last OnGUI: it is pressed in the next one.
+                    Engine.RunFrame();
+                    break;
+                }
                 if (obj == null)
                 {
                     Console.WriteLine("no active object named " + arg);
@@ -461,6 +488,24 @@ public static class Program
                 }
                 Engine.RunFrame();
                 break;
+            case "set":
+                // A slider is dragged to a value from 0 to 1, a list's item is picked.
+                string[] setting = arg.Split(' ', 2);
+                GameObject control = Find(setting[0]);
+                UISlider slider = control?.GetComponents<UISlider>().FirstOrDefault();
+                UIPopupList popup = control?.GetComponents<UIPopupList>().FirstOrDefault();
+                string pick = setting.Length > 1 ? setting[1].Trim() : "";
+                if (slider != null && float.TryParse(pick, NumberStyles.Float, CultureInfo.InvariantCulture, out float v))
+                    slider.value = v;
+                else if (popup != null && popup.items.Contains(pick))
+                    popup.value = pick;
+                else
+                {
+                    Console.WriteLine(popup != null ? "no item " + pick + " in " + setting[0] : "no active slider or list named " + setting[0]);
+                    break;
+                }
+                Engine.RunFrame();
+                break;
             case "frames":
                 Engine.RunFrames(int.Parse(arg));
                 break;
@@ -473,7 +518,7 @@ public static class Program
             case "":
                 break;
             default:
-                Console.WriteLine("commands: click NAME, rclick NAME, hover NAME, key KEYCODE [KEYCODE ...], frames N, look, quit");
+                Console.WriteLine("commands: click NAME, rclick NAME, hover NAME, key KEYCODE [KEYCODE ...], set NAME VALUE, frames N, look, quit");
                 break;
         }
     }

@@ -66,7 +66,7 @@ public class BackpackInit : MonoBehaviour
 		mInstance = this;
 		DontDestroyOnLoad(gameObject);
 		// Without a scene the slots are made here: the bag's unlocked positions and one equipment
-		// slot per EquipSlot (the index is the slot type).
+		// slot per EquipSlot (the index is the slot type), and its close button.
 		if (itemSlotList.Count == 0)
 		{
 			for (int i = 0; i < GameMacro.UnlockedItemSlotCount; i++)
@@ -85,6 +85,7 @@ public class BackpackInit : MonoBehaviour
 				equipSlotList.Add(slot);
 			}
 		}
+		CreateButton(panel.transform, "closeBtn", delegate { Close(true); });
 		ShowPanels();
 		cameraFx.gameObject.SetActive(false);
 	}

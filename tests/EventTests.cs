@@ -60,8 +60,8 @@ public class EventTests
         EventNpc npc = PlaceNpc("Beggar");
         TestGame.Run("click " + npc.name, "frames 40");
 
-        Assert.Equal("Old Beggar", Shown("displayName"));
-        Assert.Equal("Give him ten coins.", Shown("response1"));
+        Assert.Equal("老乞丐", Shown("displayName"));
+        Assert.Equal("给他十个金币。", Shown("response1"));
 
         TestGame.Run("click response1", "click continueButton");
         Assert.Equal(gold - 10, GameData.userProperty.goldCoins);
@@ -112,7 +112,7 @@ public class EventTests
         int gold = GameData.userProperty.goldCoins;
         MonsterBase.lc(new Vector2(0, 0), Vector3.zero, 10);
         TestGame.Run("click treasure_box_00", "frames 40");
-        Assert.Equal("More coins glitter in a crack of the floor.", Shown("subtitleLine"));
+        Assert.Equal("地缝里还闪着更多金币。", Shown("subtitleLine"));
         Assert.Equal(2, Event("CoinTrail").isAppearedOnce);
 
         TestGame.Run("click response2", "click continueButton", "click continueButton");
@@ -202,7 +202,7 @@ public class EventTests
         SubSceneEntry entry = Entry(SubSceneType.eArena);
         GameData.keyCount = 1;
         TestGame.Run("click " + entry.name, "frames 60");
-        Assert.Equal("Pay the deposit.", Shown("response1"));
+        Assert.Equal("交押金。", Shown("response1"));
 
         TestGame.Run("click response1", "click continueButton", "frames 5");
         Assert.Equal(SceneType.eSubArena, GameData.curSceneType);

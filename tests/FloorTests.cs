@@ -145,6 +145,7 @@ public class FloorTests
         Assert.Equal(m.maxHp.ToString(), tip.hpLabel.text);
         TestGame.Run("hover " + m.name);
         Assert.Equal(CustomCursorType.eAttack, CustomCursor.Instance.Type);
+        Assert.Equal("cursor_attack", UICursor.instance.GetComponent<UISprite>().spriteName);
 
         TestGame.Run("click closeBtn");
         Kill(Monsters().First(x => x.isHasKey));

@@ -26,53 +26,42 @@ public class SettingsTests
         return Hero.getInstance();
     }
 
-    // The settings prefab wires its sliders to its change calls.
-    static CommonTooltipSetting WiredSetting()
-    {
-        CommonTooltipSetting setting = Tip.settingPanel;
-        EventDelegate.Add(setting.musicVolume.onChange, setting.OnMusicVolumeChange);
-        EventDelegate.Add(setting.soundVolume.onChange, setting.OnSoundVolumeChange);
-        return setting;
-    }
-
     [Fact]
-    public void EscapeInTheMenuOpensTheSettingsThatSetVolumeAndResolution()
+    public void EscapeInTheMenuOpensTheSettingsWhoseVolumesComeBackAtTheNextStart()
     {
         StartAtMenu();
-        CommonTooltipSetting setting = WiredSetting();
         TestGame.Run("key Escape", "frames 2");
-
-        Assert.True(setting.gameObject.activeSelf);
+        CommonTooltipSetting setting = Tip.settingPanel;
         Assert.Equal(150, setting.bgSprite.height);
         Assert.False(setting.quitBtn.gameObject.activeSelf);
 
-        setting.musicVolume.value = 0.25f;
-        setting.soundVolume.value = 0.5f;
-        setting.popList.value = "1024*768";
-        setting.fullScreenCheck.value = true;
-        setting.OnConfirmClick();
-
+        TestGame.Run("set musicVolume 0.3", "set soundVolume 0.6", "set popList 1024*768", "click fullScreenCheck", "click confirmBtn");
         Assert.False(setting.gameObject.activeSelf);
-        Assert.Equal(0.25f, GameData.GetMusic());
-        Assert.Equal(0.5f, PlayerPrefs.GetFloat("SoundEffectVolume"));
         Assert.Equal(1024, Screen.width);
         Assert.True(Screen.fullScreen);
+        TestGame.Run("quit");
+
+        // The next start, as a new program.
+        string folder = Application.persistentDataPath;
+        Engine.Reset();
+        TestGame.RestoreStatics();
+        TestGame.Start(folder);
+        Assert.Equal(0.3f, GameData.GetMusic());
+        Assert.Equal(0.6f, GameData.GetSoundEffect());
     }
 
     [Fact]
     public void CloseUndoesTheLiveVolumeAndOffersOnlyTheKnownAspects()
     {
         StartAtMenu();
-        CommonTooltipSetting setting = WiredSetting();
         GameData.SetMusic(0.75f);
-        Tip.ShowSetting(true, false);
-
-        setting.musicVolume.value = 0.1f;
+        TestGame.Run("key Escape", "frames 2", "set musicVolume 0.1");
         Assert.Equal(0.1f, GameData.GetMusic());
-        setting.OnCloseBtnClick();
+        TestGame.Run("click closeBtn");
 
         Assert.Equal(0.75f, GameData.GetMusic());
         // 4:3, 16:9 and 16:10 only: 1366*768 is not offered.
+        CommonTooltipSetting setting = Tip.settingPanel;
         Assert.Contains("1920*1080", setting.popList.items);
         Assert.DoesNotContain("1366*768", setting.popList.items);
     }
@@ -106,20 +95,6 @@ public class SettingsTests
 
         Assert.Equal("diablo_shop", Application.loadedLevelName);
         Assert.False(Tip.settingPanel.gameObject.activeSelf);
-    }
-
-    [Fact]
-    public void TheSavedVolumesComeBackAtTheNextStart()
-    {
-        string folder = Directory.CreateTempSubdirectory().FullName;
-        Engine.persistentDataPath = folder;
-        PlayerPrefs.SetFloat("MusicVolume", 0.3f);
-        PlayerPrefs.SetFloat("SoundEffectVolume", 0.6f);
-
-        TestGame.Start(folder);
-
-        Assert.Equal(0.3f, GameData.GetMusic());
-        Assert.Equal(0.6f, GameData.GetSoundEffect());
     }
 
     [Fact]

@@ -1,5 +1,5 @@
 using System.IO;
-using PixelCrushers.DialogueSystem.UnityGUI;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -272,17 +272,61 @@ public class StartTests : System.IDisposable
             Localization.language = "Chinese";
         }
         Assert.Equal("金币不足", Localization.Get("at_no_enough_money"));
+    }
 
-        GameObject speaker = new GameObject("speaker");
-        GUILabel name = speaker.AddComponent<GUILabel>();
-        name.text = "Npc";
-        name.localizedText.fields["Npc"] = "商人";
-        GUILabel shown = new GameObject("shown").AddComponent<GUILabel>();
-        shown.gameObject.SetActive(false);
-        Component localize = speaker.AddComponent(System.Type.GetType("ActorNameLocalize, Game"));
-        localize.GetType().GetField("displayName").SetValue(localize, shown);
-        TestGame.Run("frames 1");
-        Assert.Equal("商人", shown.text);
-        Assert.True(shown.gameObject.activeSelf);
+    // Main menu -> ... -> the gods -> floor 1.
+    static void ToFloor()
+    {
+        ToTown();
+        TestGame.Run("click exitBtn", "frames 60", "click exitBtn", "frames 60");
+    }
+
+    [Fact]
+    public void TheBagClosesWithItsCloseButton()
+    {
+        ToTown();
+        TestGame.Run("click bagBtn");
+        Assert.True(BackpackInit.Instance.isOpen);
+
+        TestGame.Run("click closeBtn");
+        Assert.False(BackpackInit.Instance.isOpen);
+    }
+
+    [Fact]
+    public void ThePropTipClosesOrThrowsThePropAway()
+    {
+        ToTown();
+        TestGame.Run("click propShopSprite", "click confirmBtn", "click propShopSprite", "click shop_prop_0", "click closeBtn",
+            "click exitBtn", "frames 60", "click exitBtn", "frames 60", "rclick prop1");
+        Assert.True(CommonTooltip.Instance.propPanel.gameObject.activeSelf);
+
+        TestGame.Run("click closeBtn");
+        Assert.False(CommonTooltip.Instance.propPanel.gameObject.activeSelf);
+        Assert.NotNull(Program.Find("prop1"));
+
+        TestGame.Run("rclick prop1", "click confirmBtn");
+        Assert.Null(Program.Find("prop1"));
+    }
+
+    [Fact]
+    public void InATestBuildF1ShowsTheToolsAndVerifyAffixWritesItsReport()
+    {
+        ToFloor();
+        DevelopmentInfo.buildType = BuildType.eTesting;
+        string dir = Application.dataPath + "/Xml_work";
+        System.DateTime start = System.DateTime.Now.AddSeconds(-1);
+
+        TestGame.Run("key F1", "click Verify Affix");
+
+        for (int i = 0; i < 100 && (EquipAffixVerify.workCount > 0 || Report(dir, "VerifyMagic_", start) == null || Report(dir, "VerifyRare_", start) == null); i++)
+        {
+            System.Threading.Thread.Sleep(100);
+        }
+        Assert.NotNull(Report(dir, "VerifyRare_", start));
+    }
+
+    static string Report(string dir, string prefix, System.DateTime since)
+    {
+        return Directory.Exists(dir) ? Directory.GetFiles(dir, prefix + "*.xml").FirstOrDefault(f => File.GetLastWriteTime(f) >= since && new FileInfo(f).Length > 0) : null;
     }
 }

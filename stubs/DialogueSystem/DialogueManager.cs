@@ -10,6 +10,8 @@ namespace PixelCrushers.DialogueSystem
     {
         static DialogueSystemController instance;
         static Dictionary<string, List<DialogueEntry>> conversations;
+        /// <summary>The language the Dialogue System took from its Dialogue Manager when that woke ("" the default).</summary>
+        internal static string language = string.Empty;
 
         /// <summary>The Dialogue Manager in the scene; one is made if there is none.</summary>
         public static DialogueSystemController Instance
@@ -25,10 +27,15 @@ namespace PixelCrushers.DialogueSystem
         /// <summary>The first Dialogue Manager to wake is the one used.</summary>
         internal static void Register(DialogueSystemController controller)
         {
-            if (instance == null) instance = controller;
+            if (instance == null)
+            {
+                instance = controller;
+                language = controller.displaySettings.localizationSettings.language;
+            }
         }
 
-        /// <summary>Dialogues.json: { "title": [ {"id", "actor", "text", "script", "links"}, ... ], ... }.</summary>
+        /// <summary>Dialogues.json: { "title": [ {"id", "actor", "text", "script", "links"}, ... ], ... }; its "actors" part
+        /// holds the speakers' names, {"actor", "text", "zh-CHS"} each.</summary>
         internal static Dictionary<string, List<DialogueEntry>> Conversations
         {
             get

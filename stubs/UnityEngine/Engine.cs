@@ -62,13 +62,26 @@ namespace UnityEngine
         /// <summary>The button comes up now (Input.GetKeyUp until the next frame): a click's mouse button.</summary>
         public static void ReleaseKey(KeyCode key) { Input.Release(key); }
 
+        /// <summary>What the last frame's OnGUI drew: "[text]" for a button, else a label's text.</summary>
+        public static string[] GuiDrawn { get { return GUI.drawn; } }
+
+        /// <summary>Presses the button of that text that the last OnGUI drew: it returns true in the next OnGUI.
+        /// False when no such button was drawn.</summary>
+        public static bool PressGuiButton(string text)
+        {
+            if (Array.IndexOf(GUI.drawn, "[" + text + "]") < 0)
+                return false;
+            GUI.pressed = text;
+            return true;
+        }
+
         public static void RunFrames(int n)
         {
             for (int i = 0; i < n; i++)
                 RunFrame();
         }
 
-        /// <summary>One frame: Start, Update, coroutines, Invoke timers, LateUpdate, OnGUI, end of frame, deferred Destroy, level load.</summary>
+        /// <summary>One frame: Start, Update, coroutines, Invoke timers, LateUpdate, OnGUI (what it drew kept), end of frame, deferred Destroy, level load.</summary>
         public static void RunFrame()
         {
             inFrame = true;
@@ -99,6 +112,7 @@ namespace UnityEngine
             }
             Each(all, "LateUpdate");
             Each(all, "OnGUI");
+            GUI.EndFrame();
             StepCoroutines(true);
             var due = destroys.FindAll(d => d.Value <= Time.time);
             destroys.RemoveAll(d => d.Value <= Time.time);
@@ -131,6 +145,9 @@ namespace UnityEngine
             Input.NextFrame();
             Input.NextFrame();
             quitRequested = false;
+            GUI.drawing.Clear();
+            GUI.drawn = new string[0];
+            GUI.pressed = null;
             Application.loadedLevelName = "";
         }
 

@@ -1,5 +1,6 @@
 // Stands in for the Unity engine: Debug (to standard output), the immediate-mode GUI, GL, Network, attributes and small enums.
 using System;
+using System.Collections.Generic;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 
@@ -42,14 +43,38 @@ namespace UnityEngine
         public GUIStyleState normal = new GUIStyleState();
     }
 
-    // Nothing is drawn here and no pointer reaches the immediate-mode GUI, so its buttons are never pressed.
+    // Nothing is drawn here: what an OnGUI puts on the screen (labels, buttons) is kept for the host, which lists the
+    // last frame's and may press one of its buttons; that button returns true once, in the next OnGUI.
     public static class GUI
     {
-        public static void Label(Rect position, string text) { }
+        internal static readonly List<string> drawing = new List<string>();
+        // The last frame's: "[text]" for a button, else a label's text.
+        internal static string[] drawn = new string[0];
+        internal static string pressed;
 
-        public static void Label(Rect position, string text, GUIStyle style) { }
+        internal static void EndFrame()
+        {
+            drawn = drawing.ToArray();
+            drawing.Clear();
+            pressed = null;
+        }
 
-        public static bool Button(Rect position, string text) { return false; }
+        public static void Label(Rect position, string text)
+        {
+            if (!string.IsNullOrEmpty(text))
+                drawing.Add(text);
+        }
+
+        public static void Label(Rect position, string text, GUIStyle style) { Label(position, text); }
+
+        public static bool Button(Rect position, string text)
+        {
+            drawing.Add("[" + text + "]");
+            if (pressed != text)
+                return false;
+            pressed = null;
+            return true;
+        }
     }
 
     public static class GL
