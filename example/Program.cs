@@ -482,6 +482,10 @@ public static class Program
     // (G the hero's status and genius, B the bag, T the weapons, 1-3 skills, Q-R props, F-keys).
     public static void Main(string[] args)
     {
+        if (BuildTools.Run(args))
+        {
+            return;
+        }
         if (args.Contains("testing"))
         {
             DevelopmentInfo.buildType = BuildType.eTesting;
