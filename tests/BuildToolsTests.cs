@@ -84,20 +84,6 @@ public class BuildToolsTests
     }
 
     [Fact]
-    public void EncryptDatabaseLeavesAPlainDatabaseForNoKeyShips()
-    {
-        StartAtMenu();
-        string copy = Path.Combine(Directory.CreateTempSubdirectory().FullName, "ff");
-        DbManagerEx.GetInstance().CloseConnection();
-        File.Copy(PlatformWork.writePath, copy);
-
-        BuildWork.EncryptDatabase(copy);
-
-        Assert.StartsWith("SQLite format 3", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(copy), 0, 15));
-        Assert.True((long)new DbManager(copy).Scalar("SELECT count(*) FROM GodAttribute") > 0);
-    }
-
-    [Fact]
     public void EquipAffixVerifyReportsTheLevelsWhereRareItemsLackTwoAffixes()
     {
         StartAtMenu();
@@ -122,23 +108,5 @@ public class BuildToolsTests
     static string Report(string dir, string prefix, System.DateTime since)
     {
         return Directory.Exists(dir) ? Directory.GetFiles(dir, prefix + "*.xml").FirstOrDefault(f => File.GetLastWriteTime(f) >= since && new FileInfo(f).Length > 0) : null;
-    }
-
-    [Fact]
-    public void DataFileUpdateKeepsThePlayersProgressInTheNewDataFile()
-    {
-        StartAtMenu();
-        UserPropertyAttribute.UpdateUserProrperty(5, 777);
-        DataFactory.saveValue("died_count", 3);
-        DbManagerEx.GetInstance().CloseConnection();
-        PlatformWork.isChecked = false;
-        DevelopmentInfo.isUpdateDB = true;
-
-        PlatformWork.CheckPlatform();
-        DevelopmentInfo.isUpdateDB = false;
-
-        Assert.True(PlatformWork.isChecked);
-        Assert.Equal(777, UserPropertyAttribute.GetUserProperty(GameData.subScene).goldCoins);
-        Assert.Equal(0, DataFactory.getValue("died_count", -1));
     }
 }

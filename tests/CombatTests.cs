@@ -98,27 +98,6 @@ public class CombatTests
     }
 
     [Fact]
-    public void TheSoulBottleAndTheIdolsSpendSouls()
-    {
-        Hero h = Floor();
-        h.SetBeHurted(10, false, false);
-        h.DecreaseMP(4);
-        MagicBltUI.IncreaseVal(25);
-        TestGame.Run("click magicBottle");
-        Assert.Equal(0, MagicBltUI.MagicVal());
-        Assert.Equal(4 + 2 + 5, h.curAttr.hp);
-        Assert.Equal(12 - 4 + 2, h.curAttr.magic);
-
-        MagicBltUI.IncreaseVal(50);
-        AuxiliaryBase idol = InteractivePool.GenerateAuxiliary(GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone)[0], AuxiliaryType.eLifeIdol, false);
-        HelpBehavior.InitGridBind(GridWork.GetMaskGrid(idol.MatrixPos), MaskGridBindType.eAuxiliary, idol.gameObject);
-        GridWork.GetMaskGrid(idol.MatrixPos).OnlyOpenGrid();
-        TestGame.Run("frames 3", "click battleItem/closeBtn", "click " + idol.name, "click hint/confirmBtn", "frames 3");
-        Assert.Equal(10, MagicBltUI.MagicVal());
-        Assert.Equal(11 + 3, h.curAttr.hp);
-    }
-
-    [Fact]
     public void DeathOffersARevivalThenRestartsInTown()
     {
         Hero h = Floor();

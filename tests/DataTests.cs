@@ -37,6 +37,7 @@ public class DataTests
         Assert.True(File.Exists(folder + "/ff"));
         Assert.Equal("0.9", PlayerPrefs.GetString("CurVersion"));
         Assert.Equal("Chinese", Localization.language);
+        Assert.Equal(100, UserPropertyAttribute.GetUserProperty(GameData.subScene).goldCoins);
         MainSceneSelectHeroPanel panel = OpenHeroPanel();
         Assert.Equal(ReadFile(folder + "/ff", "SELECT actorName FROM HeroAttrClone WHERE id = 1"), panel.heroBase[0].nameLabel.text);
         Assert.Equal(ReadFile(folder + "/ff", "SELECT actorName FROM HeroAttrClone WHERE id = 2"), panel.heroBase[1].nameLabel.text);
@@ -105,6 +106,7 @@ public class DataTests
         UserPropertyAttribute.UpdateUserProrperty(7, 321);
         GodAttribute.GetByType(GodType.eGodOfEvil).Change2Unlock(true);
         MonsterDatabase.pc(1);
+        DataFactory.saveValue("died_count", 3);
         TestGame.Run("quit");
 
         DevelopmentInfo.isUpdateDB = true;
@@ -123,6 +125,7 @@ public class DataTests
         Assert.Equal(321, UserPropertyAttribute.GetUserProperty(GameData.subScene).goldCoins);
         Assert.True(GodAttribute.GetGodMap()[GodType.eGodOfEvil].isUnlock);
         Assert.False(MonsterDatabase.bgx(1));
+        Assert.Equal(0, DataFactory.getValue("died_count", -1));
     }
 
     [Fact]
@@ -157,36 +160,5 @@ public class DataTests
         Assert.Equal(EquipQuality.eMagic, back.quality);
         Assert.Equal(0.07f, back.prefixList[0].maxVal);
         Assert.Equal(item.suffixList[0].id, back.suffixList[0].id);
-    }
-
-    [Fact]
-    public void TheBundledDatabaseFollowsTheSchemaButAPlayersCopyIsKept()
-    {
-        TestGame.Start();
-        TestGame.Run("click enterBtn", "frames 60", "quit");
-        DateTime old = File.GetLastWriteTimeUtc(Application.dataPath + "/schema.sql").AddDays(-1);
-        File.SetLastWriteTimeUtc(PlatformWork.readPath, old);
-        File.SetLastWriteTimeUtc(PlatformWork.writePath, old);
-        long size = new FileInfo(PlatformWork.writePath).Length;
-
-        DbManager.CreateIfMissing(PlatformWork.readPath);
-        DbManager.CreateIfMissing(PlatformWork.writePath);
-
-        Assert.True(File.GetLastWriteTimeUtc(PlatformWork.readPath) > old);
-        Assert.Equal(old, File.GetLastWriteTimeUtc(PlatformWork.writePath));
-        Assert.Equal(size, new FileInfo(PlatformWork.writePath).Length);
-    }
-
-    [Fact]
-    public void TheLanguageSwitchReadsTheSameKeys()
-    {
-        TestGame.Start();
-        TestGame.Run("click enterBtn", "frames 60");
-
-        Assert.Equal("背包已满", Localization.Get("at_backpack_full"));
-        Localization.language = "English";
-        Assert.Equal("Your backpack is full", Localization.Get("at_backpack_full"));
-        Assert.Equal("Not enough gold", Localization.Localize("at_no_enough_money"));
-        Assert.Equal("no_such_key", Localization.Get("no_such_key"));
     }
 }

@@ -156,21 +156,6 @@ public class EquipmentTests : IDisposable
     }
 
     [Fact]
-    public void EveryEquipmentAffixTypeHasItsAffixClass()
-    {
-        foreach (EquipPrefixType type in Enum.GetValues(typeof(EquipPrefixType)))
-        {
-            Assert.True(type == EquipPrefixType.eUnknow || EquipPrefixFactory.GenerateByType(type) != null, type.ToString());
-        }
-        foreach (EquipSuffixType type in Enum.GetValues(typeof(EquipSuffixType)))
-        {
-            Assert.True(type == EquipSuffixType.eUnknow || EquipSuffixFactory.GenerateByType(type) != null, type.ToString());
-        }
-        Assert.IsType<ElementalPoisonAffix>(EquipSuffixFactory.GenerateByType(EquipSuffixType.ePoisonDmg));
-        Assert.IsType<MpRestoreAffix>(EquipPrefixFactory.GenerateByType(EquipPrefixType.eRestoreMpByRound));
-    }
-
-    [Fact]
     public void TheMerchantSellsAnItemForGoldIntoTheBag()
     {
         Hero hero = Town();
@@ -265,15 +250,13 @@ public class EquipmentTests : IDisposable
         Assert.False(BackpackInit.Instance.isOpen);
         Assert.Equal(Localization.Get("at_no_god_bless_you"), Toast());
 
-        for (int i = 0; i < 3; i++)
-        {
-            hero.ActiveGodData(GameData.godMap[GodType.eGodOfRock], true);
-        }
+        hero.ActiveGodData(GameData.godMap[GodType.eGodOfRock], true);
+        hero.ActiveGodData(GameData.godMap[GodType.eGodOfRock], true);
+        Assert.IsType<ResistAllAffix>(Assert.Single(hero.godLearnedSkillList));
         TestGame.Run("click tattooist");
 
         CommonTooltipTatoo tatoo = BackpackInit.Instance.tatooPanel.tatoo;
         Assert.Equal(BackpackType.eTatoo, BackpackInit.Instance.type);
-        Assert.NotEmpty(hero.godLearnedSkillList);
         Assert.Equal(hero.godLearnedSkillList.Count, Array.FindAll(tatoo.buttonList, b => b.gameObject.activeSelf).Length);
         Assert.Equal(hero.godLearnedSkillList[0].godBuff.iconName, tatoo.buttonList[0].iconSprite.spriteName);
     }

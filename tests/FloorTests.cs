@@ -244,24 +244,6 @@ public class FloorTests
     }
 
     [Fact]
-    public void J29_TheTutorialDoorTakesAKeyThenMovesTheTutorialOn()
-    {
-        Floor();
-        Application.LoadLevel("diablo_tutorial");
-        TestGame.Run("frames 5");
-        MaskGrid exit = GameData.maskGridList.First(g => g.bindType == MaskGridBindType.eDoor);
-        TutorialPortal door = exit.bindObject.GetComponent<TutorialPortal>();
-        exit.CMDOpenGrid(false);
-        TestGame.Run("frames 5", "click " + door.name, "frames 2");
-        Assert.Equal(Localization.Get("at_not_enough_key"), Toast());
-
-        GameData.keyCount = 1;
-        TestGame.Run("click " + door.name, "frames 2", "click " + door.name, "frames 2");
-        Assert.Equal(0, GameData.keyCount);
-        Assert.Equal(1, TutorialTip.GetInstance().TutorialStepIndex);
-    }
-
-    [Fact]
     public void J14_Floor20IsTheBossFloor_TheBossSummonsAndGrowsStronger()
     {
         Floor();

@@ -45,6 +45,9 @@ public class GodTests
 
         // The blessing works as tiles turn over: +1 physical damage a tile, and the mana drops to 1.
         TestGame.Run("click exitBtn", "frames 60");
+        Assert.Equal("diablo", Application.loadedLevelName);
+        Assert.Equal(GameMode.eNormal, GameData.mode);
+        Assert.Equal(1, GameData.curLvlPoint);
         int dmg = hero.dmgPhyBuff;
         TestGame.Run("click " + OpenableMask().name, "frames 30");
         Assert.Equal(dmg + 1, hero.dmgPhyBuff);
@@ -105,24 +108,6 @@ public class GodTests
         Assert.Empty(hero.godBuffSkillList);
         Assert.False(magic.isBetrayal);
         Assert.Equal("RockDebuffAffix", Names(hero.godDebuffSkillList));
-    }
-
-    [Fact]
-    public void WorshippingTheSameGodAgainTeachesATattooTheTattooistShows()
-    {
-        Hero hero = StartAtTheAltars();
-        var tattooist = new GameObject("tattooist").AddComponent<Tattooist>();
-        tattooist.OnLeftClick();
-        Assert.False(BackpackInit.Instance.isOpen);
-
-        hero.ActiveGodData(GameData.godMap[GodType.eGodOfRock], true);
-        hero.ActiveGodData(GameData.godMap[GodType.eGodOfRock], true);
-        Assert.Equal("ResistAllAffix", Names(hero.godLearnedSkillList));
-
-        tattooist.OnLeftClick();
-        TestGame.Run("frames 2");
-        Assert.NotNull(Program.Find("tattoo_0"));
-        Assert.Null(Program.Find("tattoo_1"));
     }
 
     [Fact]

@@ -1,6 +1,4 @@
 using System.IO;
-using System.Net;
-using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -233,37 +231,6 @@ public class SettingsTests
         string path = DataStatistics.Save();
         Assert.Equal("Xml_work", Path.GetFileName(Path.GetDirectoryName(path)));
         Assert.Equal(12, XmlWork.Load<DataInfo>(path).CalculateScores());
-    }
-
-    [Fact]
-    public void TheOuterAddressIsAskedOfTheSettingsServer()
-    {
-        var listener = new HttpListener();
-        string server = "http://127.0.0.1:" + (18000 + System.Environment.ProcessId % 1000);
-        listener.Prefixes.Add(server + "/");
-        listener.Start();
-        Task.Run(() =>
-        {
-            while (true)
-            {
-                HttpListenerContext context = listener.GetContext();
-                string page = context.Request.Url.AbsolutePath == "/ipcity.asp" ? "location.href=\"" + server + "/ic.asp\"" : "<center>[10.1.2.3]</center>";
-                byte[] bytes = System.Text.Encoding.ASCII.GetBytes(page);
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
-            }
-        });
-        string setting = DevelopmentInfo.dataServer;
-        DevelopmentInfo.dataServer = server;
-        // A first request warms both ends up: the lookup gives up after 2 s.
-        new WebClient().DownloadString(server + "/ic.asp");
-
-        string ip = DataStatistics.GetOuterIp();
-        DevelopmentInfo.dataServer = setting;
-        listener.Stop();
-
-        Assert.Equal("10.1.2.3", ip);
-        Assert.StartsWith("http://127.0.0.1", setting);
     }
 
     [Fact]

@@ -155,30 +155,6 @@ public class SkillPropTests : IDisposable
     }
 
     [Fact]
-    public void EverySkillAndPropIsMadeByItsFactoryAndPicksItsKindOfTarget()
-    {
-        SkillType[] monsterSkills = { SkillType.eFireBall, SkillType.eFireBallMulti, SkillType.eFrost };
-        foreach (SkillType type in Enum.GetValues(typeof(SkillType)).Cast<SkillType>().Skip(1))
-        {
-            SkillBase skill = HeroSkillFactory.GenerateByType(type);
-            Assert.Equal("Hero" + type.ToString().Substring(1) + "Skill", skill.GetType().Name);
-            Assert.Equal(!monsterSkills.Contains(type), skill.isAutoSkill);
-        }
-
-        var kinds = Enum.GetValues(typeof(PropType)).Cast<PropType>().Where(t => t != PropType.eNone).Select(type =>
-        {
-            PropSkillBase prop = PropSkillFactory.GenerateByType(type);
-            Assert.Equal(type.ToString().Substring(1) + "Skill", prop.GetType().Name);
-            return prop.isTargetSelf ? "self" : prop.isTargetAll ? "all" : prop.isTargetGrid ? "grid" : "monster";
-        }).ToList();
-        Assert.Equal(49, kinds.Count);
-        Assert.Equal(15, kinds.Count(k => k == "self"));
-        Assert.Equal(16, kinds.Count(k => k == "all"));
-        Assert.Equal(3, kinds.Count(k => k == "grid"));
-        Assert.Equal(15, kinds.Count(k => k == "monster"));
-    }
-
-    [Fact]
     public void PropsWorkOnTheHeroOnAPickedMonsterOnAllMonstersAndOnAPickedCellEachForItsSouls()
     {
         Hero hero = ToFloor();

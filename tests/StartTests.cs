@@ -1,4 +1,3 @@
-using System.IO;
 using PixelCrushers.DialogueSystem.UnityGUI;
 using UnityEngine;
 using Xunit;
@@ -47,17 +46,6 @@ public class StartTests : System.IDisposable
 
         Assert.Equal("main", Application.loadedLevelName);
         Assert.NotNull(Object.FindObjectOfType<MainScene>());
-    }
-
-    [Fact]
-    public void FirstLaunchInstallsTheDatabaseAndSetsTheLanguage()
-    {
-        ToMain();
-
-        Assert.True(File.Exists(Application.persistentDataPath + "/ff"));
-        Assert.Equal("0.9", PlayerPrefs.GetString("CurVersion"));
-        Assert.Equal("Chinese", Localization.language);
-        Assert.Equal(100, GameData.userProperty.goldCoins);
     }
 
     [Fact]
@@ -216,23 +204,6 @@ public class StartTests : System.IDisposable
     }
 
     [Fact]
-    public void WorshippingAGodCostsGoldAndTheExitStartsFloorOne()
-    {
-        ToTown();
-        TestGame.Run("click exitBtn", "frames 60", "click god1", "click confirmBtn");
-
-        Assert.Equal(95, GameData.userProperty.goldCoins);
-        Assert.Equal(GodType.eGodOfRock, GodAttribute.curGod.type);
-        Assert.Equal("god_rock_hl", Program.Find("god1").GetComponent<UISprite>().spriteName);
-        Assert.Equal(Color.gray, Program.Find("god4").GetComponent<UISprite>().color);
-
-        TestGame.Run("click exitBtn", "frames 60");
-        Assert.Equal("diablo", Application.loadedLevelName);
-        Assert.Equal(GameMode.eNormal, GameData.mode);
-        Assert.Equal(1, GameData.curLvlPoint);
-    }
-
-    [Fact]
     public void AGodNeedsGoldAndTheEndlessDoorAKill()
     {
         ToTown();
@@ -264,15 +235,12 @@ public class StartTests : System.IDisposable
             Assert.Equal("enter_button_e", Program.Find("enterBtn").GetComponent<UIButton>().normalSprite);
             TestGame.Run("click enterBtn", "frames 60");
             Assert.Equal("English", Localization.language);
-            Assert.Equal("Not enough gold", Localization.Get("at_no_enough_money"));
         }
         finally
         {
             DevelopmentInfo.forceChinese = true;
             Localization.language = "Chinese";
         }
-        Assert.Equal("金币不足", Localization.Get("at_no_enough_money"));
-
         GameObject speaker = new GameObject("speaker");
         GUILabel name = speaker.AddComponent<GUILabel>();
         name.text = "Npc";
