@@ -102,7 +102,7 @@ public class GodTests
         Assert.Equal("MagicBuffAffix", Names(hero.godBuffSkillList));
 
         // Back at the altars, the god held is dropped without a curse.
-        Application.LoadLevel("diablo_god");
+        Application.LoadLevelAsync("diablo_god");
         TestGame.Run("frames 2");
         Assert.Null(GodAttribute.curGod);
         Assert.Empty(hero.godBuffSkillList);

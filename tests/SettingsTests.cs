@@ -172,7 +172,7 @@ public class SettingsTests
         DataStatistics.Reset();
         TestGame.Start(Application.persistentDataPath);
         TestGame.Run("click enterBtn", "frames 60");
-        Application.LoadLevel("diablo_shop");
+        Application.LoadLevelAsync("diablo_shop");
         TestGame.Run("frames 5");
         Hero next = Hero.getInstance();
         Assert.NotSame(hero, next);

@@ -56,7 +56,7 @@ public class StartTests : System.IDisposable
         Assert.Equal("team_select", Application.loadedLevelName);
         Assert.Equal(new[] { 3, -1 }, TeamSelectScene.selectedFriendsId);
 
-        Application.LoadLevel("team_select");
+        Application.LoadLevelAsync("team_select");
         TestGame.Run("frames 2");
 
         Assert.True(Program.Find("friend_3/Checkbox").GetComponent<UIToggle>().value);

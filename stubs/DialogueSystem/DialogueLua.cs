@@ -15,11 +15,6 @@ namespace PixelCrushers.DialogueSystem
             Globals.Get("Variable").Table[variable] = DynValue.FromObject(Language.Lua.Lua.Environment, value);
         }
 
-        public static Language.Lua.Lua.Result GetVariable(string variable)
-        {
-            return new Language.Lua.Lua.Result(Language.Lua.LuaValue.From(Globals.Get("Variable").Table.Get(variable)));
-        }
-
         public static void SetItemField(string item, string field, object value)
         {
             Table items = Globals.Get("Item").Table;

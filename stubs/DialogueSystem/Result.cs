@@ -38,11 +38,6 @@ namespace PixelCrushers.DialogueSystem.Lua
             get { return (int)(Value.CastToNumber() ?? 0); }
         }
 
-        public string AsString
-        {
-            get { return luaValue.ToString(); }
-        }
-
         public LuaTableWrapper AsTable
         {
             get { return IsTable ? new LuaTableWrapper((LuaTable)luaValue) : null; }

@@ -58,12 +58,6 @@ public class EventDelegate
 		list.Add(ed);
 		return ed;
 	}
-
-	public static void Set(List<EventDelegate> list, Callback callback)
-	{
-		list.Clear();
-		list.Add(new EventDelegate(callback));
-	}
 }
 
 /// <summary>
@@ -98,8 +92,6 @@ public class UIButton : MonoBehaviour
 		set { if (isEnabled != value) SetState(value ? State.Normal : State.Disabled); }
 	}
 
-	public State state { get { return mState; } set { SetState(value); } }
-
 	public void SetState(State s)
 	{
 		mState = s;
@@ -115,11 +107,6 @@ public class UIButton : MonoBehaviour
 	protected virtual void OnHover(bool isOver)
 	{
 		if (isEnabled) SetState(isOver ? State.Hover : State.Normal);
-	}
-
-	protected virtual void OnPress(bool isPressed)
-	{
-		if (isEnabled) SetState(isPressed ? State.Pressed : State.Normal);
 	}
 
 	protected virtual void OnClick()

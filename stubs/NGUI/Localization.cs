@@ -16,8 +16,6 @@ public static class Localization
 	static string mLanguage;
 	static int mLanguageIndex = -1;
 
-	public static string[] knownLanguages { get { Load(); return mLanguages; } }
-
 	public static string language
 	{
 		get
@@ -49,12 +47,6 @@ public static class Localization
 	public static string Localize(string key)
 	{
 		return Get(key);
-	}
-
-	public static bool Exists(string key)
-	{
-		Load();
-		return mDictionary.ContainsKey(key);
 	}
 
 	// Reads the file on first use, and again after the language changes.

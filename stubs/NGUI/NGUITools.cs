@@ -43,6 +43,5 @@ public static class NGUITools
 /// </summary>
 public static class RealTime
 {
-	public static float time { get { return Time.unscaledTime; } }
 	public static float deltaTime { get { return Time.unscaledDeltaTime; } }
 }

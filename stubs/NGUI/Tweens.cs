@@ -11,7 +11,6 @@ public class UITweener : MonoBehaviour
 	public enum Method { Linear, EaseIn, EaseOut, EaseInOut }
 	public enum Style { Once, Loop, PingPong }
 
-	public static UITweener current;
 	public Method method = Method.Linear;
 	public Style style = Style.Once;
 	public float delay;
@@ -25,8 +24,6 @@ public class UITweener : MonoBehaviour
 	float mStartTime;
 	float mFactor;
 	float mDir = 1f;
-
-	public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
 
 	protected virtual void Update()
 	{
@@ -55,9 +52,7 @@ public class UITweener : MonoBehaviour
 		mFactor = Mathf.Clamp01(mFactor);
 		Sample(mFactor, true);
 		enabled = false;
-		current = this;
 		EventDelegate.Execute(onFinished);
-		current = null;
 	}
 
 	public void Play()

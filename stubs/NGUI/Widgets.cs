@@ -21,7 +21,6 @@ public class UIWidget : MonoBehaviour
 	public int depth { get { return mDepth; } set { mDepth = value; } }
 	public int width { get { return mWidth; } set { mWidth = Mathf.Max(2, value); } }
 	public int height { get { return mHeight; } set { mHeight = Mathf.Max(2, value); } }
-	public Pivot pivot { get { return mPivot; } set { mPivot = value; } }
 
 	// Where the pivot lies in the rectangle: (0,0) bottom left, (1,1) top right.
 	public Vector2 pivotOffset
@@ -146,7 +145,6 @@ public class UILabel : UIWidget
 public class UIPanel : MonoBehaviour
 {
 	public int depth;
-	public float alpha = 1f;
 
 	// Rebuilds what the panel draws: its labels measure their text again.
 	public void RebuildAllDrawCalls()
@@ -195,8 +193,6 @@ public class UISpriteAnimation : MonoBehaviour
 	bool mActive = true;
 	List<string> mSpriteNames = new List<string>();
 
-	public int frames { get { return mSpriteNames.Count; } }
-	public int framesPerSecond { get { return mFPS; } set { mFPS = value; } }
 	public bool loop { get { return mLoop; } set { mLoop = value; } }
 	public bool isPlaying { get { return mActive; } }
 
@@ -258,21 +254,5 @@ public class UISpriteAnimation : MonoBehaviour
 	public void Play()
 	{
 		mActive = true;
-	}
-
-	public void Pause()
-	{
-		mActive = false;
-	}
-
-	public void ResetToBeginning()
-	{
-		mActive = true;
-		mIndex = 0;
-		if (mSprite != null && mSpriteNames.Count > 0)
-		{
-			mSprite.spriteName = mSpriteNames[mIndex];
-			mSprite.MakePixelPerfect();
-		}
 	}
 }

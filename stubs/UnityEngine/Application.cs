@@ -22,11 +22,7 @@ namespace UnityEngine
 
         public static bool isPlaying { get { return true; } }
 
-        public static bool isEditor { get { return false; } }
-
         public static string loadedLevelName { get; internal set; } = "";
-
-        public static void LoadLevel(string name) { Engine.LoadLevel(name); }
 
         public static AsyncOperation LoadLevelAsync(string name) { return Engine.LoadLevel(name); }
 
@@ -44,17 +40,11 @@ namespace UnityEngine
     {
         public static float time { get; internal set; }
 
-        public static float unscaledTime { get; internal set; }
-
-        public static float realtimeSinceStartup { get { return unscaledTime; } }
-
         public static float timeScale { get; set; } = 1f;
 
         public static float deltaTime { get { return Engine.frameTime * timeScale; } }
 
         public static float unscaledDeltaTime { get { return Engine.frameTime; } }
-
-        public static float fixedDeltaTime { get { return Engine.frameTime; } }
 
         public static int frameCount { get; internal set; }
     }

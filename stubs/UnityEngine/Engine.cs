@@ -37,16 +37,8 @@ namespace UnityEngine
             set { persistent = value; }
         }
 
-        internal class Invocation
-        {
-            public MonoBehaviour owner;
-            public string method;
-            public float time, rate;
-        }
-
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        internal static readonly List<Invocation> invokes = new List<Invocation>();
         internal static readonly List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
         static readonly List<KeyValuePair<string, AsyncOperation>> loads = new List<KeyValuePair<string, AsyncOperation>>();
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
@@ -68,13 +60,12 @@ namespace UnityEngine
                 RunFrame();
         }
 
-        /// <summary>One frame: Start, Update, coroutines, Invoke timers, LateUpdate, OnGUI, end of frame, deferred Destroy, level load.</summary>
+        /// <summary>One frame: Start, Update, coroutines, LateUpdate, OnGUI, end of frame, deferred Destroy, level load.</summary>
         public static void RunFrame()
         {
             inFrame = true;
             Time.frameCount++;
             Time.time += frameTime * Time.timeScale;
-            Time.unscaledTime += frameTime;
             Input.NextFrame();
             var all = Behaviours();
             foreach (var b in all)
@@ -86,17 +77,6 @@ namespace UnityEngine
             Each(all, "FixedUpdate");
             Each(all, "Update");
             StepCoroutines(false);
-            foreach (var iv in invokes.ToArray())
-            {
-                if (!invokes.Contains(iv) || iv.time > Time.time)
-                    continue;
-                if (iv.rate > 0 && !iv.owner.m_Destroyed)
-                    iv.time += iv.rate;
-                else
-                    invokes.Remove(iv);
-                if (!iv.owner.m_Destroyed)
-                    Call(iv.owner, iv.method);
-            }
             Each(all, "LateUpdate");
             Each(all, "OnGUI");
             StepCoroutines(true);
@@ -120,11 +100,10 @@ namespace UnityEngine
                     DestroyNow(o);
             objects.Clear();
             coroutines.Clear();
-            invokes.Clear();
             destroys.Clear();
             loads.Clear();
             Resources.cache.Clear();
-            Time.time = Time.unscaledTime = 0f;
+            Time.time = 0f;
             Time.frameCount = 0;
             Time.timeScale = 1f;
             Input.pending.Clear();
@@ -187,7 +166,6 @@ namespace UnityEngine
             Application.loadedLevelName = name;
             if (SceneLoader != null)
                 SceneLoader(name);
-            op.progress = 1f;
             op.isDone = true;
         }
 
@@ -280,7 +258,6 @@ namespace UnityEngine
                     Call(b, "OnDisable");
                 Call(b, "OnDestroy");
                 b.StopAllCoroutines();
-                invokes.RemoveAll(i => ReferenceEquals(i.owner, b));
             }
             c.m_Destroyed = true;
         }

@@ -21,12 +21,6 @@ namespace UnityEngine
 
         public GameObject(string name) : this(name, true) { }
 
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (var t in components)
-                AddComponent(t);
-        }
-
         internal GameObject(string name, bool live)
         {
             m_name = name;
@@ -57,16 +51,13 @@ namespace UnityEngine
                 Engine.ChangeActivation(this, () => self = value);
         }
 
-        public bool CompareTag(string t) { return tag == t; }
-
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
         public Component AddComponent(Type type)
         {
             foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var req in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-                    if (req != null && Find(req) == null)
-                        AddComponent(req);
+                if (r.m_Type0 != null && Find(r.m_Type0) == null)
+                    AddComponent(r.m_Type0);
             var c = (Component)Activator.CreateInstance(type, true);
             Attach(c);
             Engine.Wire(c);
@@ -113,8 +104,6 @@ namespace UnityEngine
             return null;
         }
 
-        public Component[] GetComponents(Type type) { return Collect(type, false, false).ToArray(); }
-
         public T[] GetComponents<T>() { return Collect(typeof(T), false, false).ConvertAll(c => (T)(object)c).ToArray(); }
 
         public Component GetComponentInChildren(Type type)
@@ -125,22 +114,9 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T)); }
 
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
-        {
-            return Collect(type, true, includeInactive).ToArray();
-        }
-
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             return Collect(typeof(T), true, includeInactive).ConvertAll(c => (T)(object)c).ToArray();
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            for (var t = tr; t != null; t = t.m_Parent)
-                if (t.gameObject.activeInHierarchy && t.gameObject.Find(typeof(T)) != null)
-                    return (T)(object)t.gameObject.Find(typeof(T));
-            return (T)(object)Missing(typeof(T));
         }
 
         List<Component> Collect(Type type, bool children, bool includeInactive)
@@ -159,34 +135,11 @@ namespace UnityEngine
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 
-        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-
         public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             Deliver(new List<GameObject> { this }, methodName, value, options);
-        }
-
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            var list = new List<GameObject>();
-            Engine.Subtree(this, list);
-            Deliver(list, methodName, parameter, options);
-        }
-
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            var list = new List<GameObject>();
-            for (var t = tr; t != null; t = t.m_Parent)
-                list.Add(t.gameObject);
-            Deliver(list, methodName, value, options);
         }
 
         // Calls the method on every MonoBehaviour of the active objects; as Unity, inactive objects get nothing.

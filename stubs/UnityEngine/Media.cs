@@ -8,11 +8,9 @@ namespace UnityEngine
     // A local path or file:// URL is read at once; nothing goes over the network.
     public class WWW : IDisposable
     {
-        public string url { get; private set; }
         public byte[] bytes { get; private set; }
         public string error { get; private set; }
         public bool isDone { get { return true; } }
-        public float progress { get { return 1f; } }
         public int size { get { return bytes.Length; } }
         public string text { get { return Encoding.UTF8.GetString(bytes).TrimStart('\uFEFF'); } }
 
@@ -20,7 +18,6 @@ namespace UnityEngine
 
         public WWW(string url, byte[] postData)
         {
-            this.url = url;
             bytes = new byte[0];
             string path = url.StartsWith("file://") ? url.Substring(7) : url;
             if (path.Contains("://") || !Path.IsPathRooted(path))
@@ -44,10 +41,7 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f;
-        public float pitch = 1f;
         public bool loop;
-        public bool mute;
-        public bool playOnAwake = true;
         float playedAt = -1f;
 
         public bool isPlaying
@@ -58,11 +52,6 @@ namespace UnityEngine
         public void Play() { playedAt = Time.time; }
 
         public void Stop() { playedAt = -1f; }
-
-        public void Pause() { playedAt = -1f; }
-
-        // A one-shot plays over the source without changing its state; nothing is heard.
-        public void PlayOneShot(AudioClip clip, float volumeScale = 1f) { }
     }
 
     public class Camera : Behaviour
@@ -70,25 +59,6 @@ namespace UnityEngine
         public bool orthographic;
         public float orthographicSize = 5f;
         public float fieldOfView = 60f;
-        public float nearClipPlane = 0.3f;
-        public float farClipPlane = 1000f;
-        public float depth;
-        public int cullingMask = -1;
-        public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
-
-        // The first enabled camera tagged "MainCamera".
-        public static Camera main
-        {
-            get
-            {
-                foreach (Camera c in FindObjectsOfType(typeof(Camera)))
-                    if (c.enabled && c.CompareTag("MainCamera"))
-                        return c;
-                return null;
-            }
-        }
-
-        public static Camera[] allCameras { get { return Array.FindAll(FindObjectsOfType<Camera>(), c => c.enabled); } }
 
         public int pixelWidth { get { return Screen.width; } }
 
@@ -104,22 +74,7 @@ namespace UnityEngine
             return transform.position + transform.rotation * new Vector3((v.x * 2f - 1f) * h * aspect, (v.y * 2f - 1f) * h, v.z);
         }
 
-        public Vector3 WorldToViewportPoint(Vector3 w)
-        {
-            var l = Quaternion.Inverse(transform.rotation) * (w - transform.position);
-            float h = HalfHeight(l.z);
-            return h == 0f ? new Vector3(0.5f, 0.5f, l.z) : new Vector3(l.x / (h * aspect) / 2f + 0.5f, l.y / h / 2f + 0.5f, l.z);
-        }
-
         public Vector3 ScreenToWorldPoint(Vector3 p) { return ViewportToWorldPoint(new Vector3(p.x / pixelWidth, p.y / pixelHeight, p.z)); }
-
-        public Vector3 WorldToScreenPoint(Vector3 w)
-        {
-            var v = WorldToViewportPoint(w);
-            return new Vector3(v.x * pixelWidth, v.y * pixelHeight, v.z);
-        }
-
-        public Vector3 ScreenToViewportPoint(Vector3 p) { return new Vector3(p.x / pixelWidth, p.y / pixelHeight, p.z); }
     }
 
     // A blank effect: alive from Play for its duration plus a particle's lifetime (or always when it loops).
@@ -127,8 +82,6 @@ namespace UnityEngine
     {
         public Color startColor = Color.white;
         public float startRotation;
-        public float startSize = 1f;
-        public float startSpeed = 5f;
         public float startLifetime = 1f;
         public float duration = 1f;
         public bool loop;
@@ -141,18 +94,10 @@ namespace UnityEngine
                 Play();
         }
 
-        public bool isPlaying { get { return playedAt >= 0f && (loop || Time.time - playedAt < duration); } }
-
         public void Play(bool withChildren = true)
         {
             foreach (var ps in withChildren ? GetComponentsInChildren<ParticleSystem>() : new[] { this })
                 ps.playedAt = Time.time;
-        }
-
-        public void Stop(bool withChildren = true)
-        {
-            foreach (var ps in withChildren ? GetComponentsInChildren<ParticleSystem>() : new[] { this })
-                ps.playedAt = -1f;
         }
 
         public bool IsAlive(bool withChildren = true)
@@ -164,34 +109,14 @@ namespace UnityEngine
         }
     }
 
-    public class Texture : Object
-    {
-        public int width, height;
-    }
+    public class Texture : Object { }
 
     public class Texture2D : Texture
     {
         internal Texture2D() { }
-
-        public Texture2D(int width, int height)
-        {
-            this.width = width;
-            this.height = height;
-        }
     }
 
-    public class TextAsset : Object
-    {
-        public string text { get { return Encoding.UTF8.GetString(bytes); } }
-
-        public byte[] bytes { get; private set; } = new byte[0];
-    }
-
-    public class Collider : Component
-    {
-        public bool enabled = true;
-        public bool isTrigger;
-    }
+    public class Collider : Component { }
 
     public class BoxCollider : Collider
     {

@@ -1,4 +1,4 @@
-// Stands in for the Unity engine: MonoBehaviour with coroutines and Invoke timers, and the yield instructions.
+// Stands in for the Unity engine: MonoBehaviour with coroutines, and the yield instructions.
 using System;
 using System.Collections;
 
@@ -8,21 +8,19 @@ namespace UnityEngine
     {
         internal bool m_Started;
 
-        public bool useGUILayout = true;
-
-        public Coroutine StartCoroutine(IEnumerator routine) { return Begin(routine, null); }
+        public Coroutine StartCoroutine(IEnumerator routine) { return Begin(routine); }
 
         public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 
         public Coroutine StartCoroutine(string methodName, object value)
         {
             var m = Engine.Method(GetType(), methodName, value != null);
-            return Begin((IEnumerator)Engine.Invoke(this, m, value), methodName);
+            return Begin((IEnumerator)Engine.Invoke(this, m, value));
         }
 
-        Coroutine Begin(IEnumerator routine, string methodName)
+        Coroutine Begin(IEnumerator routine)
         {
-            var co = new Coroutine { owner = this, routine = routine, method = methodName };
+            var co = new Coroutine { owner = this, routine = routine };
             if (!m_GO.activeInHierarchy)
             {
                 Debug.LogError("Coroutine couldn't be m_Started because the the game object '" + name + "' is inactive!");
@@ -36,28 +34,9 @@ namespace UnityEngine
 
         public void StopCoroutine(IEnumerator routine) { Engine.coroutines.ForEach(c => { if (ReferenceEquals(c.owner, this) && c.routine == routine) c.done = true; }); }
 
-        public void StopCoroutine(string methodName) { Engine.coroutines.ForEach(c => { if (ReferenceEquals(c.owner, this) && c.method == methodName) c.done = true; }); }
-
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
 
         public void StopAllCoroutines() { Engine.coroutines.ForEach(c => { if (ReferenceEquals(c.owner, this)) c.done = true; }); }
-
-        public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1f); }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, time = Time.time + time, rate = repeatRate });
-        }
-
-        public void CancelInvoke() { Engine.invokes.RemoveAll(i => ReferenceEquals(i.owner, this)); }
-
-        public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => ReferenceEquals(i.owner, this) && i.method == methodName); }
-
-        public bool IsInvoking() { return Engine.invokes.Exists(i => ReferenceEquals(i.owner, this)); }
-
-        public bool IsInvoking(string methodName) { return Engine.invokes.Exists(i => ReferenceEquals(i.owner, this) && i.method == methodName); }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public class YieldInstruction { }
@@ -71,15 +50,9 @@ namespace UnityEngine
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
 
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
-
-        public float progress { get; internal set; }
-
-        public bool allowSceneActivation = true;
     }
 
     // A running coroutine: steps its IEnumerator as the frames pass, waiting on what it yields.
@@ -87,7 +60,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
-        internal string method;
         internal object wait;
         internal float until;
         internal int frame;

@@ -17,8 +17,6 @@ namespace UnityEngine
             set { var c = this as Component; if (c != null && (object)c.m_GO != null) c.m_GO.m_name = value; else m_name = value; }
         }
 
-        public int GetInstanceID() { return m_InstanceID; }
-
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
         // A m_Destroyed object compares equal to null, as in Unity.
@@ -50,18 +48,6 @@ namespace UnityEngine
             return copy;
         }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            var copy = Instantiate(original);
-            var t = copy is GameObject ? ((GameObject)copy).transform : (copy as Component)?.transform;
-            if (t != null)
-            {
-                t.position = position;
-                t.rotation = rotation;
-            }
-            return copy;
-        }
-
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
@@ -74,8 +60,6 @@ namespace UnityEngine
         }
 
         public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
-
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { Engine.DestroyNow(obj); }
 
         public static void DontDestroyOnLoad(Object target)
         {

@@ -89,8 +89,6 @@ namespace UnityEngine
 
         public static string GetString(string key, string defaultValue = "") { return Get(key, defaultValue); }
 
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
-
         public static void DeleteKey(string key)
         {
             if (Values.Remove(key))

@@ -36,20 +36,10 @@ namespace UnityEngine
             set { lr = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
         }
 
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-
         public Vector3 lossyScale { get { return m_Parent == null ? ls : Vector3.Scale(m_Parent.lossyScale, ls); } }
-
-        public Vector3 right { get { return rotation * Vector3.right; } }
-
-        public Vector3 up { get { return rotation * Vector3.up; } }
-
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
 
         // Setting the parent keeps the world position, rotation and scale, as in Unity.
         public Transform parent { get { return m_Parent; } set { SetParent(value, true); } }
-
-        public void SetParent(Transform parent) { SetParent(parent, true); }
 
         public void SetParent(Transform parent, bool worldPositionStays)
         {
@@ -77,18 +67,6 @@ namespace UnityEngine
         }
 
         public Transform root { get { return m_Parent == null ? this : m_Parent.root; } }
-
-        public int childCount { get { return children.Count; } }
-
-        public Transform GetChild(int index) { return children[index]; }
-
-        public bool IsChildOf(Transform parent)
-        {
-            for (var t = this; t != null; t = t.m_Parent)
-                if (t == parent)
-                    return true;
-            return false;
-        }
 
         // A child by name or path ("a/b"); a blank placeholder makes the missing child, as its art would hold it.
         public Transform Find(string name)
@@ -119,10 +97,6 @@ namespace UnityEngine
             var q = m_Parent == null ? v : m_Parent.InverseTransformPoint(v);
             return Divide(Quaternion.Inverse(lr) * (q - lp), ls);
         }
-
-        public Vector3 TransformDirection(Vector3 v) { return rotation * v; }
-
-        public Vector3 InverseTransformDirection(Vector3 v) { return Quaternion.Inverse(rotation) * v; }
 
         public void Rotate(Vector3 eulerAngles, Space relativeTo = Space.Self)
         {
