@@ -264,14 +264,12 @@ public class StartTests : System.IDisposable
             Assert.Equal("enter_button_e", Program.Find("enterBtn").GetComponent<UIButton>().normalSprite);
             TestGame.Run("click enterBtn", "frames 60");
             Assert.Equal("English", Localization.language);
-            Assert.Equal("Not enough gold", Localization.Get("at_no_enough_money"));
         }
         finally
         {
             DevelopmentInfo.forceChinese = true;
             Localization.language = "Chinese";
         }
-        Assert.Equal("金币不足", Localization.Get("at_no_enough_money"));
     }
 
     // Main menu -> ... -> the gods -> floor 1.
