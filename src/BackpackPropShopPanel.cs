@@ -11,7 +11,6 @@ public class BackpackPropShopPanel : MonoBehaviour
 	private static bool needRefresh;
 
 	public int goodsCount = 4;
-	public int basePrice = 40;
 	public List<UIButton> goodsButtons = new List<UIButton>();
 	[HideInInspector]
 	public List<PropAttribute> goods = new List<PropAttribute>();
@@ -30,9 +29,12 @@ public class BackpackPropShopPanel : MonoBehaviour
 		}
 	}
 
-	public int GetPrice()
+	/// <summary>
+	/// The prop's own price (PropAttribute.price), less the shop's discount.
+	/// </summary>
+	public int GetPrice(PropAttribute attr)
 	{
-		return GameData.EquipCostConvert(basePrice);
+		return GameData.EquipCostConvert(attr.price);
 	}
 
 	public void Init(int level)
@@ -63,7 +65,7 @@ public class BackpackPropShopPanel : MonoBehaviour
 			goodsButtons[i].gameObject.SetActive(has);
 			if (has)
 			{
-				goodsButtons[i].GetComponent<UILabel>().text = goods[i].name + " " + GetPrice();
+				goodsButtons[i].GetComponent<UILabel>().text = goods[i].name + " " + GetPrice(goods[i]);
 			}
 		}
 	}
@@ -71,7 +73,7 @@ public class BackpackPropShopPanel : MonoBehaviour
 	public void Buy(int index)
 	{
 		PropAttribute attr = goods[index];
-		int price = GetPrice();
+		int price = attr != null ? GetPrice(attr) : 0;
 		// A right click shows the prop's detail with its price and soul cost instead of buying it.
 		if (attr != null && UICamera.currentTouchID == -2)
 		{

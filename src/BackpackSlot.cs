@@ -33,9 +33,18 @@ public class BackpackSlot : ObjectBase
 		return attr != null;
 	}
 
+	/// <summary>
+	/// No slot is clicked and none carried: the detail closes and the carried item goes back.
+	/// </summary>
 	public static void SetClickSlotNone()
 	{
 		mClickSlot = null;
+		if (mDraggedSlot != null)
+		{
+			mDraggedSlot.RefreshSlotByEquipAttr(true);
+			mDraggedSlot = null;
+		}
+		UICursor.Clear();
 		CommonTooltip.Instance.ShowEquipDetail(false, null, 0);
 	}
 
@@ -54,6 +63,13 @@ public class BackpackSlot : ObjectBase
 		else
 		{
 			UICursor.Clear();
+		}
+		if (!IsEquipExist(attr))
+		{
+			// An empty slot has no detail: the one shown closes.
+			mClickSlot = null;
+			CommonTooltip.Instance.ShowEquipDetail(false, null, 0);
+			return;
 		}
 		mClickSlot = this;
 		OnLeftButtonClick();

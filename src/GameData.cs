@@ -1918,11 +1918,20 @@ public class GameData
     }
 
     /// <summary>
-    /// Monsters of this level that left the board without being killed.
+    /// Monsters of this level that left the board without being killed: taken off its list. A
+    /// listed monster whose object went with its floor has not left.
     /// </summary>
     public static int GetOutTileNum()
     {
-        return Mathf.Max(0, mCurLevelMonsterNums - levelKillCounts - AliveMonsterList.Count);
+        int listed = 0;
+        foreach (Monster monster in monsterList)
+        {
+            if ((object)monster != null && monster.state != ActorState.eDied)
+            {
+                listed++;
+            }
+        }
+        return Mathf.Max(0, mCurLevelMonsterNums - levelKillCounts - listed);
     }
 
     //英雄已学会的技能

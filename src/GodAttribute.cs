@@ -170,6 +170,11 @@ public class GodAttribute : DbObjectBase<GodAttribute>
                 (buff.isExtraDebuff ? god.extraDebuffList : god.buffList).Add(buff);
             }
         }
+        // The worshipped god stays the object the run holds, so a god grid leaves it out.
+        if (curGod != null)
+        {
+            map[curGod.type] = curGod;
+        }
         return map;
     }
 

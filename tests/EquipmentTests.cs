@@ -114,6 +114,34 @@ public class EquipmentTests : IDisposable
     }
 
     [Fact]
+    public void ADetailButtonEndsTheCarrySoAnItemTakenOffIsMovedAndThrownAndAnEmptySlotHidesTheDetail()
+    {
+        Hero hero = Town();
+        EquipAttribute sword = Item(1);
+        sword.owner = hero;
+        hero.AddItem2Backpack(sword);
+
+        // The click that shows the detail picks the item up; wearing it ends that carry.
+        TestGame.Run("click bagBtn", "click item_slot_0", "click equipBtn", "click equip_slot_MainHand", "click dropBtn");
+
+        Assert.Same(sword, hero.itemList[0]);
+        Assert.Null(BackpackSlot.mDraggedSlot);
+
+        TestGame.Run("click item_slot_0", "click item_slot_7", "click throwBtn");
+
+        Assert.Null(hero.itemList[0]);
+        Assert.Null(hero.itemList[7]);
+        Assert.Null(BackpackInit.Instance.itemSlotList[7].attr);
+
+        hero.itemList[2] = Item(3);
+        BackpackInit.Instance.RefreshAll();
+        TestGame.Run("click item_slot_2", "click item_slot_2", "click item_slot_5");
+
+        Assert.False(CommonTooltip.Instance.equipDetail.gameObject.activeSelf);
+        Assert.Null(BackpackSlot.mClickSlot);
+    }
+
+    [Fact]
     public void ADroppedRareItemRollsTwoPrefixesAndTwoSuffixesThatWorkOnlyWhileWorn()
     {
         Hero hero = Town();
@@ -248,9 +276,11 @@ public class EquipmentTests : IDisposable
         merchant.type = ShopType.ePropShop;
         TestGame.Run("click merchant");
         PropAttribute prop = BackpackInit.Instance.propShopPanel.goods[0];
+        // A prop costs its own price (as PlatformWork keeps it), not one price for all.
+        prop.price = 33;
         TestGame.Run("click shop_prop_0");
 
-        Assert.Equal(1000 - price - BackpackInit.Instance.propShopPanel.GetPrice(), GameData.userProperty.goldCoins);
+        Assert.Equal(1000 - price - GameData.EquipCostConvert(33), GameData.userProperty.goldCoins);
         Assert.Null(BackpackInit.Instance.propShopPanel.goods[0]);
     }
 

@@ -200,6 +200,21 @@ public class FloorTests
     }
 
     [Fact]
+    public void J29_ANewFloorShowsNoStairsUntilItsOwnMonstersAreKilled()
+    {
+        Floor();
+        DiabloScene.GotoLevel(2);
+        TestGame.Run("frames 60");
+        // The first floor's monsters went with their floor: they did not walk out.
+        Assert.Null(GameData.stairUpFx);
+        foreach (Monster m in Monsters())
+        {
+            Kill(m);
+        }
+        Assert.NotNull(GameData.stairUpFx);
+    }
+
+    [Fact]
     public void J28_TheOtherTasks_KillAll2PunishesLeavingMonsters_PlantsWantAllThree()
     {
         Floor();

@@ -52,6 +52,24 @@ public class GodTests
     }
 
     [Fact]
+    public void AGodGridOnTheFloorNeverOffersTheHerosOwnGod()
+    {
+        StartAtTheAltars();
+        TestGame.Run("click god1", "frames 2", "click confirmBtn", "frames 2", "click exitBtn", "frames 60");
+        GodAttribute rock = GodAttribute.curGod;
+        Assert.Same(rock, GameData.godMap[GodType.eGodOfRock]);
+
+        // Rock and Magic are the gods open from the start: a god grid offers Magic alone.
+        for (int i = 0; i < 6; i++)
+        {
+            ElementsFactory.CreateAllowScene(1f, true);
+        }
+        GodGrid[] grids = GameData.maskGridList.Where(m => m.bindType == MaskGridBindType.eGod).Select(m => m.bindObject.GetComponent<GodGrid>()).ToArray();
+        Assert.NotEmpty(grids);
+        Assert.All(grids, g => Assert.Equal(GodType.eGodOfMagic, g.god.type));
+    }
+
+    [Fact]
     public void EachGodGivesItsBlessingAndItsPriceAndBetrayalItsCurse()
     {
         Hero hero = StartAtTheAltars();
