@@ -52,7 +52,7 @@ CREATE TABLE MonsterActiveSkillAttribute (id INTEGER PRIMARY KEY, skillType INTE
   round INTEGER, mpCost INTEGER, val REAL);
 CREATE TABLE MonsterDistributionAttribute (id INTEGER PRIMARY KEY, floor INTEGER, monsterId INTEGER, weight INTEGER);
 CREATE TABLE SceneAttribute (floor INTEGER, mode INTEGER, templeProb REAL, palaceProb REAL, randomItemProb REAL, furnaceProb REAL,
-  businessmanProb REAL, keyProb REAL, rsId INTEGER, eliteRsId INTEGER, bossRsId INTEGER);
+  businessmanProb REAL, keyProb REAL, rsId INTEGER, eliteRsId INTEGER, bossRsId INTEGER, carnivalProb REAL DEFAULT 0, turnOverProb REAL DEFAULT 0);
 CREATE TABLE SceneMonsterAttribute (floor INTEGER PRIMARY KEY, minAppear INTEGER);
 CREATE TABLE DMSAttribute (floor INTEGER PRIMARY KEY, heroL2M INTEGER, heroM2H INTEGER, sceneL2M INTEGER, sceneM2H INTEGER,
   generalMonsterMax INTEGER, remoteMonsterMax INTEGER, eliteMonsterMax INTEGER, propMax INTEGER, keyProb REAL, manaDropProb REAL, godProb REAL);
@@ -228,11 +228,12 @@ INSERT INTO MonsterDistributionAttribute (floor, monsterId, weight) VALUES
 (21, 2, 2),
 (21, 3, 2),
 (21, 4, 1);
--- Floors 1, 2 (a temple always) and 20 (boss) of the normal mode (SceneMode 1); rune-stone rows 1..3.
-INSERT INTO SceneAttribute (floor, mode, templeProb, palaceProb, randomItemProb, furnaceProb, businessmanProb, keyProb, rsId, eliteRsId, bossRsId) VALUES
-(1, 1, 0, 0, 0, 0, 0, 1.0, 1, 2, 3),
-(2, 1, 1.0, 0, 0, 0, 1.0, 1.0, 1, 2, 3),
-(20, 1, 0, 0, 0, 0, 0, 0, 1, 2, 3);
+-- Floors 1, 2 (a temple always; a side dungeon and a random item one time in two, the carnival three in ten;
+-- the flip game, whose panel has no code, never) and 20 (boss) of the normal mode (SceneMode 1); rune-stone rows 1..3.
+INSERT INTO SceneAttribute (floor, mode, templeProb, palaceProb, randomItemProb, furnaceProb, businessmanProb, keyProb, rsId, eliteRsId, bossRsId, carnivalProb) VALUES
+(1, 1, 0, 0, 0, 0, 0, 1.0, 1, 2, 3, 0),
+(2, 1, 1.0, 0.5, 0.5, 0, 1.0, 1.0, 1, 2, 3, 0.3),
+(20, 1, 0, 0, 0, 0, 0, 0, 1, 2, 3, 0);
 INSERT INTO SceneMonsterAttribute (floor, minAppear) VALUES
 (1, 3),
 (20, 1),

@@ -96,6 +96,7 @@ public class ElementsFactory
         if (ed != null)
         {
             ed.maskGrid.bindType = MaskGridBindType.eSubSceneCommon;
+            DMSystem.pal = ed.maskGrid;
         }
     }
 

@@ -3,8 +3,9 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Places the floor's NPCs after the monsters and props: the merchant, the rune furnace and the
-/// temple, each by the floor's chance (SceneAttribute). The shops placed are listed, so the floor
-/// reward does not offer them again.
+/// temple, each by the floor's chance (SceneAttribute), and on a main floor the side scenes'
+/// entries (the side dungeon, the carnival, the flip game) and a random item. The shops placed are
+/// listed, so the floor reward does not offer them again.
 /// </summary>
 public class NpcManager
 {
@@ -21,6 +22,8 @@ public class NpcManager
         DMSystem.busi = null;
         DMSystem.furnace = null;
         DMSystem.temple = null;
+        DMSystem.pal = null;
+        DMSystem.rando = null;
         SceneAttribute scene = GameData.sceneAttr;
         if (scene == null)
         {
@@ -39,6 +42,41 @@ public class NpcManager
             SetShop(DMSystem.furnace, ShopType.eRuneStoneFurnace);
         }
         CreateTemple(scene.templeProb);
+        CreateRandomItem(scene.randomItemProb);
+        if (!GameData.IsInMainScene())
+        {
+            return;
+        }
+        if (CommonUtils.RandomPercent(scene.palaceProb))
+        {
+            DataStatistics.data.palaceAppearCounts++;
+            ElementsFactory.CreateAllowScene();
+        }
+        ElementsFactory.CreateAllowScene(scene.carnivalProb);
+        ElementsFactory.CreateTurnOverAllowScene(scene.turnOverProb);
+    }
+
+    /// <summary>
+    /// A prop of the drop pool on a free cell, beside the floor's own props.
+    /// </summary>
+    protected static void CreateRandomItem(float rate)
+    {
+        if (!CommonUtils.RandomPercent(rate))
+        {
+            return;
+        }
+        DataStatistics.data.randomItemAppearCounts++;
+        List<Vector2> cells = GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone);
+        if (cells.Count == 0)
+        {
+            return;
+        }
+        MaskGrid grid = GridWork.GetMaskGridByPos(cells[Random.Range(0, cells.Count)]);
+        if (PropPool.BindRandProp(grid, false))
+        {
+            DMSystem.rando = grid;
+            DMSystem.msg += "Random item =>" + grid.MatrixPos + "\n";
+        }
     }
 
     protected static void SetShop(MaskGrid grid, ShopType type)

@@ -18,6 +18,14 @@ public class PropPool
         {
             return;
         }
+        BindRandProp(mg, isDisplay);
+    }
+
+    /// <summary>
+    /// Binds a random drop-pool prop to the cell, with no cap; false when the pool is empty.
+    /// </summary>
+    public static bool BindRandProp(MaskGrid mg, bool isDisplay)
+    {
         List<PropAttribute> pool = new List<PropAttribute>();
         foreach (PropAttribute attr in GameData.propPool.Values)
         {
@@ -28,7 +36,7 @@ public class PropPool
         }
         if (pool.Count == 0)
         {
-            return;
+            return false;
         }
 
         PropAttribute propAttr = pool[Random.Range(0, pool.Count)];
@@ -46,6 +54,7 @@ public class PropPool
 
         propGenerateCount++;
         needFrushCount++;
+        return true;
     }
 
     /// <summary>

@@ -1,5 +1,5 @@
 /// <summary>
-/// A floor's odds of its special rooms (1.0: always, 0.0: never) and the rune-stone drop rows
+/// A floor's odds of its special rooms and side scenes' entries (1.0: always, 0.0: never) and the rune-stone drop rows
 /// (RSAttribute ids) of its normal, elite and boss monsters.
 /// </summary>
 public class SceneAttribute
@@ -12,6 +12,8 @@ public class SceneAttribute
     public float furnaceProb;
     public float businessmanProb;
     public float keyProb;
+    public float carnivalProb;
+    public float turnOverProb;
     public int rsId;
     public int eliteRsId;
     public int bossRsId;

@@ -55,8 +55,11 @@ public class SubScene : SceneBase<SubScene>
 
         InitGrids();
         MaskControl.instance.Reset();
-        // Monsters, props and buildings as on a floor; DMSystem adds a key for the sub scene.
+        // Monsters, props and buildings as on a floor; DMSystem adds a key for the sub scene. The
+        // floor keeps its own monster count for its task.
+        int floorMonsters = GameData.mCurLevelMonsterNums;
         DMSystem.RefreshDMS();
+        GameData.mCurLevelMonsterNums = floorMonsters;
         SubSceneManager.curMonsterCount = GameData.monsterList.Count;
         SubSceneManager.deadMonsterCount = 0;
         if (entryGrid != null)

@@ -259,6 +259,36 @@ public class FloorTests
     }
 
     [Fact]
+    public void J30_AFloorsSideDungeonEntryTakesAKeyIntoTheSideDungeonWhoseGateLeadsBack()
+    {
+        Floor();
+        MaskGrid entry = null;
+        for (int level = 2; level < 8 && entry == null; level++)
+        {
+            DiabloScene.GotoLevel(level);
+            TestGame.Run("frames 60");
+            entry = GameData.maskGridList.FirstOrDefault(g => g.bindType == MaskGridBindType.eSubSceneCommon);
+        }
+        Assert.Same(entry, DMSystem.pal);
+        int floorMonsters = GameData.mCurLevelMonsterNums;
+        GameObject door = entry.bindObject;
+        entry.CMDOpenGrid(false);
+        GameData.keyCount = 1;
+        TestGame.Run("frames 5", "click closeBtn", "click " + door.name, "frames 90");
+
+        Assert.Equal(SceneType.eSubCommon, GameData.curSceneType);
+        Assert.Equal(0, GameData.keyCount);
+        foreach (Monster m in Monsters())
+        {
+            Kill(m);
+        }
+        TestGame.Run("click sub_scene_gate(Clone)", "frames 30");
+        Assert.Equal(SceneType.eMain, GameData.curSceneType);
+        Assert.True(door.activeInHierarchy);
+        Assert.Equal(floorMonsters, GameData.mCurLevelMonsterNums);
+    }
+
+    [Fact]
     public void J29_TheTutorialDoorTakesAKeyThenMovesTheTutorialOn()
     {
         Floor();
