@@ -1918,6 +1918,25 @@ public class GameData
     }
 
     /// <summary>
+    /// The boss floor has no masks, so no tile turns over to start the monsters' rounds: each
+    /// exchange ends one.
+    /// </summary>
+    public static void RunBossFloorRound()
+    {
+        if (!sx || !IsInMainScene())
+        {
+            return;
+        }
+        foreach (Actor actor in autoList.ToArray())
+        {
+            if (actor is MonsterBase)
+            {
+                actor.EveryRound();
+            }
+        }
+    }
+
+    /// <summary>
     /// Monsters of this level that left the board without being killed: taken off its list. A
     /// listed monster whose object went with its floor has not left.
     /// </summary>

@@ -2324,6 +2324,7 @@ public class Hero : Actor
     public static void RoundEndForMonster()
     {
         HelpBehavior.GetInstance().StopRoundEndTimer();
+        GameData.RunBossFloorRound();
         Hero hero = Hero.getInstance();
         if (hero != null && hero.state != ActorState.eDied)
         {

@@ -307,7 +307,7 @@ public class FloorTests
     }
 
     [Fact]
-    public void J14_Floor20IsTheBossFloor_TheBossSummonsAndGrowsStronger()
+    public void J14_Floor20IsTheBossFloor_EachExchangeIsARoundInWhichTheBossSummonsAndGrowsStronger()
     {
         Floor();
         DiabloScene.GotoLevel(20);
@@ -318,16 +318,17 @@ public class FloorTests
         Assert.Equal(new Vector2(GameMacro.wa / 2, GameMacro.wb / 2), boss.matrixPos);
         Assert.Equal(6, GameData.AliveMonsterList.Count);
 
-        // Below ten alive: a minion comes every third round; below 70% hp the boss strikes harder, once.
-        boss.EveryRound();
-        boss.EveryRound();
-        Assert.Equal(6, GameData.AliveMonsterList.Count);
-        boss.EveryRound();
-        Assert.Equal(7, GameData.AliveMonsterList.Count);
+        // Each exchange is a round there. Below ten alive a minion comes every third round; below
+        // 70% hp the boss strikes harder, once.
+        Hero.getInstance().isGodMode = true;
         float rate = boss.curAttr.extAttr.atkRate;
+        for (int i = 0; i < 3; i++)
+        {
+            TestGame.Run("click " + boss.name, "frames 30");
+        }
+        Assert.Equal(7, GameData.AliveMonsterList.Count);
         boss.curAttr.hp = boss.maxHp / 2;
-        boss.EveryRound();
-        boss.EveryRound();
+        TestGame.Run("click " + boss.name, "frames 30");
         Assert.Equal(rate + 0.15f, boss.curAttr.extAttr.atkRate, 3);
     }
 }
