@@ -68,8 +68,8 @@ public class GameOverUI : CommonTooltipPanelBase
 	}
 
 	/// <summary>
-	/// Keeps the coins with their bonus and starts again from town. A dead hero leaves its gift in a
-	/// tombstone on this floor for the next hero.
+	/// Keeps the coins with their bonus and starts a new run from town, as the settings' restart
+	/// does. A dead hero leaves its gift in a tombstone on this floor for the next hero.
 	/// </summary>
 	public void OnRestartClick()
 	{
@@ -83,6 +83,6 @@ public class GameOverUI : CommonTooltipPanelBase
 		offeredPrice = 0;
 		isCompleted = false;
 		UnShow();
-		Hero.getInstance().PlayerDie();
+		Hero.QuitDiablo((OnChangeSceneBefore)null);
 	}
 }

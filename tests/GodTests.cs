@@ -70,6 +70,24 @@ public class GodTests
     }
 
     [Fact]
+    public void AfterDeathTheNextRunStartsWithNoSoulsAndNoGodUntilOneIsWorshipped()
+    {
+        Hero hero = StartAtTheAltars();
+        TestGame.Run("click god1", "frames 2", "click confirmBtn", "frames 2", "click exitBtn", "frames 60");
+        MagicBltUI.IncreaseVal(30);
+        hero.SetBeHurted(100, false, true);
+        TestGame.Run("frames 3", "click giveUpBtn", "frames 3", "click restartBtn", "frames 60");
+        Assert.Equal("diablo_shop", Application.loadedLevelName);
+
+        TestGame.Run("click exitBtn", "frames 60", "click exitBtn", "frames 60");
+        hero = Hero.getInstance();
+        Assert.Equal("diablo", Application.loadedLevelName);
+        Assert.Equal(0, MagicBltUI.MagicVal());
+        Assert.Null(GodAttribute.curGod);
+        Assert.Empty(hero.godBuffSkillList);
+    }
+
+    [Fact]
     public void EachGodGivesItsBlessingAndItsPriceAndBetrayalItsCurse()
     {
         Hero hero = StartAtTheAltars();
