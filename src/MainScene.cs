@@ -50,6 +50,13 @@ public class MainScene : ObjectBase
 		{
             BackpackInit.GetInstance().Reset(false);
 		}
+
+		// The first launch plays the tutorial, once.
+		if (!GameData.isSkipTutorialForce)
+		{
+			GameData.isSkipTutorialForce = true;
+			CommonTooltip.Instance.ShowLoading("diablo_tutorial", true, true, null);
+		}
 	}
 	
 	/// <summary>

@@ -44,6 +44,21 @@ public class FloorTests
     }
 
     [Fact]
+    public void J38_TheFirstLaunchLeadsFromTheLogoIntoTheTutorial_TheNextStartToTheMenu()
+    {
+        TestGame.Start(firstLaunch: true);
+        string folder = Application.persistentDataPath;
+        TestGame.Run("click enterBtn", "frames 120");
+        Assert.Equal("diablo_tutorial", Application.loadedLevelName);
+        Assert.Equal(Localization.Get("tutorial_step_0"), TutorialTip.GetInstance().tipLabel.text);
+
+        TestGame.Run("quit");
+        TestGame.Start(folder, true);
+        TestGame.Run("click enterBtn", "frames 120");
+        Assert.Equal("main", Application.loadedLevelName);
+    }
+
+    [Fact]
     public void J9_TheFirstFloorIsBuiltUnderFogWithEntryLockedExitAndMonsters()
     {
         Floor();

@@ -72,10 +72,13 @@ public static class TestGame
         return value;
     }
 
-    public static void Start(string dataFolder = null)
+    // Unless firstLaunch, the player has seen the tutorial that the first launch plays.
+    public static void Start(string dataFolder = null, bool firstLaunch = false)
     {
         Engine.Reset();
         Engine.persistentDataPath = dataFolder ?? Directory.CreateTempSubdirectory().FullName;
+        if (!firstLaunch)
+            PlayerPrefs.SetString("tutorial_force_showed", "true");
         // As at a program start, the game looks for its database in this data folder.
         PlatformWork.writePath = Application.persistentDataPath + "/ff";
         PlatformWork.writeTempPath = Application.persistentDataPath + "/ff_temp";
