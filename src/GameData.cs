@@ -1918,11 +1918,39 @@ public class GameData
     }
 
     /// <summary>
-    /// Monsters of this level that left the board without being killed.
+    /// The boss floor has no masks, so no tile turns over to start the monsters' rounds: each
+    /// exchange ends one.
+    /// </summary>
+    public static void RunBossFloorRound()
+    {
+        if (!sx || !IsInMainScene())
+        {
+            return;
+        }
+        foreach (Actor actor in autoList.ToArray())
+        {
+            if (actor is MonsterBase)
+            {
+                actor.EveryRound();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Monsters of this level that left the board without being killed: taken off its list. A
+    /// listed monster whose object went with its floor has not left.
     /// </summary>
     public static int GetOutTileNum()
     {
-        return Mathf.Max(0, mCurLevelMonsterNums - levelKillCounts - AliveMonsterList.Count);
+        int listed = 0;
+        foreach (Monster monster in monsterList)
+        {
+            if ((object)monster != null && monster.state != ActorState.eDied)
+            {
+                listed++;
+            }
+        }
+        return Mathf.Max(0, mCurLevelMonsterNums - levelKillCounts - listed);
     }
 
     //英雄已学会的技能

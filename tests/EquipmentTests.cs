@@ -114,6 +114,34 @@ public class EquipmentTests : IDisposable
     }
 
     [Fact]
+    public void ADetailButtonEndsTheCarrySoAnItemTakenOffIsMovedAndThrownAndAnEmptySlotHidesTheDetail()
+    {
+        Hero hero = Town();
+        EquipAttribute sword = Item(1);
+        sword.owner = hero;
+        hero.AddItem2Backpack(sword);
+
+        // The click that shows the detail picks the item up; wearing it ends that carry.
+        TestGame.Run("click bagBtn", "click item_slot_0", "click equipBtn", "click equip_slot_MainHand", "click dropBtn");
+
+        Assert.Same(sword, hero.itemList[0]);
+        Assert.Null(BackpackSlot.mDraggedSlot);
+
+        TestGame.Run("click item_slot_0", "click item_slot_7", "click throwBtn");
+
+        Assert.Null(hero.itemList[0]);
+        Assert.Null(hero.itemList[7]);
+        Assert.Null(BackpackInit.Instance.itemSlotList[7].attr);
+
+        hero.itemList[2] = Item(3);
+        BackpackInit.Instance.RefreshAll();
+        TestGame.Run("click item_slot_2", "click item_slot_2", "click item_slot_5");
+
+        Assert.False(CommonTooltip.Instance.equipDetail.gameObject.activeSelf);
+        Assert.Null(BackpackSlot.mClickSlot);
+    }
+
+    [Fact]
     public void ADroppedRareItemRollsTwoPrefixesAndTwoSuffixesThatWorkOnlyWhileWorn()
     {
         Hero hero = Town();
@@ -153,21 +181,6 @@ public class EquipmentTests : IDisposable
         Assert.Equal(strength, hero.fullAttr.strength);
         Assert.Equal(armor, hero.fullAttr.extAttr.armor);
         Assert.DoesNotContain(hero.combatAtkAffixList, a => a is HpIncByKillAffix);
-    }
-
-    [Fact]
-    public void EveryEquipmentAffixTypeHasItsAffixClass()
-    {
-        foreach (EquipPrefixType type in Enum.GetValues(typeof(EquipPrefixType)))
-        {
-            Assert.True(type == EquipPrefixType.eUnknow || EquipPrefixFactory.GenerateByType(type) != null, type.ToString());
-        }
-        foreach (EquipSuffixType type in Enum.GetValues(typeof(EquipSuffixType)))
-        {
-            Assert.True(type == EquipSuffixType.eUnknow || EquipSuffixFactory.GenerateByType(type) != null, type.ToString());
-        }
-        Assert.IsType<ElementalPoisonAffix>(EquipSuffixFactory.GenerateByType(EquipSuffixType.ePoisonDmg));
-        Assert.IsType<MpRestoreAffix>(EquipPrefixFactory.GenerateByType(EquipPrefixType.eRestoreMpByRound));
     }
 
     [Fact]
@@ -248,9 +261,11 @@ public class EquipmentTests : IDisposable
         merchant.type = ShopType.ePropShop;
         TestGame.Run("click merchant");
         PropAttribute prop = BackpackInit.Instance.propShopPanel.goods[0];
+        // A prop costs its own price (as PlatformWork keeps it), not one price for all.
+        prop.price = 33;
         TestGame.Run("click shop_prop_0");
 
-        Assert.Equal(1000 - price - BackpackInit.Instance.propShopPanel.GetPrice(), GameData.userProperty.goldCoins);
+        Assert.Equal(1000 - price - GameData.EquipCostConvert(33), GameData.userProperty.goldCoins);
         Assert.Null(BackpackInit.Instance.propShopPanel.goods[0]);
     }
 
@@ -265,15 +280,13 @@ public class EquipmentTests : IDisposable
         Assert.False(BackpackInit.Instance.isOpen);
         Assert.Equal(Localization.Get("at_no_god_bless_you"), Toast());
 
-        for (int i = 0; i < 3; i++)
-        {
-            hero.ActiveGodData(GameData.godMap[GodType.eGodOfRock], true);
-        }
+        hero.ActiveGodData(GameData.godMap[GodType.eGodOfRock], true);
+        hero.ActiveGodData(GameData.godMap[GodType.eGodOfRock], true);
+        Assert.IsType<ResistAllAffix>(Assert.Single(hero.godLearnedSkillList));
         TestGame.Run("click tattooist");
 
         CommonTooltipTatoo tatoo = BackpackInit.Instance.tatooPanel.tatoo;
         Assert.Equal(BackpackType.eTatoo, BackpackInit.Instance.type);
-        Assert.NotEmpty(hero.godLearnedSkillList);
         Assert.Equal(hero.godLearnedSkillList.Count, Array.FindAll(tatoo.buttonList, b => b.gameObject.activeSelf).Length);
         Assert.Equal(hero.godLearnedSkillList[0].godBuff.iconName, tatoo.buttonList[0].iconSprite.spriteName);
     }

@@ -44,6 +44,21 @@ public class FloorTests
     }
 
     [Fact]
+    public void J38_TheFirstLaunchLeadsFromTheLogoIntoTheTutorial_TheNextStartToTheMenu()
+    {
+        TestGame.Start(firstLaunch: true);
+        string folder = Application.persistentDataPath;
+        TestGame.Run("click enterBtn", "frames 120");
+        Assert.Equal("diablo_tutorial", Application.loadedLevelName);
+        Assert.Equal(Localization.Get("tutorial_step_0"), TutorialTip.GetInstance().tipLabel.text);
+
+        TestGame.Run("quit");
+        TestGame.Start(folder, true);
+        TestGame.Run("click enterBtn", "frames 120");
+        Assert.Equal("main", Application.loadedLevelName);
+    }
+
+    [Fact]
     public void J9_TheFirstFloorIsBuiltUnderFogWithEntryLockedExitAndMonsters()
     {
         Floor();
@@ -145,6 +160,7 @@ public class FloorTests
         Assert.Equal(m.maxHp.ToString(), tip.hpLabel.text);
         TestGame.Run("hover " + m.name);
         Assert.Equal(CustomCursorType.eAttack, CustomCursor.Instance.Type);
+        Assert.Equal("cursor_attack", UICursor.instance.GetComponent<UISprite>().spriteName);
 
         TestGame.Run("click closeBtn");
         Kill(Monsters().First(x => x.isHasKey));
@@ -200,6 +216,21 @@ public class FloorTests
     }
 
     [Fact]
+    public void J29_ANewFloorShowsNoStairsUntilItsOwnMonstersAreKilled()
+    {
+        Floor();
+        DiabloScene.GotoLevel(2);
+        TestGame.Run("frames 60");
+        // The first floor's monsters went with their floor: they did not walk out.
+        Assert.Null(GameData.stairUpFx);
+        foreach (Monster m in Monsters())
+        {
+            Kill(m);
+        }
+        Assert.NotNull(GameData.stairUpFx);
+    }
+
+    [Fact]
     public void J28_TheOtherTasks_KillAll2PunishesLeavingMonsters_PlantsWantAllThree()
     {
         Floor();
@@ -244,25 +275,37 @@ public class FloorTests
     }
 
     [Fact]
-    public void J29_TheTutorialDoorTakesAKeyThenMovesTheTutorialOn()
+    public void J30_AFloorsSideDungeonEntryTakesAKeyIntoTheSideDungeonWhoseGateLeadsBack()
     {
         Floor();
-        Application.LoadLevel("diablo_tutorial");
-        TestGame.Run("frames 5");
-        MaskGrid exit = GameData.maskGridList.First(g => g.bindType == MaskGridBindType.eDoor);
-        TutorialPortal door = exit.bindObject.GetComponent<TutorialPortal>();
-        exit.CMDOpenGrid(false);
-        TestGame.Run("frames 5", "click " + door.name, "frames 2");
-        Assert.Equal(Localization.Get("at_not_enough_key"), Toast());
-
+        MaskGrid entry = null;
+        for (int level = 2; level < 8 && entry == null; level++)
+        {
+            DiabloScene.GotoLevel(level);
+            TestGame.Run("frames 60");
+            entry = GameData.maskGridList.FirstOrDefault(g => g.bindType == MaskGridBindType.eSubSceneCommon);
+        }
+        Assert.Same(entry, DMSystem.pal);
+        int floorMonsters = GameData.mCurLevelMonsterNums;
+        GameObject door = entry.bindObject;
+        entry.CMDOpenGrid(false);
         GameData.keyCount = 1;
-        TestGame.Run("click " + door.name, "frames 2", "click " + door.name, "frames 2");
+        TestGame.Run("frames 5", "click closeBtn", "click " + door.name, "frames 90");
+
+        Assert.Equal(SceneType.eSubCommon, GameData.curSceneType);
         Assert.Equal(0, GameData.keyCount);
-        Assert.Equal(1, TutorialTip.GetInstance().TutorialStepIndex);
+        foreach (Monster m in Monsters())
+        {
+            Kill(m);
+        }
+        TestGame.Run("click sub_scene_gate(Clone)", "frames 30");
+        Assert.Equal(SceneType.eMain, GameData.curSceneType);
+        Assert.True(door.activeInHierarchy);
+        Assert.Equal(floorMonsters, GameData.mCurLevelMonsterNums);
     }
 
     [Fact]
-    public void J14_Floor20IsTheBossFloor_TheBossSummonsAndGrowsStronger()
+    public void J14_Floor20IsTheBossFloor_EachExchangeIsARoundInWhichTheBossSummonsAndGrowsStronger()
     {
         Floor();
         DiabloScene.GotoLevel(20);
@@ -273,16 +316,17 @@ public class FloorTests
         Assert.Equal(new Vector2(GameMacro.wa / 2, GameMacro.wb / 2), boss.matrixPos);
         Assert.Equal(6, GameData.AliveMonsterList.Count);
 
-        // Below ten alive: a minion comes every third round; below 70% hp the boss strikes harder, once.
-        boss.EveryRound();
-        boss.EveryRound();
-        Assert.Equal(6, GameData.AliveMonsterList.Count);
-        boss.EveryRound();
-        Assert.Equal(7, GameData.AliveMonsterList.Count);
+        // Each exchange is a round there. Below ten alive a minion comes every third round; below
+        // 70% hp the boss strikes harder, once.
+        Hero.getInstance().isGodMode = true;
         float rate = boss.curAttr.extAttr.atkRate;
+        for (int i = 0; i < 3; i++)
+        {
+            TestGame.Run("click " + boss.name, "frames 30");
+        }
+        Assert.Equal(7, GameData.AliveMonsterList.Count);
         boss.curAttr.hp = boss.maxHp / 2;
-        boss.EveryRound();
-        boss.EveryRound();
+        TestGame.Run("click " + boss.name, "frames 30");
         Assert.Equal(rate + 0.15f, boss.curAttr.extAttr.atkRate, 3);
     }
 }

@@ -45,10 +45,49 @@ public class GodTests
 
         // The blessing works as tiles turn over: +1 physical damage a tile, and the mana drops to 1.
         TestGame.Run("click exitBtn", "frames 60");
+        Assert.Equal("diablo", Application.loadedLevelName);
+        Assert.Equal(GameMode.eNormal, GameData.mode);
+        Assert.Equal(1, GameData.curLvlPoint);
         int dmg = hero.dmgPhyBuff;
         TestGame.Run("click " + OpenableMask().name, "frames 30");
         Assert.Equal(dmg + 1, hero.dmgPhyBuff);
         Assert.Equal(1, hero.curAttr.magic);
+    }
+
+    [Fact]
+    public void AGodGridOnTheFloorNeverOffersTheHerosOwnGod()
+    {
+        StartAtTheAltars();
+        TestGame.Run("click god1", "frames 2", "click confirmBtn", "frames 2", "click exitBtn", "frames 60");
+        GodAttribute rock = GodAttribute.curGod;
+        Assert.Same(rock, GameData.godMap[GodType.eGodOfRock]);
+
+        // Rock and Magic are the gods open from the start: a god grid offers Magic alone.
+        for (int i = 0; i < 6; i++)
+        {
+            ElementsFactory.CreateAllowScene(1f, true);
+        }
+        GodGrid[] grids = GameData.maskGridList.Where(m => m.bindType == MaskGridBindType.eGod).Select(m => m.bindObject.GetComponent<GodGrid>()).ToArray();
+        Assert.NotEmpty(grids);
+        Assert.All(grids, g => Assert.Equal(GodType.eGodOfMagic, g.god.type));
+    }
+
+    [Fact]
+    public void AfterDeathTheNextRunStartsWithNoSoulsAndNoGodUntilOneIsWorshipped()
+    {
+        Hero hero = StartAtTheAltars();
+        TestGame.Run("click god1", "frames 2", "click confirmBtn", "frames 2", "click exitBtn", "frames 60");
+        MagicBltUI.IncreaseVal(30);
+        hero.SetBeHurted(100, false, true);
+        TestGame.Run("frames 3", "click giveUpBtn", "frames 3", "click restartBtn", "frames 60");
+        Assert.Equal("diablo_shop", Application.loadedLevelName);
+
+        TestGame.Run("click exitBtn", "frames 60", "click exitBtn", "frames 60");
+        hero = Hero.getInstance();
+        Assert.Equal("diablo", Application.loadedLevelName);
+        Assert.Equal(0, MagicBltUI.MagicVal());
+        Assert.Null(GodAttribute.curGod);
+        Assert.Empty(hero.godBuffSkillList);
     }
 
     [Fact]
@@ -99,30 +138,12 @@ public class GodTests
         Assert.Equal("MagicBuffAffix", Names(hero.godBuffSkillList));
 
         // Back at the altars, the god held is dropped without a curse.
-        Application.LoadLevel("diablo_god");
+        Application.LoadLevelAsync("diablo_god");
         TestGame.Run("frames 2");
         Assert.Null(GodAttribute.curGod);
         Assert.Empty(hero.godBuffSkillList);
         Assert.False(magic.isBetrayal);
         Assert.Equal("RockDebuffAffix", Names(hero.godDebuffSkillList));
-    }
-
-    [Fact]
-    public void WorshippingTheSameGodAgainTeachesATattooTheTattooistShows()
-    {
-        Hero hero = StartAtTheAltars();
-        var tattooist = new GameObject("tattooist").AddComponent<Tattooist>();
-        tattooist.OnLeftClick();
-        Assert.False(BackpackInit.Instance.isOpen);
-
-        hero.ActiveGodData(GameData.godMap[GodType.eGodOfRock], true);
-        hero.ActiveGodData(GameData.godMap[GodType.eGodOfRock], true);
-        Assert.Equal("ResistAllAffix", Names(hero.godLearnedSkillList));
-
-        tattooist.OnLeftClick();
-        TestGame.Run("frames 2");
-        Assert.NotNull(Program.Find("tattoo_0"));
-        Assert.Null(Program.Find("tattoo_1"));
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 // Stands in for the Unity engine: Debug (to standard output), the immediate-mode GUI, GL, Network, attributes and small enums.
 using System;
+using System.Collections.Generic;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 
@@ -9,15 +10,9 @@ namespace UnityEngine
     {
         public static void Log(object message) { Console.WriteLine(message); }
 
-        public static void Log(object message, Object context) { Log(message); }
-
         public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
 
-        public static void LogWarning(object message, Object context) { LogWarning(message); }
-
         public static void LogError(object message) { Console.WriteLine("Error: " + message); }
-
-        public static void LogError(object message, Object context) { LogError(message); }
 
         public static void LogException(Exception exception) { Console.WriteLine("Exception: " + exception); }
     }
@@ -42,14 +37,38 @@ namespace UnityEngine
         public GUIStyleState normal = new GUIStyleState();
     }
 
-    // Nothing is drawn here and no pointer reaches the immediate-mode GUI, so its buttons are never pressed.
+    // Nothing is drawn here: what an OnGUI puts on the screen (labels, buttons) is kept for the host, which lists the
+    // last frame's and may press one of its buttons; that button returns true once, in the next OnGUI.
     public static class GUI
     {
-        public static void Label(Rect position, string text) { }
+        internal static readonly List<string> drawing = new List<string>();
+        // The last frame's: "[text]" for a button, else a label's text.
+        internal static string[] drawn = new string[0];
+        internal static string pressed;
 
-        public static void Label(Rect position, string text, GUIStyle style) { }
+        internal static void EndFrame()
+        {
+            drawn = drawing.ToArray();
+            drawing.Clear();
+            pressed = null;
+        }
 
-        public static bool Button(Rect position, string text) { return false; }
+        public static void Label(Rect position, string text)
+        {
+            if (!string.IsNullOrEmpty(text))
+                drawing.Add(text);
+        }
+
+        public static void Label(Rect position, string text, GUIStyle style) { Label(position, text); }
+
+        public static bool Button(Rect position, string text)
+        {
+            drawing.Add("[" + text + "]");
+            if (pressed != text)
+                return false;
+            pressed = null;
+            return true;
+        }
     }
 
     public static class GL
@@ -86,21 +105,11 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class SerializeField : Attribute { }
 
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class ExecuteInEditMode : Attribute { }
-
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
-        public Type m_Type0, m_Type1, m_Type2;
+        public Type m_Type0;
 
         public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-
-        public RequireComponent(Type requiredComponent, Type requiredComponent2) : this(requiredComponent) { m_Type1 = requiredComponent2; }
-
-        public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) : this(requiredComponent, requiredComponent2)
-        {
-            m_Type2 = requiredComponent3;
-        }
     }
 }
