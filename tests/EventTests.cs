@@ -313,7 +313,7 @@ public class EventTests
         foreach (EventAttribute e in GameData.eventLevelList)
             e.triggerRate = e.conversationName == "LastPage" ? 1f : 0f;
         ElementsFactory.CreateEvent();
-        Assert.Empty(Engine.AllObjects.Where(o => o.GetComponents<EventNpc>().Any()));
+        Assert.DoesNotContain(Engine.AllObjects, o => o.GetComponents<EventNpc>().Any());
 
         TestGame.Run("click " + PlaceNpc("Beggar").name, "frames 40", "click response1", "click continueButton", "click continueButton");
         ElementsFactory.CreateEvent();
