@@ -16,6 +16,9 @@ public class FloorTests
 
     static MaskGrid Mask(Vector2 pos) { return GridWork.GetMaskGrid(pos); }
 
+    // One of the eight cells around.
+    static bool Near(Vector2 a, Vector2 b) { return System.Math.Abs(a.x - b.x) <= 1 && System.Math.Abs(a.y - b.y) <= 1; }
+
     static Monster[] Monsters() { return GameData.monsterList.Cast<Monster>().ToArray(); }
 
     static string Toast() { return CommonTooltip.Instance.toast.label.text; }
@@ -30,7 +33,7 @@ public class FloorTests
         }
         // A ranged monster is reached in melee once a tile next to it is open.
         foreach (MaskGrid g in GameData.maskGridList.Where(g => m.rangeMode == AttackRange.eRemote && g.gameObject.activeSelf
-            && Vector2.Distance(g.MatrixPos, m.matrixPos) < 1.5f).Take(1).ToArray())
+            && Near(g.MatrixPos, m.matrixPos)).Take(1).ToArray())
         {
             g.CMDOpenGrid(false);
             TestGame.Run("frames 5", "click closeBtn");
@@ -92,7 +95,7 @@ public class FloorTests
 
         Assert.False(entry.gameObject.activeSelf);
         Assert.True(hint.activeSelf);
-        Assert.All(GameData.maskGridList.Where(g => g != entry && Vector2.Distance(g.MatrixPos, entry.MatrixPos) < 1.5f),
+        Assert.All(GameData.maskGridList.Where(g => g != entry && Near(g.MatrixPos, entry.MatrixPos)),
             g => Assert.Equal(GridState.eUnblock, g.gridState));
         // The hint tells what to do; its tip closes with its button.
         TestGame.Run("click " + hint.name, "frames 2");
@@ -106,7 +109,7 @@ public class FloorTests
         Monster m = Monsters().First(x => x.rangeMode == AttackRange.eClose);
         Mask(m.matrixPos).CMDOpenGrid(false);
         TestGame.Run("frames 5");
-        MaskGrid blocked = GameData.maskGridList.First(g => g.gameObject.activeSelf && Vector2.Distance(g.MatrixPos, m.matrixPos) < 1.5f);
+        MaskGrid blocked = GameData.maskGridList.First(g => g.gameObject.activeSelf && Near(g.MatrixPos, m.matrixPos));
         Assert.Equal(GridState.eBlock, blocked.gridState);
         MaskGrid fogged = GameData.maskGridList.First(g => g.gameObject.activeSelf && g.gridState == GridState.eMask);
 

@@ -51,7 +51,7 @@ namespace UnityEngine
 
     public struct Resolution
     {
-        public int width, height, refreshRate;
+        public int width, height;
     }
 
     public static class Screen
@@ -69,12 +69,10 @@ namespace UnityEngine
                 int[] sizes = { 800, 600, 1024, 768, 1280, 720, 1366, 768, 1600, 900, 1920, 1080 };
                 var list = new Resolution[sizes.Length / 2];
                 for (int i = 0; i < list.Length; i++)
-                    list[i] = new Resolution { width = sizes[2 * i], height = sizes[2 * i + 1], refreshRate = 60 };
+                    list[i] = new Resolution { width = sizes[2 * i], height = sizes[2 * i + 1] };
                 return list;
             }
         }
-
-        public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
 
         public static void SetResolution(int width, int height, bool fullscreen)
         {

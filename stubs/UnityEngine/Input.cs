@@ -21,10 +21,6 @@ namespace UnityEngine
 
         public static Vector3 mousePosition { get; set; }
 
-        public static bool anyKey { get { return down.Count > 0; } }
-
-        public static bool anyKeyDown { get { return down.Count > 0; } }
-
         public static bool GetKey(KeyCode key) { return down.Contains(key); }
 
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }

@@ -25,7 +25,6 @@ namespace UnityEngine
     public class GUIStyleState
     {
         public Color textColor = Color.black;
-        public Texture2D background;
     }
 
     [Serializable]
@@ -33,7 +32,6 @@ namespace UnityEngine
     {
         public int fontSize;
         public TextAnchor alignment;
-        public bool wordWrap;
         public GUIStyleState normal = new GUIStyleState();
     }
 
