@@ -152,29 +152,6 @@ public class EventTests
     }
 
     [Fact]
-    public void AKeyOpensTheSideDungeonWhoseGateLeadsBackOnceItIsCleared()
-    {
-        ToFloor();
-        SubSceneEntry entry = Entry(SubSceneType.eCommon);
-        GameData.keyCount = 1;
-        TestGame.Run("click " + entry.name, "frames 60");
-
-        Assert.Equal(SceneType.eSubCommon, GameData.curSceneType);
-        Assert.Equal(0, GameData.keyCount);
-        Assert.Null(Program.Find("DiabloScene"));
-
-        Leave();
-        Assert.Equal(Localization.Get("at_must_kill_all_monster"), Toast());
-        Assert.Equal(SceneType.eSubCommon, GameData.curSceneType);
-
-        SubSceneManager.deadMonsterCount = SubSceneManager.curMonsterCount;
-        TestGame.Run("frames 2");
-        Leave();
-        Assert.Equal(SceneType.eMain, GameData.curSceneType);
-        Assert.NotNull(Program.Find("DiabloScene"));
-    }
-
-    [Fact]
     public void AnEntryStaysShutWithoutAKeyAndOnlyOneOpensAFloor()
     {
         ToFloor();

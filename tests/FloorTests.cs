@@ -297,12 +297,17 @@ public class FloorTests
 
         Assert.Equal(SceneType.eSubCommon, GameData.curSceneType);
         Assert.Equal(0, GameData.keyCount);
+        Assert.Null(Program.Find("DiabloScene"));
+        TestGame.Run("click sub_scene_gate(Clone)", "frames 5");
+        Assert.Equal(Localization.Get("at_must_kill_all_monster"), Toast());
+        Assert.Equal(SceneType.eSubCommon, GameData.curSceneType);
         foreach (Monster m in Monsters())
         {
             Kill(m);
         }
         TestGame.Run("click sub_scene_gate(Clone)", "frames 30");
         Assert.Equal(SceneType.eMain, GameData.curSceneType);
+        Assert.NotNull(Program.Find("DiabloScene"));
         Assert.True(door.activeInHierarchy);
         Assert.Equal(floorMonsters, GameData.mCurLevelMonsterNums);
     }
