@@ -93,6 +93,11 @@ public class BuildToolsTests
         string dir = Application.dataPath + "/Xml_work";
         System.DateTime start = System.DateTime.Now.AddSeconds(-1);
 
+        // Another test's reports may stand in the same folder: only this run's are read.
+        foreach (string old in Directory.Exists(dir) ? Directory.GetFiles(dir, "Verify*.xml") : new string[0])
+        {
+            File.Delete(old);
+        }
         EquipAffixVerify.Verify();
 
         for (int i = 0; i < 100 && (EquipAffixVerify.workCount > 0 || Report(dir, "VerifyMagic_", start) == null || Report(dir, "VerifyRare_", start) == null); i++)
