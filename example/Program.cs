@@ -92,7 +92,7 @@ public static class Program
             // The floor under the UI Root, which a sub scene hides while it is played.
             "UI%20Root/DiabloScene DiabloScene normalWallObjs=UI%20Root/DiabloScene/wall*4 dmObj=Dialogue%20Manager",
             // The Dialogue Manager (switched on by DiabloScene) plays the story events through its NGUI panel.
-            "Dialogue%20Manager off PixelCrushers.DialogueSystem.DialogueSystemController PixelCrushers.DialogueSystem.NGUI.NGUIDialogueUI EventDispatcher portraitName=Dialogue%20Manager/portraitName",
+            "Dialogue%20Manager off PixelCrushers.DialogueSystem.DialogueSystemController PixelCrushers.DialogueSystem.NGUI.NGUIDialogueUI EventDispatcher dialogueManager=. portraitName=Dialogue%20Manager/portraitName",
             // The speaker's label translates the name through the speakers' table (ActorNameLocalize shows it as displayName).
             "Dialogue%20Manager/portraitName PixelCrushers.DialogueSystem.UnityGUI.GUILabel ActorNameLocalize localizedText=actors",
             "UI%20Root/battleLayer0", "UI%20Root/battleLayer1", "UI%20Root/battleLayer2", "UI%20Root/battleLayer21 DirectionalSkillLayer",

@@ -296,4 +296,25 @@ public class EventTests
         ElementsFactory.CreateEvent();
         Assert.Contains(Engine.AllObjects, o => o.GetComponents<EventNpc>().Any(n => n.eventAttr?.conversationName == "LastPage"));
     }
+
+    [Fact]
+    public void AnEventWaitingWhenTheFloorIsLeftPlaysOnTheNextFloorWhoseDispatcherGoesOn()
+    {
+        ToFloor();
+        int props = PropUIManager.GetCurPropCount();
+        EventNpc beggar = PlaceNpc("Beggar"), peddler = PlaceNpc("Peddler");
+        TestGame.Run("click " + beggar.name, "frames 40", "click " + peddler.name);
+        // The Peddler waits while the floor is left by its door.
+        Portal door = GameData.curPortal;
+        GridWork.GetMaskGrid(GameData.exitPos).CMDOpenGrid(false);
+        GameData.keyCount = 1;
+        TestGame.Run("frames 5", "click closeBtn", "click " + door.name, "frames 15", "click " + door.name, "frames 60");
+        Assert.Equal(2, GameData.curLvlPoint);
+        Assert.Equal("货郎", Shown("displayName"));
+
+        TestGame.Run("click response1", "click continueButton", "click continueButton");
+        Assert.Equal(props + 1, PropUIManager.GetCurPropCount());
+        TestGame.Run("click " + PlaceNpc("Beggar").name, "frames 40");
+        Assert.Equal("老乞丐", Shown("displayName"));
+    }
 }
