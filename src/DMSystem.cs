@@ -326,6 +326,10 @@ public class DMSystem
                 {
                     mg.DestoryMyself();
                     GameData.monsterList.Remove(monster);
+                    if (GameData.remoteMonsterList.Remove(monster))
+                    {
+                        sw -= DMSWeightAttribute.weightMap[DMSWeightType.eRemoteMonsterFix].CalculateWeight(1f);
+                    }
                     sw = DecideSLevel(sw - DMSWeightAttribute.weightMap[DMSWeightType.eGeneralMonster].CalculateWeight(1f) - DMSWeightAttribute.weightMap[DMSWeightType.eEliteMonsterFix].CalculateWeight(1f));
                     count++;
                 }

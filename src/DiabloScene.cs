@@ -626,7 +626,7 @@ public class DiabloScene : SceneBase<DiabloScene>
                 if (currentLevel == 16)
                 {
                     Singleton2Mono<AudioManager>.GetInstance().PlayLv20Begin();
-                    Singleton2Mono<AudioManager>.GetInstance().PlayLv20Bg(true);
+                    Singleton2Mono<AudioManager>.GetInstance().PlayLv20Bg(false);
                     Singleton2Mono<AudioManager>.GetInstance().PlayGradientVolume("LV10", 1f, 0f, 10f, true);
                     Singleton2Mono<AudioManager>.GetInstance().PlayGradientVolume("20bgm", 0f, 1f, 10f);
 

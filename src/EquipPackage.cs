@@ -26,6 +26,11 @@ public class EquipPackage
         {
             effectVal = UnityEngine.Random.Range(minVal, maxVal);
         }
+        // A range from below 1 to 1 or more rolls nothing and keeps its ends.
+        else
+        {
+            return effectVal;
+        }
         Debug.Log("effect val => " + effectVal);
         // minVal and maxVal are set to the rolled value in any case where a roll was attempted.
         minVal = maxVal = effectVal;

@@ -116,7 +116,7 @@ public class Hero : Actor
     //是否有钱重生--------
     public bool isEnoughTokenForRelive()
     {
-        return reliveTokenCoin > 1;
+        return GameData.userProperty.tokenCoins >= reliveTokenCoin;
     }
 
     // A relive was bought: the price doubles after each one.
@@ -2104,7 +2104,7 @@ public class Hero : Actor
     {
         base.IncreaseMP(_mpVal);
 
-        SkillFxManager.ActiveMPProgressDenCtrl();
+        SkillFxManager.ActiveMPProgressIncCtrl();
     }
 
     public override Vector3 GetBattleMidPos()
@@ -2355,17 +2355,17 @@ public class Hero : Actor
     /// </summary>
     public float GetHitRatio(int point)
     {
-        return CalHeroHitRate(curAttrDex, false) - CalHeroHitRate(curAttrDex - point, false);
+        return CalHeroHitRate(curAttrDex, false) - CalHeroHitRate(curAttrDex - point);
     }
 
     public float GetDodgeRatio(int point)
     {
-        return CalHeroDodgeRate(curAttrDex, false) - CalHeroDodgeRate(curAttrDex - point, false);
+        return CalHeroDodgeRate(curAttrDex, false) - CalHeroDodgeRate(curAttrDex - point);
     }
 
     public float GetResistRatio(int point)
     {
-        return CalHeroResistRate(curAttrIntl, false) - CalHeroResistRate(curAttrIntl - point, false);
+        return CalHeroResistRate(curAttrIntl, false) - CalHeroResistRate(curAttrIntl - point);
     }
 
     public int GetStrPoint4MaxCarry(int strength)
@@ -2647,7 +2647,7 @@ public class Hero : Actor
 				EquipAttribute attri = list [0];
 
 				//判断是否装备满了
-				if (BackpackSlot.IsEquipExist (attri) && !IsEnoughSpace4ChestEquip (attri))
+				if (BackpackSlot.IsEquipExist (attri) && !IsEnoughSpace4ChestEquip (attri) && itemList.Contains(null))
 				{
 					int userEquipId = EquipDatabase.UpdateEquip (this.userHeroId, attri);
 					attri.userEquipId = userEquipId;
@@ -2944,6 +2944,7 @@ public class Hero : Actor
         {
             Debug.Log(postData.error);
         }
+        postData.Dispose();
 
         yield return 0;
     }

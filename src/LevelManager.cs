@@ -36,14 +36,14 @@ public class LevelManager
 					SkillFxManager.RefreshFx();
 					//////////////////////////////////////////////////////
 					hero.StartCoroutine (FxCoroutine());
-					// The bonus and the achievements come once per call, not per level gained, so
-					// a jump past 10 straight to 11 unlocks nothing.
-					DataStatistics.data.extraBonus += 200;
-					if(levelRes == 10)
+					// The bonus comes for each level gained, and an achievement for each of 10 and 12
+					// reached, also in a jump past it (9 straight to 11).
+					DataStatistics.data.extraBonus += 200 * tempDif;
+					if(levelRes >= 10 && levelRes - tempDif < 10)
 					{
 						Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH1);
 					}
-					else if(levelRes == 12)
+					if(levelRes >= 12 && levelRes - tempDif < 12)
 					{
 						Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH4);
 					}

@@ -833,7 +833,7 @@ public class MonsterBase : Actor
 
 	/// <summary>
 	/// Experience falls off with the level gap between player and monster. With giveExp 10, a gap
-	/// of 2 gives ceil(8.1) = 9, 3 gives 7, 4 gives 3, and 5 or more gives 5. Gaps of 1 or less,
+	/// of 2 gives ceil(8.1) = 9, 3 gives 7, and 4 or more gives 3. Gaps of 1 or less,
 	/// including a weaker player, give the full 10. GameData.ui is then added in every case.
 	/// </summary>
 	public virtual int __ndffc5883aeb580c84ea339b2(int playerLevel)
@@ -861,7 +861,7 @@ public class MonsterBase : Actor
 		}
 		else 
 		{
-			getExp		= Mathf.CeilToInt(this.giveExp * 0.5f);
+			getExp		= Mathf.CeilToInt(this.giveExp * 0.24f);
 		}
 	
 		return getExp + GameData.ui;
@@ -1330,9 +1330,9 @@ public class MonsterBase : Actor
 	}
 
 	public bool lc(int skillType) {
-		foreach(SkillBase skill in this.skillList)
+		foreach(MonsterActiveSkillAttribute skill in this.skillList)
 		{
-			if ((int)((MonsterActiveSkillAttribute)skill.abk).skillType == skillType)
+			if ((int)skill.skillType == skillType)
 			{
 				return true;
 			}

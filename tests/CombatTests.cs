@@ -55,6 +55,7 @@ public class CombatTests
         Hero h = Floor();
         Monster boss = Make(20);   // Lich King: Venom skill, Dread aura, Undying
         Assert.True(h.fullAttr.extAttr.armorRate < 0);
+        Assert.True(boss.lc((int)((MonsterActiveSkillAttribute)boss.skillList[0]).skillType));
         boss.EveryRound();
         TestGame.Run("frames 3");
         Assert.True(h.HasDebuffState(ActorDebuffState.ePoison));

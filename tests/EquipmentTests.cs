@@ -232,6 +232,22 @@ public class EquipmentTests : IDisposable
         Assert.NotNull(BackpackInit.Instance.equipShopPanel.equipSlotList[0].attr);
     }
 
+    // An event's reward item (GetRareMagicEquip) with every bag and worn slot taken is not
+    // stored as the hero's, as it is nowhere to be had.
+    [Fact]
+    public void ARewardItemWithoutAFreeSlotIsNotStoredAsTheHeros()
+    {
+        Hero hero = Town();
+        for (int i = 0; i < hero.itemList.Count; i++)
+            hero.itemList[i] = Item(1);
+        for (int i = 0; i < hero.equipList.Count; i++)
+            hero.equipList[i] = Item(1);
+
+        hero.GetRareMagicEquip(EquipQuality.eMagic, 2);
+
+        Assert.Empty(EquipDatabase.GetUserEquipList(hero.userHeroId));
+    }
+
     [Fact]
     public void ThePropAndSkillShopsSellForGold()
     {
