@@ -13,7 +13,7 @@ public class AllGridBlockAffix : EventAffixBase
     /// </summary>
     public static int refCount;
 
-    protected List<MaskGrid> blockList;
+    protected static List<MaskGrid> blockList;
 
     public AllGridBlockAffix():base()
     {

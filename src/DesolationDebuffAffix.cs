@@ -24,6 +24,9 @@ public class DesolationDebuffAffix : AffixSkillBase
 
 	protected override void UnInit()
     {
+        base.UnInit();
+
         Hero.skillCostBuff -= 1;
+        PropUIManager.ClearUseConditon();
     }
 }

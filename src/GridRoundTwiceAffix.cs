@@ -20,7 +20,7 @@ public class GridRoundTwiceAffix : GridRoundAffixBase
         }
 
         int num = this.attr.targetNum;
-        List<MaskGrid> proto = GameData.maskGridList;
+        List<MaskGrid> proto = new List<MaskGrid>(GameData.maskGridList);
         List<MaskGrid> landtemp = null;
         // With no more land grids than targetNum, every grid is turned.
         if (proto.Count <= num)
@@ -42,8 +42,7 @@ public class GridRoundTwiceAffix : GridRoundAffixBase
                 if (null != grid)
                 {
                     landtemp.Add(grid);
-                    // Removes from GameData.allLandGridList itself, not a copy, so picked grids
-                    // leave the shared list.
+                    // Removes from the copy only, so a grid is not picked twice.
                     proto.Remove(grid);
                 }
             }

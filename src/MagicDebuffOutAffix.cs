@@ -3,14 +3,15 @@ using UnityEngine;
 /// <summary>
 /// 终焉卷轴debuffOut，结束后恢复
 /// </summary>
-public class MagicDebuffOutAffix : MagicDebuffAffix
+public class MagicDebuffOutAffix : AffixSkillBase
 {
     public MagicDebuffOutAffix():base()
     {		
+        isTargetSelf = true;
     }
 
     /// <summary>
-    /// Overrides the parent, so only intelligence changes here, not magic.
+    /// Only intelligence changes here, not magic.
     /// </summary>
     protected override bool Init()
     {

@@ -14,8 +14,7 @@ public class MpRestoreByMbAffix : CombatAttackAffixBase
     }
 
     /// <summary>
-    /// Pays only when the level rises by exactly one since the last payment. A jump of two or more
-    /// pays nothing and does not update curLvl.
+    /// Pays for each level risen since the last attack; a drink that empties the bottle lowers curLvl.
     /// </summary>
     public override bool AutoWork()
     {
@@ -25,11 +24,11 @@ public class MpRestoreByMbAffix : CombatAttackAffixBase
         }
 
         int lvlNow = MagicBltUI.GetMbLevel();
-        if (lvlNow - curLvl == 1)
+        if (lvlNow > curLvl)
         {
-            owner.DoModifyMp((int)affectVal);
-            curLvl = lvlNow;
+            owner.DoModifyMp((int)affectVal * (lvlNow - curLvl));
         }
+        curLvl = lvlNow;
 
         return true;
     }

@@ -27,8 +27,8 @@ public class Rebirth2Affix : DiedAffixBase
         {
             float effectVal = affectVal / mutiple;
             owner.SetBlood(effectVal);
-            // Mana is set to the complement of the health share times bbt, floored.
-            owner.SetMagic(Mathf.FloorToInt((1f - effectVal) * owner.bbt));
+            // Mana is set to the same share of bbt, floored.
+            owner.SetMagic(Mathf.FloorToInt(effectVal * owner.bbt));
 
             mutiple *= 2;
 

@@ -13,11 +13,11 @@ public class SoulHpAffix : AffixSkillBase
     }
 
     /// <summary>
-    /// Calls base.UnInit, not base.Init, before raising the health base.
+    /// Calls base.Init before raising the health base.
     /// </summary>
     protected override bool Init()
     {
-        base.UnInit();
+        base.Init();
 
         MagicBltUI.IncHpBase((int)affectVal);
 

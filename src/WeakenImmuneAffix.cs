@@ -11,11 +11,11 @@ public class WeakenImmuneAffix : AffixSkillBase
     }
 
     /// <summary>
-    /// Calls base.UnInit before setting the immunity flag.
+    /// Calls base.Init before setting the immunity flag.
     /// </summary>
     protected override bool Init()
     {
-        base.UnInit();
+        base.Init();
 
         target.SetBuff(ActorBuffState.eWeakenImmune);
 

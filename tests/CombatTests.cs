@@ -262,4 +262,28 @@ public class CombatTests
         Assert.All(affixes, a => Assert.InRange(a.level, 1, 16));
         Assert.All(affixes, a => Assert.Contains(elite.bej(), s => s.name == a.affixName));
     }
+
+    [Fact]
+    public void TwoGridLockElitesKeepTheFreeCellsBlockedUntilTheLastDies()
+    {
+        Floor();
+        TestGame.Run("click " + GridWork.GetMaskGrid(GameData.entryPos).name, "frames 30");
+        Monster a = Make(2), b = Make(2);
+        var free = GridWork.FindEmptyGrids();
+        Assert.NotEmpty(free);
+        foreach (Monster m in new[] { a, b })
+        {
+            AffixSkillBase gridLock = MonsterAffixFactory.GenerateByType(MonsterAffixType.eEliteGridLock);
+            gridLock.SetAffixAttr(new MonsterAffixAttribute());
+            gridLock.SetOwner(m);
+        }
+        Assert.All(free, g => Assert.Equal(GridState.eBlock, g.gridState));
+        DevelopmentInfo.buildType = BuildType.eTesting;
+        TestGame.Run("key F10", "frames 3", "click " + a.name, "frames 30");
+        Assert.All(free, g => Assert.Equal(GridState.eBlock, g.gridState));
+        TestGame.Run("click " + b.name, "frames 30");
+        DevelopmentInfo.buildType = BuildType.eRelease;
+        Assert.Equal(ActorState.eDied, b.state);
+        Assert.All(free, g => Assert.Equal(GridState.eUnblock, g.gridState));
+    }
 }

@@ -103,6 +103,20 @@ public class FloorTests
     }
 
     [Fact]
+    public void AMultipleGridPrefixLeavesTheFloorItsMasks()
+    {
+        Floor();
+        AffixSkillBase twice = EquipPrefixFactory.GenerateByType(EquipPrefixType.eMultipleGrid);
+        twice.SetAffixAttr(new EquipPrefixAttribute { targetNum = 2 });
+        twice.SetOwner(Hero.getInstance());
+        int masks = GameData.maskGridList.Count;
+
+        TestGame.Run("click " + Mask(GameData.entryPos).name, "frames 30");
+
+        Assert.Equal(masks, GameData.maskGridList.Count);
+    }
+
+    [Fact]
     public void ALivingMonsterBlocksTheTilesAroundIt_BlockedAndFoggedTilesStayShut()
     {
         Floor();

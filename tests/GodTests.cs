@@ -94,6 +94,7 @@ public class GodTests
     public void EachGodGivesItsBlessingAndItsPriceAndBetrayalItsCurse()
     {
         Hero hero = StartAtTheAltars();
+        int magic = hero.baseAttr.magic;
         foreach (GodAttribute god in GameData.godMap.Values)
         {
             string name = god.type.ToString().Substring(6).Replace("Combat", "Combate");
@@ -102,6 +103,7 @@ public class GodTests
             Assert.Equal(name + "DebuffOutAffix", Names(hero.godDebuffSkillList));
             hero.CleanGiftBuff();
             hero.CleanGiftDebuff();
+            Assert.Equal(magic, hero.baseAttr.magic);       // a price taken back leaves the magic as it was
             GodAttribute.curGod = null;
         }
 
@@ -168,6 +170,45 @@ public class GodTests
         TestGame.Run("click genius_eDodgeIncByHpDec", "frames 2");   // no point left
         Assert.Single(hero.geniusAffixSkillList);
         Assert.NotNull(Program.Find("genius_eDodgeIncByHpDec"));
+    }
+
+    [Fact]
+    public void TheSoulManaTalentPaysForEachBottleLevelSinceTheLastBlow()
+    {
+        Hero hero = StartAtTheAltars();
+        TestGame.Run("click exitBtn", "frames 60");
+        hero.exp = HeroDatabase.GetMinExpVal(2);
+        LevelManager.PreCheckUpLevel();
+        DevelopmentInfo.buildType = BuildType.eTesting;
+        TestGame.Run("key G", "frames 2", "click genius_eMpRestoreByMb", "frames 2");
+        DevelopmentInfo.buildType = BuildType.eRelease;
+        var monster = new GameObject("monster").AddComponent<Monster>();
+        hero.SetMagic(0);
+
+        MagicBltUI.IncreaseVal(20);
+        MagicBltUI.IncreaseVal(20);                               // two levels before the next blow
+        hero.RunAffixes(hero.combatAtkAffixList, monster);
+        Assert.Equal(2, hero.curAttr.magic);
+        MagicBltUI.IncreaseVal(20);
+        hero.RunAffixes(hero.combatAtkAffixList, monster);
+        Assert.Equal(3, hero.curAttr.magic);
+    }
+
+    [Fact]
+    public void TheCureGodsLastTattooRevivesWithTheSameShareOfHealthAndManaHalvedEachTime()
+    {
+        Hero hero = StartAtTheAltars();
+        TestGame.Run("click exitBtn", "frames 60");
+        AffixSkillBase rebirth = new Rebirth2Affix();
+        rebirth.SetAffixAttr(new GodBuffAttribute { minVal = 0.4f, maxVal = 0.4f, triggerRate = 1 });
+        Gain(hero, rebirth);
+        foreach (float share in new[] { 0.4f, 0.2f })
+        {
+            hero.SetBeHurted(1000, false, true);
+            Assert.Equal(ActorState.eAlive, hero.state);
+            Assert.Equal(Mathf.CeilToInt(hero.MaxHp * share), hero.curAttr.hp);
+            Assert.Equal(Mathf.FloorToInt(share * hero.bbt), hero.curAttr.magic);
+        }
     }
 
     static AffixSkillBase MonsterAffix(Monster monster, MonsterAffixType type, Hero hero)
