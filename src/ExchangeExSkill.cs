@@ -32,8 +32,8 @@ public class ExchangeExSkill : PropSkillBase {
             target.hl(attr,true);
             return true;
         }
-        // Returns true even when nothing was applied, so the prop is spent on an invalid target.
-        return true;
+        // Nothing was applied: the prop is not spent.
+        return false;
     }
 
     public override bool CheckSkillCanEffectMonster(Monster monster)

@@ -166,6 +166,12 @@ public class HeroFireRainSkill : SkillBase
 
             // 初始点
             Vector3 p = new Vector3(startPos.x + elapsedPercentage * k, startPos.y + elapsedPercentage * d, 0);
+            // A level line has no finite perpendicular slope: the point bends straight up or down.
+            if (d == 0)
+            {
+                path[i] = new Vector3(p.x, p.y + distance, 0);
+                continue;
+            }
             // 斜率k=y1-y2/x1-x2
             float k1 = (endPos.y - startPos.y) / (endPos.x - startPos.x);
             // 函数常数项设为b1

@@ -19,6 +19,7 @@ public class HeroLifeGuardSkill : SkillBase
         {
             //撤销前期的影响
             SetEffect(-1 * armorRate);
+            armorRate = 0;
         }
         else
         {

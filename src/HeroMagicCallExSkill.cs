@@ -49,8 +49,8 @@ public class HeroMagicCallExSkill : SkillBase
         {
             SkillFxManager.ShowMagicCallStepFx();
             yield return new WaitForSeconds(0.4f);
-            // The magic sign is taken after the second step; EndWork destroys it.
-            if (i == 1)
+            // The magic sign is taken after the second step unless the skill has ended; EndWork destroys it.
+            if (i == 1 && isWorking)
                 fxObj = SkillFxManager.getMagicSign();
         }
     }

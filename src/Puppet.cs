@@ -46,6 +46,10 @@ public class Puppet : Actor
             {
                 hpBar = obj.GetComponent<UIProgressBar>();
             }
+            if (comp && text != null)
+            {
+                comp.text = text;
+            }
         }
     }
 
@@ -61,7 +65,7 @@ public class Puppet : Actor
     protected override void Start()
     {
         base.Start();
-        // Registered here and removed in Update once dead.
+        // Registered here and removed once dead.
         GameData.puppetList.Add(this);
     }
 
@@ -74,6 +78,7 @@ public class Puppet : Actor
             // The object is deactivated before onDied runs. The callback fires on every BeAttack
             // call that finds the state eDied.
             gameObject.SetActive(false);
+            GameData.puppetList.Remove(this);
             if (onDied != null)
             {
                 onDied();

@@ -459,11 +459,6 @@ public class SkillFxManager : MonoBehaviour
                     break;
                 case MagicType.ePoison:
                     prefab = LoadSkillFx(GameData.GetPropFxPath("fireball_ani"));
-                    UISprite sprite = prefab.GetComponent<UISprite>();
-                    if (sprite)
-                    {
-                        sprite.color = new Color(96 / 255.0f, 216f / 255.0f, 88f / 255.0f, 162f / 255.0f);
-                    }
                     break;
                 case MagicType.eThunder:
                     prefab = LoadSkillFx(GameData.GetMonsterFxPath("hit_lighting_guai"));
@@ -492,6 +487,11 @@ public class SkillFxManager : MonoBehaviour
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
             newObj.SetActive(false);
+            // The poison ball is the fire ball tinted green: the copy is tinted, not the shared prefab.
+            if (monster.attackMode == AttackMode.eMagicAttack && monster.magicType == MagicType.ePoison && newObj.GetComponent<UISprite>())
+            {
+                newObj.GetComponent<UISprite>().color = new Color(96 / 255.0f, 216f / 255.0f, 88f / 255.0f, 162f / 255.0f);
+            }
             newObj.transform.parent = layer3.transform;
             newObj.transform.localPosition = monster.transform.localPosition;
             newObj.transform.localScale = Vector3.one;

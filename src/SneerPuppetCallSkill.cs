@@ -22,7 +22,9 @@ public class SneerPuppetCallSkill : PropSkillBase
     {
         base.DoWork();
 
-        // Uses the int overload of Range, so zonePropList must hold at least one grid.
+        // Without a free grid the prop does nothing and stays.
+        if (GameData.usableGridList.Count <= 0)
+            return false;
         int index = UnityEngine.Random.Range(0, GameData.usableGridList.Count);
         Vector2 gridPos = GameData.usableGridList[index];
         Actor puppet = Puppet.CreatePuppet(MaskGrid.GetMaskGrid((int)gridPos.x, (int)gridPos.y));

@@ -44,10 +44,10 @@ public class TrapCleanSkill : PropSkillBase
                 {
                     break;
                 }
-                // Picks are drawn from the whole list and the list is never shortened, so the same
-                // trap can be drawn again and fewer distinct traps may be cleared than count.
+                // A picked trap leaves the list, so each pass clears another trap.
                 int randomIndex = UnityEngine.Random.Range(0, trapList.Count);
                 MaskGrid grid = trapList[randomIndex];
+                trapList.RemoveAt(randomIndex);
                 TrapBase data = grid.bindObject.GetComponent<TrapBase>();
                 // The trap is disabled before it is shown, so revealing it does not set it off.
                 data.TrapEffective = false;

@@ -234,4 +234,74 @@ public class SkillPropTests : IDisposable
         hero.jd(1);
         Assert.Equal(3, PropUIManager.GetCurPropCount());
     }
+
+    // The puppet prop takes a free cell and, standing for the hero, the monsters' blows; dead, it
+    // leaves the list and the hero takes them again. Without a free cell the prop stays unspent.
+    [Fact]
+    public void ThePuppetTakesTheBlowsUntilItDies_WithoutAFreeCellThePropStays()
+    {
+        Hero hero = ToFloor();
+        Monster mon = Reveal(m => m.rangeMode == AttackRange.eClose);
+        mon.curAttr.hp = 50;
+        MagicBltUI.IncreaseValToMax();
+        PropUIManager.AddPropBy(PropItem.GetPropAttrByType(PropType.eSneerPuppetCall), 2);
+        TestGame.Run("key Q", "frames 5");
+        Puppet puppet = (Puppet)GameData.puppetList[0];
+        Assert.Empty(GameData.usableGridList);
+
+        int souls = MagicBltUI.MagicVal();
+        System.IO.TextWriter stdout = Console.Out;
+        var log = new System.IO.StringWriter();
+        Console.SetOut(log);
+        TestGame.Run("key Q", "frames 5");
+        Console.SetOut(stdout);
+        Assert.DoesNotContain("Exception", log.ToString());
+        Assert.Equal(1, Prop(0).GetPropSkill().GetLeftUseCount());
+        Assert.Equal(souls, MagicBltUI.MagicVal());
+
+        int hp = hero.curAttr.hp;
+        for (int i = 0; i < 10 && puppet.state != ActorState.eDied; i++)
+        {
+            TestGame.Run("click " + mon.name, "frames 30");
+        }
+        Assert.Equal(hp, hero.curAttr.hp);
+        Assert.False(GameData.puppetList.Contains(puppet));
+        TestGame.Run("click " + mon.name, "frames 30", "click " + mon.name, "frames 30");
+        Assert.True(hero.curAttr.hp < hp);
+    }
+
+    [Fact]
+    public void TheTrapPropClearsDistinctTraps()
+    {
+        ToFloor();
+        TestGame.Run("key LeftControl DownArrow", "frames 90");
+        MagicBltUI.IncreaseValToMax();
+        var traps = GridWork.GetGridListByBindType(MaskGridBindType.eTrap);
+        Assert.Equal(2, traps.Count);
+        PropUIManager.AddPropBy(PropItem.GetPropAttrByType(PropType.eTrapClean));
+
+        TestGame.Run("key Q", "frames 30");
+
+        Assert.All(traps, t => Assert.False(t.bindObject.GetComponent<TrapBase>().TrapEffective));
+    }
+
+    // A poison monster's ball is the fire ball tinted green; the fire ball after it keeps its colour.
+    [Fact]
+    public void APoisonBallIsGreenAndAFireBallAfterItIsNot()
+    {
+        ToFloor();
+        Monster remote = Reveal(m => m.rangeMode == AttackRange.eRemote);
+        Monster close = Reveal(m => m.rangeMode == AttackRange.eClose);
+        close.curAttr.hp = 50;
+        remote.attackMode = AttackMode.eMagicAttack;
+        remote.magicType = MagicType.ePoison;
+
+        TestGame.Run("click " + close.name, "frames 12");
+        Color green = Program.Find("fireball_ani(Clone)").GetComponent<UISprite>().color;
+        Assert.NotEqual(Color.white, green);
+
+        remote.magicType = MagicType.eFire;
+        TestGame.Run("frames 30", "click " + close.name, "frames 12");
+        Assert.Equal(Color.white, Program.Find("fireball_ani(Clone)").GetComponent<UISprite>().color);
+    }
 }
