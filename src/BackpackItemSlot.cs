@@ -137,7 +137,7 @@ public class BackpackItemSlot : BackpackSlot
 				EquipAttribute value = hero.itemList[num3] as EquipAttribute;
 				hero.itemList[num2] = value;
 				hero.itemList[num3] = key;
-				return item;
+				return null;
 			}
 			// Move into an empty slot: the source is cleared in both the view and hero.itemList.
 			attr = item.attr;

@@ -30,6 +30,8 @@ public class BuildWork
         //CreateNoWindow:获取或设置指示是否在新窗口中启动该进程的值。
         process.StartInfo.CreateNoWindow = false;
         process.Start();
+        process.BeginOutputReadLine();
+        process.BeginErrorReadLine();
         process.WaitForExit();
         string exitCode = process.ExitCode.ToString();
         Debug.Log("exit code => " + exitCode);
@@ -38,6 +40,7 @@ public class BuildWork
         {
             StreamReader sr = File.OpenText("sum.txt");
             string content = sr.ReadToEnd();
+            sr.Close();
             string[] datas = content.Split(new char[1] { ':' });
             int sum = int.Parse(datas[1]);
 

@@ -34,7 +34,8 @@ public class CommonToolTipToast : MonoBehaviour {
             label.width = maxWidth;
             label.MakePixelPerfect();
         }
-        // Each call starts its own timer, so an older timer can hide a newer toast early.
+        // An earlier toast's timer is stopped, so only the newest toast's timer hides it.
+        StopAllCoroutines();
         StartCoroutine(DelayMethod(delay));
     }
 

@@ -126,11 +126,15 @@ public class CommonTooltip : MonoBehaviour
     }
 
     /// <summary>
-    /// Clears the static so the next Instance access rebuilds from the prefab.
+    /// Clears the static, when this is the live copy, so the next Instance access rebuilds from
+    /// the prefab.
     /// </summary>
     void OnDestroy()
     {
-        mInstance = null;
+        if (mInstance == this)
+        {
+            mInstance = null;
+        }
     }
 
     public void ShowSkillTip(bool show, string skillName, string skillDetail, string iconName, bool isNew, int slotIndex)
@@ -382,7 +386,8 @@ public class CommonTooltip : MonoBehaviour
     }
 
     /// <summary>
-    /// Showing is ignored while the mask is already active, so a running fade-in is not restarted.
+    /// Showing does not restart a running fade-in while the mask is already active; a running
+    /// fade-out is turned back.
     /// </summary>
     public void ShowMask(bool show, float delay = 0)
     {
@@ -394,6 +399,10 @@ public class CommonTooltip : MonoBehaviour
 
                 blackMaskTween.delay = delay;
                 blackMaskTween.ResetToBeginning();
+                blackMaskTween.PlayForward();
+            }
+            else
+            {
                 blackMaskTween.PlayForward();
             }
         }
@@ -413,12 +422,15 @@ public class CommonTooltip : MonoBehaviour
 
     /// <summary>
     /// Waits the tween duration before deactivating so the reverse fade can finish; delay is not
-    /// added, so a nonzero delay can cut the fade short.
+    /// added, so a nonzero delay can cut the fade short. A panel opened meanwhile keeps the mask.
     /// </summary>
     private IEnumerator DisappearMask()
     {
         yield return new WaitForSeconds(blackMaskTween.duration);
-        blackMaskTween.gameObject.SetActive(false);
+        if (CommonTooltipPanelBase.list.Count == 0)
+        {
+            blackMaskTween.gameObject.SetActive(false);
+        }
     }
 
     /// <summary>

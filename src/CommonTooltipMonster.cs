@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
 /// Monster detail panel: stats, a name by monster type, and one row per skill.
@@ -43,7 +44,7 @@ public class CommonTooltipMonster : CommonTooltipPanelBase
 		{
 			monster = value;
 
-			foreach(Transform i in table.transform)
+			foreach(Transform i in table.transform.Cast<Transform>().ToArray())
 			{
 				NGUITools.DestroyImmediate(i.gameObject);
 			}
@@ -116,7 +117,7 @@ public class CommonTooltipMonster : CommonTooltipPanelBase
 	protected override void Begin ()
 	{
 		base.Begin ();
-		foreach(Transform i in table.transform)
+		foreach(Transform i in table.transform.Cast<Transform>().ToArray())
 		{
 			NGUITools.DestroyImmediate(i.gameObject);
 		}
@@ -131,7 +132,7 @@ public class CommonTooltipMonster : CommonTooltipPanelBase
 	protected override void End ()
 	{
 		base.End ();
-        foreach (Transform i in table.transform)
+        foreach (Transform i in table.transform.Cast<Transform>().ToArray())
         {
             NGUITools.DestroyImmediate(i.gameObject);
         }

@@ -26,8 +26,8 @@ public class CommonTooltipTatoo : CommonTooltipPanelBase
 			if (value != null)
 			{
 				value.selectedSprite.gameObject.SetActive(true);
-				// The English branch shows name and detail, the other branch nameEn and detailEn.
-				if (!GameData.isChinese)
+				// The Chinese branch shows name and detail, the other branch nameEn and detailEn.
+				if (GameData.isChinese)
 				{
 					nameLabel.text = value.Attr.name;
 					detailLabel.text = value.Attr.detail;

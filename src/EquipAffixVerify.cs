@@ -9,7 +9,7 @@ public class EquipAffixVerify
 
     /// <summary>
     /// The counter only holds off a new start while a worker is already running; both threads are
-    /// started at once.
+    /// counted, then started at once.
     /// </summary>
     public static void Verify()
     {
@@ -17,6 +17,7 @@ public class EquipAffixVerify
         {
             return;
         }
+        System.Threading.Interlocked.Add(ref workCount, 2);
 
         System.Threading.Thread workMagic = new System.Threading.Thread(new System.Threading.ThreadStart(VerifyMagic));
         workMagic.Start();
@@ -27,25 +28,31 @@ public class EquipAffixVerify
 
     protected static void VerifyMagic()
     {
-        // Raised and lowered from two threads with plain ++ and -- on a shared static.
-        workCount++;
-
-        // Magic quality needs at least one prefix and one suffix at each affix level.
-        EquipAffixInfo badList = GetBadList(1, 1, EquipQuality.eMagic);
-        Save(xmlDirPath + @"/VerifyMagic_" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml", badList);
-
-        workCount--;
+        // Lowered from two threads atomically, also when the work throws.
+        try
+        {
+            // Magic quality needs at least one prefix and one suffix at each affix level.
+            EquipAffixInfo badList = GetBadList(1, 1, EquipQuality.eMagic);
+            Save(xmlDirPath + @"/VerifyMagic_" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml", badList);
+        }
+        finally
+        {
+            System.Threading.Interlocked.Decrement(ref workCount);
+        }
     }
 
     protected static void VerifyRare()
     {
-        workCount++;
-
-        // Rare quality needs at least two prefixes and two suffixes.
-        EquipAffixInfo badList = GetBadList(2, 2, EquipQuality.eRare);
-        Save(xmlDirPath + @"/VerifyRare_" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml", badList);
-
-        workCount--;
+        try
+        {
+            // Rare quality needs at least two prefixes and two suffixes.
+            EquipAffixInfo badList = GetBadList(2, 2, EquipQuality.eRare);
+            Save(xmlDirPath + @"/VerifyRare_" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml", badList);
+        }
+        finally
+        {
+            System.Threading.Interlocked.Decrement(ref workCount);
+        }
     }
 
     protected static void Save(string path, EquipAffixInfo data)

@@ -168,11 +168,11 @@ public class MagicBltUI : ObjectBase
 	
 	protected static void CheckLevel()
 	{	
-		// Raises the level by at most one step per call. Level 3 needs the value to be exactly 60,
-		// so a raised cap does not count a value above 60.
+		// Raises the level by at most one step per call. Level 3 needs the value to reach 60; a
+		// raised cap counts a value above 60 too.
 		if ((magicVal >= lvList[0] && magicLevel < 1)
 		 || (magicVal >= lvList[1] && magicLevel < 2)
-		 || (magicVal == lvList[2] && magicLevel < 3)
+		 || (magicVal >= lvList[2] && magicLevel < 3)
 		 )
 		{
 			magicLevel++;
@@ -221,7 +221,7 @@ public class MagicBltUI : ObjectBase
 				
 				Singleton2Mono<AudioManager>.GetInstance().PlayDrinkMagicBottle2();
 			}
-			else if (magicVal == lvList[2])
+			else if (magicVal >= lvList[2])
 			{
 			    player.ir((float)GetHp(1f), GetMp(6));
 				

@@ -30,8 +30,8 @@ public class MainSceneAboutUs : MonoBehaviour {
     }
     private IEnumerator ScrollAboutUs() {
 
-        // Waits three seconds before scrolling starts. scrollDelay is not read here.
-        yield return new WaitForSeconds(3);
+        // Waits scrollDelay seconds before scrolling starts.
+        yield return new WaitForSeconds(scrollDelay);
         while (mShouldScroll) {
             slider.value += scrollSpeed * Time.deltaTime;
             if (slider.value >= 1) {

@@ -176,9 +176,9 @@ public class MainSceneSelectHeroPanel : MonoBehaviour
                     ++j;
                     break;
                 }
-                // Once the hero list runs out, this button also becomes a placeholder, even if the
-                // inner loop just assigned it a hero.
-                if (j >= heroAttrs.Count)
+                // Once the hero list runs out before the inner loop assigned this button a hero, it
+                // becomes a placeholder.
+                if (j >= heroAttrs.Count && heroBtn.heroAttr == null)
                 {
                     heroBtn.CommingSoon = true;
                 }

@@ -49,13 +49,18 @@ public class BuildToolsTests
         string dir = Directory.CreateTempSubdirectory().FullName;
         string script = Path.Combine(dir, "Assets", "BuildWork", "build.bat");
         Directory.CreateDirectory(Path.GetDirectoryName(script));
-        File.WriteAllText(script, "#!/bin/sh\necho sum:24650 > sum.txt\n");
+        // More output than a pipe holds, on both streams.
+        File.WriteAllText(script, "#!/bin/sh\nseq 100000\nseq 100000 >&2\necho sum:24650 > sum.txt\n");
         File.SetUnixFileMode(script, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
         string cwd = Directory.GetCurrentDirectory();
         Directory.SetCurrentDirectory(dir);
 
-        BuildWork.VersiontWork();
+        Thread build = new Thread(BuildWork.VersiontWork) { IsBackground = true };
+        build.Start();
+        bool done = build.Join(30000);
         Directory.SetCurrentDirectory(cwd);
+
+        Assert.True(done);
 
         // 24650 - 4627 = 20023: middle 2, low 23.
         Assert.Equal("1.2.23", BuildWork.buildVer);

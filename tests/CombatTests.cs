@@ -244,6 +244,12 @@ public class CombatTests
         TestGame.Run("click magicBottle");
         Assert.Equal(max, h.curAttr.hp);
         Assert.Equal(4 + 4, h.curAttr.magic);
+        // A cap raised past 60 drinks as the largest bottle.
+        MagicBltUI.IncMaxLvl(30);
+        MagicBltUI.IncreaseVal(70);
+        TestGame.Run("click magicBottle");
+        Assert.Equal(0, MagicBltUI.MagicVal());
+        Assert.EndsWith("drink_magic_bottle3", Singleton2Mono<AudioManager>.GetInstance().lastSound);
     }
 
     [Fact]

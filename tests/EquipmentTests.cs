@@ -139,6 +139,15 @@ public class EquipmentTests : IDisposable
 
         Assert.False(CommonTooltip.Instance.equipDetail.gameObject.activeSelf);
         Assert.Null(BackpackSlot.mClickSlot);
+
+        // Dropped on another filled slot, the items swap and the carry ends.
+        EquipAttribute armor = hero.itemList[2] as EquipAttribute;
+        hero.itemList[5] = Item(5);
+        BackpackInit.Instance.RefreshAll();
+        TestGame.Run("click item_slot_2", "click item_slot_5");
+
+        Assert.Same(armor, hero.itemList[5]);
+        Assert.Null(BackpackSlot.mDraggedSlot);
     }
 
     [Fact]

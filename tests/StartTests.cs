@@ -104,6 +104,29 @@ public class StartTests : System.IDisposable
     }
 
     [Fact]
+    public void TheLastHeroOfTheListCanBeChosenToo()
+    {
+        ToMain();
+        GameData.heroAttrCloneList.RemoveAll(h => h.id == (int)CareerDefine.Mystery);
+        TestGame.Run("click heroBtn", "frames 60", "click heroesBtn", "click hero2", "click startButton", "frames 60");
+
+        Assert.Equal("diablo_shop", Application.loadedLevelName);
+        Assert.Equal(HeroType.eWitch, Hero.instance.heroType);
+    }
+
+    [Fact]
+    public void ACopyOfTheTooltipThatALaterSceneBringsLeavesTheFirstInPlace()
+    {
+        ToMain();
+        CommonTooltip first = CommonTooltip.Instance;
+        Object.Instantiate(Resources.Load(GameData.GetPrefabPath("common_tooltip"), typeof(GameObject)));
+        TestGame.Run("frames 2");
+
+        Assert.Same(first, CommonTooltip.Instance);
+        Assert.Single(Object.FindObjectsOfType<CommonTooltip>());
+    }
+
+    [Fact]
     public void ALockedHeroShowsItsUnlockFloorAndTheCurrentOneOnlyCloses()
     {
         ToMain();
@@ -213,6 +236,10 @@ public class StartTests : System.IDisposable
         Assert.Equal(30, GameData.userProperty.goldCoins);
         Assert.Equal(1, PlayerPrefs.GetInt("carry_over_shop_lock", 1));
         Assert.Equal("金币不足", Text("label"));
+
+        // A second toast stays its own three seconds, whatever the first one's timer.
+        TestGame.Run("frames 60", "click carryOverShop", "click confirmBtn", "frames 45");
+        Assert.True(CommonTooltip.Instance.toast.gameObject.activeSelf);
     }
 
     [Fact]
@@ -301,6 +328,11 @@ public class StartTests : System.IDisposable
         TestGame.Run("click closeBtn");
         Assert.False(CommonTooltip.Instance.propPanel.gameObject.activeSelf);
         Assert.NotNull(Program.Find("prop1"));
+
+        // Opened again while the mask fades out, the tip keeps its mask.
+        TestGame.Run("rclick prop1", "frames 45");
+        Assert.True(CommonTooltip.Instance.blackMaskTween.gameObject.activeSelf);
+        TestGame.Run("click closeBtn");
 
         TestGame.Run("rclick prop1", "click confirmBtn");
         Assert.Null(Program.Find("prop1"));
