@@ -43,7 +43,7 @@ public static class Program
             "MainScene/leaderBoardPanel/modeLeftBtn click=MainScene/leaderBoardPanel.OnModeLeftBtnClick",
             "MainScene/leaderBoardPanel/modeRightBtn click=MainScene/leaderBoardPanel.OnModeRightBtnClick",
             "MainScene/leaderBoardPanel/backBtn click=MainScene/leaderBoardPanel.OnBackBtnClick",
-            "MainScene/aboutusPanel off mainScene=MainScene scrollSpeed=0.2",
+            "MainScene/aboutusPanel off mainScene=MainScene scrollDelay=3 scrollSpeed=0.2",
             "MainScene/aboutusPanel/backBtn click=MainScene/aboutusPanel.OnBackBtnClick",
             "MainScene/preparePanel MainScenePreparePanel off",
             "MainScene/preparePanel/backBtn click=MainScene/preparePanel.OnBackBtnClick",
