@@ -17,9 +17,12 @@ internal class EventResultFactory
     {
         BaseAttribute attr = new BaseAttribute();
         int intValue = (int)value;
-        // This dereferences EventDispatcher.curEvent before the switch, so every result type needs a
-        // current event, even though the died case checks pg for null later.
-        GameData.SetHeroDieTypeByEvent(EventDispatcher.curEvent.name);
+        // With no current event (the hero's death by an earlier result clears it) the result still
+        // applies; only the event's name is not kept for the death.
+        if (EventDispatcher.curEvent != null)
+        {
+            GameData.SetHeroDieTypeByEvent(EventDispatcher.curEvent.name);
+        }
         switch (resultType)
         {
             case QuestEventResultType.eCurseOfHp:
@@ -195,13 +198,19 @@ internal class EventResultFactory
             case QuestEventResultType.eLoseHp:
                 {
                     // Repeats the name registration already done above the switch.
-                    GameData.SetHeroDieTypeByEvent(EventDispatcher.curEvent.name);
+                    if (EventDispatcher.curEvent != null)
+                    {
+                        GameData.SetHeroDieTypeByEvent(EventDispatcher.curEvent.name);
+                    }
                     Hero.getInstance().hx(intValue);
                     break;
                 }
             case QuestEventResultType.eLoseAllHp:
                 {
-                    GameData.SetHeroDieTypeByEvent(EventDispatcher.curEvent.name);
+                    if (EventDispatcher.curEvent != null)
+                    {
+                        GameData.SetHeroDieTypeByEvent(EventDispatcher.curEvent.name);
+                    }
                     Hero.getInstance().hx();
                     break;
                 }

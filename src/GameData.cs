@@ -1061,7 +1061,7 @@ public class GameData
         stack.leftTop = WallFactory.leftTop;
         stack.leftBottom = WallFactory.leftBottom;
         stack.rightTop = WallFactory.rightTop;
-        stack.leftBottom = WallFactory.leftBottom;
+        stack.rightBottom = WallFactory.rightBottom;
 
         stack.doneTexture = MaskControl.instance.doneTexture;
         stack.maskMatrix = MaskControl.instance.maskMatrix;
@@ -1136,7 +1136,7 @@ public class GameData
         WallFactory.leftTop = stack.leftTop;
         WallFactory.leftBottom = stack.leftBottom;
         WallFactory.rightTop = stack.rightTop;
-        WallFactory.leftBottom = stack.leftBottom;
+        WallFactory.rightBottom = stack.rightBottom;
 
         if (stack.doneTexture != null)
             MaskControl.instance.doneTexture = stack.doneTexture;

@@ -108,13 +108,12 @@ public class MaskGrid : GridBase
 				return;
 			}
 		}
-		// When only isDestoryPalaceEnabled holds and there is no hero, hero.isCrushBlockGrid is
-		// still read on line 175.
-		if (gridState == GridState.eUnblock || isDestoryPalaceEnabled || (gridState == GridState.eBlock && hero.isCrushBlockGrid))
+		// With no hero (a multi-grid open), the hero's crush flag is not read.
+		if (gridState == GridState.eUnblock || isDestoryPalaceEnabled || (gridState == GridState.eBlock && hero != null && hero.isCrushBlockGrid))
 		{
 			float waitTime = 0f;
 			bool needSoundFx = true;
-			if (hero.isCrushBlockGrid && gridState == GridState.eBlock)
+			if (hero != null && hero.isCrushBlockGrid && gridState == GridState.eBlock)
 			{
 				// Crushing a block spends the hero's one-shot flag and opens as multi-grid, with
 				// 0.21 s for the crush effect to play first.

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.IO;
 
 /// <summary>
-/// Copies the bundled data file to writable storage and, on a version match with the update flag
+/// Copies the bundled data file to writable storage and, on a version change with the update flag
 /// set, replaces it while keeping the player's progress.
 /// </summary>
 public class PlatformWork : MonoBehaviour
@@ -106,8 +106,8 @@ public class PlatformWork : MonoBehaviour
         }
         Debug.Log("Old version => " + oldVersion);
         Debug.Log("Cur version => " + curVersion);
-        // Migration runs only when the stored and current versions compare equal.
-        if (CommonUtils.VersionCompare(curVersion, oldVersion) == 0)
+        // Migration runs only when the stored and current versions differ.
+        if (CommonUtils.VersionCompare(curVersion, oldVersion) != 0)
         {
             if (DevelopmentInfo.isForceCleanData)
             {

@@ -270,9 +270,8 @@ public class RandomTaskPlant : RandomTask
     {
         RandomTask.UpdateTips(string.Format(Localization.Localize("at_collect_feather"), saviorNum, totalNum));
         List<Vector2> listPoint = GridBase.RestrainGridListBy(GridOccupancyType.eOccupancyAlone);
-        // Places up to totalNum plants on distinct free grids. When CreatePlantGrid fails, the
-        // point is kept and the plant is not placed, so fewer than totalNum may exist and IsDone
-        // would never be reached.
+        // Places totalNum plants on distinct free grids. A point where CreatePlantGrid fails is
+        // dropped and another tried; with none left, totalNum becomes the count placed.
         for (int i = 0; i < totalNum; i++)
         {
             int index = Random.Range(0, listPoint.Count);
@@ -300,6 +299,15 @@ public class RandomTaskPlant : RandomTask
 
                 Plant savior = savereGo.GetComponent<Plant>();
                 savior.plantTask = this;
+            }
+            else if (listPoint.Count > 1)
+            {
+                listPoint.RemoveAt(index);
+                i--;
+            }
+            else
+            {
+                totalNum = i;
             }
         }
         base.Begin();

@@ -91,9 +91,9 @@ public class SceneBase<T> :Singleton2Mono<T>
 		{
 			x = GameMacro.totalMatrixHor - 1;
 		}
-		if (y >= GameMacro.totalMatrixVer)
+		if (y >= GameData.GetMaxYInCol(x))
 		{
-			y = GameMacro.totalMatrixVer - 1;
+			y = GameData.GetMaxYInCol(x) - 1;
 		}
 		
 		Vector2 exitPos = new Vector2(x,y);
@@ -329,10 +329,10 @@ public class SceneBase<T> :Singleton2Mono<T>
 	{
 		Hero hero = Hero.getInstance();
 		
-		// Player and release builds skip all developer hotkeys, including the UI hotkeys at the
-		// end.
+		// Player and release builds skip all developer hotkeys, but keep the UI hotkeys.
 		if (DevelopmentInfo.buildType == BuildType.ePlayer || DevelopmentInfo.buildType == BuildType.eRelease)
 		{
+			HotKeyForUI();
 			return;
 		}
 		
@@ -355,10 +355,10 @@ public class SceneBase<T> :Singleton2Mono<T>
 		{
 			Hero.getInstance().jf();
 		}
-		// Event and showcase builds keep only the F3 to F7 cheats above and stop here, which also
-		// skips HotKeyForUI.
+		// Event and showcase builds keep only the F3 to F7 cheats above and the UI hotkeys.
 		if (DevelopmentInfo.buildType == BuildType.eIndiecade || DevelopmentInfo.buildType == BuildType.ePlayer || DevelopmentInfo.buildType == BuildType.eGameConnection || DevelopmentInfo.buildType == BuildType.eIGF|| DevelopmentInfo.buildType == BuildType.eRelease )
 		{
+			HotKeyForUI();
 			return;
 		}
 		if (hero != null)

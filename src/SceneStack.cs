@@ -40,6 +40,7 @@ public class SceneStack
     public GameObject leftTop;
     public GameObject leftBottom;
     public GameObject rightTop;
+    public GameObject rightBottom;
 
     public bool[,] doneTexture;
     public MaskExploreType[,] maskMatrix;

@@ -14,4 +14,5 @@ public class WallFactory
     public static GameObject leftTop;
     public static GameObject leftBottom;
     public static GameObject rightTop;
+    public static GameObject rightBottom;
 }

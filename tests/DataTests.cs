@@ -107,6 +107,8 @@ public class DataTests
         GodAttribute.GetByType(GodType.eGodOfEvil).Change2Unlock(true);
         MonsterDatabase.pc(1);
         DataFactory.saveValue("died_count", 3);
+        // The player's copy is from an older version.
+        PlayerPrefs.SetString("CurVersion", "0.8");
         TestGame.Run("quit");
 
         DevelopmentInfo.isUpdateDB = true;
@@ -114,18 +116,26 @@ public class DataTests
         {
             TestGame.Start(folder);
             TestGame.Run("click enterBtn", "frames 60");
+
+            // The file is the new one, with the kept columns written back; the rest is as shipped.
+            Assert.Equal("0.9", PlayerPrefs.GetString("CurVersion"));
+            Assert.Equal(2, HeroDatabase.GetCurrentCareerId(GameData.subScene));
+            Assert.Equal(321, UserPropertyAttribute.GetUserProperty(GameData.subScene).goldCoins);
+            Assert.True(GodAttribute.GetGodMap()[GodType.eGodOfEvil].isUnlock);
+            Assert.False(MonsterDatabase.bgx(1));
+            Assert.Equal(0, DataFactory.getValue("died_count", -1));
+
+            // A later launch of the same version keeps the file as it is.
+            DataFactory.saveValue("died_count", 3);
+            TestGame.Run("quit");
+            TestGame.Start(folder);
+            TestGame.Run("click enterBtn", "frames 60");
+            Assert.Equal(3, DataFactory.getValue("died_count", -1));
         }
         finally
         {
             DevelopmentInfo.isUpdateDB = false;
         }
-
-        // The file is the new one, with the kept columns written back; the rest is as shipped.
-        Assert.Equal(2, HeroDatabase.GetCurrentCareerId(GameData.subScene));
-        Assert.Equal(321, UserPropertyAttribute.GetUserProperty(GameData.subScene).goldCoins);
-        Assert.True(GodAttribute.GetGodMap()[GodType.eGodOfEvil].isUnlock);
-        Assert.False(MonsterDatabase.bgx(1));
-        Assert.Equal(0, DataFactory.getValue("died_count", -1));
     }
 
     [Fact]

@@ -156,9 +156,7 @@ public class GodTests
         Assert.Equal(1, hero.geniusPoints);
         float atkRate = hero.fullAttr.extAttr.atkRate;
 
-        DevelopmentInfo.buildType = BuildType.eTesting;           // the hotkeys are for test builds
         TestGame.Run("key G", "frames 2", "click genius_eAtkInc", "frames 2");
-        DevelopmentInfo.buildType = BuildType.eRelease;
 
         Assert.Equal(0, hero.geniusPoints);
         Assert.Equal("AttackRateAffix", Names(hero.geniusAffixSkillList));

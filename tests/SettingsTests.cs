@@ -216,6 +216,9 @@ public class SettingsTests
         DevelopmentInfo.buildType = BuildType.eRelease;
         TestGame.Run("key F3", "frames 1", "key B", "frames 1");
         Assert.Equal(gold, GameData.userProperty.goldCoins);
+        // The bag's key (as the skills' and props') works in every build.
+        Assert.True(BackpackInit.Instance.isOpen);
+        TestGame.Run("key B", "frames 1");
         Assert.False(BackpackInit.Instance.isOpen);
 
         DevelopmentInfo.buildType = BuildType.eTesting;
@@ -239,6 +242,6 @@ public class SettingsTests
 
         Assert.Equal(gold + 1000, GameData.userProperty.goldCoins);
         Assert.False(hero.isGodMode);
-        Assert.False(BackpackInit.Instance.isOpen);
+        Assert.True(BackpackInit.Instance.isOpen);
     }
 }

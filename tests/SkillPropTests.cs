@@ -11,8 +11,8 @@ public class SkillPropTests : IDisposable
         DevelopmentInfo.buildType = BuildType.eRelease;
     }
 
-    // The README's run to floor 1 with the Witch, in a test build (the game's own setting) so that
-    // the skill keys 1-3 and the prop keys Q-R work, as SceneBase.HotKeyForUI needs.
+    // The README's run to floor 1 with the Witch, in a test build (the game's own setting); the skill
+    // keys 1-3 and the prop keys Q-R work in every build (SceneBase.HotKeyForUI).
     static Hero ToFloor()
     {
         TestGame.Start();
