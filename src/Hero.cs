@@ -2048,13 +2048,13 @@ public class Hero : Actor
     }
 
     /// <summary>
-    /// Refused when hp is already full, or mp is full.
+    /// Refused when hp and mp are both already full.
     /// </summary>
     public bool ir(float val, int mp)
     {
         float percent = 1f * curAttr.hp / this.fullAttr.GetFullHp();
 
-        if (percent >= 1f || curAttr.magic == this.fullAttr.GetFullMp())
+        if (percent >= 1f && curAttr.magic == this.fullAttr.GetFullMp())
         {
             return false;
         }

@@ -245,10 +245,12 @@ public class CombatTests
         TestGame.Run("click magicBottle");
         Assert.Equal(max, h.curAttr.hp);
         Assert.Equal(4 + 4, h.curAttr.magic);
-        // A cap raised past 60 drinks as the largest bottle, which heals a hero hurt below a tenth.
+        // A cap raised past 60 drinks as the largest bottle, which heals a hero hurt below a tenth
+        // whose mana is full.
         MagicBltUI.IncMaxLvl(30);
         MagicBltUI.IncreaseVal(70);
         h.SetBeHurted(max - max / 10, false, false);
+        h.curAttr.magic = h.fullAttr.GetFullMp();
         TestGame.Run("click magicBottle");
         Assert.Equal(0, MagicBltUI.MagicVal());
         Assert.Equal(max, h.curAttr.hp);
