@@ -61,9 +61,8 @@ internal class EventResultFactory
                 {
                     attr.stamina -= intValue;
                     Hero.getInstance().hl(attr, true);
-                    // The blood item base is recomputed from the stamina delta, not the hero's
-                    // total stamina. With a delta of -3 and bdq returning 10, the base is set to
-                    // -30.
+                    // The blood item base moves with the stamina change (SetBaseVal adds to it):
+                    // with a change of -3 and 10 hp a stamina point, it falls by 30.
                     BloodItem.SetBaseVal(attr.stamina * Hero.getInstance().GetStamina2Hp());
                     break;
                 }

@@ -35,8 +35,8 @@ public class HeroFogFieldSkill : SkillBase
     IEnumerator DelayMethod()
     {
         List<Monster> list = GameData.GetCanUseListenMonster();
-        // Count taken once; if monsters leave the list during the waits, list[i] can index past
-        // its end.
+        // Count taken once; the list is this call's own copy, so monsters that leave the floor
+        // during the waits do not shorten it.
         int size = list.Count;
         for (int i = 0; i < size; i++)
         {
