@@ -488,9 +488,10 @@ public class SkillFxManager : MonoBehaviour
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
             newObj.SetActive(false);
             // The poison ball is the fire ball tinted green: the copy is tinted, not the shared prefab.
-            if (monster.attackMode == AttackMode.eMagicAttack && monster.magicType == MagicType.ePoison && newObj.GetComponent<UISprite>())
+            UISprite sprite = newObj.GetComponent<UISprite>();
+            if (monster.attackMode == AttackMode.eMagicAttack && monster.magicType == MagicType.ePoison && sprite)
             {
-                newObj.GetComponent<UISprite>().color = new Color(96 / 255.0f, 216f / 255.0f, 88f / 255.0f, 162f / 255.0f);
+                sprite.color = new Color(96 / 255.0f, 216f / 255.0f, 88f / 255.0f, 162f / 255.0f);
             }
             newObj.transform.parent = layer3.transform;
             newObj.transform.localPosition = monster.transform.localPosition;

@@ -20,6 +20,16 @@ public class GodTests
         return Hero.getInstance();
     }
 
+    // On floor 1, with the one genius point of a level-up.
+    static Hero LevelledUpOnTheFirstFloor()
+    {
+        Hero hero = StartAtTheAltars();
+        TestGame.Run("click exitBtn", "frames 60");
+        hero.exp = HeroDatabase.GetMinExpVal(2);
+        LevelManager.PreCheckUpLevel();
+        return hero;
+    }
+
     static string Names(System.Collections.IEnumerable list) => string.Join(",", list.Cast<object>().Select(o => o.GetType().Name));
 
     static MaskGrid OpenableMask() => Object.FindObjectsOfType<MaskGrid>().First(m => m.gridState == GridState.eUnblock && m.gameObject.activeInHierarchy);
@@ -151,10 +161,7 @@ public class GodTests
     [Fact]
     public void AGeniusPointFromALevelUpBuysATalentOnce()
     {
-        Hero hero = StartAtTheAltars();
-        TestGame.Run("click exitBtn", "frames 60");
-        hero.exp = HeroDatabase.GetMinExpVal(2);
-        LevelManager.PreCheckUpLevel();
+        Hero hero = LevelledUpOnTheFirstFloor();
         Assert.Equal(1, hero.geniusPoints);
         float atkRate = hero.fullAttr.extAttr.atkRate;
 
@@ -173,13 +180,8 @@ public class GodTests
     [Fact]
     public void TheSoulManaTalentPaysForEachBottleLevelSinceTheLastBlow()
     {
-        Hero hero = StartAtTheAltars();
-        TestGame.Run("click exitBtn", "frames 60");
-        hero.exp = HeroDatabase.GetMinExpVal(2);
-        LevelManager.PreCheckUpLevel();
-        DevelopmentInfo.buildType = BuildType.eTesting;
+        Hero hero = LevelledUpOnTheFirstFloor();
         TestGame.Run("key G", "frames 2", "click genius_eMpRestoreByMb", "frames 2");
-        DevelopmentInfo.buildType = BuildType.eRelease;
         var monster = new GameObject("monster").AddComponent<Monster>();
         hero.SetMagic(0);
 
