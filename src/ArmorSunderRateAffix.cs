@@ -15,8 +15,6 @@ public class ArmorSunderRateAffix : GridRoundAffixBase
 
         if (sMaskGridTarget != null && sMaskGridTarget.bindObject != null && sMaskGridTarget.bindType == MaskGridBindType.eMonster && !isSuspend)
         {
-            BaseAttribute baseAttr = new BaseAttribute();
-            baseAttr.extAttr.armorRate = -1 * affectVal;
             Monster tmpMonster = Actor.GetActor(sMaskGridTarget.bindObject) as Monster;
             // The negated rate is applied on every call while the grid target is a monster.
             // Nothing happens while suspended.

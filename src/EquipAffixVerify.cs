@@ -76,7 +76,7 @@ public class EquipAffixVerify
 
         for (int i = 0; i < GameData.getEquipList.Count; i++)
         {
-            EquipAttribute equip = (EquipAttribute)GameData.getEquipList[i].DeepClone();
+            EquipAttribute equip = GameData.getEquipList[i].DeepClone();
             // The quality is set on the clone so the source template is left as it was.
             equip.quality = quality;
             if (equip == null)
@@ -129,8 +129,7 @@ public class EquipAffixVerify
                 }
                 else
                 {
-                    string str = string.Format("equip affix valid: equip name => {0}, equip id => {1}, equip quality => {2}, equip affix level => {3}", equip.name, equip.id, quality.ToString(), affixLvl);
-                    Debug.Log(str);
+                    Debug.Log(string.Format("equip affix valid: equip name => {0}, equip id => {1}, equip quality => {2}, equip affix level => {3}", equip.name, equip.id, quality.ToString(), affixLvl));
                 }
             }
         }

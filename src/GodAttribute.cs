@@ -98,7 +98,7 @@ public class GodAttribute : DbObjectBase<GodAttribute>
     public void Betrayal()
     {
         Hero hero = Hero.getInstance();
-        AffixSkillBase affix = AddAffix(hero, GodDebuffAffixFactory.GenerateByType((GodDebuffType)(int)type), GetCurse(1));
+        AffixSkillBase affix = AddAffix(hero, GodDebuffAffixFactory.GenerateByType((GodDebuffType)type), GetCurse(1));
         if (affix != null)
         {
             hero.godDebuffSkillList.Add(affix);
@@ -113,7 +113,7 @@ public class GodAttribute : DbObjectBase<GodAttribute>
     public void ExtraDebuff()
     {
         Hero hero = Hero.getInstance();
-        AffixSkillBase affix = AddAffix(hero, GodOutDebuffAffixFactory.GenerateByType((GodDebuffType)(int)type), GetCurse(0));
+        AffixSkillBase affix = AddAffix(hero, GodOutDebuffAffixFactory.GenerateByType((GodDebuffType)type), GetCurse(0));
         if (affix != null)
         {
             hero.godDebuffSkillList.Add(affix);
