@@ -100,7 +100,7 @@ public class BuildWork
         HintAttribute.ResetAllState();
         UserStarsAttribute.ResetStars(1);
         HeroDatabase.bgp();
-        GeniusDatabase.ow();
+        GeniusDatabase.ResetGeniusPoints();
         //神
         DataFactory.bfr();
         GodAttribute.RestAllGods2Lock();

@@ -41,7 +41,7 @@ public class CurseAffix : CombatAttackAffixBase
         Apply(curseVal);
     }
 
-    public static void Cleaner()
+    public static void Clean()
     {
         Apply(-curseVal);
         Reset();

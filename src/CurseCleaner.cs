@@ -21,7 +21,7 @@ public class CurseCleaner : AuxiliaryBase
         isUsed = true;
         UISprite spr = gameObject.GetComponent<UISprite>();
         spr.spriteName = "Saint_tomb_2";
-        CurseAffix.Cleaner();
+        CurseAffix.Clean();
         StatisticsAuxiliary();
         fxObj.gameObject.SetActive(true);
         Singleton2Mono<AudioManager>.GetInstance().PlayCurseCleannerUse();

@@ -30,7 +30,7 @@ public class EtchAffix : CombatAttackAffixBase
         Hero.getInstance().takeDmgAllDebuff += val;
     }
 
-    public static void Cleaner()
+    public static void Clean()
     {
         Hero.getInstance().takeDmgAllDebuff -= etchVal;
         Reset();

@@ -23,7 +23,7 @@ public class EtchCleaner : AuxiliaryBase
         isUsed = true;
         Singleton2Mono<AudioManager>.GetInstance().PlayAcidPoolAppear();
         spriteAni.PlayAtSheetIndex(1, false);
-        EtchAffix.Cleaner();
+        EtchAffix.Clean();
         StatisticsAuxiliary();
     }
 }

@@ -329,9 +329,9 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eDebuffClear:
                 {
-                    CurseAffix.Cleaner();
-                    EtchAffix.Cleaner();
-                    WeakenAffix.Cleaner();
+                    CurseAffix.Clean();
+                    EtchAffix.Clean();
+                    WeakenAffix.Clean();
                     MPosionSkill.ForceUninit();
                     break;
                 }

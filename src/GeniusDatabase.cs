@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Talents are bought with genius points; ow resets the points the user's heroes hold.
+/// Talents are bought with genius points; ResetGeniusPoints clears those the user's heroes hold.
 /// </summary>
 public class GeniusDatabase
 {
@@ -13,7 +13,7 @@ public class GeniusDatabase
         return DbObjectBase<AffixBaseAttribute>.Query("SELECT * FROM Genius ORDER BY id");
     }
 
-    public static void ow()
+    public static void ResetGeniusPoints()
     {
         DbManagerEx.GetInstance().Execute("UPDATE UserHero SET geniusPoints = 0");
     }

@@ -20,37 +20,37 @@ public class GridRoundTwiceAffix : GridRoundAffixBase
         }
 
         int num = this.attr.targetNum;
-        List<MaskGrid> proto = new List<MaskGrid>(GameData.maskGridList);
-        List<MaskGrid> landtemp = null;
+        List<MaskGrid> grids = new List<MaskGrid>(GameData.maskGridList);
+        List<MaskGrid> picked = null;
         // With no more land grids than targetNum, every grid is turned.
-        if (proto.Count <= num)
+        if (grids.Count <= num)
         {
-            landtemp = proto;
+            picked = grids;
         }
         else
         {
             // Picks up to targetNum random grids without repeats.
-            landtemp = new List<MaskGrid>();
+            picked = new List<MaskGrid>();
             //随机几个数
             for (int i = 0; i < num; i++)
             {
                 //随机一个
-                int n = UnityEngine.Random.Range(0, proto.Count);
-                MaskGrid grid = proto[n];
+                int n = UnityEngine.Random.Range(0, grids.Count);
+                MaskGrid grid = grids[n];
                 // A null entry is skipped without a retry, so fewer than targetNum grids may be
                 // picked.
                 if (null != grid)
                 {
-                    landtemp.Add(grid);
+                    picked.Add(grid);
                     // Removes from the copy only, so a grid is not picked twice.
-                    proto.Remove(grid);
+                    grids.Remove(grid);
                 }
             }
         }
         
-        for (int i = 0; i < landtemp.Count; i++)
+        for (int i = 0; i < picked.Count; i++)
         {
-            MaskGrid grid = landtemp[i];
+            MaskGrid grid = picked[i];
             grid.CMDOpenGrid();            
         }
         

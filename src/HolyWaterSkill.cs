@@ -25,9 +25,9 @@ public class HolyWaterSkill : PropSkillBase {
             root.acc(skillAttr);
             root.acc(Hero.getInstance());
             root.SetTarget(target);
-            CurseAffix.Cleaner();
-            EtchAffix.Cleaner();
-            WeakenAffix.Cleaner();
+            CurseAffix.Clean();
+            EtchAffix.Clean();
+            WeakenAffix.Clean();
             MPosionSkill.ForceUninit();
             SkillFxManager.ShowHolyWaterFx();
             return true;

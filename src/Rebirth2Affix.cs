@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class Rebirth2Affix : DiedAffixBase
 {
-    protected int mutiple = 1;
+    protected int divisor = 1;
     public Rebirth2Affix():base()
     {
         isClear = true;
@@ -25,12 +25,12 @@ public class Rebirth2Affix : DiedAffixBase
         if (owner.state == ActorState.eDied
             && CommonUtils.IsTrigger(attr.triggerRate))
         {
-            float effectVal = affectVal / mutiple;
+            float effectVal = affectVal / divisor;
             owner.SetBlood(effectVal);
             // Mana is set to the same share of bbt, floored.
             owner.SetMagic(Mathf.FloorToInt(effectVal * owner.bbt));
 
-            mutiple *= 2;
+            divisor *= 2;
 
             Debug.Log("Rebirth => back to life");
         }
@@ -45,6 +45,6 @@ public class Rebirth2Affix : DiedAffixBase
     {
         base.UnInit();
 
-        mutiple = 1;
+        divisor = 1;
     }
 }

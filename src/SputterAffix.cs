@@ -21,36 +21,36 @@ public class SputterAffix : CombatAttackAffixBase
         }
         int num = this.attr.targetNum;
         // The list may include the primary target, so the same monster can be hit again.
-        List<Monster> proto = GameData.GetCanUseListenMonster();
-        List<Monster> mstemp = null;
-        if (proto.Count <= num)
+        List<Monster> monsters = GameData.GetCanUseListenMonster();
+        List<Monster> picked = null;
+        if (monsters.Count <= num)
         {
-            mstemp = proto;
+            picked = monsters;
         }
         else
         {
-            mstemp = new List<Monster>();
+            picked = new List<Monster>();
             //随机几个数
             for (int i = 0; i < num; i++)
             {
                 //随机一个
-                int n = UnityEngine.Random.Range(0, proto.Count);
-                Monster m = proto[n];
+                int n = UnityEngine.Random.Range(0, monsters.Count);
+                Monster m = monsters[n];
                 if (null != m)
                 {
-                    mstemp.Add(m);
+                    picked.Add(m);
                     // Removes picked monsters from the list GetSceneMonstersList returned. Whether
                     // that list is shared is not shown here.
-                    proto.Remove(m);
+                    monsters.Remove(m);
                 }
             }
         }
 
         // Damage is attack times affectVal, rounded up. For example, 40 attack and 0.3 give 12.
         int hpNum = Mathf.CeilToInt(owner.GetAtkNum() * affectVal);
-        for (int i = 0; i < mstemp.Count; i++)
+        for (int i = 0; i < picked.Count; i++)
         {
-            Monster m = mstemp[i];
+            Monster m = picked[i];
             // Set per target so each splash hit counts as a main-hand action.
             owner.SetCurrentAction(EquipSlot.eMainHand);
 
@@ -66,7 +66,7 @@ public class SputterAffix : CombatAttackAffixBase
             }
         }
 
-        Debug.Log("SputterAffix trigger! count = " + mstemp.Count);
+        Debug.Log("SputterAffix trigger! count = " + picked.Count);
         return true;
     }
 

@@ -23,7 +23,7 @@ public class TentAuxiliary : AuxiliaryBase
         isUsed = true;
         fireFx.SetActive(false);
         sprite.spriteName = "scrap_cave_fire_off";
-        WeakenAffix.Cleaner();
+        WeakenAffix.Clean();
         // Charges half the skill count, rounded up; with 5 skills that is 3.
         Hero.getInstance().IncreaseMagicVal(Mathf.CeilToInt(GameData.skillAttrList.Count / 2f));
         StatisticsAuxiliary();

@@ -26,7 +26,7 @@ public class WeakenAffix : CombatAttackAffixBase
         return true;
     }
 
-    public static void Cleaner()
+    public static void Clean()
     {
         Hero.getInstance().dmgAllBuff += weakenVal;
         Reset();

@@ -242,7 +242,7 @@ public class GodTests
         Assert.Equal(strength - 2, hero.fullAttr.strength);
         Assert.Equal(1, CurseAffix.overlapCount);
 
-        CurseAffix.Cleaner();                                     // holy water, the curse cleaner
+        CurseAffix.Clean();                                     // holy water, the curse cleaner
         Assert.Equal(strength, hero.fullAttr.strength);
 
         // Weaken and etch are blocked by an all-immunity while it lasts.
