@@ -277,7 +277,7 @@ public class MonsterAffixFactory
                 }
             case MonsterAffixType.eEtch:
                 {
-                    // Etch, weaken and curse affixes have static Cleaner methods, which the
+                    // Etch, weaken and curse affixes have static Clean methods, which the
                     // debuff-clear quest result calls.
                     affixSkillBase = new EtchAffix();
                     break;
