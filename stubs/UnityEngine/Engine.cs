@@ -423,8 +423,8 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object>();
             var root = Copy(original, null, map);
             root.m_name = original.m_name + "(Clone)";
-            root.transform.lp = original.transform.position;
-            root.transform.lr = original.transform.rotation;
+            root.transform.m_LocalPosition = original.transform.position;
+            root.transform.m_LocalRotation = original.transform.rotation;
             foreach (var pair in map.ToArray())
                 if (pair.Key is Component && !(pair.Key is Transform))
                     foreach (var f in Serialized(pair.Key.GetType()))
@@ -443,9 +443,9 @@ namespace UnityEngine
             var g = new GameObject(o.m_name, true) { self = o.self, tag = o.tag, layer = o.layer, placeholder = o.placeholder, depth = o.depth };
             map[o] = g;
             map[o.transform] = g.transform;
-            g.transform.lp = o.transform.lp;
-            g.transform.lr = o.transform.lr;
-            g.transform.ls = o.transform.ls;
+            g.transform.m_LocalPosition = o.transform.m_LocalPosition;
+            g.transform.m_LocalRotation = o.transform.m_LocalRotation;
+            g.transform.m_LocalScale = o.transform.m_LocalScale;
             if (parent != null)
             {
                 g.transform.m_Parent = parent;

@@ -12,7 +12,7 @@ namespace UnityEngine
         internal bool placeholder;      // blank placeholder: GetComponent adds what is asked of it
         internal bool keep;             // DontDestroyOnLoad
         internal int depth;             // placeholder nesting made by field wiring
-        readonly Transform tr;
+        readonly Transform m_Transform;
 
         public string tag = "Untagged";
         public int layer;
@@ -25,8 +25,8 @@ namespace UnityEngine
         {
             m_name = name;
             this.live = live;
-            tr = new Transform();
-            Attach(tr);
+            m_Transform = new Transform();
+            Attach(m_Transform);
             if (live)
                 Engine.objects.Add(this);
         }
@@ -37,13 +37,13 @@ namespace UnityEngine
             components.Add(c);
         }
 
-        public Transform transform { get { return tr; } }
+        public Transform transform { get { return m_Transform; } }
 
         public GameObject gameObject { get { return this; } }
 
         public bool activeSelf { get { return self; } }
 
-        public bool activeInHierarchy { get { return self && (tr.m_Parent == null || tr.m_Parent.gameObject.activeInHierarchy); } }
+        public bool activeInHierarchy { get { return self && (m_Transform.m_Parent == null || m_Transform.m_Parent.gameObject.activeInHierarchy); } }
 
         public void SetActive(bool value)
         {
@@ -128,7 +128,7 @@ namespace UnityEngine
                 if (type.IsInstanceOfType(c) && !c.m_Destroyed)
                     list.Add(c);
             if (children)
-                foreach (var child in tr.children)
+                foreach (var child in m_Transform.children)
                     list.AddRange(child.gameObject.Collect(type, true, includeInactive));
             return list;
         }
@@ -170,9 +170,9 @@ namespace UnityEngine
             }
             foreach (var go in Engine.AllObjects)
             {
-                if (go.m_name != first || !go.activeInHierarchy || (name.StartsWith("/") && go.tr.m_Parent != null))
+                if (go.m_name != first || !go.activeInHierarchy || (name.StartsWith("/") && go.m_Transform.m_Parent != null))
                     continue;
-                var t = rest == null ? go.tr : go.tr.Find(rest);
+                var t = rest == null ? go.m_Transform : go.m_Transform.Find(rest);
                 if (t != null && t.gameObject.activeInHierarchy)
                     return t.gameObject;
             }

@@ -10,33 +10,33 @@ namespace UnityEngine
     {
         internal Transform m_Parent;
         internal readonly List<Transform> children = new List<Transform>();
-        internal Vector3 lp;
-        internal Quaternion lr = Quaternion.identity;
-        internal Vector3 ls = Vector3.one;
+        internal Vector3 m_LocalPosition;
+        internal Quaternion m_LocalRotation = Quaternion.identity;
+        internal Vector3 m_LocalScale = Vector3.one;
 
         internal Transform() { }
 
-        public Vector3 localPosition { get { return lp; } set { lp = value; } }
+        public Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; } }
 
-        public Quaternion localRotation { get { return lr; } set { lr = value; } }
+        public Quaternion localRotation { get { return m_LocalRotation; } set { m_LocalRotation = value; } }
 
-        public Vector3 localScale { get { return ls; } set { ls = value; } }
+        public Vector3 localScale { get { return m_LocalScale; } set { m_LocalScale = value; } }
 
-        public Vector3 localEulerAngles { get { return lr.eulerAngles; } set { lr = Quaternion.Euler(value); } }
+        public Vector3 localEulerAngles { get { return m_LocalRotation.eulerAngles; } set { m_LocalRotation = Quaternion.Euler(value); } }
 
         public Vector3 position
         {
-            get { return m_Parent == null ? lp : m_Parent.TransformPoint(lp); }
-            set { lp = m_Parent == null ? value : m_Parent.InverseTransformPoint(value); }
+            get { return m_Parent == null ? m_LocalPosition : m_Parent.TransformPoint(m_LocalPosition); }
+            set { m_LocalPosition = m_Parent == null ? value : m_Parent.InverseTransformPoint(value); }
         }
 
         public Quaternion rotation
         {
-            get { return m_Parent == null ? lr : m_Parent.rotation * lr; }
-            set { lr = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
+            get { return m_Parent == null ? m_LocalRotation : m_Parent.rotation * m_LocalRotation; }
+            set { m_LocalRotation = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
         }
 
-        public Vector3 lossyScale { get { return m_Parent == null ? ls : Vector3.Scale(m_Parent.lossyScale, ls); } }
+        public Vector3 lossyScale { get { return m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale); } }
 
         // Setting the parent keeps the world position, rotation and scale, as in Unity.
         public Transform parent { get { return m_Parent; } set { SetParent(value, true); } }
@@ -57,7 +57,7 @@ namespace UnityEngine
             {
                 position = wp;
                 rotation = wr;
-                ls = m_Parent == null ? ws : Divide(ws, m_Parent.lossyScale);
+                m_LocalScale = m_Parent == null ? ws : Divide(ws, m_Parent.lossyScale);
             }
         }
 
@@ -88,21 +88,21 @@ namespace UnityEngine
 
         public Vector3 TransformPoint(Vector3 v)
         {
-            var q = lp + lr * Vector3.Scale(ls, v);
+            var q = m_LocalPosition + m_LocalRotation * Vector3.Scale(m_LocalScale, v);
             return m_Parent == null ? q : m_Parent.TransformPoint(q);
         }
 
         public Vector3 InverseTransformPoint(Vector3 v)
         {
             var q = m_Parent == null ? v : m_Parent.InverseTransformPoint(v);
-            return Divide(Quaternion.Inverse(lr) * (q - lp), ls);
+            return Divide(Quaternion.Inverse(m_LocalRotation) * (q - m_LocalPosition), m_LocalScale);
         }
 
         public void Rotate(Vector3 eulerAngles, Space relativeTo = Space.Self)
         {
             var q = Quaternion.Euler(eulerAngles);
             if (relativeTo == Space.Self)
-                lr = lr * q;
+                m_LocalRotation = m_LocalRotation * q;
             else
                 rotation = q * rotation;
         }
