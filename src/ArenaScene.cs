@@ -84,7 +84,7 @@ public class ArenaScene : SceneBase<ArenaScene>
 		
 		GridWork.InitMatrixPosList();
 		GridWork.InitMatrixAlignList();
-		GameMacro.FillRMonster(5,5);
+		GameMacro.SetGridSize(5,5);
 
 		
 		GridBase.Reset0();

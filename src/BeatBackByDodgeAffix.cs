@@ -12,7 +12,7 @@ public class BeatBackByDodgeAffix : CombatBeAttackAffixBase
         {
             return false;
         }
-        if (this.owner.beAttackState == BeAttackStatusType.eDodge && CommonUtils.acr(this.attr.triggerRate))
+        if (this.owner.beAttackState == BeAttackStatusType.eDodge && CommonUtils.RollChance(this.attr.triggerRate))
         {
             // Rounding up means any positive product deals at least 1, so 7 times 0.3, which is
             // 2.1, gives 3.

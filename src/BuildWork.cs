@@ -81,7 +81,7 @@ public class BuildWork
     public static void RestDatabase()
     {
         //每次public的时候更新种子
-        DataFactory.ni(System.DateTime.Now.Ticks);
+        DataFactory.SaveSeed(System.DateTime.Now.Ticks);
         //系统数值
         UserPropertyAttribute.ResetUserProperty();
         //当前等级
@@ -90,19 +90,19 @@ public class BuildWork
 
 
         //玩家数
-        DataFactory.bfp();
-        DataFactory.bfl();
+        DataFactory.ResetActiveHero();
+        DataFactory.ResetDiedCount();
         //怪物表
         MonsterDatabase.bgs();
         //道具数值  
-        DataFactory.np();
+        DataFactory.ResetProps();
         //操作提示信息重置
         HintAttribute.ResetAllState();
         UserStarsAttribute.ResetStars(1);
         HeroDatabase.bgp();
         GeniusDatabase.ow();
         //神
-        DataFactory.bfr();
+        DataFactory.EnableAllGods();
         GodAttribute.RestAllGods2Lock();
         EventAttribute.ResetEvent();
         //动态属性
@@ -114,13 +114,13 @@ public class BuildWork
         UserCarryOverAttribute.Reset();
 
 
-        DbManager.nu().bft();
+        DbManager.GetCurrent().SaveAndClose();
     }
 
     public static void EncryptDatabase(string path)
     {
         DbManager dbManager = new DbManager("URI=file:" + path);
-        dbManager.nx(Localization.Get("db_pwd"));
-        dbManager.bft();
+        dbManager.SetPassword(Localization.Get("db_pwd"));
+        dbManager.SaveAndClose();
     }
 }

@@ -14,40 +14,40 @@ public static class CommonUtils
 	/// <summary>
 	/// True with the given chance: 0 never, 1 always.
 	/// </summary>
-	public static bool acr(float rate)
+	public static bool RollChance(float rate)
 	{
 		return Random.value < rate || rate >= 1f;
 	}
 
-	public static bool IsSucceed(float rate) { return acr(rate); }
-	public static bool CkProbability(float rate) { return acr(rate); }
-	public static bool IsTrigger(float rate) { return acr(rate); }
-	public static bool GetRate(float rate) { return acr(rate); }
-	public static bool RandomPercent(float rate) { return acr(rate); }
-	public static bool CalculateRate(float rate) { return acr(rate); }
-	public static bool CalculateProbability(float rate) { return acr(rate); }
-	public static bool isOccured(float rate) { return acr(rate); }
-	public static bool isPercentage(float rate) { return acr(rate); }
-	public static bool CheckRandomChanceInGround(float rate) { return acr(rate); }
+	public static bool IsSucceed(float rate) { return RollChance(rate); }
+	public static bool CkProbability(float rate) { return RollChance(rate); }
+	public static bool IsTrigger(float rate) { return RollChance(rate); }
+	public static bool GetRate(float rate) { return RollChance(rate); }
+	public static bool RandomPercent(float rate) { return RollChance(rate); }
+	public static bool CalculateRate(float rate) { return RollChance(rate); }
+	public static bool CalculateProbability(float rate) { return RollChance(rate); }
+	public static bool isOccured(float rate) { return RollChance(rate); }
+	public static bool isPercentage(float rate) { return RollChance(rate); }
+	public static bool CheckRandomChanceInGround(float rate) { return RollChance(rate); }
 
 	/// <summary>
 	/// True for a list that holds something.
 	/// </summary>
-	public static bool acr(ICollection list)
+	public static bool HasAny(ICollection list)
 	{
 		return list != null && list.Count > 0;
 	}
 
-	public static bool IsValid(ICollection list) { return acr(list); }
-	public static bool IsValidList(ICollection list) { return acr(list); }
-	public static bool HasItems(ICollection list) { return acr(list); }
+	public static bool IsValid(ICollection list) { return HasAny(list); }
+	public static bool IsValidList(ICollection list) { return HasAny(list); }
+	public static bool HasItems(ICollection list) { return HasAny(list); }
 	// Every caller asks it whether the list holds something.
-	public static bool IsEmptyList(ICollection list) { return acr(list); }
+	public static bool IsEmptyList(ICollection list) { return HasAny(list); }
 
 	/// <summary>
 	/// Raises val to min.
 	/// </summary>
-	public static void acr(ref float val, float min)
+	public static void ClampMin(ref float val, float min)
 	{
 		if (val < min)
 		{
@@ -55,7 +55,7 @@ public static class CommonUtils
 		}
 	}
 
-	public static void CheckMinRate(ref float val) { acr(ref val, 0f); }
+	public static void CheckMinRate(ref float val) { ClampMin(ref val, 0f); }
 
 	public static void CheckMinVal(ref int val, int min = 0)
 	{
@@ -70,7 +70,7 @@ public static class CommonUtils
 	/// <summary>
 	/// Lowers val to max.
 	/// </summary>
-	public static void acs(ref float val, float max)
+	public static void ClampMax(ref float val, float max)
 	{
 		if (val > max)
 		{
@@ -78,7 +78,7 @@ public static class CommonUtils
 		}
 	}
 
-	public static void acs(ref int val, int max)
+	public static void ClampMax(ref int val, int max)
 	{
 		if (val > max)
 		{
@@ -86,8 +86,8 @@ public static class CommonUtils
 		}
 	}
 
-	public static void CheckMaxRate(ref float val, float max) { acs(ref val, max); }
-	public static void CheckMaxVal(ref int val, int max) { acs(ref val, max); }
+	public static void CheckMaxRate(ref float val, float max) { ClampMax(ref val, max); }
+	public static void CheckMaxVal(ref int val, int max) { ClampMax(ref val, max); }
 
 	/// <summary>
 	/// start inclusive, end exclusive.

@@ -15,7 +15,7 @@ public class DMSTransTemplete
 
     public static DMSTransTemplete GetTemplete()
     {
-        List<DMSTransTemplete> list = DbObjectBase<DMSTransTemplete>.op(false);
+        List<DMSTransTemplete> list = DbObjectBase<DMSTransTemplete>.GetAll(false);
         return list.Count > 0 ? list[0] : new DMSTransTemplete();
     }
 }

@@ -13,7 +13,7 @@ public class DMSWeightAttribute : DbObjectBase<DMSWeightAttribute>
     public float maxVal;
 
     /// <summary>
-    /// Every weight by type, read on first use (DataFactory.bfd reads it again).
+    /// Every weight by type, read on first use (DataFactory.ReloadDMSWeights reads it again).
     /// </summary>
     public static Dictionary<DMSWeightType, DMSWeightAttribute> weightMap
     {

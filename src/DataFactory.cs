@@ -22,7 +22,7 @@ public class DataFactory
         }
     }
 
-    public static void nl()
+    public static void initLanguages()
     {
         initPool();
     }
@@ -52,7 +52,7 @@ public class DataFactory
         GameData.propPool = DbObjectBase<PropAttribute>.ReadMap<PropType>("type");
     }
 
-    public static void nn()
+    public static void LoadProps()
     {
         initProp();
     }
@@ -60,7 +60,7 @@ public class DataFactory
     /// <summary>
     /// Resets the prop values the run changed by reading the props again.
     /// </summary>
-    public static void np()
+    public static void ResetProps()
     {
         initProp();
     }
@@ -68,7 +68,7 @@ public class DataFactory
     /// <summary>
     /// Stores a new random seed (done on every publish).
     /// </summary>
-    public static void ni(long ticks)
+    public static void SaveSeed(long ticks)
     {
         saveValue("seed", (int)(ticks % int.MaxValue));
     }
@@ -76,7 +76,7 @@ public class DataFactory
     /// <summary>
     /// The floor's scene data for the mode (the nearest floor below when it has no row).
     /// </summary>
-    public static SceneAttribute ni(int floor, SceneMode mode)
+    public static SceneAttribute GetSceneAttr(int floor, SceneMode mode)
     {
         return DbObjectBase<SceneAttribute>.SelectByFloor("floor", "mode = @p1", floor, mode);
     }
@@ -84,7 +84,7 @@ public class DataFactory
     /// <summary>
     /// Reads the dungeon master's weights again for the new floor.
     /// </summary>
-    public static void bfd()
+    public static void ReloadDMSWeights()
     {
         DMSWeightAttribute.weightMap = DbObjectBase<DMSWeightAttribute>.ReadMap<DMSWeightType>("type");
     }
@@ -92,7 +92,7 @@ public class DataFactory
     /// <summary>
     /// Player data: the user plays the first career again.
     /// </summary>
-    public static void bfp()
+    public static void ResetActiveHero()
     {
         DbManagerEx.GetInstance().Execute("DELETE FROM UserActiveHeroAttribute");
     }
@@ -100,7 +100,7 @@ public class DataFactory
     /// <summary>
     /// Player data: no deaths counted.
     /// </summary>
-    public static void bfl()
+    public static void ResetDiedCount()
     {
         saveValue("died_count", 0);
     }
@@ -108,7 +108,7 @@ public class DataFactory
     /// <summary>
     /// Gods: every god may be chosen again.
     /// </summary>
-    public static void bfr()
+    public static void EnableAllGods()
     {
         DbManagerEx.GetInstance().Execute("UPDATE GodAttribute SET isEnabled = 1");
     }

@@ -23,7 +23,7 @@ public class DbManager
     /// <summary>
     /// The run-time connection.
     /// </summary>
-    public static DbManager nu()
+    public static DbManager GetCurrent()
     {
         return DbManagerEx.GetInstance();
     }
@@ -129,7 +129,7 @@ public class DbManager
     /// Sets the database password. Plain SQLite has no encryption: it takes PRAGMA rekey and
     /// ignores it, so the file stays unencrypted. No key or decoder ships with the game.
     /// </summary>
-    public void nx(string password)
+    public void SetPassword(string password)
     {
         string quoted = (string)Scalar("SELECT quote(@p0)", password ?? string.Empty);
         Execute("PRAGMA rekey = " + quoted);
@@ -138,7 +138,7 @@ public class DbManager
     /// <summary>
     /// Commits and closes.
     /// </summary>
-    public void bft()
+    public void SaveAndClose()
     {
         Close();
     }

@@ -30,7 +30,7 @@ public class DbManagerEx : DbManager
         return current;
     }
 
-    public static DbManagerEx oj()
+    public static DbManagerEx GetCurrentDb()
     {
         return GetInstance();
     }
@@ -62,7 +62,7 @@ public class DbManagerEx : DbManager
     /// <summary>
     /// Saves and closes on quit.
     /// </summary>
-    public void bfx()
+    public void SaveOnQuit()
     {
         Close();
     }

@@ -27,7 +27,7 @@ public class DbObjectBase<T> where T : new()
         return list;
     }
 
-    public static List<T> op(bool isClose)
+    public static List<T> GetAll(bool isClose)
     {
         return ReadAll(isClose);
     }

@@ -22,7 +22,7 @@ public class DiabloScene : SceneBase<DiabloScene>
 
     public static bool isFirstEnterScene = true;
     protected static Dictionary<QuestEventCondType, Vector2> questCondMap;
-    private static int gridCols = GameMacro.wb;
+    private static int gridCols = GameMacro.MainGridCols;
     protected static List<HeroSkillAttribute> heroSkillList;
     protected static bool isShowSkillHelp = false;
 
@@ -94,8 +94,8 @@ public class DiabloScene : SceneBase<DiabloScene>
 
         // The centre cell, for example 3,4 on a 7 by 9 grid, gets a layer-0 grid but is left out
         // of GameData.rj.
-        UnityEngine.Vector2 start = new UnityEngine.Vector2(GameMacro.wa / 2, GameMacro.wb / 2);
-        for (int i = 0; i < GameMacro.wa; i++)
+        UnityEngine.Vector2 start = new UnityEngine.Vector2(GameMacro.MainGridRows / 2, GameMacro.MainGridCols / 2);
+        for (int i = 0; i < GameMacro.MainGridRows; i++)
         {
             // Each row has its own column range, from GameData.uw(i) up to but not including
             // GameData.bid(i).
@@ -128,7 +128,7 @@ public class DiabloScene : SceneBase<DiabloScene>
         if (null == heroSkillList)
         {
             heroSkillList = new List<HeroSkillAttribute>();
-            List<HeroSkillTemplete> skilltList = DbObjectBase<HeroSkillTemplete>.op(false);
+            List<HeroSkillTemplete> skilltList = DbObjectBase<HeroSkillTemplete>.GetAll(false);
             foreach (HeroSkillTemplete skillTemp in skilltList)
             {
                 HeroSkillAttribute skillAttr = new HeroSkillAttribute();
@@ -320,24 +320,24 @@ public class DiabloScene : SceneBase<DiabloScene>
         // Init random task
         if (GameData.mode == GameMode.eNormal)
         {
-            GameData.sceneAttr = DataFactory.ni(GameData.curLvlPoint, GameData.qs);
-            DataFactory.bfd();
+            GameData.sceneAttr = DataFactory.GetSceneAttr(GameData.curLvlPoint, GameData.qs);
+            DataFactory.ReloadDMSWeights();
             GameData.sceneMonsterAttr = MonsterDatabase.bgt(GameData.curLvlPoint, true);
             GameData.dmsAttr = DMSAttribute.GetByLevel(GameData.curLvlPoint);
             GameData.interactiveAttr = InteractiveAttribute.GetTypeListByFloor(GameData.curLvlPoint);
         }
         else if (GameData.curLvlPoint <= 20)
         {
-            GameData.sceneAttr = DataFactory.ni(GameData.curLvlPoint, GameData.qs);
-            DataFactory.bfd();
+            GameData.sceneAttr = DataFactory.GetSceneAttr(GameData.curLvlPoint, GameData.qs);
+            DataFactory.ReloadDMSWeights();
             GameData.sceneMonsterAttr = MonsterDatabase.bgt(GameData.curLvlPoint, true);
             GameData.dmsAttr = DMSAttribute.GetByLevel(GameData.curLvlPoint);
             GameData.interactiveAttr = InteractiveAttribute.GetTypeListByFloor(GameData.curLvlPoint);
         }
         else
         {
-            GameData.sceneAttr = DataFactory.ni(20, GameData.qs);
-            DataFactory.bfd();
+            GameData.sceneAttr = DataFactory.GetSceneAttr(20, GameData.qs);
+            DataFactory.ReloadDMSWeights();
             GameData.sceneMonsterAttr = MonsterDatabase.bgt(21, true);
             GameData.dmsAttr = DMSAttribute.GetByLevel(20);
             GameData.interactiveAttr = InteractiveAttribute.GetTypeListByFloor(UnityEngine.Random.Range(1, 20));
@@ -660,7 +660,7 @@ public class DiabloScene : SceneBase<DiabloScene>
             List<Vector2> freeGrids = GridBase.ya(GridOccupancyType.eOccupancyAlone);
             // With no free grid or no saved HeroGift data, the method returns before diedLevel is
             // cleared, so it is checked again on the next entry.
-            if (!CommonUtils.acr(freeGrids))
+            if (!CommonUtils.HasAny(freeGrids))
             {
                 return;
             }

@@ -427,7 +427,7 @@ internal class EventResultFactory
                 {
                     // Even chance between the two other tiers, so a copper stone becomes silver or
                     // gold with equal odds.
-                    if (CommonUtils.acr(0.5f))
+                    if (CommonUtils.RollChance(0.5f))
                     {
                         RuneStoneManager.RandomBlessFromGodL(SceneStarType.eCopper, SceneStarType.eSilver, intValue);
                     }
@@ -439,7 +439,7 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eChangeSilverRuneStone:
                 {
-                    if (CommonUtils.acr(0.5f))
+                    if (CommonUtils.RollChance(0.5f))
                     {
                         RuneStoneManager.RandomBlessFromGodL(SceneStarType.eSilver, SceneStarType.eCopper, intValue);
                     }
@@ -451,7 +451,7 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eChangeGoldRuneStone:
                 {
-                    if (CommonUtils.acr(0.5f))
+                    if (CommonUtils.RollChance(0.5f))
                     {
                         RuneStoneManager.RandomBlessFromGodL(SceneStarType.eGold, SceneStarType.eSilver, intValue);
                     }
@@ -556,7 +556,7 @@ internal class EventResultFactory
             case QuestEventResultType.eGiveRareOrMagicEquip:
                 {
                     // 80% magic, 20% rare.
-                    if (CommonUtils.acr(0.8f))
+                    if (CommonUtils.RollChance(0.8f))
                     {
                         Hero.getInstance().GetRareMagicEquip(EquipQuality.eMagic, intValue);
                     }

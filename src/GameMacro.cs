@@ -2,20 +2,20 @@ using UnityEngine;
 
 /// <summary>
 /// Layout and rule constants. The screen is laid out for 1024 x 768 with the origin at its centre;
-/// the main floor is a grid of wa rows by wb columns of wc x wd cells.
+/// the main floor is a grid of MainGridRows rows by MainGridCols columns of GridWidth x GridHeight cells.
 /// </summary>
 public static class GameMacro
 {
-	// Main floor grid: rows, columns, cell size, and the top-left cell's centre (main floor we/wf,
-	// sub scenes wg/wh).
-	public static int wa = 7;
-	public static int wb = 9;
-	public static int wc = 80;
-	public static float wd = 80f;
-	public static int we = -320;
-	public static int wf = 240;
-	public static int wg = -320;
-	public static int wh = 240;
+	// Main floor grid: rows, columns, cell size, and the top-left cell's centre (main floor MainOriginX/Y,
+	// sub scenes SubOriginX/Y).
+	public static int MainGridRows = 7;
+	public static int MainGridCols = 9;
+	public static int GridWidth = 80;
+	public static float GridHeight = 80f;
+	public static int MainOriginX = -320;
+	public static int MainOriginY = 240;
+	public static int SubOriginX = -320;
+	public static int SubOriginY = 240;
 
 	public static int MaxGridRowNumber = 7;
 	public static int MaxGridColNumber = 9;
@@ -23,7 +23,7 @@ public static class GameMacro
 	public static int totalMatrixVer = 9;
 
 	// Chance that a monster carries a key, and of a mana drop (set per floor by DMSystem).
-	public static float wp = 0.1f;
+	public static float keyDropProb = 0.1f;
 	public static float dropManaProb = 0.1f;
 
 	public static int UnlockedItemSlotCount = 8;
@@ -50,8 +50,8 @@ public static class GameMacro
 	public static int KeyPosY = 340;
 	public static int defaultFxTargetX = -440;
 	public static int defaultFxTargetY = -300;
-	public static int wy = 440;
-	public static int wz = -300;
+	public static int SoulGaugePosX = 440;
+	public static int SoulGaugePosY = -300;
 	public static int Ex_Atk_X = -440;
 	public static int Ex_Atk_Y = -200;
 	public static int BATTLE_MAPS_BASE_X = 0;
@@ -75,7 +75,7 @@ public static class GameMacro
 	/// <summary>
 	/// Sets the grid to rows x cols, as the arena does for its own board.
 	/// </summary>
-	public static void FillRMonster(int rows, int cols)
+	public static void SetGridSize(int rows, int cols)
 	{
 		MaxGridRowNumber = rows;
 		MaxGridColNumber = cols;

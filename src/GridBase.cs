@@ -120,9 +120,9 @@ public class GridBase : ObjectBase
     public static Vector3 GetGridPosition(int row, int col, float z)
     {
         bool isMain = GameData.curSceneType == SceneType.eMain;
-        float originX = isMain ? GameMacro.we : GameMacro.wg;
-        float originY = isMain ? GameMacro.wf : GameMacro.wh;
-        return new Vector3(originX + col * GameMacro.wc, originY - row * GameMacro.wd, z);
+        float originX = isMain ? GameMacro.MainOriginX : GameMacro.SubOriginX;
+        float originY = isMain ? GameMacro.MainOriginY : GameMacro.SubOriginY;
+        return new Vector3(originX + col * GameMacro.GridWidth, originY - row * GameMacro.GridHeight, z);
     }
 
     public static Vector3 CalcPosByMatrixPos(int row, int col, float z)

@@ -67,13 +67,13 @@ public class MagicBltUI : ObjectBase
 	}
 
 	/// <summary>
-	/// Raises the cap, then passes the value and the new cap to CommonUtils.acs. A cap of 80 or
+	/// Raises the cap, then passes the value and the new cap to CommonUtils.ClampMax. A cap of 80 or
 	/// more unlocks an achievement.
 	/// </summary>
 	public static void IncMaxLvl(int val)
 	{
 		maxLv += val;
-		CommonUtils.acs(ref magicVal, maxLv);
+		CommonUtils.ClampMax(ref magicVal, maxLv);
 		
 		if (maxLv >= 80)
 		{
@@ -126,7 +126,7 @@ public class MagicBltUI : ObjectBase
 			Monster monster = GameData.GetMpDependMonster(null);
 			if (monster)
 			{
-				SkillFxManager.FlySoulFx(new Vector3(GameMacro.wy, GameMacro.wz, 0), monster.transform.localPosition, 0, false);
+				SkillFxManager.FlySoulFx(new Vector3(GameMacro.SoulGaugePosX, GameMacro.SoulGaugePosY, 0), monster.transform.localPosition, 0, false);
 			}
 		}
 		

@@ -27,7 +27,7 @@ public class MagicGiftExSkill : PropSkillBase {
         base.DoWork();
         // 20% chance for the whole board; ks marks monsters already converted so they are never
         // done twice.
-        if (CommonUtils.acr(0.2f))
+        if (CommonUtils.RollChance(0.2f))
         {
             List<Monster> monsterList = GameData.GetCanUseListenMonster();
             for (int i = 0;i < monsterList.Count;i++)

@@ -72,14 +72,14 @@ public class MainScene : ObjectBase
 		
 		if (GameData.L10nMap.Count <= 0)
         {
-            DataFactory.nl();
+            DataFactory.initLanguages();
 		}
 		
 		GameData.userProperty = UserPropertyAttribute.GetUserProperty(GameData.subScene);
 		
 		HeroDatabase.oy();
         EquipDatabase.ot();
-		DataFactory.nn();
+		DataFactory.LoadProps();
 		// The dungeon's tables (traps, events, monsters ...), which the first floor reads before it fetches them.
 		GameData.Fetch();
 		
@@ -117,6 +117,6 @@ public class MainScene : ObjectBase
 	// 游戏退出调用函数，保存数据
     protected virtual void OnApplicationQuit()
     {
-        DbManagerEx.oj().bfx();
+        DbManagerEx.GetCurrentDb().SaveOnQuit();
     }
 }

@@ -24,11 +24,11 @@ public class MaskGrid : GridBase
 
 	public static Vector2 PositionToMatrixIndex(Vector3 position)
 	{
-		// The grid origin depends on the scene: main scene uses we/wf, any other scene wg/wh.
-		int originX = (GameData.curSceneType == SceneType.eMain) ? GameMacro.we : GameMacro.wg;
-		int originY = (GameData.curSceneType == SceneType.eMain) ? GameMacro.wf : GameMacro.wh;
-		int cellWidth = GameMacro.wc;
-		float cellHeight = GameMacro.wd;
+		// The grid origin depends on the scene: main scene uses MainOriginX/Y, any other scene SubOriginX/Y.
+		int originX = (GameData.curSceneType == SceneType.eMain) ? GameMacro.MainOriginX : GameMacro.SubOriginX;
+		int originY = (GameData.curSceneType == SceneType.eMain) ? GameMacro.MainOriginY : GameMacro.SubOriginY;
+		int cellWidth = GameMacro.GridWidth;
+		float cellHeight = GameMacro.GridHeight;
 		// Rows count downward from the origin's y, so a position one cell height below the origin
 		// gives row 1.
 		int row = Mathf.RoundToInt((originY - position.y) / cellHeight);
@@ -207,7 +207,7 @@ public class MaskGrid : GridBase
 		{
 			int curActiveCount = 1;
 			// With a 0.01 chance, GameData.um extra monster activations are added to this turn.
-			if (CommonUtils.acr(0.01f))
+			if (CommonUtils.RollChance(0.01f))
 			{
 				curActiveCount += GameData.extraCounts;
 			}

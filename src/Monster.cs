@@ -135,7 +135,7 @@ public class Monster : MonsterBase
         }
         //如果不是已死亡，并且选择技能成功（除了terror其他都会成功），并且设置了怪物
         if (state != ActorState.eDied
-            && SkillUI.abb(this)
+            && SkillUI.SetMonster(this)
             && PropUI.SetMonster(this))
         {
             //攻击对象数量
@@ -354,7 +354,7 @@ public class Monster : MonsterBase
     public override void OnCursorOn()
     {
         //自身没有选中技能 并且 英雄也未选中技能
-        if (PropUI.GetCurrentSkill() == null && SkillUI.abb() == null)
+        if (PropUI.GetCurrentSkill() == null && SkillUI.GetCurrentSkill() == null)
         {
             CustomCursor.Instance.Type = CustomCursorType.eAttack;
         }

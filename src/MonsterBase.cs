@@ -113,7 +113,7 @@ public class MonsterBase : Actor
 	}
 
 	protected void lc() {
-		if (CommonUtils.acr(GameMacro.wp))
+		if (CommonUtils.RollChance(GameMacro.keyDropProb))
 		{
 			this.ks = true;
 		}
@@ -232,7 +232,7 @@ public class MonsterBase : Actor
 		
 		this.__ne7cf46a078fed4fafd0b5e3a(true, false);
 		
-		CommonUtils.acs(ref this.ft.hp, 999);
+		CommonUtils.ClampMax(ref this.ft.hp, 999);
 		this.dmgComponent.text = this.bei().ToString();
 		
 		if (this.wave != null)
@@ -249,24 +249,24 @@ public class MonsterBase : Actor
 
 	/// <summary>
 	/// Clamps the extra-attribute rates on a monster. Dodge is first capped at 0.5, then each rate
-	/// gets the same acr call with 0.
+	/// gets the same ClampMin call with 0.
 	/// </summary>
 	public BaseAttribute lc(BaseAttribute attr)
 	{
-		CommonUtils.acs(ref attr.extAttr.dodgeRate, 0.5f);
+		CommonUtils.ClampMax(ref attr.extAttr.dodgeRate, 0.5f);
 
-		CommonUtils.acr(ref attr.extAttr.hpRate, 		0f);
-		CommonUtils.acr(ref attr.extAttr.strengthRate, 	0f);
-		CommonUtils.acr(ref attr.extAttr.mpRate, 		0f);
-		CommonUtils.acr(ref attr.extAttr.dexRate, 		0f);
-		CommonUtils.acr(ref attr.extAttr.staminaRate, 	0f); 
-		CommonUtils.acr(ref attr.extAttr.intelligenceRate,0f);
-		CommonUtils.acr(ref attr.extAttr.dodgeRate, 	0f);
-		CommonUtils.acr(ref attr.extAttr.blkRate, 		0f);
-		CommonUtils.acr(ref attr.extAttr.criticalAtkRate, 0f);
-		CommonUtils.acr(ref attr.extAttr.atkRate, 		0f);
-		CommonUtils.acr(ref attr.extAttr.armorRate, 	0f);
-		CommonUtils.acr(ref attr.extAttr.mgRate, 		0f);
+		CommonUtils.ClampMin(ref attr.extAttr.hpRate, 		0f);
+		CommonUtils.ClampMin(ref attr.extAttr.strengthRate, 	0f);
+		CommonUtils.ClampMin(ref attr.extAttr.mpRate, 		0f);
+		CommonUtils.ClampMin(ref attr.extAttr.dexRate, 		0f);
+		CommonUtils.ClampMin(ref attr.extAttr.staminaRate, 	0f); 
+		CommonUtils.ClampMin(ref attr.extAttr.intelligenceRate,0f);
+		CommonUtils.ClampMin(ref attr.extAttr.dodgeRate, 	0f);
+		CommonUtils.ClampMin(ref attr.extAttr.blkRate, 		0f);
+		CommonUtils.ClampMin(ref attr.extAttr.criticalAtkRate, 0f);
+		CommonUtils.ClampMin(ref attr.extAttr.atkRate, 		0f);
+		CommonUtils.ClampMin(ref attr.extAttr.armorRate, 	0f);
+		CommonUtils.ClampMin(ref attr.extAttr.mgRate, 		0f);
 
 		return attr;
 	}
@@ -473,7 +473,7 @@ public class MonsterBase : Actor
 				{
 					MonsterBase.lc(this, this.transform);
 				}
-				else if (CommonUtils.acr(0.3f)) // 概率家血蓝药
+				else if (CommonUtils.RollChance(0.3f)) // 概率家血蓝药
 				{
 					InteractivePool.GenerateBlood(this.matrixPos, true);
 				}
@@ -779,7 +779,7 @@ public class MonsterBase : Actor
 	public int bei()
 	{
 		this.__nffe679bb831c95b67dc17819(EquipSlot.eUnknow, false);
-		CommonUtils.acs(ref this.ft.damage, 999);
+		CommonUtils.ClampMax(ref this.ft.damage, 999);
 		return this.ft.damage;
 	}
 	
@@ -796,7 +796,7 @@ public class MonsterBase : Actor
 			this.ft.damage = 1;
 		}
 
-		CommonUtils.acs(ref this.ft.damage, 999);
+		CommonUtils.ClampMax(ref this.ft.damage, 999);
 	}
 	
 	/// <summary>
@@ -811,7 +811,7 @@ public class MonsterBase : Actor
 			newHitRate = 1f;
 		}
 
-		if (CommonUtils.acr(newHitRate))
+		if (CommonUtils.RollChance(newHitRate))
 		{
 			this.kv = true;
 
@@ -1549,7 +1549,7 @@ public class MonsterBase : Actor
 	public static void lc(MonsterBase monster, Transform trans, int type = 1) {
 		Monster m = GameData.GetMpDependMonster(monster);
 		if (m == null) {
-			SkillFxManager.FlySoulFx(trans.localPosition, new Vector3((float)GameMacro.wy, (float)GameMacro.wz, 0f), type, true);
+			SkillFxManager.FlySoulFx(trans.localPosition, new Vector3((float)GameMacro.SoulGaugePosX, (float)GameMacro.SoulGaugePosY, 0f), type, true);
 		} else {
 			SkillFxManager.FlySoulFx(trans.localPosition, m.transform.localPosition, type, false);
 		}

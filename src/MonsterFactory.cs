@@ -65,7 +65,7 @@ public class MonsterFactory
     /// </summary>
     public static Monster CreateBoss(MonsterAttrClone attr)
     {
-        Vector2 pos = new Vector2(GameMacro.wa / 2, GameMacro.wb / 2);
+        Vector2 pos = new Vector2(GameMacro.MainGridRows / 2, GameMacro.MainGridCols / 2);
         Monster boss = GetInstance(attr, GridBase.GetLocalPosition((int)pos.x, (int)pos.y, 0), MonsterSizeType.eNormal, "boss");
         GridBase.SetOccupancyTypeByMatrixPos(pos, GridOccupancyType.eOccupancyAlone);
         return boss;

@@ -330,7 +330,7 @@ public class SkillFxManager : MonoBehaviour
     //灵魂收割：灵魂从目标飞向魔力条（数值已加过）
     public static void PlayGetMagicFx(Vector3 from)
     {
-        FlySoulFx(from, new Vector3(GameMacro.wy, GameMacro.wz, 0), 0, false);
+        FlySoulFx(from, new Vector3(GameMacro.SoulGaugePosX, GameMacro.SoulGaugePosY, 0), 0, false);
     }
 
     public static Vector3 GetPropBgTransform(Actor monster)

@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// A button of the skill bar and, in its statics, the bar: the learned skills, one per slot (keys
 /// 1 to 3). Each slot keeps its skill: a self skill starts at once, the others wait for the player
-/// to click a monster (abb).
+/// to click a monster (SetMonster).
 /// </summary>
 public class SkillUI : SkillUIBase
 {
@@ -108,7 +108,7 @@ public class SkillUI : SkillUIBase
         JudgeSkillUIButtonEnabled();
     }
 
-    public static SkillBase abb()
+    public static SkillBase GetCurrentSkill()
     {
         return curSkill;
     }
@@ -117,7 +117,7 @@ public class SkillUI : SkillUIBase
     /// A click on monster: a pending skill that accepts it is cast on it and the click attacks no
     /// further (false). Otherwise the attack goes on (true).
     /// </summary>
-    public static bool abb(Monster monster)
+    public static bool SetMonster(Monster monster)
     {
         if (curSkill == null || !curSkill.CheckIsTrigger(monster))
         {

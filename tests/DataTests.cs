@@ -147,7 +147,7 @@ public class DataTests
         Assert.Equal(0, DMSAttribute.GetByLevel(20).generalMonsterMax);
         Assert.Equal(4, MonsterDatabase.bgt(25, false).minAppear);
         Assert.Equal(3, MonsterDatabase.bgt(0, false).minAppear);
-        Assert.Equal(1.0f, DataFactory.ni(3, SceneMode.eNormal).keyProb);
+        Assert.Equal(1.0f, DataFactory.GetSceneAttr(3, SceneMode.eNormal).keyProb);
     }
 
     [Fact]

@@ -335,7 +335,7 @@ public class FloorTests
         Assert.True(GameData.sx);
         Assert.DoesNotContain(GameData.maskGridList, g => g != null && g.gameObject.activeInHierarchy);
         SpawnerBossMonster boss = GameObject.FindObjectOfType<SpawnerBossMonster>();
-        Assert.Equal(new Vector2(GameMacro.wa / 2, GameMacro.wb / 2), boss.matrixPos);
+        Assert.Equal(new Vector2(GameMacro.MainGridRows / 2, GameMacro.MainGridCols / 2), boss.matrixPos);
         Assert.Equal(6, GameData.AliveMonsterList.Count);
 
         // Each exchange is a round there. Below ten alive a minion comes every third round; below
