@@ -41,8 +41,7 @@ public static class CommonUtils
 	public static bool IsValid(ICollection list) { return HasAny(list); }
 	public static bool IsValidList(ICollection list) { return HasAny(list); }
 	public static bool HasItems(ICollection list) { return HasAny(list); }
-	// Every caller asks it whether the list holds something.
-	public static bool IsEmptyList(ICollection list) { return HasAny(list); }
+	public static bool IsNotEmptyList(ICollection list) { return HasAny(list); }
 
 	/// <summary>
 	/// Raises val to min.

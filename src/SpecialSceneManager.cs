@@ -78,7 +78,7 @@ class SpecialSceneManager
 		{
 			// Above floor 20 a record is picked at random and looked up again by its minFloor.
 			List<SpecialSceneDistributionAttribute> attrList = SpecialSceneDistributionAttribute.GetRecords(false);
-			if(CommonUtils.IsEmptyList(attrList))
+			if(CommonUtils.IsNotEmptyList(attrList))
 			{
 				int randomIndex = UnityEngine.Random.Range(0, attrList.Count);
 				SpecialSceneDistributionAttribute attr = attrList[randomIndex];
@@ -184,7 +184,7 @@ class SpecialSceneManager
 	{
 		// Only grids that may hold just one occupant are candidates.
 		List<Vector2> aloneGridList = GridBase.GetOccupancyLimitedGrids(GridOccupancyType.eOccupancyAlone);
-		if(!CommonUtils.IsEmptyList(aloneGridList))
+		if(!CommonUtils.IsNotEmptyList(aloneGridList))
 		{
 			return false;
 		}
@@ -213,7 +213,7 @@ class SpecialSceneManager
 	protected static bool GenerateAuxiliaryByType(AuxiliaryType type)
 	{
 		List<Vector2> aloneGridList = GridBase.GetOccupancyLimitedGrids(GridOccupancyType.eOccupancyAlone);
-		if(!CommonUtils.IsEmptyList(aloneGridList))
+		if(!CommonUtils.IsNotEmptyList(aloneGridList))
 		{
 			return false;
 		}
@@ -246,7 +246,7 @@ class SpecialSceneManager
 	protected static void GenerateEtch()
 	{
 		List<Vector2> aloneGridList = GridBase.GetOccupancyLimitedGrids(GridOccupancyType.eOccupancyAlone);
-		if(CommonUtils.IsEmptyList(aloneGridList))
+		if(CommonUtils.IsNotEmptyList(aloneGridList))
 		{
 			int index = 0;
 			Vector2 gridPos = Vector2.zero;
