@@ -125,18 +125,16 @@ public class BackpackItemSlot : BackpackSlot
 				}
 				// Swap the slot views first, then swap the same two entries in hero.itemList so
 				// the model matches the screen.
-				int num = (item as BackpackItemSlot).itemPosition;
+				int fromPosition = (item as BackpackItemSlot).itemPosition;
 				EquipAttribute equipAttribute = attr;
 				attr = item.attr;
 				item.attr = equipAttribute;
 				item.RefreshSlotByEquipAttr(true);
 				RefreshSlotByEquipAttr(true);
-				int num2 = num;
-				EquipAttribute key = hero.itemList[num2] as EquipAttribute;
-				int num3 = itemPosition;
-				EquipAttribute value = hero.itemList[num3] as EquipAttribute;
-				hero.itemList[num2] = value;
-				hero.itemList[num3] = key;
+				EquipAttribute key = hero.itemList[fromPosition] as EquipAttribute;
+				EquipAttribute value = hero.itemList[itemPosition] as EquipAttribute;
+				hero.itemList[fromPosition] = value;
+				hero.itemList[itemPosition] = key;
 				return null;
 			}
 			// Move into an empty slot: the source is cleared in both the view and hero.itemList.
@@ -155,16 +153,16 @@ public class BackpackItemSlot : BackpackSlot
 			{
 				// A gear item dropped on a filled slot goes to the first empty inventory slot
 				// instead; with none free the drop is refused.
-				int num4 = FindEmptyItemPositionByHero(hero);
-				if (num4 >= 0)
+				int emptyPosition = FindEmptyItemPositionByHero(hero);
+				if (emptyPosition >= 0)
 				{
-					BackpackItemSlot backpackItemSlot = backpack.itemSlotList[num4];
+					BackpackItemSlot backpackItemSlot = backpack.itemSlotList[emptyPosition];
 					backpackItemSlot.attr = item.attr;
 					item.attr = null;
 					item.RefreshSlotByEquipAttr(true);
 					hero.equipList[(int)(item as BackpackEquipSlot).slotType] = null;
 					backpackItemSlot.attr.GetOff();
-					hero.itemList[num4] = backpackItemSlot.attr;
+					hero.itemList[emptyPosition] = backpackItemSlot.attr;
 					// Each unequip runs GetOff, EquipEquip with false and eUnknow, and resets
 					// curEquipedSlot, so the stat change, the stored state and the item stay in
 					// step.
@@ -199,14 +197,14 @@ public class BackpackItemSlot : BackpackSlot
 				// to the first free slot. Dropped on its own origin, it simply leaves the furnace.
 				if (itemPosition != backpackFuranceSlot.originPosition)
 				{
-					int num5 = FindEmptyItemPositionByHero(hero);
-					if (num5 >= 0)
+					int emptyPosition = FindEmptyItemPositionByHero(hero);
+					if (emptyPosition >= 0)
 					{
-						BackpackItemSlot backpackItemSlot2 = backpack.itemSlotList[num5];
+						BackpackItemSlot backpackItemSlot2 = backpack.itemSlotList[emptyPosition];
 						backpackItemSlot2.attr = item.attr;
 						item.attr = null;
 						BackpackItemSlot backpackItemSlot3 = backpack.itemSlotList[backpackFuranceSlot.originPosition];
-						hero.itemList[num5] = hero.itemList[backpackFuranceSlot.originPosition];
+						hero.itemList[emptyPosition] = hero.itemList[backpackFuranceSlot.originPosition];
 						hero.itemList[backpackFuranceSlot.originPosition] = null;
 						// originPosition of -1 marks the furnace slot as not linked to any
 						// inventory slot.
@@ -344,7 +342,7 @@ public class BackpackItemSlot : BackpackSlot
 					}
 					else
 					{
-						CommonTooltip.Instance.ShowToast(Localization.Localize("at_can_not_switch_equip"));
+						CommonTooltip.Instance.ShowToast(Localization.Get("at_can_not_switch_equip"));
 						hero.equipList[(int)backpackEquipSlot.slotType] = backpackEquipSlot.attr;
 						backpackEquipSlot.attr.PutOn();
 					}
@@ -366,7 +364,7 @@ public class BackpackItemSlot : BackpackSlot
 			}
 			else
 			{
-				CommonTooltip.Instance.ShowToast(Localization.Localize("at_can_not_equip"));
+				CommonTooltip.Instance.ShowToast(Localization.Get("at_can_not_equip"));
 			}
 		}
 		else if (backpack.type == BackpackType.eEquipShop || backpack.type == BackpackType.ePropShop)

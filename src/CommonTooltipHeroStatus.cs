@@ -46,7 +46,7 @@ public class CommonTooltipHeroStatus : CommonTooltipPanelBase
 			obj.transform.parent = geniusGrid.transform;
 			obj.transform.localScale = Vector3.one;
 			obj.SetActive(true);
-			obj.transform.FindChild("name").GetComponent<UILabel>().text = attr.affixName + ": " + attr.affixDetail;
+			obj.transform.Find("name").GetComponent<UILabel>().text = attr.affixName + ": " + attr.affixDetail;
 			EventDelegate.Add(obj.GetComponent<UIButton>().onClick, delegate { OnGeniusClick(attr); });
 		}
 		geniusGrid.Reposition();

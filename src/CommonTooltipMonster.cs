@@ -87,14 +87,14 @@ public class CommonTooltipMonster : CommonTooltipPanelBase
 						go.SetActive(true);
 
 						CommonTooltipMonsterSkillAttribute attr = skillList[i];
-						go.transform.FindChild("skill_name").GetComponent<UILabel>().text = attr.name;
+						go.transform.Find("skill_name").GetComponent<UILabel>().text = attr.name;
 
-						UILabel tempLabel = go.transform.FindChild("skill_detail").GetComponent<UILabel>();
+						UILabel tempLabel = go.transform.Find("skill_detail").GetComponent<UILabel>();
 						tempLabel.text = attr.detail;
 						// The label is updated now so the background anchors and box collider fit
 						// the new text height.
 						tempLabel.Update();
-						UISprite colliderBg = go.transform.FindChild("bg").GetComponent<UISprite>();
+						UISprite colliderBg = go.transform.Find("bg").GetComponent<UISprite>();
 						colliderBg.UpdateAnchors();
 						NGUITools.UpdateWidgetCollider(go.GetComponent<BoxCollider>(),colliderBg,false);
 					}

@@ -1966,7 +1966,7 @@ public class Hero : Actor
             else
             {
                 Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
-                CommonTooltip.Instance.ShowToast(Localization.Localize("at_backpack_full"), 3f);
+                CommonTooltip.Instance.ShowToast(Localization.Get("at_backpack_full"), 3f);
                 return false;
             }
         }
@@ -1985,7 +1985,7 @@ public class Hero : Actor
         AddExtraHpRate(percentage);
         IncreaseMagicVal(curval);
 
-        CommonTooltip.Instance.ShowToast(string.Format(Localization.Localize("at_use_magic_bottle"), percentage, curval), 3f);
+        CommonTooltip.Instance.ShowToast(string.Format(Localization.Get("at_use_magic_bottle"), percentage, curval), 3f);
     }
 
     public bool IsDouble()

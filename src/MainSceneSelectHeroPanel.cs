@@ -120,7 +120,7 @@ public class MainSceneSelectHeroPanel : MonoBehaviour
                         dodgeLabel.text = questionMark;
                         blockLabel.text = questionMark;
                         resLabel.text = questionMark;
-                        descriptionLabel.text = string.Format(Localization.Localize("main_hero_reach_detail"), heroAttr.unlockLvl);
+                        descriptionLabel.text = string.Format(Localization.Get("main_hero_reach_detail"), heroAttr.unlockLvl);
                         startButton.isEnabled = false;
                     }
                 }

@@ -187,7 +187,7 @@ public class RandomTaskKillAll : RandomTask
     public override void Begin()
     {
         // Shows the count before registering; it is refreshed on each death.
-        RandomTask.UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.levelKillCounts));
+        RandomTask.UpdateTips(string.Format(Localization.Get("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.levelKillCounts));
         base.Begin();
     }
 
@@ -202,13 +202,13 @@ public class RandomTaskKillAll : RandomTask
 
     public override void OnMonsterDied(MonsterBase monster)
     {
-        RandomTask.UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.levelKillCounts));
+        RandomTask.UpdateTips(string.Format(Localization.Get("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.levelKillCounts));
         if (IsDone())
         {
             Hero hero = Hero.getInstance();
             // Completion heals 1 HP.
             hero.AddHp(1.0f);
-            CommonTooltip.Instance.ShowToast(Localization.Localize("at_kill_all_monster"), 3.0f);
+            CommonTooltip.Instance.ShowToast(Localization.Get("at_kill_all_monster"), 3.0f);
         }
     }
 }
@@ -217,7 +217,7 @@ public class RandomTaskKillAll2 : RandomTask
 {
     public override void Begin()
     {
-        RandomTask.UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.levelKillCounts));
+        RandomTask.UpdateTips(string.Format(Localization.Get("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.levelKillCounts));
         base.Begin();
     }
 
@@ -245,17 +245,17 @@ public class RandomTaskKillAll2 : RandomTask
 
     public override void OnMonsterDied(MonsterBase monster)
     {
-        RandomTask.UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.levelKillCounts));
+        RandomTask.UpdateTips(string.Format(Localization.Get("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.levelKillCounts));
         if (IsDone())
         {
             Hero.getInstance().AddHp(1.0f);
-            CommonTooltip.Instance.ShowToast(Localization.Localize("at_kill_all_monster"), 3.0f);
+            CommonTooltip.Instance.ShowToast(Localization.Get("at_kill_all_monster"), 3.0f);
         }
     }
 
     public void UnInit()
     {
-        RandomTask.UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.levelKillCounts));
+        RandomTask.UpdateTips(string.Format(Localization.Get("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.levelKillCounts));
         this.RemoveSelf();
     }
 }
@@ -268,7 +268,7 @@ public class RandomTaskPlant : RandomTask
 
     public override void Begin()
     {
-        RandomTask.UpdateTips(string.Format(Localization.Localize("at_collect_feather"), saviorNum, totalNum));
+        RandomTask.UpdateTips(string.Format(Localization.Get("at_collect_feather"), saviorNum, totalNum));
         List<Vector2> listPoint = GridBase.RestrainGridListBy(GridOccupancyType.eOccupancyAlone);
         // Places totalNum plants on distinct free grids. A point where CreatePlantGrid fails is
         // dropped and another tried; with none left, totalNum becomes the count placed.
@@ -325,7 +325,7 @@ public class RandomTaskPlant : RandomTask
     public void SaveOnePlant ()
     {
         saviorNum++;
-        RandomTask.UpdateTips(string.Format(Localization.Localize("at_collect_feather"), saviorNum, totalNum));
+        RandomTask.UpdateTips(string.Format(Localization.Get("at_collect_feather"), saviorNum, totalNum));
         if (IsDone())
         {
             SucceedSave ();
@@ -337,7 +337,7 @@ public class RandomTaskPlant : RandomTask
         // Removed right away, since SaveOnePlant is not called through the Send loops.
         this.RemoveSelf();
         MagicBltUI.IncreaseValToMax();
-        CommonTooltip.Instance.ShowToast(Localization.Localize("at_collect_feather_complete"), 3.0f);
+        CommonTooltip.Instance.ShowToast(Localization.Get("at_collect_feather_complete"), 3.0f);
         RandomTask.UpdateTips(string.Empty);
     }
 }

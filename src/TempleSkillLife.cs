@@ -21,7 +21,7 @@ public class TempleSkillLife : TempleSkillBase
         Hero hero = (Hero)abr;
         // Refills HP to full.
         hero.ResetHp();
-        CommonTooltip.Instance.ShowToast(Localization.Localize("at_resume_life"), 3f);
+        CommonTooltip.Instance.ShowToast(Localization.Get("at_resume_life"), 3f);
     }
 
     public override void DisableEffect()

@@ -21,7 +21,7 @@ public class TempleSkillMagic : TempleSkillBase
         Hero hero = (Hero)abr;
         // Refills MP to full.
         hero.ResetMp();
-        CommonTooltip.Instance.ShowToast(Localization.Localize("at_resume_magic"), 3f);
+        CommonTooltip.Instance.ShowToast(Localization.Get("at_resume_magic"), 3f);
     }
 
     public override void DisableEffect()

@@ -25,7 +25,7 @@ public class TempleSkillMoney : TempleSkillBase
         // Must match the -1 in DisableEffect.
         attr.extAttr.coinRate = 1f;
         hero.UpdateExtAttr(attr);
-        CommonTooltip.Instance.ShowToast(Localization.Localize("at_money_get_up"), 3f);
+        CommonTooltip.Instance.ShowToast(Localization.Get("at_money_get_up"), 3f);
     }
 
     public override void DisableEffect()

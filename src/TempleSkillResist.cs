@@ -25,7 +25,7 @@ public class TempleSkillResist : TempleSkillBase
         // Must equal the amount subtracted in DisableEffect.
         attr.extAttr.resistRate = 0.5f;
         hero.UpdateExtAttr(attr);
-        CommonTooltip.Instance.ShowToast(Localization.Localize("at_resist_up"), 3f);
+        CommonTooltip.Instance.ShowToast(Localization.Get("at_resist_up"), 3f);
     }
 
     public override void DisableEffect()

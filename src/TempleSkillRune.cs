@@ -25,7 +25,7 @@ public class TempleSkillRune : TempleSkillBase
         // Paired with -100 in DisableEffect.
         attr.extAttr.mf = 100;
         hero.UpdateExtAttr(attr);
-        CommonTooltip.Instance.ShowToast(Localization.Localize("at_luck_up"), 3f);
+        CommonTooltip.Instance.ShowToast(Localization.Get("at_luck_up"), 3f);
     }
 
     public override void DisableEffect()

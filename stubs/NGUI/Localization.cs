@@ -44,11 +44,6 @@ public static class Localization
 		return key;
 	}
 
-	public static string Localize(string key)
-	{
-		return Get(key);
-	}
-
 	// Reads the file on first use, and again after the language changes.
 	static void Load()
 	{

@@ -23,7 +23,7 @@ namespace UnityEngine
             var co = new Coroutine { owner = this, routine = routine };
             if (!m_GO.activeInHierarchy)
             {
-                Debug.LogError("Coroutine couldn't be m_Started because the the game object '" + name + "' is inactive!");
+                Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
                 co.done = true;
                 return co;
             }

@@ -19,7 +19,7 @@ namespace UnityEngine
 
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
-        // A m_Destroyed object compares equal to null, as in Unity.
+        // A destroyed object compares equal to null, as in Unity.
         public static bool operator ==(Object x, Object y)
         {
             bool xn = (object)x == null || x.m_Destroyed, yn = (object)y == null || y.m_Destroyed;

@@ -84,8 +84,6 @@ namespace UnityEngine
             return t;
         }
 
-        public Transform FindChild(string name) { return Find(name); }
-
         public Vector3 TransformPoint(Vector3 v)
         {
             var q = m_LocalPosition + m_LocalRotation * Vector3.Scale(m_LocalScale, v);
