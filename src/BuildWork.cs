@@ -119,7 +119,7 @@ public class BuildWork
 
     public static void EncryptDatabase(string path)
     {
-        DbManager dbManager = new DbManager("URI=file:" + path);
+        DbManager dbManager = new DbManager(DbManager.URI_PREFIX + path);
         dbManager.SetPassword(Localization.Get("db_pwd"));
         dbManager.SaveAndClose();
     }
