@@ -44,8 +44,7 @@ public class PropUIManager
         {
             return null;
         }
-        GameObject child = mPropsBtn[index];
-        return child;
+        return mPropsBtn[index];
     }
 
     public static string GetAllPropString()
