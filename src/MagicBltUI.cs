@@ -67,13 +67,13 @@ public class MagicBltUI : ObjectBase
 	}
 
 	/// <summary>
-	/// Raises the cap, then passes the value and the new cap to CommonUtils.acs. A cap of 80 or
+	/// Raises the cap, then passes the value and the new cap to CommonUtils.ClampMax. A cap of 80 or
 	/// more unlocks an achievement.
 	/// </summary>
 	public static void IncMaxLvl(int val)
 	{
 		maxLv += val;
-		CommonUtils.acs(ref magicVal, maxLv);
+		CommonUtils.ClampMax(ref magicVal, maxLv);
 		
 		if (maxLv >= 80)
 		{
@@ -126,7 +126,7 @@ public class MagicBltUI : ObjectBase
 			Monster monster = GameData.GetMpDependMonster(null);
 			if (monster)
 			{
-				SkillFxManager.FlySoulFx(new Vector3(GameMacro.wy, GameMacro.wz, 0), monster.transform.localPosition, 0, false);
+				SkillFxManager.FlySoulFx(new Vector3(GameMacro.SoulGaugePosX, GameMacro.SoulGaugePosY, 0), monster.transform.localPosition, 0, false);
 			}
 		}
 		
@@ -206,7 +206,7 @@ public class MagicBltUI : ObjectBase
 		
 			if (magicVal < lvList[1])
 			{
-			    player.ir((float)GetHp(0.15f), GetMp(2));
+			    player.ir(GetHp(0.15f), GetMp(2));
 				// Souls above the tier threshold are also turned into healing, e.g. 27 souls heals
 				// 7 on top of the small bottle.
 				player.hm(magicVal - lvList[0]);
@@ -216,14 +216,14 @@ public class MagicBltUI : ObjectBase
 			}
 			else if (magicVal >= lvList[1] && magicVal < lvList[2])
 			{
-			    player.ir((float)GetHp(0.5f), GetMp(4));
+			    player.ir(GetHp(0.5f), GetMp(4));
 				player.hm(magicVal - lvList[1]);
 				
 				Singleton2Mono<AudioManager>.GetInstance().PlayDrinkMagicBottle2();
 			}
 			else if (magicVal >= lvList[2])
 			{
-			    player.ir((float)GetHp(1f), GetMp(6));
+			    player.ir(GetHp(1f), GetMp(6));
 				
 				Singleton2Mono<AudioManager>.GetInstance().PlayDrinkMagicBottle3();
 			}
