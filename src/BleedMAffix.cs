@@ -10,8 +10,8 @@ public class BleedMAffix : CombatAttackAffixBase
     {
         // One bleeding skill per affix, reused for every target.
         root = new BleedingSkill();
-        root.abn = true;
-        root.abt = false;
+        root.isRestartable = true;
+        root.isToggle = false;
     }
 
     public override void SetAffixAttr(AffixBaseAttribute attr)
@@ -24,13 +24,13 @@ public class BleedMAffix : CombatAttackAffixBase
         // call.
         skillAttr.round = attr.round;
         skillAttr.val = affectVal;
-        root.acc(skillAttr);
+        root.SetSkillAttr(skillAttr);
     }
 
     public override void SetOwner(Actor actor)
     {
         base.SetOwner(actor);
-        root.acc(actor);
+        root.SetOwner(actor);
     }
 
     public override bool AutoWork()

@@ -1,5 +1,5 @@
 /// <summary>
-/// Makes the target bleed: abk.val damage from the caster each round for abk.round rounds.
+/// Makes the target bleed: attr.val damage from the caster each round for attr.round rounds.
 /// </summary>
 public class BleedingSkill : MultiTargetsSkillBase
 {
@@ -14,7 +14,7 @@ public class BleedingSkill : MultiTargetsSkillBase
         if (!base.Init())
             return false;
 
-        abr.SetDebuffState(ActorDebuffState.eBleed, true);
+        target.SetDebuffState(ActorDebuffState.eBleed, true);
         return true;
     }
 
@@ -23,12 +23,12 @@ public class BleedingSkill : MultiTargetsSkillBase
         if (!base.DoWork())
             return false;
 
-        abr.DamagedBy(owner, UnityEngine.Mathf.CeilToInt(abk.val), GetHandSlot(), false, true);
+        target.DamagedBy(owner, UnityEngine.Mathf.CeilToInt(attr.val), GetHandSlot(), false, true);
         return true;
     }
 
     public override void EndWork()
     {
-        abr.SetDebuffState(ActorDebuffState.eBleed, false);
+        target.SetDebuffState(ActorDebuffState.eBleed, false);
     }
 }

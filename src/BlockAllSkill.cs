@@ -1,5 +1,5 @@
 /// <summary>
-/// Great shield: the target is immune to every attack for abk.round rounds.
+/// Great shield: the target is immune to every attack for attr.round rounds.
 /// </summary>
 public class BlockAllSkill : BuffStateSkill
 {

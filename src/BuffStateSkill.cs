@@ -1,5 +1,5 @@
 /// <summary>
-/// A skill that keeps one buff state on its target (abr) while it works, abk.round rounds, and shows
+/// A skill that keeps one buff state on its target while it works, attr.round rounds, and shows
 /// it in the buff bar.
 /// </summary>
 public abstract class BuffStateSkill : SkillBase
@@ -23,9 +23,9 @@ public abstract class BuffStateSkill : SkillBase
     protected void SetEffect(bool on)
     {
         if (on)
-            abr.SetBuff(BuffState);
+            target.SetBuff(BuffState);
         else
-            abr.RemoveBuff(BuffState);
+            target.RemoveBuff(BuffState);
         BuffManagerBase.GetInstance().setBuff(BuffState, on ? 1 : 0);
     }
 }

@@ -1,5 +1,5 @@
 /// <summary>
-/// Holy water: the target takes no new debuff from props, traps or affixes for abk.round rounds.
+/// Holy water: the target takes no new debuff from props, traps or affixes for attr.round rounds.
 /// </summary>
 public class DebuffAntiSkill : BuffStateSkill
 {

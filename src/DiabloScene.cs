@@ -177,14 +177,14 @@ public class DiabloScene : SceneBase<DiabloScene>
             {
                 // Test skill.
                 SkillBase skill = HeroSkillFactory.GenerateByType(skillAttr.skillType);
-                skill.acc(skillAttr);
-                skill.acc(Hero.getInstance());
+                skill.SetSkillAttr(skillAttr);
+                skill.SetOwner(Hero.getInstance());
 
                 // Skills that do not need a target run at once; the rest start target picking on
                 // battleLayer2.
                 if (skill.isAutoSkill)
                 {
-                    if (!skill.acd())
+                    if (!skill.LacksMp())
                     {
                         if (skill.CheckIsTrigger(Hero.getInstance()))
                         {
@@ -197,7 +197,7 @@ public class DiabloScene : SceneBase<DiabloScene>
                 {
                     SkillUI.curSkill = skill;
                     SkillUI.isTesting = true;
-                    List<Monster> mons = skill.__n4bf5122f344554c53bde2ebb();
+                    List<Monster> mons = skill.GetTargetableMonsters();
                     GameData.GetCurrentSkillLayerScript().BeginDirection(mons, "battleLayer2", DirectionLayerSkillType.eSkill);
                 }
             }

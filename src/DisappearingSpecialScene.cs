@@ -5,11 +5,11 @@ public class DisappearingSpecialScene : DisappearinglScene
 {
     public void SetSkillAttribute(SkillBaseAttribute attr)
     {
-        acc(attr);
+        SetSkillAttr(attr);
     }
 
     public void AddOwner(Actor actor)
     {
-        acc(actor);
+        SetOwner(actor);
     }
 }

@@ -19,12 +19,12 @@ public class DisappearinglScene : SkillBase
 
     public void SetAttribute(SkillBaseAttribute attr)
     {
-        acc(attr);
+        SetSkillAttr(attr);
     }
 
     public void SetSource(Actor actor)
     {
-        acc(actor);
+        SetOwner(actor);
     }
 
     /// <summary>

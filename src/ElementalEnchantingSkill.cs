@@ -16,7 +16,7 @@ public class ElementalEnchantingSkill : PropSkillBase
     public override bool DoWork()
     {
         base.DoWork();
-        if (rootSkill!=null && rootSkill.bkb())
+        if (rootSkill!=null && rootSkill.IsWorking())
         {
             rootSkill.CancelSkill();
         }
@@ -25,9 +25,9 @@ public class ElementalEnchantingSkill : PropSkillBase
         skillAttr.mpCost = 0;
         // rootSkill is dereferenced here even when the guard above skipped it, so it must be
         // assigned before this prop is used.
-        rootSkill.abt = false;
-        rootSkill.acc(skillAttr);
-        rootSkill.acc(owner);
+        rootSkill.isToggle = false;
+        rootSkill.SetSkillAttr(skillAttr);
+        rootSkill.SetOwner(owner);
         rootSkill.SetTarget(owner);
         rootSkill.AutoWork();
         return true;

@@ -7,8 +7,8 @@ public class FrostMAffix : CombatAttackAffixBase
     {
         // One frost skill per affix, reused for every target.
         root = new HeroFrostSkill();
-        root.abn = true;
-        root.abt = false;
+        root.isRestartable = true;
+        root.isToggle = false;
     }
 
     public override void SetAffixAttr(AffixBaseAttribute attr)
@@ -20,13 +20,13 @@ public class FrostMAffix : CombatAttackAffixBase
         // attr must be non-null. Unlike BleedMAffix, no val is set, so only the duration comes
         // from attr.
         skillAttr.round = attr.round;
-        root.acc(skillAttr);
+        root.SetSkillAttr(skillAttr);
     }
 
     public override void SetOwner(Actor actor)
     {
         base.SetOwner(actor);
-        root.acc(actor);
+        root.SetOwner(actor);
     }
 
     public override bool AutoWork()

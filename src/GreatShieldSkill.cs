@@ -18,10 +18,10 @@ public class GreatShieldSkill : PropSkillBase {
         skillAttr.mpCost = 0;
         // The shield lasts effectVal rounds, truncated to an int.
         skillAttr.round = (int)attr.effectVal;
-        root.abn = true;
-        root.abt = false;
-        root.acc(skillAttr);
-        root.acc(owner);
+        root.isRestartable = true;
+        root.isToggle = false;
+        root.SetSkillAttr(skillAttr);
+        root.SetOwner(owner);
         root.SetTarget(target);
         SkillFxManager.ShowHeroShield();
         return true;

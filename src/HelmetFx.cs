@@ -14,8 +14,8 @@ public class HelmetFx : FxWorkBase
             SkillBaseAttribute skillAttr = new SkillBaseAttribute();
             skillAttr.round = 1;
             fear.eStateFxShow = false;
-            fear.acc(skillAttr);
-            fear.acc(Hero.getInstance());
+            fear.SetSkillAttr(skillAttr);
+            fear.SetOwner(Hero.getInstance());
             fear.SetTarget(Target);
         }
     }

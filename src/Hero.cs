@@ -1231,8 +1231,8 @@ public class Hero : Actor
             HeroStunSkill stunSkill = new HeroStunSkill();
             stunSkill.eStateFxShow = true;
             stunSkill.eChargeFxShow = false;
-            stunSkill.acc(temp);
-            stunSkill.acc(this);
+            stunSkill.SetSkillAttr(temp);
+            stunSkill.SetOwner(this);
             stunSkill.SetTarget(_defenseActor);
         }
 

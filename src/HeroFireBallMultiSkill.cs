@@ -26,7 +26,7 @@ public class HeroFireBallMultiSkill : SkillBase
             else if (rate > 0.20F && rate <= 0.40F)
                 num = 2;
 
-            SkillFxManager.ShowFireBall(owner, abr, num, bltVal);
+            SkillFxManager.ShowFireBall(owner, target, num, bltVal);
         }
     }
 }

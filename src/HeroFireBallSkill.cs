@@ -13,7 +13,7 @@ public class HeroFireBallSkill : SkillBase
         {
             // Damage is the main-hand weapon value plus the hero's intelligence.
             int bltVal = Hero.getInstance().getWeaponVal(EquipSlot.eMainHand) + (Hero.getInstance() as Actor).actorProp.intelligence;
-            SkillFxManager.ShowFireBall(owner, abr, 1, bltVal);
+            SkillFxManager.ShowFireBall(owner, target, 1, bltVal);
         }
     }
 }

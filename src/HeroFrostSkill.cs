@@ -22,7 +22,7 @@ public class HeroFrostSkill : MultiTargetsSkillBase
             return false;
 
         // The target must be a Monster; another actor type makes this null.
-        Monster owner = abr as Monster;
+        Monster owner = target as Monster;
 
         // Stun and frozen are applied together and removed together in EndWork.
         owner.AddSpecialState(ActorDebuffState.eStun, false);
@@ -36,7 +36,7 @@ public class HeroFrostSkill : MultiTargetsSkillBase
     public override void EndWork()
     {
         base.EndWork();
-        Monster owner = abr as Monster;
+        Monster owner = target as Monster;
 
         owner.RemoveSpecialState(ActorDebuffState.eStun);
         owner.SetFrozenState(false, ActorDebuffState.eFrost);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Stuns the target for abk.round rounds.
+/// Stuns the target for attr.round rounds.
 /// </summary>
 public class HeroStunSkill : MultiTargetsSkillBase
 {
@@ -19,17 +19,17 @@ public class HeroStunSkill : MultiTargetsSkillBase
         if (!base.Init())
             return false;
 
-        abr.SetDebuffState(ActorDebuffState.eStun, true);
+        target.SetDebuffState(ActorDebuffState.eStun, true);
         if (eChargeFxShow)
             SkillFxManager.ShowBoltFx();
         if (eStateFxShow && stateFx == null)
-            stateFx = SkillFxManager.ShowYunLightFx(abr.transform.localPosition);
+            stateFx = SkillFxManager.ShowYunLightFx(target.transform.localPosition);
         return true;
     }
 
     public override void EndWork()
     {
-        abr.SetDebuffState(ActorDebuffState.eStun, false);
+        target.SetDebuffState(ActorDebuffState.eStun, false);
         if (stateFx != null)
             Object.Destroy(stateFx);
     }

@@ -20,10 +20,10 @@ public class HolyWaterSkill : PropSkillBase {
             SkillBaseAttribute skillAttr = new SkillBaseAttribute();
             skillAttr.mpCost = 0;
             skillAttr.round = (int)attr.effectVal;
-            root.abn = true;
-            root.abt = false;
-            root.acc(skillAttr);
-            root.acc(Hero.getInstance());
+            root.isRestartable = true;
+            root.isToggle = false;
+            root.SetSkillAttr(skillAttr);
+            root.SetOwner(Hero.getInstance());
             root.SetTarget(target);
             CurseAffix.Cleaner();
             EtchAffix.Cleaner();

@@ -53,10 +53,10 @@ public class IceCrystalSkill : PropSkillBase
                 SkillBaseAttribute skillAttr = new SkillBaseAttribute();
                 skillAttr.mpCost = 0;
                 skillAttr.round = (int)attr.effectVal;
-                root.abn = true;
-                root.abt = false;
-                root.acc(skillAttr);
-                root.acc(Hero.getInstance());
+                root.isRestartable = true;
+                root.isToggle = false;
+                root.SetSkillAttr(skillAttr);
+                root.SetOwner(Hero.getInstance());
                 root.SetTarget(car);
             }
         }

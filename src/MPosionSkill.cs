@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Poison from a monster skill or a venom trap: abk.val poison damage, less debuffVal, each round
-/// for abk.round rounds. A new poison on the target restarts the rounds; ForceUninit cures all.
+/// Poison from a monster skill or a venom trap: attr.val poison damage, less debuffVal, each round
+/// for attr.round rounds. A new poison on the target restarts the rounds; ForceUninit cures all.
 /// </summary>
 public class MPosionSkill : SkillBase
 {
@@ -15,7 +15,7 @@ public class MPosionSkill : SkillBase
     public MPosionSkill()
     {
         needRepeat = true;
-        abn = true;
+        isRestartable = true;
         passiveType = BuffType.eDebuff;
     }
 
@@ -37,7 +37,7 @@ public class MPosionSkill : SkillBase
 
         if (!runningList.Contains(this))
             runningList.Add(this);
-        abr.SetDebuffState(ActorDebuffState.ePoison, true);
+        target.SetDebuffState(ActorDebuffState.ePoison, true);
         return true;
     }
 
@@ -46,20 +46,20 @@ public class MPosionSkill : SkillBase
         if (!base.DoWork())
             return false;
 
-        int dmg = Mathf.CeilToInt(abk.val) - debuffVal;
+        int dmg = Mathf.CeilToInt(attr.val) - debuffVal;
         if (dmg > 0)
         {
             // A hero killed by the poison of a trap dies by that trap.
             if (isTrap)
                 GameData.SetHeroDieTypeByTrap(sprite.atlas, sprite.spriteName);
-            abr.GetPoison(dmg, MagicType.ePoison, false, true);
+            target.GetPoison(dmg, MagicType.ePoison, false, true);
         }
         return true;
     }
 
     public override void EndWork()
     {
-        abr.SetDebuffState(ActorDebuffState.ePoison, false);
+        target.SetDebuffState(ActorDebuffState.ePoison, false);
         runningList.Remove(this);
     }
 }

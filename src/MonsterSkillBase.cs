@@ -41,8 +41,8 @@ public class MonsterSkillBase : AutoWorkBase
         SkillBase skill = MonsterSkillImpBase.AddInst(type, skillClass);
         if (!hero.autoworkList.Contains(skill))
         {
-            skill.acc(attr);
-            skill.acc(owner);
+            skill.SetSkillAttr(attr);
+            skill.SetOwner(owner);
             skill.SetTarget(hero);
         }
         return true;

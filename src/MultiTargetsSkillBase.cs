@@ -28,10 +28,10 @@ public class MultiTargetsSkillBase : SkillBase
             copy = (MultiTargetsSkillBase)MemberwiseClone();
             copy.origin = this;
         }
-        copy.abk = abk;
+        copy.attr = attr;
         copy.owner = owner;
-        copy.abn = abn;
-        copy.abt = abt;
+        copy.isRestartable = isRestartable;
+        copy.isToggle = isToggle;
         copy.SetTarget(actor);
     }
 

@@ -24,7 +24,7 @@ public class PoisonMAffix : CombatAttackAffixBase
         sat.mpCost = 0;
         sat.round = attr.round;
         sat.val = this.affectVal;
-        this.root.acc(sat);
+        this.root.SetSkillAttr(sat);
 
     }
 
@@ -32,7 +32,7 @@ public class PoisonMAffix : CombatAttackAffixBase
     {
         base.SetOwner(actor);
         // The cast requires the owner to be a Hero. Any other Actor throws here.
-        this.root.acc((Hero)actor);
+        this.root.SetOwner((Hero)actor);
     }
 
     public override bool AutoWork()

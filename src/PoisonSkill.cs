@@ -1,5 +1,5 @@
 /// <summary>
-/// Poisons the target: abk.val poison damage each round for abk.round rounds.
+/// Poisons the target: attr.val poison damage each round for attr.round rounds.
 /// </summary>
 public class PoisonSkill : MultiTargetsSkillBase
 {
@@ -14,7 +14,7 @@ public class PoisonSkill : MultiTargetsSkillBase
         if (!base.Init())
             return false;
 
-        abr.SetDebuffState(ActorDebuffState.ePoison, true);
+        target.SetDebuffState(ActorDebuffState.ePoison, true);
         return true;
     }
 
@@ -23,12 +23,12 @@ public class PoisonSkill : MultiTargetsSkillBase
         if (!base.DoWork())
             return false;
 
-        abr.GetPoison(UnityEngine.Mathf.CeilToInt(abk.val), MagicType.ePoison, false, true);
+        target.GetPoison(UnityEngine.Mathf.CeilToInt(attr.val), MagicType.ePoison, false, true);
         return true;
     }
 
     public override void EndWork()
     {
-        abr.SetDebuffState(ActorDebuffState.ePoison, false);
+        target.SetDebuffState(ActorDebuffState.ePoison, false);
     }
 }

@@ -18,8 +18,8 @@ public class PropHammerFlyFx : MonoBehaviour
             SkillBaseAttribute skillAttr = new SkillBaseAttribute();
             skillAttr.mpCost = 0;
             skillAttr.round = (int)attr.effectVal;
-            root.acc(skillAttr);
-            root.acc(Owner);
+            root.SetSkillAttr(skillAttr);
+            root.SetOwner(Owner);
             root.SetTarget(Target);
         }
     }

@@ -2,14 +2,14 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Base of the hero skills, the skills that props and affixes cast, and the temple blessings.
-/// acc(attr) and acc(caster) set it up; SetTarget starts it on the target, whose autowork list then
-/// runs it (AutoWork) for abk.round rounds, calling DoWork each round when needRepeat is set.
+/// SetSkillAttr and SetOwner set it up; SetTarget starts it on the target, whose autowork list then
+/// runs it (AutoWork) for attr.round rounds, calling DoWork each round when needRepeat is set.
 /// When it ends, EndWork undoes its effect and it leaves the list.
 /// </summary>
 public class SkillBase : AutoWorkBase
 {
-    public SkillBaseAttribute abk;  // round, mpCost, val
-    public Actor abr;               // target
+    public SkillBaseAttribute attr; // round, mpCost, val
+    public Actor target;
     public Actor owner;             // caster
     public BuffType passiveType = BuffType.eBuff;
     public bool isAutoSkill;        // cast on the caster, no target to pick
@@ -17,60 +17,60 @@ public class SkillBase : AutoWorkBase
     public bool needRepeat;         // DoWork again every round
     public bool isMustActive;
     public bool isLimitSkill;
-    public bool abn;                // cast again on a target that has it: restart its rounds
-    public bool abt;                // cast again on a target that has it: end it
+    public bool isRestartable;      // cast again on a target that has it: restart its rounds
+    public bool isToggle;           // cast again on a target that has it: end it
     protected bool isWorking;
     protected bool isInitiativeInitial;
     protected int curEffectCount;
     protected int leftRound;
 
-    public void acc(SkillBaseAttribute attr)
+    public void SetSkillAttr(SkillBaseAttribute attr)
     {
-        abk = attr;
+        this.attr = attr;
     }
 
-    public void acc(Actor caster)
+    public void SetOwner(Actor caster)
     {
         owner = caster;
     }
 
     public virtual void SetTarget(Actor actor)
     {
-        abr = actor;
+        target = actor;
         Init();
     }
 
     /// <summary>
-    /// Joins the target's autowork list. A skill already there is restarted (abn), ended (abt) or
-    /// left as it is.
+    /// Joins the target's autowork list. A skill already there is restarted (isRestartable), ended
+    /// (isToggle) or left as it is.
     /// </summary>
     protected override bool Init()
     {
-        if (abr == null || abr.state == ActorState.eDied)
+        if (target == null || target.state == ActorState.eDied)
             return false;
 
-        if (abr.autoworkList.Contains(this))
+        if (target.autoworkList.Contains(this))
         {
-            if (abt)
+            if (isToggle)
             {
                 CancelSkill();
                 return false;
             }
-            if (!abn)
+            if (!isRestartable)
                 return false;
         }
         else
         {
-            abr.autoworkList.Add(this);
+            target.autoworkList.Add(this);
         }
 
-        leftRound = abk != null ? abk.round : 0;
+        leftRound = attr != null ? attr.round : 0;
         return true;
     }
 
     public virtual bool DoWork()
     {
-        return abr != null && abr.state != ActorState.eDied;
+        return target != null && target.state != ActorState.eDied;
     }
 
     /// <summary>
@@ -96,7 +96,7 @@ public class SkillBase : AutoWorkBase
 
     public bool CheckIsTrigger()
     {
-        return CheckIsTrigger(abr);
+        return CheckIsTrigger(target);
     }
 
     /// <summary>
@@ -104,7 +104,7 @@ public class SkillBase : AutoWorkBase
     /// </summary>
     public void CancelSkill()
     {
-        if (abr == null || !abr.autoworkList.Contains(this))
+        if (target == null || !target.autoworkList.Contains(this))
             return;
 
         EndWork();
@@ -114,10 +114,10 @@ public class SkillBase : AutoWorkBase
 
     protected override void UnInit()
     {
-        abr.autoworkList.Remove(this);
+        target.autoworkList.Remove(this);
     }
 
-    public bool bkb()
+    public bool IsWorking()
     {
         return isWorking;
     }
@@ -125,15 +125,15 @@ public class SkillBase : AutoWorkBase
     /// <summary>
     /// True when the caster lacks the MP the skill costs.
     /// </summary>
-    public bool acd()
+    public bool LacksMp()
     {
-        return abk != null && owner.CurMp < abk.mpCost;
+        return attr != null && owner.CurMp < attr.mpCost;
     }
 
     /// <summary>
     /// The monsters the player may pick as target.
     /// </summary>
-    public List<Monster> __n4bf5122f344554c53bde2ebb()
+    public List<Monster> GetTargetableMonsters()
     {
         List<Monster> list = new List<Monster>();
         foreach (Monster monster in GameData.GetCanUseListenMonster())

@@ -80,9 +80,9 @@ public class SkillUI : SkillUIBase
 
         Hero hero = Hero.getInstance();
         SkillBase skill = slot.skill;
-        skill.acc(slot.attr);
-        skill.acc(hero);
-        if (SkillLockAffix.refCount > 0 || skill.acd() || (skill.isAutoSkill && !skill.CheckIsTrigger(hero)))
+        skill.SetSkillAttr(slot.attr);
+        skill.SetOwner(hero);
+        if (SkillLockAffix.refCount > 0 || skill.LacksMp() || (skill.isAutoSkill && !skill.CheckIsTrigger(hero)))
         {
             Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
         }
@@ -93,7 +93,7 @@ public class SkillUI : SkillUIBase
         else
         {
             curSkill = skill;
-            GameData.GetCurrentSkillLayerScript().BeginDirection(skill.__n4bf5122f344554c53bde2ebb(), "battleLayer2", DirectionLayerSkillType.eSkill);
+            GameData.GetCurrentSkillLayerScript().BeginDirection(skill.GetTargetableMonsters(), "battleLayer2", DirectionLayerSkillType.eSkill);
         }
     }
 
@@ -101,7 +101,7 @@ public class SkillUI : SkillUIBase
     {
         if (!isTesting)
         {
-            skill.owner.DecreaseMP(skill.abk.mpCost);
+            skill.owner.DecreaseMP(skill.attr.mpCost);
         }
         skill.SetTarget(target);
         GameData.ApplyAction();

@@ -58,8 +58,8 @@ public class SleepExSkill : PropSkillBase
                         // Flagged as an initial skill with no automatic effect.
                         root.isInitialSkill = true;
                         root.isAutoAddSkillEffect = false;
-                        root.acc(attr);
-                        root.acc(Hero.getInstance());
+                        root.SetSkillAttr(attr);
+                        root.SetOwner(Hero.getInstance());
                         // Setting the target is done last, after the attribute and the owner are
                         // in place.
                         root.SetTarget(monster);

@@ -1,5 +1,5 @@
 /// <summary>
-/// Puts the target to sleep for abk.round rounds. isInitialSkill sets the sleep when cast,
+/// Puts the target to sleep for attr.round rounds. isInitialSkill sets the sleep when cast,
 /// isAutoAddSkillEffect sets it again every round.
 /// </summary>
 public class SleepSkill : MultiTargetsSkillBase
@@ -19,7 +19,7 @@ public class SleepSkill : MultiTargetsSkillBase
             return false;
 
         if (isInitialSkill)
-            abr.SetDebuffState(ActorDebuffState.eSleep, true);
+            target.SetDebuffState(ActorDebuffState.eSleep, true);
         return true;
     }
 
@@ -29,12 +29,12 @@ public class SleepSkill : MultiTargetsSkillBase
             return false;
 
         if (isAutoAddSkillEffect)
-            abr.SetDebuffState(ActorDebuffState.eSleep, true);
+            target.SetDebuffState(ActorDebuffState.eSleep, true);
         return true;
     }
 
     public override void EndWork()
     {
-        abr.SetDebuffState(ActorDebuffState.eSleep, false);
+        target.SetDebuffState(ActorDebuffState.eSleep, false);
     }
 }

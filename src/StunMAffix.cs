@@ -20,13 +20,13 @@ public class StunMAffix : CombatAttackAffixBase
         sat.mpCost = 0;
         // Stun length is attr.round. No val is passed, unlike poison.
         sat.round = attr.round;
-        this.root.acc(sat);
+        this.root.SetSkillAttr(sat);
     }
 
     public override void SetOwner(Actor actor)
     {
         base.SetOwner(actor);
-        this.root.acc(actor);
+        this.root.SetOwner(actor);
     }
 
     public override bool AutoWork()

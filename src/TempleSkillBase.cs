@@ -25,7 +25,7 @@ public class TempleSkillBase : SkillBase
         isLimitSkill = false;
         type = attr.type;
         TempleSkillAttribute templeAttr = new TempleSkillAttribute(attr);
-        acc(templeAttr);
+        SetSkillAttr(templeAttr);
     }
     
 

@@ -18,7 +18,7 @@ public class TempleSkillCombat : TempleSkillBase
 
     public override void SetEffect()
     {
-        Hero hero = (Hero)abr;
+        Hero hero = (Hero)target;
         
         //攻击加成
         BaseAttribute attr = new BaseAttribute();
@@ -29,7 +29,7 @@ public class TempleSkillCombat : TempleSkillBase
 
     public override void DisableEffect()
     {
-        Hero hero = (Hero)abr;
+        Hero hero = (Hero)target;
         
         //攻击加成
         BaseAttribute attr = new BaseAttribute();

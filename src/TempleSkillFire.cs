@@ -18,7 +18,7 @@ public class TempleSkillFire : TempleSkillBase
 
     public override void SetEffect()
     {
-        Hero hero = (Hero)abr;
+        Hero hero = (Hero)target;
         
         //火焰抗性加成
         BaseAttribute attr = new BaseAttribute();
@@ -30,7 +30,7 @@ public class TempleSkillFire : TempleSkillBase
 
     public override void DisableEffect()
     {
-        Hero hero = (Hero)abr;
+        Hero hero = (Hero)target;
         
         //火焰抗性加成
         BaseAttribute attr = new BaseAttribute();

@@ -18,7 +18,7 @@ public class TempleSkillLife : TempleSkillBase
 
     public override void SetEffect()
     {
-        Hero hero = (Hero)abr;
+        Hero hero = (Hero)target;
         // Refills HP to full.
         hero.ResetHp();
         CommonTooltip.Instance.ShowToast(Localization.Localize("at_resume_life"), 3f);

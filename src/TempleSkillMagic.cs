@@ -18,7 +18,7 @@ public class TempleSkillMagic : TempleSkillBase
 
     public override void SetEffect()
     {
-        Hero hero = (Hero)abr;
+        Hero hero = (Hero)target;
         // Refills MP to full.
         hero.ResetMp();
         CommonTooltip.Instance.ShowToast(Localization.Localize("at_resume_magic"), 3f);

@@ -18,7 +18,7 @@ public class TempleSkillResist : TempleSkillBase
 
     public override void SetEffect()
     {
-        Hero hero = (Hero)abr;
+        Hero hero = (Hero)target;
         
         //元素抗性加成
         BaseAttribute attr = new BaseAttribute();
@@ -30,7 +30,7 @@ public class TempleSkillResist : TempleSkillBase
 
     public override void DisableEffect()
     {
-        Hero hero = (Hero)abr;
+        Hero hero = (Hero)target;
         
         //元素抗性加成
         BaseAttribute attr = new BaseAttribute();

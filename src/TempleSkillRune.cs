@@ -18,7 +18,7 @@ public class TempleSkillRune : TempleSkillBase
 
     public override void SetEffect()
     {
-        Hero hero = (Hero)abr;
+        Hero hero = (Hero)target;
         
         //魔法寻找加成
         BaseAttribute attr = new BaseAttribute();
@@ -30,7 +30,7 @@ public class TempleSkillRune : TempleSkillBase
 
     public override void DisableEffect()
     {
-        Hero hero = (Hero)abr;
+        Hero hero = (Hero)target;
         
         //魔法寻找加成
         BaseAttribute attr = new BaseAttribute();

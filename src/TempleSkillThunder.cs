@@ -18,7 +18,7 @@ public class TempleSkillThunder : TempleSkillBase
 
     public override void SetEffect()
     {
-        Hero hero = (Hero)abr;
+        Hero hero = (Hero)target;
         
         //闪电抗性加成
         BaseAttribute attr = new BaseAttribute();
@@ -29,7 +29,7 @@ public class TempleSkillThunder : TempleSkillBase
 
     public override void DisableEffect()
     {
-        Hero hero = (Hero)abr;
+        Hero hero = (Hero)target;
         
         //闪电抗性加成
         BaseAttribute attr = new BaseAttribute();

@@ -46,8 +46,8 @@ public class VenomTrap : TrapBase
 
             rootSkill.isTrap = true;
             rootSkill.SetSprite(trapSprite);
-            rootSkill.acc(skillAttr);
-            rootSkill.acc((Actor)null);
+            rootSkill.SetSkillAttr(skillAttr);
+            rootSkill.SetOwner((Actor)null);
             rootSkill.SetTarget(Hero.getInstance());
         }
 		Singleton2Mono<AudioManager>.GetInstance().PlayVenomTrapSound();

@@ -123,7 +123,7 @@ public class SkillPropTests : IDisposable
         TestGame.Run("key Alpha1");
 
         Assert.Equal(mp - 3, hero.CurMp);
-        Assert.True(sacrifice.bkb());
+        Assert.True(sacrifice.IsWorking());
 
         // The key of the pending skill takes it back.
         TestGame.Run("key Alpha2");
