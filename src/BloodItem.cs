@@ -19,7 +19,7 @@ public class BloodItem : GridBase
     protected static int restoreBase = 1;
     protected override void Start()
     {
-        SkillFxManager.GenerateAuxiliarryDeleteFx(transform.localPosition);
+        SkillFxManager.GenerateAuxiliaryAppearFx(transform.localPosition);
         UpdateGrids(false, false, false);
     }
 

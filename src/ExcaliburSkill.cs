@@ -19,11 +19,11 @@ public class ExcaliburSkill : PropSkillBase {
         if (target != null && target.state != ActorState.eDied)
         {
             // Direct cast assumes a Monster target; any other Actor throws here.
-            Monster tar = (Monster)target;
-            if (tar.monsterLvlType!= MonsterLevelType.eBoss)
+            Monster monster = (Monster)target;
+            if (monster.monsterLvlType!= MonsterLevelType.eBoss)
             {
-                tar.hl(ActorDebuffState.eForceBeHurted, true);
-                SkillFxManager.ShowSwordHitFx(tar);
+                monster.hl(ActorDebuffState.eForceBeHurted, true);
+                SkillFxManager.ShowSwordHitFx(monster);
                 return true;
             }
         }

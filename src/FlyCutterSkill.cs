@@ -14,10 +14,10 @@ public class FlyCutterSkill : PropSkillBase {
         base.DoWork();
         if (target != null && target.state != ActorState.eDied )
         {
-            Monster tar = (Monster)target;
-            if (tar.rangeMode == AttackRange.eRemote && tar.monsterLvlType != MonsterLevelType.eBoss)
+            Monster monster = (Monster)target;
+            if (monster.rangeMode == AttackRange.eRemote && monster.monsterLvlType != MonsterLevelType.eBoss)
             {
-                SkillFxManager.ShowMonsterKnifeFx(tar);
+                SkillFxManager.ShowMonsterKnifeFx(monster);
                 return true;
             }
         }

@@ -12,8 +12,8 @@ public class HeroFireBallSkill : SkillBase
         if (CheckIsTrigger() && !isWorking)
         {
             // Damage is the main-hand weapon value plus the hero's intelligence.
-            int bltVal = Hero.getInstance().getWeaponVal(EquipSlot.eMainHand) + (Hero.getInstance() as Actor).actorProp.intelligence;
-            SkillFxManager.ShowFireBall(owner, target, 1, bltVal);
+            int damage = Hero.getInstance().getWeaponVal(EquipSlot.eMainHand) + Hero.getInstance().actorProp.intelligence;
+            SkillFxManager.ShowFireBall(owner, target, 1, damage);
         }
     }
 }

@@ -132,7 +132,7 @@ public class HeroFireRainSkill : SkillBase
             yield return new WaitForSeconds(0.6f);
             // 30% of attack rounded up plus main-hand weapon value, dealt in full to each monster:
             // attack 50 and weapon 20 give 35.
-            int bltVal = Mathf.CeilToInt(owner.attackValue * 0.3f) + owner.getWeaponVal(EquipSlot.eMainHand);
+            int damage = Mathf.CeilToInt(owner.attackValue * 0.3f) + owner.getWeaponVal(EquipSlot.eMainHand);
             // 每只怪物承受所有伤害
             List<Monster> list = GameData.GetCanUseListenMonster();
             for (int i = 0; i < list.Count; i++)
@@ -141,7 +141,7 @@ public class HeroFireRainSkill : SkillBase
                 // The list is reread after the delays so monsters spawned or killed meanwhile are
                 // handled.
                 if (monster != null && monster.state != ActorState.eDied)
-                    monster.showDamaged(bltVal, MagicType.eFire);
+                    monster.showDamaged(damage, MagicType.eFire);
             }
         }
     }

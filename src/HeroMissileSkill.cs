@@ -52,7 +52,7 @@ public class HeroMissileSkill : SkillBase
     IEnumerator ShowFx()
     {
         // 30% of the main-hand weapon value, rounded up.
-        int naiMoVal = Mathf.CeilToInt(0.3f * owner.getWeaponVal(EquipSlot.eMainHand));
+        int damage = Mathf.CeilToInt(0.3f * owner.getWeaponVal(EquipSlot.eMainHand));
 
         // Three missiles plus one per turret, each aimed at a randomly picked monster.
         int missileNum = 3 + GameData.getMissileTurretNum();
@@ -82,7 +82,7 @@ public class HeroMissileSkill : SkillBase
 
                 // Fires 0.2 s after the pick, so the monster may die before impact.
                 yield return new WaitForSeconds(0.2f);
-                SkillFxManager.ShowMissile(owner, monster, naiMoVal, magicType, isVertical);
+                SkillFxManager.ShowMissile(owner, monster, damage, magicType, isVertical);
             }
         }
     }

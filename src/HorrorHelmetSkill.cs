@@ -32,10 +32,10 @@ public class HorrorHelmetSkill : PropSkillBase {
         List<Monster> monsterList = GameData.GetCanUseListenMonster();
         for (int i = 0;i < monsterList.Count;i++)
         {
-            Monster car = monsterList[i];
-            if (car != null && car.state != ActorState.eDied  && car.monsterLvlType!= MonsterLevelType.eBoss)
+            Monster monster = monsterList[i];
+            if (monster != null && monster.state != ActorState.eDied  && monster.monsterLvlType!= MonsterLevelType.eBoss)
             {
-                SkillFxManager.ShowMonsterErrortrHelmetFx(car);
+                SkillFxManager.ShowMonsterHorrorHelmetFx(monster);
             }
         }
         return true;

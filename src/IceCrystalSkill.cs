@@ -36,19 +36,19 @@ public class IceCrystalSkill : PropSkillBase
         Hero owner = Hero.getInstance();
         // The coroutine runs on the hero, so the freeze lands 0.5s after the effect starts; if the
         // hero object is disabled, the freeze does not happen.
-        owner.StartCoroutine(YiedMethod());
+        owner.StartCoroutine(DelayedFreeze());
         return true;
     }
 
-    IEnumerator YiedMethod()
+    IEnumerator DelayedFreeze()
     {
         yield return new WaitForSeconds(0.5f);
         // The monster list is read after the delay, so monsters that die in that time are skipped.
         List<Monster> monsterList = GameData.GetCanUseListenMonster();
         for (int i = 0;i < monsterList.Count;i++)
         {
-            Monster car = monsterList[i];
-            if (car!=null && car.state!= ActorState.eDied && !car.bda(ActorBuffState.eAllImmune))
+            Monster monster = monsterList[i];
+            if (monster!=null && monster.state!= ActorState.eDied && !monster.bda(ActorBuffState.eAllImmune))
             {
                 SkillBaseAttribute skillAttr = new SkillBaseAttribute();
                 skillAttr.mpCost = 0;
@@ -57,7 +57,7 @@ public class IceCrystalSkill : PropSkillBase
                 root.isToggle = false;
                 root.SetSkillAttr(skillAttr);
                 root.SetOwner(Hero.getInstance());
-                root.SetTarget(car);
+                root.SetTarget(monster);
             }
         }
     }

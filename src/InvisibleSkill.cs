@@ -13,11 +13,11 @@ public class InvisibleSkill : PropSkillBase {
         // target is used without a null check; isTargetSelf is expected to supply the owner.
         target.hl(ActorBuffState.eInvisible);
         SkillFxManager.ShowSmokePuff();
-        foreach (Monster win in GameData.visiableMonsterList)
+        foreach (Monster monster in GameData.visiableMonsterList)
         {
-            if(win!=null && win.state != ActorState.eDied)
+            if(monster!=null && monster.state != ActorState.eDied)
             {
-                GridWork.yh((int)win.matrixPos.x, (int)win.matrixPos.y, true, false, true);
+                GridWork.yh((int)monster.matrixPos.x, (int)monster.matrixPos.y, true, false, true);
             }
         }
         return true;
@@ -29,11 +29,11 @@ public class InvisibleSkill : PropSkillBase {
     public static void UnInit(Actor target)
     {
         target.hn(ActorBuffState.eInvisible);
-        foreach (Monster win in GameData.visiableMonsterList)
+        foreach (Monster monster in GameData.visiableMonsterList)
         {
-            if (win != null && win.state != ActorState.eDied && win.rangeMode == AttackRange.eClose )
+            if (monster != null && monster.state != ActorState.eDied && monster.rangeMode == AttackRange.eClose )
             {
-                GridWork.yh((int)win.matrixPos.x, (int)win.matrixPos.y, true, true, false);
+                GridWork.yh((int)monster.matrixPos.x, (int)monster.matrixPos.y, true, true, false);
             }
         }
     }

@@ -14,12 +14,12 @@ public class KeyMarkSkill : PropSkillBase {
         // Keeps only monster-bound grids whose monster holds a key; bindObject must not be null.
         List<MaskGrid> marks = GridWork.yh(MaskGridBindType.eMonster);
         List<MaskGrid> keyMarks = new List<MaskGrid>();
-        foreach (MaskGrid win in marks)
+        foreach (MaskGrid grid in marks)
         {
-            Monster monster = win.bindObject.GetComponent<Monster>();
+            Monster monster = grid.bindObject.GetComponent<Monster>();
             if (monster != null && monster.isHasKey)
             {
-                keyMarks.Add(win);
+                keyMarks.Add(grid);
             }
         }
         HelpBehavior.GetInstance().ShowKeys(keyMarks);

@@ -4,9 +4,9 @@ public class LuckyCoinSkill : PropSkillBase {
 
     protected bool isShaking = false;
     /// <summary>
-    /// Neither field is read in the code shown.
+    /// Neither field is read.
     /// </summary>
-    protected float booldLimit = 0.1f;
+    protected float bloodLimit = 0.1f;
 
 	public LuckyCoinSkill()
     {

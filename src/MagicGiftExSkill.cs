@@ -32,11 +32,11 @@ public class MagicGiftExSkill : PropSkillBase {
             List<Monster> monsterList = GameData.GetCanUseListenMonster();
             for (int i = 0;i < monsterList.Count;i++)
             {
-                Monster car = monsterList[i];
-                if (car != null && car.state != ActorState.eDied && car.monsterLvlType != MonsterLevelType.eBoss && !car.ks)
+                Monster monster = monsterList[i];
+                if (monster != null && monster.state != ActorState.eDied && monster.monsterLvlType != MonsterLevelType.eBoss && !monster.ks)
                 {
-                    car.ks = true;
-                    car.bgComponent.spriteName =  MonsterBase.lc(car.monsterLvlType, car.bco);
+                    monster.ks = true;
+                    monster.bgComponent.spriteName =  MonsterBase.lc(monster.monsterLvlType, monster.bco);
                 }
             }
         }

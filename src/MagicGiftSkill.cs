@@ -28,12 +28,12 @@ public class MagicGiftSkill : PropSkillBase {
         List<Monster> monsterList = GameData.GetCanUseListenMonster();
         for (int i = 0;i < monsterList.Count;i++)
         {
-            Monster car = monsterList[i];
-            if (car !=null && car.state != ActorState.eDied && car.monsterLvlType != MonsterLevelType.eBoss)
+            Monster monster = monsterList[i];
+            if (monster !=null && monster.state != ActorState.eDied && monster.monsterLvlType != MonsterLevelType.eBoss)
             {
-                car.__n084fed08b978af4d7d196a74(ActorState.eDied, true);
+                monster.__n084fed08b978af4d7d196a74(ActorState.eDied, true);
                 // Runs after the kill call, once per non-boss monster.
-                MonsterBase.lc(car, car.transform);
+                MonsterBase.lc(monster, monster.transform);
             }
         }
         return true;

@@ -119,7 +119,7 @@ public class MaskGrid : GridBase
 				// 0.21 s for the crush effect to play first.
 				hero.isCrushBlockGrid = false;
 				isMultiGrid = true;
-				SkillFxManager.ShowSoloHiFx(base.transform.localPosition);
+				SkillFxManager.ShowCrushBlockFx(base.transform.localPosition);
 				waitTime = 0.21f;
 				needSoundFx = false;
 			}

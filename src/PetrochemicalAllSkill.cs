@@ -29,14 +29,14 @@ public class PetrochemicalAllSkill : PropSkillBase {
         List<Monster> monsterList = GameData.GetCanUseListenMonster();
         for (int i = 0; i < monsterList.Count; i++)
         {
-            Monster car = monsterList[i];
+            Monster monster = monsterList[i];
             // Monsters holding keys, immune monsters and those already petrified are skipped.
-            if (car != null && car.state != ActorState.eDied && car.monsterLvlType != MonsterLevelType.eBoss && !car.isHasKey && !car.bda(ActorBuffState.eAllImmune) && !car.bdb(ActorDebuffState.ePetrochemical))
+            if (monster != null && monster.state != ActorState.eDied && monster.monsterLvlType != MonsterLevelType.eBoss && !monster.isHasKey && !monster.bda(ActorBuffState.eAllImmune) && !monster.bdb(ActorDebuffState.ePetrochemical))
             {
-                car.hl(ActorDebuffState.ePetrochemical, true);
-                GridWork.yh((int)car.matrixPos.x, (int)car.matrixPos.y, true, false, false);
-                RandomTask.SendMonsterPetrochemical(car);
-                car.le(false);
+                monster.hl(ActorDebuffState.ePetrochemical, true);
+                GridWork.yh((int)monster.matrixPos.x, (int)monster.matrixPos.y, true, false, false);
+                RandomTask.SendMonsterPetrochemical(monster);
+                monster.le(false);
             }
         }
         return true;

@@ -11,12 +11,12 @@ public class PirateMacheteSkill : PropSkillBase {
         base.DoWork();
         if (target != null && target.state != ActorState.eDied )
         {
-            Monster tar = (Monster)target;
+            Monster monster = (Monster)target;
             // bbo of exactly 1 (full HP) is excluded by exact float comparison.
-            if (tar.monsterLvlType != MonsterLevelType.eBoss && tar.bbo != 1)
+            if (monster.monsterLvlType != MonsterLevelType.eBoss && monster.bbo != 1)
             {
                 // Passes the target's own bbn value to the call.
-                tar.__n2f0fd1e89b8de1d57292742e(tar.bbn, false, false);
+                monster.__n2f0fd1e89b8de1d57292742e(monster.bbn, false, false);
                 return true;
             }
         }

@@ -12,19 +12,19 @@ public class PropPool
     /// <summary>
     /// Binds a random drop-pool prop to the cell; it stays hidden until the cell opens unless isDisplay.
     /// </summary>
-    public static void GenerateRandPropPool(MaskGrid mg, bool isDisplay)
+    public static void GenerateRandPropPool(MaskGrid grid, bool isDisplay)
     {
         if (propGenerateCount >= GameData.dmsAttr.propMax)
         {
             return;
         }
-        BindRandProp(mg, isDisplay);
+        BindRandProp(grid, isDisplay);
     }
 
     /// <summary>
     /// Binds a random drop-pool prop to the cell, with no cap; false when the pool is empty.
     /// </summary>
-    public static bool BindRandProp(MaskGrid mg, bool isDisplay)
+    public static bool BindRandProp(MaskGrid grid, bool isDisplay)
     {
         List<PropAttribute> pool = new List<PropAttribute>();
         foreach (PropAttribute attr in GameData.propPool.Values)
@@ -41,16 +41,16 @@ public class PropPool
 
         PropAttribute propAttr = pool[Random.Range(0, pool.Count)];
         GameObject obj = Object.Instantiate(Resources.Load(GameData.GetBattlePath("prop"))) as GameObject;
-        obj.name = "prop_" + mg.MatrixPos.x.ToString() + mg.MatrixPos.y.ToString();
+        obj.name = "prop_" + grid.MatrixPos.x.ToString() + grid.MatrixPos.y.ToString();
         obj.transform.parent = GameData.GetCurrentTarget("battleLayer1").transform;
         obj.transform.localScale = Vector3.one;
         obj.GetComponent<UISprite>().spriteName = propAttr.spriteName;
         PropItem item = obj.GetComponent<PropItem>();
         item.attr = propAttr;
-        item.matrixPos = mg.MatrixPos;
+        item.matrixPos = grid.MatrixPos;
         item.FitPosition();
         obj.SetActive(isDisplay);
-        HelpBehavior.InitGridBind(mg, MaskGridBindType.eProp, obj);
+        HelpBehavior.InitGridBind(grid, MaskGridBindType.eProp, obj);
 
         propGenerateCount++;
         needFrushCount++;

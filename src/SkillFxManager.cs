@@ -373,7 +373,7 @@ public class SkillFxManager : MonoBehaviour
     }
 
     //血瓶出现在格子上时的特效
-    public static void GenerateAuxiliarryDeleteFx(Vector3 pos)
+    public static void GenerateAuxiliaryAppearFx(Vector3 pos)
     {
         AddFx(GameData.GetParticlePath("blood_appear"), GameData.GetCurrentTarget("battleLayer4"), pos);
     }
@@ -401,7 +401,7 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void ShowSoloHiFx(Vector3 tile)
+    public static void ShowCrushBlockFx(Vector3 tile)
     {
         GameObject prefab = LoadSkillFx(GameData.GetParticlePath("x_slicy"));
         GameObject mask = Hero.getInstance().battleLayer3;
@@ -1034,7 +1034,7 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void ShowMonsterErrortrHelmetFx(Monster monster)
+    public static void ShowMonsterHorrorHelmetFx(Monster monster)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("bolt_helmet"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
