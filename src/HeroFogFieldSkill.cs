@@ -48,7 +48,7 @@ public class HeroFogFieldSkill : SkillBase
                 monster.addSpeedVal(-GameMacro.fogSpeedVal);
 
                 // Wait is fogSpeedVal * fogDelayRate rounded up to whole seconds.
-                float delayedTime = Mathf.CeilToInt(GameMacro.fogSpeedVal * GameMacro.fogDelayRate) * 1.0f;
+                float delayedTime = Mathf.CeilToInt(GameMacro.fogSpeedVal * GameMacro.fogDelayRate);
                 yield return new WaitForSeconds(delayedTime);
                 if (monster != null)
                     monster.addSpeedVal(GameMacro.fogSpeedVal);

@@ -22,12 +22,12 @@ public class HeroFrostSkill : MultiTargetsSkillBase
             return false;
 
         // The target must be a Monster; another actor type makes this null.
-        Monster owner = target as Monster;
+        Monster monster = target as Monster;
 
         // Stun and frozen are applied together and removed together in EndWork.
-        owner.AddSpecialState(ActorDebuffState.eStun, false);
+        monster.AddSpecialState(ActorDebuffState.eStun, false);
         
-        owner.SetFrozenState(true, ActorDebuffState.eFrost);
+        monster.SetFrozenState(true, ActorDebuffState.eFrost);
 
         return true;
 
@@ -36,9 +36,9 @@ public class HeroFrostSkill : MultiTargetsSkillBase
     public override void EndWork()
     {
         base.EndWork();
-        Monster owner = target as Monster;
+        Monster monster = target as Monster;
 
-        owner.RemoveSpecialState(ActorDebuffState.eStun);
-        owner.SetFrozenState(false, ActorDebuffState.eFrost);
+        monster.RemoveSpecialState(ActorDebuffState.eStun);
+        monster.SetFrozenState(false, ActorDebuffState.eFrost);
     }
 }

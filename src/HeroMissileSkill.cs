@@ -78,7 +78,7 @@ public class HeroMissileSkill : SkillBase
                 MagicType magicType = (MagicType)UnityEngine.Random.Range((int)MagicType.ePhysics, (int)MagicType.eWind + 1);
                 
                 // 随机横竖动画
-                bool isVertical = UnityEngine.Random.Range(0, 10) % 2 == 0 ? true : false;
+                bool isVertical = UnityEngine.Random.Range(0, 10) % 2 == 0;
 
                 // Fires 0.2 s after the pick, so the monster may die before impact.
                 yield return new WaitForSeconds(0.2f);

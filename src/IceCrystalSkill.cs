@@ -33,10 +33,10 @@ public class IceCrystalSkill : PropSkillBase
     {
         base.DoWork();
         SkillFxManager.ShowIceScreenMaskFx();
-        Hero owner = Hero.getInstance();
+        Hero hero = Hero.getInstance();
         // The coroutine runs on the hero, so the freeze lands 0.5s after the effect starts; if the
         // hero object is disabled, the freeze does not happen.
-        owner.StartCoroutine(DelayedFreeze());
+        hero.StartCoroutine(DelayedFreeze());
         return true;
     }
 

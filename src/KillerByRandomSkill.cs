@@ -47,10 +47,10 @@ public class KillerByRandomSkill : PropSkillBase {
         // The list is rebuilt here; if it is empty now, indexing throws.
         List<Monster> monsters = GetHurtedMonsters();
         int index = Random.Range(0, monsters.Count);
-        Monster target = monsters[index];
-        if (target != null && target.state != ActorState.eDied && target.bbo < 1.0f)
+        Monster monster = monsters[index];
+        if (monster != null && monster.state != ActorState.eDied && monster.bbo < 1.0f)
         {
-            target.__n084fed08b978af4d7d196a74(ActorState.eDied, true);
+            monster.__n084fed08b978af4d7d196a74(ActorState.eDied, true);
         } 
         return true;
     }

@@ -181,9 +181,7 @@ public class Puppet : Actor
         objRoot.transform.localScale = Vector3.one;
         objRoot.SetActive(true);
 
-        Puppet comp = (Puppet)Actor.GetActor(objRoot);
-
-        return comp;
+        return (Puppet)Actor.GetActor(objRoot);
         #endregion
     }
 

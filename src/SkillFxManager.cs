@@ -12,8 +12,7 @@ public class SkillFxManager : MonoBehaviour
 
     static GameObject LoadSkillFx(string resPath)
     {
-        GameObject theObj = Resources.Load(resPath) as GameObject;
-        return theObj;
+        return Resources.Load(resPath) as GameObject;
     }
 
     //把特效放到层上的指定位置

@@ -83,20 +83,15 @@ public class TempleSkillBase : SkillBase
         switch(attr.type)
         {
             case TempleType.eLife:
-                TempleSkillLife templeSkillLife = new TempleSkillLife(attr);
-                return templeSkillLife;
+                return new TempleSkillLife(attr);
             case TempleType.eMana:
-                TempleSkillMagic templeSkillMana = new TempleSkillMagic(attr);
-                return templeSkillMana;
+                return new TempleSkillMagic(attr);
             case TempleType.eRune:
-                TempleSkillRune templeSkillRune = new TempleSkillRune(attr);
-                return templeSkillRune;
+                return new TempleSkillRune(attr);
             case TempleType.eMoney:
-                TempleSkillMoney templeSkillMoney = new TempleSkillMoney(attr);
-                return templeSkillMoney;
+                return new TempleSkillMoney(attr);
             case TempleType.eResist:
-                TempleSkillResist templeSkillResist = new TempleSkillResist(attr);
-                return templeSkillResist;
+                return new TempleSkillResist(attr);
             case TempleType.eExp: return new TempleSkillExp(attr);
             case TempleType.eArmor: return new TempleSkillArmor(attr);
             case TempleType.eCombat: return new TempleSkillCombat(attr);
