@@ -13,7 +13,7 @@ public class BounceSkill : CombatBeAttackAffixBase
         if (!base.AutoWork())
             return false;
 
-        target.toonview_buchang_shanghai(owner, owner.Blood, EquipSlot.eMainHand, blight:false);
+        target.DamagedBy(owner, owner.Blood, EquipSlot.eMainHand, false, true);
         UnityEngine.Debug.Log("Bounce trigger!");
 
         return true;

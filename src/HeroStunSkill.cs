@@ -23,7 +23,7 @@ public class HeroStunSkill : MultiTargetsSkillBase
         if (eChargeFxShow)
             SkillFxManager.ShowBoltFx();
         if (eStateFxShow && stateFx == null)
-            stateFx = SkillFxManager.ShowYunLightFx(target.transform.localPosition);
+            stateFx = SkillFxManager.ShowStunLightFx(target.transform.localPosition);
         return true;
     }
 

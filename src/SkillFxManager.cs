@@ -1440,7 +1440,7 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static GameObject ShowYunLightFx(Vector3 pos)
+    public static GameObject ShowStunLightFx(Vector3 pos)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("yun_light"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
