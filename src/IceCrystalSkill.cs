@@ -33,31 +33,31 @@ public class IceCrystalSkill : PropSkillBase
     {
         base.DoWork();
         SkillFxManager.ShowIceScreenMaskFx();
-        Hero owner = Hero.getInstance();
+        Hero hero = Hero.getInstance();
         // The coroutine runs on the hero, so the freeze lands 0.5s after the effect starts; if the
         // hero object is disabled, the freeze does not happen.
-        owner.StartCoroutine(YiedMethod());
+        hero.StartCoroutine(DelayedFreeze());
         return true;
     }
 
-    IEnumerator YiedMethod()
+    IEnumerator DelayedFreeze()
     {
         yield return new WaitForSeconds(0.5f);
         // The monster list is read after the delay, so monsters that die in that time are skipped.
         List<Monster> monsterList = GameData.GetCanUseListenMonster();
         for (int i = 0;i < monsterList.Count;i++)
         {
-            Monster car = monsterList[i];
-            if (car!=null && car.state!= ActorState.eDied && !car.bda(ActorBuffState.eAllImmune))
+            Monster monster = monsterList[i];
+            if (monster!=null && monster.state!= ActorState.eDied && !monster.bda(ActorBuffState.eAllImmune))
             {
                 SkillBaseAttribute skillAttr = new SkillBaseAttribute();
                 skillAttr.mpCost = 0;
                 skillAttr.round = (int)attr.effectVal;
-                root.abn = true;
-                root.abt = false;
-                root.acc(skillAttr);
-                root.acc(Hero.getInstance());
-                root.SetTarget(car);
+                root.isRestartable = true;
+                root.isToggle = false;
+                root.SetSkillAttr(skillAttr);
+                root.SetOwner(Hero.getInstance());
+                root.SetTarget(monster);
             }
         }
     }
