@@ -87,7 +87,7 @@ public class ArenaScene : SceneBase<ArenaScene>
 		GameMacro.FillRMonster(5,5);
 
 		
-		GridBase.Reset0();
+		GridBase.RenewMaps();
 		GameData.ResetGridStateMap();
 		
 

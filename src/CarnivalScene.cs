@@ -15,7 +15,7 @@ public class CarnivalScene : SceneBase<CarnivalScene>
     protected override void Start()
     {
         base.Start();
-        GridBase.Reset0();
+        GridBase.RenewMaps();
         GridWork.InitMatrixPosList();
         GridWork.InitMatrixAlignList();
         MaskControl.instance.ResetEx(true);
@@ -26,7 +26,7 @@ public class CarnivalScene : SceneBase<CarnivalScene>
         DMSystem.InitPropRes();
         if (entryGrid != null)
         {
-            GridWork.yh(entryGrid);
+            GridWork.UpdateGridByMask(entryGrid);
         }
     }
 

@@ -44,7 +44,7 @@ public class CommonTooltipButtons : CommonClickButton
                 // A copy is given to the hero so clearing the shop slot below does not touch the
                 // bought item.
                 EquipAttribute attribute = BackpackInit.Instance.equipShopPanel.Selected.attr.DeepClone() as EquipAttribute;
-                int userEquipId = EquipDatabase.ot(h.userHeroId, attribute);
+                int userEquipId = EquipDatabase.InsertOne(h.userHeroId, attribute);
                 attribute.userEquipId = userEquipId;
                 attribute.owner = h;
                 EquipBaseAttribute.UpdatePriceById(attribute.id);
@@ -81,7 +81,7 @@ public class CommonTooltipButtons : CommonClickButton
 
             Hero h = Hero.getInstance();
             h.itemList[slot.itemPosition] = null;
-            EquipDatabase.ot(h, slot.attr);
+            EquipDatabase.DeleteEquip(h, slot.attr);
             slot.attr = null;
             slot.RefreshSlotByEquipAttr();
             BackpackSlot.mDraggedSlot = null;

@@ -320,7 +320,7 @@ public class DiabloScene : SceneBase<DiabloScene>
         // Init random task
         if (GameData.mode == GameMode.eNormal)
         {
-            GameData.sceneAttr = DataFactory.ni(GameData.curLvlPoint, GameData.qs);
+            GameData.sceneAttr = DataFactory.ni(GameData.curLvlPoint, GameData.sceneMode);
             DataFactory.bfd();
             GameData.sceneMonsterAttr = MonsterDatabase.bgt(GameData.curLvlPoint, true);
             GameData.dmsAttr = DMSAttribute.GetByLevel(GameData.curLvlPoint);
@@ -328,7 +328,7 @@ public class DiabloScene : SceneBase<DiabloScene>
         }
         else if (GameData.curLvlPoint <= 20)
         {
-            GameData.sceneAttr = DataFactory.ni(GameData.curLvlPoint, GameData.qs);
+            GameData.sceneAttr = DataFactory.ni(GameData.curLvlPoint, GameData.sceneMode);
             DataFactory.bfd();
             GameData.sceneMonsterAttr = MonsterDatabase.bgt(GameData.curLvlPoint, true);
             GameData.dmsAttr = DMSAttribute.GetByLevel(GameData.curLvlPoint);
@@ -336,7 +336,7 @@ public class DiabloScene : SceneBase<DiabloScene>
         }
         else
         {
-            GameData.sceneAttr = DataFactory.ni(20, GameData.qs);
+            GameData.sceneAttr = DataFactory.ni(20, GameData.sceneMode);
             DataFactory.bfd();
             GameData.sceneMonsterAttr = MonsterDatabase.bgt(21, true);
             GameData.dmsAttr = DMSAttribute.GetByLevel(20);
@@ -349,10 +349,10 @@ public class DiabloScene : SceneBase<DiabloScene>
         if (GameData.mode == GameMode.eNormal && GameData.curLvlPoint == 20)
         {
             Debug.Log("Cur level => " + GameData.curLvlPoint);
-            GameData.sx = true;
+            GameData.isBossFloor = true;
         }
 
-        if (GameData.sx)
+        if (GameData.isBossFloor)
         {
             // The boss floor hides the mask object and builds its own grid instead of the normal
             // grids.
@@ -374,15 +374,15 @@ public class DiabloScene : SceneBase<DiabloScene>
         SavePreSceneInfo();
 
         DMSystem.RefreshDMS();
-        if (GameData.si)
+        if (GameData.isHeroTransferred)
         {
-            GameData.si = false;
-            SkillFxManager.PlayTransferFx(GridBase.ya((int)GameData.rw.x, (int)GameData.rw.y, 0));
+            GameData.isHeroTransferred = false;
+            SkillFxManager.PlayTransferFx(GridBase.GetGridPosition((int)GameData.heroMatrixPos.x, (int)GameData.heroMatrixPos.y, 0));
         }
 
         if (null != entryGrid)
         {
-			GridWork.yh (entryGrid);
+			GridWork.UpdateGridByMask (entryGrid);
         }
 
 
@@ -415,7 +415,7 @@ public class DiabloScene : SceneBase<DiabloScene>
         InitAchievementCondition();
 
         // The kill-all-monsters task is started only on ordinary floors, not on the boss floor.
-        if (!GameData.sx)
+        if (!GameData.isBossFloor)
         {
             // Kill all monsters（Hero vs Minions).
             new KillAllMonsterTask().Begin();
@@ -539,12 +539,12 @@ public class DiabloScene : SceneBase<DiabloScene>
             GameData.mapEventConditionSet(QuestEventCondType.eRuneStone_GT_1, false);
         }
 
-        // A GameData.ur of 0 means not set; once the floor reaches it the condition is raised once
+        // A GameData.necromancerFloor of 0 means not set; once the floor reaches it the condition is raised once
         // and the value cleared.
-        if (0 != GameData.ur && GameData.curLvlPoint >= GameData.ur)
+        if (0 != GameData.necromancerFloor && GameData.curLvlPoint >= GameData.necromancerFloor)
         {
             GameData.mapEventConditionSet(QuestEventCondType.eNecAppear, true);
-            GameData.ur = 0;
+            GameData.necromancerFloor = 0;
         }
     }
 
@@ -657,7 +657,7 @@ public class DiabloScene : SceneBase<DiabloScene>
         if (tombStoneShow > 0 && tombStoneShow == GameData.curLvlPoint)
         {
             // 1.获取所有没人占用格子
-            List<Vector2> freeGrids = GridBase.ya(GridOccupancyType.eOccupancyAlone);
+            List<Vector2> freeGrids = GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone);
             // With no free grid or no saved HeroGift data, the method returns before diedLevel is
             // cleared, so it is checked again on the next entry.
             if (!CommonUtils.acr(freeGrids))

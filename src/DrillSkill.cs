@@ -16,8 +16,8 @@ public class DrillSkill : PropSkillBase {
         {
             return false;
         }
-        // Refused while GameData.sx is set; the tip reuses the boss-level message.
-        if (GameData.sx)
+        // Refused while GameData.isBossFloor is set; the tip reuses the boss-level message.
+        if (GameData.isBossFloor)
         {
             tips = Localization.Get("ppc_boss");
             return false;
@@ -28,7 +28,7 @@ public class DrillSkill : PropSkillBase {
     public override bool DoWork()
     {
         base.DoWork();
-        if (GameData.sx)
+        if (GameData.isBossFloor)
         {
             return false;
         }

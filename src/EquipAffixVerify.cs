@@ -86,8 +86,8 @@ public class EquipAffixVerify
 
             for (int affixLvl = 1; affixLvl <= 50; affixLvl++)
             {
-                List<EquipPrefixAttribute> prefix = EquipDatabase.bgf(affixLvl, equip);
-                List<EquipSuffixAttribute> suffix = EquipDatabase.bgg(affixLvl, equip);
+                List<EquipPrefixAttribute> prefix = EquipDatabase.GetAllowedPrefixes(affixLvl, equip);
+                List<EquipSuffixAttribute> suffix = EquipDatabase.GetAllowedSuffixes(affixLvl, equip);
 
                 EquipAffixObject obj = new EquipAffixObject();
                 obj.equipId = equip.id;

@@ -17,11 +17,6 @@ public class EquipDatabase
         }
     }
 
-    public static void ot()
-    {
-        InitEquipData();
-    }
-
     /// <summary>
     /// Stores the item as the hero's, with its affixes, and returns its userEquipId.
     /// </summary>
@@ -58,11 +53,6 @@ public class EquipDatabase
         return InsertOne(userHeroId, attr);
     }
 
-    public static int ot(int userHeroId, EquipAttribute attr)
-    {
-        return InsertOne(userHeroId, attr);
-    }
-
     /// <summary>
     /// Removes the item (sold, thrown away or destroyed) with its affixes.
     /// </summary>
@@ -75,11 +65,6 @@ public class EquipDatabase
     }
 
     public static void UpdateEquip(Hero hero, EquipAttribute attr)
-    {
-        DeleteEquip(hero, attr);
-    }
-
-    public static void ot(Hero hero, EquipAttribute attr)
     {
         DeleteEquip(hero, attr);
     }
@@ -147,7 +132,7 @@ public class EquipDatabase
     /// <summary>
     /// The prefixes an item may roll at the affix level (EquipPrefixTemplete rows).
     /// </summary>
-    public static List<EquipPrefixAttribute> bgf(int affixLvl, EquipAttribute equip)
+    public static List<EquipPrefixAttribute> GetAllowedPrefixes(int affixLvl, EquipAttribute equip)
     {
         return GetAllowedAffixes<EquipPrefixAttribute>("EquipPrefixTemplete", affixLvl, equip);
     }
@@ -155,17 +140,17 @@ public class EquipDatabase
     /// <summary>
     /// The suffixes an item may roll at the affix level (EquipSuffixTemplete rows).
     /// </summary>
-    public static List<EquipSuffixAttribute> bgg(int affixLvl, EquipAttribute equip)
+    public static List<EquipSuffixAttribute> GetAllowedSuffixes(int affixLvl, EquipAttribute equip)
     {
         return GetAllowedAffixes<EquipSuffixAttribute>("EquipSuffixTemplete", affixLvl, equip);
     }
 
-    public static List<EquipPrefixAttribute> bgi()
+    public static List<EquipPrefixAttribute> GetAllPrefixes()
     {
         return DbObjectBase<EquipPrefixAttribute>.ReadAll(false);
     }
 
-    public static List<EquipSuffixAttribute> bgj()
+    public static List<EquipSuffixAttribute> GetAllSuffixes()
     {
         return DbObjectBase<EquipSuffixAttribute>.ReadAll(false);
     }
@@ -173,7 +158,7 @@ public class EquipDatabase
     /// <summary>
     /// The unique items.
     /// </summary>
-    public static ArrayList bgh()
+    public static ArrayList GetUniqueEquipList()
     {
         ArrayList list = new ArrayList();
         foreach (EquipAttribute equip in GameData.getEquipList)

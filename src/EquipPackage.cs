@@ -56,7 +56,7 @@ public class EquipPackage
     public static void TestTcSearch()
     {
         TreasureBoxAttr attrs = new TreasureBoxAttr();
-        TreasureManager.ack(35, 15, attrs, null);
+        TreasureManager.FillBox(35, 15, attrs, null);
         foreach (EquipAttribute equip in attrs.equipList)
         {
             Debug.Log("Test Tc => " + equip.name + ", " + equip.quality.ToString());
@@ -67,7 +67,7 @@ public class EquipPackage
     {
         TreasureBoxAttr attrs = GenerateTreasureBox();
 
-        System.Collections.Generic.List<EquipPrefixAttribute> attrList = EquipDatabase.bgi();
+        System.Collections.Generic.List<EquipPrefixAttribute> attrList = EquipDatabase.GetAllPrefixes();
         for (int i = 0; i < attrList.Count; i++)
         {
             // Each affix goes onto a fresh clone of the same base item so every entry holds
@@ -85,7 +85,7 @@ public class EquipPackage
     {
         TreasureBoxAttr attrs = GenerateTreasureBox();
 
-        System.Collections.Generic.List<EquipSuffixAttribute> attrList = EquipDatabase.bgj();
+        System.Collections.Generic.List<EquipSuffixAttribute> attrList = EquipDatabase.GetAllSuffixes();
         for (int i = 0; i < attrList.Count; i++)
         {
             // The same base item again, with one suffix per clone.
@@ -101,7 +101,7 @@ public class EquipPackage
     {
         TreasureBoxAttr attrs = GenerateTreasureBox();
 
-        System.Collections.ArrayList attrList = EquipDatabase.bgh();
+        System.Collections.ArrayList attrList = EquipDatabase.GetUniqueEquipList();
         for (int i = 0; i < attrList.Count; i++)
         {
             // The clone is rolled, so the database's unique item keeps its original ranges.

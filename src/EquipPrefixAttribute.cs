@@ -1,6 +1,6 @@
 /// <summary>
 /// A row of the prefix table; the table EquipPrefixTemplete says which items and affix levels
-/// may roll it (EquipDatabase.bgf).
+/// may roll it (EquipDatabase.GetAllowedPrefixes).
 /// </summary>
 public class EquipPrefixAttribute : AffixBaseAttribute
 {

@@ -1,6 +1,6 @@
 /// <summary>
 /// A row of the suffix table; the table EquipSuffixTemplete says which items and affix levels
-/// may roll it (EquipDatabase.bgg).
+/// may roll it (EquipDatabase.GetAllowedSuffixes).
 /// </summary>
 public class EquipSuffixAttribute : AffixBaseAttribute
 {

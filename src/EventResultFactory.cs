@@ -505,12 +505,12 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eMarkAllMonster:
                 {
-                    HelpBehavior.GetInstance().ShowMonsters(GridWork.yh(MaskGridBindType.eMonster));
+                    HelpBehavior.GetInstance().ShowMonsters(GridWork.GetGridListByBindType(MaskGridBindType.eMonster));
                     break;
                 }
             case QuestEventResultType.eMarkAllTrap:
                 {
-                    HelpBehavior.GetInstance().ShowTraps(GridWork.yh(MaskGridBindType.eTrap));
+                    HelpBehavior.GetInstance().ShowTraps(GridWork.GetGridListByBindType(MaskGridBindType.eTrap));
                     break;
                 }
             case QuestEventResultType.eGoNextLevel:

@@ -17,7 +17,7 @@ public class ExchangeHpSkill : PropSkillBase {
 
     public override bool CheckSkillCanEffectMonster(Monster monster)
     {
-        if (monster!=null && monster.state!= ActorState.eDied && !GameData.sx 
+        if (monster!=null && monster.state!= ActorState.eDied && !GameData.isBossFloor 
             && monster.monsterLvlType != MonsterLevelType.eBoss 
             && monster.monsterLvlType != MonsterLevelType.eElite 
             && !monster.bda(ActorBuffState.eAllImmune))

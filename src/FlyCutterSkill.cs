@@ -25,14 +25,14 @@ public class FlyCutterSkill : PropSkillBase {
     }
 
     /// <summary>
-    /// Unlike DoWork, this does not exclude bosses; it blocks every target while GameData.sx is
+    /// Unlike DoWork, this does not exclude bosses; it blocks every target while GameData.isBossFloor is
     /// set.
     /// </summary>
     public override bool CheckSkillCanEffectMonster(Monster monster)
     {
         if (monster != null && monster.state != ActorState.eDied 
             && monster.rangeMode == AttackRange.eRemote
-            && !GameData.sx)
+            && !GameData.isBossFloor)
         {
             return true;
         }

@@ -12,7 +12,7 @@ public class GameData
     public static bool isGLGame = true;
     public static Vector2 cartoonOffset = new Vector2();
     public static string subScene = "cimu_001";
-    public static SceneMode qs = SceneMode.eNormal;
+    public static SceneMode sceneMode = SceneMode.eNormal;
     public static SceneAttribute sceneAttr = null;
     public static SceneMonsterAttribute sceneMonsterAttr = null;
     public static GameObject listenProp = null;
@@ -55,7 +55,7 @@ public class GameData
     //随机任务列表
     public static List<RandomTask> mCurSceneConnectedTasks = new List<RandomTask>();
     //是否出现弹出框
-    public static bool rs = false;
+    public static bool isPopupShown = false;
 
     //本关挑战的怪物，在系统为怪物代理链表；这么做主要是体验要求，怪物的攻击者其实也是熊孩子而不是怪物...
     public static List<MonsterBase> arenaMonsterList = new List<MonsterBase>();
@@ -63,7 +63,7 @@ public class GameData
     public static ArrayList levelAutoWorkList = new ArrayList();
     public static List<MonsterType> arenaTypeList = new List<MonsterType>();
 
-    public static Vector2 rw;
+    public static Vector2 heroMatrixPos;
     public static bool isTouching;
     public static Vector2 touchEndPos;
     public static Portal curPortal;
@@ -80,7 +80,7 @@ public class GameData
     public static Hashtable prefabPool = new Hashtable();
     //道具池
     public static Dictionary<PropType, PropAttribute> propPool = new Dictionary<PropType, PropAttribute>();
-    public static bool si = false;
+    public static bool isHeroTransferred = false;
     //必胜条件：一条龙收监牢
     public static bool isSweepKillMonster = true;
     public static bool isPropUsed = false;
@@ -101,7 +101,7 @@ public class GameData
     //开启阵亡提示框
     public static bool isOpenVanishTips = false;
     public static bool isDieByTrapEnabled = false;
-    public static bool sx = false;
+    public static bool isBossFloor = false;
     public static bool isExist3star = false;
 
     public static HintAttribute hintAttr = null;
@@ -109,9 +109,9 @@ public class GameData
     public static List<UserStarsAttribute> userStarList = null;
 
     //buff表
-    public static Dictionary<ActorBuffState, BuffInfoAttribute> tb = new Dictionary<ActorBuffState, BuffInfoAttribute>();
+    public static Dictionary<ActorBuffState, BuffInfoAttribute> buffInfoMap = new Dictionary<ActorBuffState, BuffInfoAttribute>();
     //debuff表
-    public static Dictionary<ActorDebuffState, DebuffInfoAttribute> tc = new Dictionary<ActorDebuffState, DebuffInfoAttribute>();
+    public static Dictionary<ActorDebuffState, DebuffInfoAttribute> debuffInfoMap = new Dictionary<ActorDebuffState, DebuffInfoAttribute>();
 
     //god表
     public static Dictionary<GodType, GodAttribute> godMap = null;
@@ -355,7 +355,7 @@ public class GameData
         monsterAppearList.Clear();
         GridWork.remoteMonsterGridList.Clear();
         GridWork.trapClearGridList.Clear();
-        rs = false;
+        isPopupShown = false;
 
         //虚拟怪物队列
         arenaMonsterList.Clear();
@@ -384,7 +384,7 @@ public class GameData
         ResetEventConditionAll();
         sceneInfoMap.Clear();
 
-        sx = false;
+        isBossFloor = false;
         isExist3star = false;
         puppetList.Clear();
 
@@ -1454,7 +1454,7 @@ public class GameData
             case SceneStarCondition.eKillCurrentBoss:
                 {
                     // Needs the boss shown, a three-star flag and all monsters killed.
-                    return (sx && isExist3star && isSweepKillMonster);
+                    return (isBossFloor && isExist3star && isSweepKillMonster);
                 }
             case SceneStarCondition.eNone:
                 {
@@ -1827,13 +1827,13 @@ public class GameData
     //钥匙数
     public static int keyCount = 0;
     //死灵法师出现的层数，0为未设置
-    public static int ur = 0;
+    public static int necromancerFloor = 0;
     //下一次日记雨出现的层数
     public static int rainedTimes = 0;
     public static int curFlagMonsterCnt = 0;
     public static int redLumpDrop = 0;
     //每次击杀额外的经验
-    public static int ui = 0;
+    public static int extraKillExp = 0;
     public static float rsDropEffectPercent = 0f;
     public static bool isNightBattle = false;
     public static bool isFromArena = false;
@@ -1923,7 +1923,7 @@ public class GameData
     /// </summary>
     public static void RunBossFloorRound()
     {
-        if (!sx || !IsInMainScene())
+        if (!isBossFloor || !IsInMainScene())
         {
             return;
         }
@@ -2032,7 +2032,7 @@ public class GameData
     }
 
     //所有格子被锁定时，商店不更新周围格子
-    public static bool bhy()
+    public static bool IsAllGridBlocked()
     {
         return AllGridBlockAffix.isEnable;
     }

@@ -41,7 +41,7 @@ public class GridBase : ObjectBase
     /// <summary>
     /// Starts new maps for a new board (a sub scene), leaving the maps saved with the other scene alone.
     /// </summary>
-    public static void Reset0()
+    public static void RenewMaps()
     {
         gridUsedMap = new Dictionary<Vector2, GridOccupancyType>();
         gridEdgeUsedMap = new Dictionary<Vector2, List<Vector2>>();
@@ -101,11 +101,6 @@ public class GridBase : ObjectBase
     {
         return GetAloneVacancy(type);
     }
-
-    public static List<Vector2> ya(GridOccupancyType type)
-    {
-        return GetAloneVacancy(type);
-    }
     #endregion
 
     #region Position
@@ -146,16 +141,6 @@ public class GridBase : ObjectBase
     }
 
     public static Vector3 NewGrid(int row, int col, int z)
-    {
-        return GetGridPosition(row, col, z);
-    }
-
-    public static Vector3 ym(int row, int col, int z)
-    {
-        return GetGridPosition(row, col, z);
-    }
-
-    public static Vector3 ya(int row, int col, int z)
     {
         return GetGridPosition(row, col, z);
     }
@@ -210,11 +195,6 @@ public class GridBase : ObjectBase
             GridWork.trapClearGridList.Add(matrixPos);
         }
         GridWork.UpdateGridTrapGround();
-    }
-
-    public void ya()
-    {
-        UpdateTrapGround();
     }
 
     /// <summary>

@@ -27,11 +27,6 @@ public class GridWork
     /// </summary>
     public static List<Vector2> collectionList = new List<Vector2>();
 
-    public static List<Vector2> yf
-    {
-        get { return remoteMonsterGridList; }
-    }
-
     /// <summary>
     /// Fresh cell lists for a new board, leaving those saved with the other scene alone.
     /// </summary>
@@ -103,11 +98,6 @@ public class GridWork
         return list;
     }
 
-    public static List<MaskGrid> yh(MaskGridBindType type)
-    {
-        return GetGridListByBindType(type);
-    }
-
     /// <summary>
     /// Closed masks that can be clicked now.
     /// </summary>
@@ -122,11 +112,6 @@ public class GridWork
             }
         }
         return list;
-    }
-
-    public static List<MaskGrid> biu()
-    {
-        return FindEmptyGrids();
     }
 
     /// <summary>
@@ -194,7 +179,7 @@ public class GridWork
     /// <summary>
     /// Whether a cell touches explored ground (a ranged monster there can be hit in melee).
     /// </summary>
-    public static bool yk(int x, int y)
+    public static bool IsNextToGround(int x, int y)
     {
         foreach (Vector2 p in Around(x, y))
         {
@@ -215,11 +200,6 @@ public class GridWork
         return IsGround(pos) || IsBlocked(pos);
     }
 
-    public static bool yi(int x, int y)
-    {
-        return IsGridExploredAndBlocked(x, y);
-    }
-
     /// <summary>
     /// Sets a closed mask's state from its surroundings. A clickable mask stays so unless a
     /// monster blocks it.
@@ -236,7 +216,7 @@ public class GridWork
         {
             state = GridState.eBlock;
         }
-        else if (grid.gridState == GridState.eUnblock || IsGround(pos) || yk((int)pos.x, (int)pos.y))
+        else if (grid.gridState == GridState.eUnblock || IsGround(pos) || IsNextToGround((int)pos.x, (int)pos.y))
         {
             state = GridState.eUnblock;
         }
@@ -284,16 +264,11 @@ public class GridWork
         return near.ToArray();
     }
 
-    public static Vector2[] yh(int x, int y, bool isMonster, bool isAlive, bool isIgnore)
-    {
-        return UpdateGridActor(x, y, isMonster, isAlive, isIgnore);
-    }
-
     /// <summary>
     /// An empty mask's cell counts as explored (the entry at the start, or a cell just opened;
     /// what is bound under a mask registers itself), and ranged monsters waiting are checked.
     /// </summary>
-    public static Vector2[] yh(MaskGrid grid)
+    public static Vector2[] UpdateGridByMask(MaskGrid grid)
     {
         int x = (int)grid.MatrixPos.x;
         int y = (int)grid.MatrixPos.y;
@@ -315,11 +290,6 @@ public class GridWork
         }
     }
 
-    public static void yi()
-    {
-        UpdateGridExploredAndBlocked();
-    }
-
     /// <summary>
     /// Opens the masks next to marked cells, and the cells of dead ranged monsters that can now
     /// be reached.
@@ -336,17 +306,12 @@ public class GridWork
         for (int i = remoteMonsterGridList.Count - 1; i >= 0; i--)
         {
             Vector2 p = remoteMonsterGridList[i];
-            if (yk((int)p.x, (int)p.y))
+            if (IsNextToGround((int)p.x, (int)p.y))
             {
                 remoteMonsterGridList.RemoveAt(i);
                 MaskControl.instance.OpenGrid((int)p.x, (int)p.y, UpdateGridActor((int)p.x, (int)p.y, false, false, false));
             }
         }
-    }
-
-    public static void yk()
-    {
-        UpdateGridTrapGround();
     }
     #endregion
 }

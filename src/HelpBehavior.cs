@@ -143,7 +143,7 @@ public class HelpBehavior : MonoBehaviour
 	public void ShowTraps(List<MaskGrid> grids) { ShowMarks(grids, "mark_trap"); }
 	public void ShowKeys(List<MaskGrid> grids) { ShowMarks(grids, "mark_key"); }
 	public void ShowProps(List<MaskGrid> grids) { ShowMarks(grids, "mark_prop"); }
-	public void ShowAllTrap() { ShowTraps(GridWork.yh(MaskGridBindType.eTrap)); }
+	public void ShowAllTrap() { ShowTraps(GridWork.GetGridListByBindType(MaskGridBindType.eTrap)); }
 	public void ShowMonster3x3(Vector2 pos) { ShowMonsters(Around(pos, MaskGridBindType.eMonster)); }
 	public void ShowTrap3x3(Vector2 pos) { ShowTraps(Around(pos, MaskGridBindType.eTrap)); }
 	#endregion

@@ -17,7 +17,7 @@ public class InvisibleSkill : PropSkillBase {
         {
             if(win!=null && win.state != ActorState.eDied)
             {
-                GridWork.yh((int)win.matrixPos.x, (int)win.matrixPos.y, true, false, true);
+                GridWork.UpdateGridActor((int)win.matrixPos.x, (int)win.matrixPos.y, true, false, true);
             }
         }
         return true;
@@ -33,7 +33,7 @@ public class InvisibleSkill : PropSkillBase {
         {
             if (win != null && win.state != ActorState.eDied && win.rangeMode == AttackRange.eClose )
             {
-                GridWork.yh((int)win.matrixPos.x, (int)win.matrixPos.y, true, true, false);
+                GridWork.UpdateGridActor((int)win.matrixPos.x, (int)win.matrixPos.y, true, true, false);
             }
         }
     }

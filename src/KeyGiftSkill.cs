@@ -25,7 +25,7 @@ public class KeyGiftSkill : PropSkillBase {
     public override bool CheckSkillCanEffectMonster(Monster monster)
     {
         if (monster != null && monster.state != ActorState.eDied 
-            && !GameData.sx && monster.monsterLvlType != MonsterLevelType.eBoss 
+            && !GameData.isBossFloor && monster.monsterLvlType != MonsterLevelType.eBoss 
             && monster.monsterLvlType != MonsterLevelType.eElite 
             && !monster.bda(ActorBuffState.eAllImmune))
         {

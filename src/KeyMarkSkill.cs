@@ -12,7 +12,7 @@ public class KeyMarkSkill : PropSkillBase {
     {
         base.DoWork();
         // Keeps only monster-bound grids whose monster holds a key; bindObject must not be null.
-        List<MaskGrid> marks = GridWork.yh(MaskGridBindType.eMonster);
+        List<MaskGrid> marks = GridWork.GetGridListByBindType(MaskGridBindType.eMonster);
         List<MaskGrid> keyMarks = new List<MaskGrid>();
         foreach (MaskGrid win in marks)
         {

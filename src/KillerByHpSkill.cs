@@ -20,7 +20,7 @@ public class KillerByHpSkill : PropSkillBase {
 
     public override bool CheckSkillCanEffectMonster(Monster monster)
     {
-        if (monster != null && monster.state != ActorState.eDied && !GameData.sx 
+        if (monster != null && monster.state != ActorState.eDied && !GameData.isBossFloor 
             && monster.monsterLvlType != MonsterLevelType.eBoss && monster.monsterLvlType != MonsterLevelType.eElite && !monster.bda(ActorBuffState.eAllImmune) && monster.bbn > Hero.getInstance().bbn )
         {
             return true;

@@ -108,7 +108,7 @@ public class LevelManager
 	public void CallBossAttentionOver()
 	{
 		GameData.bossPosition = null;
-		GameData.sx = false;
+		GameData.isBossFloor = false;
 	}
 
 	public void ShowRandomAffixSkill()

@@ -10,8 +10,8 @@ public class LoseAllAffixSkill : PropSkillBase {
 
     public override bool CheckIsTrigger(ref string tips)
     {
-        // Refused silently while GameData.sx is set, with no tip.
-        if (!base.CheckIsTrigger(ref tips) || GameData.sx)
+        // Refused silently while GameData.isBossFloor is set, with no tip.
+        if (!base.CheckIsTrigger(ref tips) || GameData.isBossFloor)
         {
             return false;
         }

@@ -78,7 +78,7 @@ public class MainScene : ObjectBase
 		GameData.userProperty = UserPropertyAttribute.GetUserProperty(GameData.subScene);
 		
 		HeroDatabase.oy();
-        EquipDatabase.ot();
+        EquipDatabase.InitEquipData();
 		DataFactory.nn();
 		// The dungeon's tables (traps, events, monsters ...), which the first floor reads before it fetches them.
 		GameData.Fetch();
@@ -91,14 +91,14 @@ public class MainScene : ObjectBase
 		  	GameData.userStarList = UserStarsAttribute.GetByUserId(GameData.subScene); 
 		}
 		
-        if (GameData.tb == null || GameData.tb.Count == 0)
+        if (GameData.buffInfoMap == null || GameData.buffInfoMap.Count == 0)
         {
-            GameData.tb = BuffInfoAttribute.GetInfoList();
+            GameData.buffInfoMap = BuffInfoAttribute.GetInfoList();
         }
 
-        if (GameData.tc == null || GameData.tc.Count == 0)
+        if (GameData.debuffInfoMap == null || GameData.debuffInfoMap.Count == 0)
         {
-            GameData.tc = DebuffInfoAttribute.GetInfoList();
+            GameData.debuffInfoMap = DebuffInfoAttribute.GetInfoList();
         }
 
 		

@@ -84,8 +84,8 @@ public class MaskGrid : GridBase
 			return;
 		}
 		bool isNotGotoSamePos = true;
-		// The hero's current cell (GameData.rw) is not added to rj again.
-		if (matrixPos.Equals(GameData.rw))
+		// The hero's current cell (GameData.heroMatrixPos) is not added to rj again.
+		if (matrixPos.Equals(GameData.heroMatrixPos))
 		{
 			isNotGotoSamePos = false;
 		}
@@ -175,7 +175,7 @@ public class MaskGrid : GridBase
 		else
 		{
 			bool isNotGotoSamePos = true;
-			if (!matrixPos.Equals(GameData.rw))
+			if (!matrixPos.Equals(GameData.heroMatrixPos))
 			{
 				SkillFxManager.ShowSoloSmoke(this);
 			}
@@ -189,14 +189,14 @@ public class MaskGrid : GridBase
 			}
 			// Neighbours are gathered before the open so MaskControl can spread the opening to
 			// adjacent empty cells.
-			Vector2[] nearby = GridWork.yh((int)matrixPos.x, (int)matrixPos.y, false, false, false);
+			Vector2[] nearby = GridWork.UpdateGridActor((int)matrixPos.x, (int)matrixPos.y, false, false, false);
 			if (isNotGotoSamePos)
 			{
 				GameData.usableGridList.Add(matrixPos);
 			}
 			MaskControl.instance.OpenGrid((int)matrixPos.x, (int)matrixPos.y, nearby);
 		}
-		GameData.unblockGridList = GridWork.biu();
+		GameData.unblockGridList = GridWork.FindEmptyGrids();
 		// A multi-grid open resets its flag and skips the monster turn; only a single open
 		// advances monsters and closing behaviour.
 		if (isMultiGrid)
@@ -216,8 +216,8 @@ public class MaskGrid : GridBase
 			CalculateCloseBehavior();
 		}
 		GameData.ApplyAction();
-		GridWork.yi();
-		GridWork.yk();
+		GridWork.UpdateGridExploredAndBlocked();
+		GridWork.UpdateGridTrapGround();
 		yield break;
 	}
 
@@ -249,7 +249,7 @@ public class MaskGrid : GridBase
 		{
 			yield return 0;
 		}
-		GridWork.yh(this);
+		GridWork.UpdateGridByMask(this);
 		yield return 0;
 		yield break;
 	}
@@ -267,8 +267,8 @@ public class MaskGrid : GridBase
 
 	public void RestoreGridState()
 	{
-		// If GridWork.yi reports this cell, the changed state is kept and preState is not cleared.
-		if (GridWork.yi((int)matrixPos.x, (int)matrixPos.y))
+		// If GridWork.IsGridExploredAndBlocked reports this cell, the changed state is kept and preState is not cleared.
+		if (GridWork.IsGridExploredAndBlocked((int)matrixPos.x, (int)matrixPos.y))
 		{
 			return;
 		}
@@ -358,7 +358,7 @@ public class MaskGrid : GridBase
 				// is true; OnlyOpenGrid passes false.
 				if (bindType == MaskGridBindType.eMainScene || bindType == MaskGridBindType.eSubSceneArena || bindType == MaskGridBindType.eSubSceneCarnival || bindType == MaskGridBindType.eSubSceneCommon || bindType == MaskGridBindType.eSubSceneTurnOver)
 				{
-					Vector2[] affectedGrids = GridWork.yh((int)matrixPos.x, (int)matrixPos.y, false, false, false);
+					Vector2[] affectedGrids = GridWork.UpdateGridActor((int)matrixPos.x, (int)matrixPos.y, false, false, false);
 					MaskControl.instance.OpenGrid((int)matrixPos.x, (int)matrixPos.y, affectedGrids);
 				}
 			}

@@ -27,12 +27,12 @@ public class Monster : MonsterBase
         {
            
             UpdateGrids(true, false, false);
-            GridWork.yi();
-            GridWork.yk();
+            GridWork.UpdateGridExploredAndBlocked();
+            GridWork.UpdateGridTrapGround();
         }
         else if (rangeMode == AttackRange.eRemote)
         {
-            if (GridWork.yk((int)matrixPos.x, (int)matrixPos.y))
+            if (GridWork.IsNextToGround((int)matrixPos.x, (int)matrixPos.y))
             {
                 // With kr set, the grid refresh passes true as the first argument, the same call
                 // melee monsters make; otherwise it passes false.
@@ -47,7 +47,7 @@ public class Monster : MonsterBase
             }
             else
             {
-                GridWork.yf.Add(matrixPos);
+                GridWork.remoteMonsterGridList.Add(matrixPos);
             }
         }
 
@@ -143,7 +143,7 @@ public class Monster : MonsterBase
 
             //对近战怪 或者 满足远程怪攻击条件的进行处理
             bool flag = (rangeMode == AttackRange.eRemote) &&
-                        (GridWork.yk((int)matrixPos.x, (int)matrixPos.y) || player.bdo());
+                        (GridWork.IsNextToGround((int)matrixPos.x, (int)matrixPos.y) || player.bdo());
 
             //行动优先级高于对方
             if (actionSeq == ActionSquence.eFirst)
@@ -165,7 +165,7 @@ public class Monster : MonsterBase
         //是否能攻击
         var flag = false;
 
-        if (rangeMode == AttackRange.eClose || GameData.rs || b)
+        if (rangeMode == AttackRange.eClose || GameData.isPopupShown || b)
         {
             attackActorCount++;
             flag = true;
@@ -191,7 +191,7 @@ public class Monster : MonsterBase
         //是否能攻击
         var flag = false;
 
-        if (rangeMode == AttackRange.eClose || GameData.rs || b)
+        if (rangeMode == AttackRange.eClose || GameData.isPopupShown || b)
         {
             attackActorCount++;
             a.BeAttack(this, true);

@@ -317,14 +317,14 @@ public class MonsterBase : Actor
 			tb.matrixPos = this.matrixPos;
 			tb.FitPosition();
 			
-			TreasureManager.ack(this, this.tcId, tb.attr, null);
+			TreasureManager.FillBox(this, this.tcId, tb.attr, null);
 		}
 
 		if (tb.attr.equipList.Count != 0 || tb.attr.coinNum != 0 || tb.attr.tokenCoins != 0)
 		{
 			treasureBox.SetActive(true);
 
-			tb.ya();
+			tb.UpdateTrapGround();
 		}
 		else
 		{
@@ -369,7 +369,7 @@ public class MonsterBase : Actor
 		{
 			treasureBox.SetActive(true);
 			
-			tb.ya();
+			tb.UpdateTrapGround();
 		}
 		else
 		{
@@ -409,9 +409,9 @@ public class MonsterBase : Actor
 		// A monster that drops a key skips the treasure box below, so a cell never gets both.
 		bool isHasKey = this.bek();
 
-		if (GameData.rs == false)
+		if (GameData.isPopupShown == false)
 		{
-			if (this.gm == false && GameData.sx == false && isHasKey == false && GameData.curSceneType != SceneType.eTutorial && !RuneStoneManager.TryCreateByMonster(this))
+			if (this.gm == false && GameData.isBossFloor == false && isHasKey == false && GameData.curSceneType != SceneType.eTutorial && !RuneStoneManager.TryCreateByMonster(this))
 			{
 				this.lb();
 			}
@@ -422,7 +422,7 @@ public class MonsterBase : Actor
 			}
 			else 
 			{	
-				SubSceneManager.aaq++;
+				SubSceneManager.deadMonsterCount++;
 			}
 		}
 		else 
@@ -670,7 +670,7 @@ public class MonsterBase : Actor
 	
 	public virtual int __n4e354948009000152409650b()
 	{
-		return this.level * GameData.curLvlPoint * (int)GameData.qs;
+		return this.level * GameData.curLvlPoint * (int)GameData.sceneMode;
 	}
 	
 	public override bool __n9d1e0e2d9459d06523ad13e2(Actor atacker, bool isDecreaseHp = true)
@@ -834,7 +834,7 @@ public class MonsterBase : Actor
 	/// <summary>
 	/// Experience falls off with the level gap between player and monster. With giveExp 10, a gap
 	/// of 2 gives ceil(8.1) = 9, 3 gives 7, and 4 or more gives 3. Gaps of 1 or less,
-	/// including a weaker player, give the full 10. GameData.ui is then added in every case.
+	/// including a weaker player, give the full 10. GameData.extraKillExp is then added in every case.
 	/// </summary>
 	public virtual int __ndffc5883aeb580c84ea339b2(int playerLevel)
 	{
@@ -864,7 +864,7 @@ public class MonsterBase : Actor
 			getExp		= Mathf.CeilToInt(this.giveExp * 0.24f);
 		}
 	
-		return getExp + GameData.ui;
+		return getExp + GameData.extraKillExp;
 	}
 
 	public string bem() {
@@ -1152,7 +1152,7 @@ public class MonsterBase : Actor
 			yield return 0;
 		}
 
-		this.transform.localPosition = MaskGrid.ym((int)this.matrixPos.x, (int)this.matrixPos.y, (int)this.transform.localPosition.z);
+		this.transform.localPosition = MaskGrid.GetGridPosition((int)this.matrixPos.x, (int)this.matrixPos.y, (int)this.transform.localPosition.z);
 		yield return 0;
 	}
 

@@ -51,7 +51,7 @@ public class MonsterFactory
 
     public static void CreateDistrubutionMonsters()
     {
-        if (GameData.sx)
+        if (GameData.isBossFloor)
         {
             CreateBoss(PickMonster());
             return;

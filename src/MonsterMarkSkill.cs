@@ -13,7 +13,7 @@ public class MonsterMarkSkill : PropSkillBase {
         base.DoWork();
         if (gridTarget!=null)
         {
-            HelpBehavior.GetInstance().ShowMonsters(GridWork.yh(MaskGridBindType.eMonster));
+            HelpBehavior.GetInstance().ShowMonsters(GridWork.GetGridListByBindType(MaskGridBindType.eMonster));
             GameObject markRes = Resources.Load<GameObject>(GameData.GetBattlePath("monster_mark"));
             GameObject go = Object.Instantiate(markRes) as GameObject;
             go.transform.parent = GameData.GetCurrentTarget("battleLayer1").transform;
@@ -27,7 +27,7 @@ public class MonsterMarkSkill : PropSkillBase {
             mark.FitPosition();
             // The marked position is removed from GameData.rj after the mark is placed.
             GameData.usableGridList.Remove(mark.MatrixPos);
-            mark.ya();
+            mark.UpdateTrapGround();
         }
         return true;
     }

@@ -10,8 +10,8 @@ public class PetrochemicalAllSkill : PropSkillBase {
 
     public override bool CheckIsTrigger(ref string tips)
     {
-        // Refused silently while GameData.sx is set, with no tip.
-        if (!base.CheckIsTrigger(ref tips) || GameData.sx)
+        // Refused silently while GameData.isBossFloor is set, with no tip.
+        if (!base.CheckIsTrigger(ref tips) || GameData.isBossFloor)
         {
             return false;
         }
@@ -34,7 +34,7 @@ public class PetrochemicalAllSkill : PropSkillBase {
             if (car != null && car.state != ActorState.eDied && car.monsterLvlType != MonsterLevelType.eBoss && !car.isHasKey && !car.bda(ActorBuffState.eAllImmune) && !car.bdb(ActorDebuffState.ePetrochemical))
             {
                 car.hl(ActorDebuffState.ePetrochemical, true);
-                GridWork.yh((int)car.matrixPos.x, (int)car.matrixPos.y, true, false, false);
+                GridWork.UpdateGridActor((int)car.matrixPos.x, (int)car.matrixPos.y, true, false, false);
                 RandomTask.SendMonsterPetrochemical(car);
                 car.le(false);
             }

@@ -15,7 +15,7 @@ public class PetrochemicalSkill : PropSkillBase
             && !target.bda(ActorBuffState.eAllImmune))
         {
             target.hl(ActorDebuffState.ePetrochemical, true);
-            GridWork.yh((int)target.matrixPos.x, (int)target.matrixPos.y, true, false, false);
+            GridWork.UpdateGridActor((int)target.matrixPos.x, (int)target.matrixPos.y, true, false, false);
             RandomTask.SendMonsterPetrochemical((MonsterBase)target);
             target.__na8b1b4fe0930de4baff9b552();
             target.__n5c6037e17112ad2502ced33a();
@@ -35,7 +35,7 @@ public class PetrochemicalSkill : PropSkillBase
     public override bool CheckSkillCanEffectMonster(Monster monster)
     {
         if (monster != null && monster.state != ActorState.eDied
-            && !GameData.sx && !monster.isHasKey
+            && !GameData.isBossFloor && !monster.isHasKey
             && !monster.bda(ActorBuffState.eAllImmune))
         {
             return true;

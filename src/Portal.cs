@@ -65,9 +65,9 @@ public class Portal : GridBase
 		}
 		else if (this.portalType == DoorType.eExit)
 		{
-			// GameData.sx or a running unlock animation lets the player through a locked door
+			// GameData.isBossFloor or a running unlock animation lets the player through a locked door
 			// without paying a key.
-			if ((this.isLocked && !GameData.sx && !this.mUnLockAnimate))
+			if ((this.isLocked && !GameData.isBossFloor && !this.mUnLockAnimate))
 			{
 				if (GameData.keyCount <= 0)
 				{

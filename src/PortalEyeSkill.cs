@@ -15,7 +15,7 @@ public class PortalEyeSkill : PropSkillBase {
         {
             return false;
         }
-        if (GameData.sx)
+        if (GameData.isBossFloor)
         {
             tips = Localization.Get("ppc_boss");
             return false;

@@ -20,8 +20,8 @@ public class ShopGrid : GridBase
 			this.sprite.spriteName = "npc_005_mini";
 			break;
 		}
-		// When GameData.bhy() is true the shop does not update the surrounding grids.
-		if (!GameData.bhy())
+		// When GameData.IsAllGridBlocked() is true the shop does not update the surrounding grids.
+		if (!GameData.IsAllGridBlocked())
 		{
 			this.UpdateGrids(false, false, false);
 		}

@@ -48,7 +48,7 @@ public class SubScene : SceneBase<SubScene>
     protected override void Start()
     {
         base.Start();
-        GridBase.Reset0();
+        GridBase.RenewMaps();
         GridWork.InitMatrixPosList();
         GridWork.InitMatrixAlignList();
         MaskControl.instance.ResetEx(true);
@@ -64,7 +64,7 @@ public class SubScene : SceneBase<SubScene>
         SubSceneManager.deadMonsterCount = 0;
         if (entryGrid != null)
         {
-            GridWork.yh(entryGrid);
+            GridWork.UpdateGridByMask(entryGrid);
         }
     }
 

@@ -14,12 +14,6 @@ public class SubSceneManager
     /// </summary>
     public int deposit;
 
-    public static int aaq
-    {
-        get { return deadMonsterCount; }
-        set { deadMonsterCount = value; }
-    }
-
     public static bool IsSubScene()
     {
         return GameData.curSceneType == SceneType.eSubCommon || GameData.curSceneType == SceneType.eSubArena

@@ -22,16 +22,16 @@ public class TreasureManager : EquipPackage
     /// <summary>
     /// A monster's drop: its floor's loot plus the monster's tokens.
     /// </summary>
-    public static void ack(MonsterBase monster, int tcId, TreasureBoxAttr attr, List<EquipAttribute> extra)
+    public static void FillBox(MonsterBase monster, int tcId, TreasureBoxAttr attr, List<EquipAttribute> extra)
     {
-        ack(GameData.curLvlPoint, tcId, attr, extra);
+        FillBox(GameData.curLvlPoint, tcId, attr, extra);
         if (tcId > 0)
         {
             attr.tokenCoins += monster.tokenCoins;
         }
     }
 
-    public static void ack(int level, int tcId, TreasureBoxAttr attr, List<EquipAttribute> extra)
+    public static void FillBox(int level, int tcId, TreasureBoxAttr attr, List<EquipAttribute> extra)
     {
         if (tcId > 0)
         {
@@ -97,8 +97,8 @@ public class TreasureManager : EquipPackage
             // checks), from those the templete rows allow at the floor's affix level.
             int count = quality == EquipQuality.eRare ? 2 : (quality == EquipQuality.eMagic ? 1 : 0);
             int affixLvl = Mathf.Max(1, GameData.curLvlPoint);
-            equip.prefixList.AddRange(PickAffixes(EquipDatabase.bgf(affixLvl, equip), count));
-            equip.suffixList.AddRange(PickAffixes(EquipDatabase.bgg(affixLvl, equip), count));
+            equip.prefixList.AddRange(PickAffixes(EquipDatabase.GetAllowedPrefixes(affixLvl, equip), count));
+            equip.suffixList.AddRange(PickAffixes(EquipDatabase.GetAllowedSuffixes(affixLvl, equip), count));
             list.Add(equip);
         }
         return list;

@@ -17,7 +17,7 @@ public class TutorialScene : SceneBase<TutorialScene>
     {
         base.Start();
         GameData.CleanBuffers();
-        GridBase.Reset0();
+        GridBase.RenewMaps();
         GridWork.InitMatrixPosList();
         GridWork.InitMatrixAlignList();
         GameData.ResetGridStateMap();
@@ -36,7 +36,7 @@ public class TutorialScene : SceneBase<TutorialScene>
         ElementsFactory.CreateKeysForMonsters();
         if (entryGrid != null)
         {
-            GridWork.yh(entryGrid);
+            GridWork.UpdateGridByMask(entryGrid);
         }
     }
 

@@ -156,11 +156,11 @@ public class DataTests
         TestGame.Start();
         EquipDatabase.InitEquipData();
         EquipAttribute sword = GameData.attrDataMap[1] as EquipAttribute;
-        Assert.Empty(EquipDatabase.bgf(0, sword));
+        Assert.Empty(EquipDatabase.GetAllowedPrefixes(0, sword));
         EquipAttribute item = sword.DeepClone();
         item.quality = EquipQuality.eMagic;
-        item.prefixList.Add(EquipDatabase.bgf(1, sword)[0]);
-        item.suffixList.Add(EquipDatabase.bgg(1, sword)[0]);
+        item.prefixList.Add(EquipDatabase.GetAllowedPrefixes(1, sword)[0]);
+        item.suffixList.Add(EquipDatabase.GetAllowedSuffixes(1, sword)[0]);
         item.prefixList[0].minVal = item.prefixList[0].maxVal = 0.07f;
 
         int userEquipId = EquipDatabase.InsertOne(7, item);

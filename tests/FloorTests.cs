@@ -332,7 +332,7 @@ public class FloorTests
         Floor();
         DiabloScene.GotoLevel(20);
         TestGame.Run("frames 60");
-        Assert.True(GameData.sx);
+        Assert.True(GameData.isBossFloor);
         Assert.DoesNotContain(GameData.maskGridList, g => g != null && g.gameObject.activeInHierarchy);
         SpawnerBossMonster boss = GameObject.FindObjectOfType<SpawnerBossMonster>();
         Assert.Equal(new Vector2(GameMacro.wa / 2, GameMacro.wb / 2), boss.matrixPos);
