@@ -151,7 +151,7 @@ public class ArenaScene : SceneBase<ArenaScene>
 	
 	protected void GivingOutRewards(EquipQuality quality, int equipCount = 1)
 	{
-		List<EquipAttribute> list = TreasureManager.Search(quality, equipCount);
+		List<EquipAttribute> list = TreasureManager.CreateEquipAttributes(quality, equipCount);
 		if (list != null)
 		{
 			foreach(EquipAttribute equipAttri in list)

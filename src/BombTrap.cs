@@ -20,7 +20,7 @@ public class BombTrap : TrapBase
             // before it disappears.
             Destroy(this.gameObject, delay);
             
-            DestroyMyself();
+            SetDisappear();
             // Boom!
             const int bombLostHp = 2;
             Hero.getInstance().GetInjured(bombLostHp);

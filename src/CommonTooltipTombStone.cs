@@ -128,7 +128,7 @@ public class CommonTooltipTombStone : CommonTooltipPanelBase
 		{
 			// The database row comes first because its id is stored on the item before the hero
 			// receives it.
-			int userEquipId = EquipDatabase.dbInsertIntoUserEquip(hero.userHeroId, equip);
+			int userEquipId = EquipDatabase.InsertOne(hero.userHeroId, equip);
 			equip.userEquipId = userEquipId;
 			equip.owner = hero;
 			hero.AddItem2Backpack(equip);

@@ -43,16 +43,6 @@ public class EquipDatabase
         return userEquipId;
     }
 
-    public static int dbInsertIntoUserEquip(int userHeroId, EquipAttribute attr)
-    {
-        return InsertOne(userHeroId, attr);
-    }
-
-    public static int UpdateEquip(int userHeroId, EquipAttribute attr)
-    {
-        return InsertOne(userHeroId, attr);
-    }
-
     /// <summary>
     /// Removes the item (sold, thrown away or destroyed) with its affixes.
     /// </summary>
@@ -64,11 +54,6 @@ public class EquipDatabase
         db.Execute("DELETE FROM EquipBindSuffixAttribute WHERE userEquipId = @p0", attr.userEquipId);
     }
 
-    public static void UpdateEquip(Hero hero, EquipAttribute attr)
-    {
-        DeleteEquip(hero, attr);
-    }
-
     /// <summary>
     /// Stores whether the item is worn, in the main or the backup set, and in which slot.
     /// </summary>
@@ -76,11 +61,6 @@ public class EquipDatabase
     {
         DbManagerEx.GetInstance().Execute("UPDATE UserHeroEquipAttribute SET isPutOn = @p0, isBackup = @p1, slot = @p2 WHERE id = @p3",
             isPutOn, isBackup, slot, userEquipId);
-    }
-
-    public static void UpdateChosenByUserEquipId(int userEquipId, bool isPutOn, bool isBackup, EquipSlot slot)
-    {
-        EquipEquip(userEquipId, isPutOn, isBackup, slot);
     }
 
     /// <summary>

@@ -59,11 +59,6 @@ public class GridBase : ObjectBase
         }
     }
 
-    public static void RestrainGridBy(Vector2 pos, GridOccupancyType type)
-    {
-        SetOccupancyTypeByMatrixPos(pos, type);
-    }
-
     /// <summary>
     /// Board cells where an object of the given kind may still go: the cell is free (or shared by
     /// Coexist objects when a Coexist one asks) and nothing is bound under its mask.
@@ -91,27 +86,12 @@ public class GridBase : ObjectBase
     {
         return GetAloneVacancy(GridOccupancyType.eOccupancyAlone);
     }
-
-    public static List<Vector2> GetOccupancyLimitedGrids(GridOccupancyType type)
-    {
-        return GetAloneVacancy(type);
-    }
-
-    public static List<Vector2> RestrainGridListBy(GridOccupancyType type)
-    {
-        return GetAloneVacancy(type);
-    }
     #endregion
 
     #region Position
     /// <summary>
     /// Local position of a cell on the battle layers; rows go down from the scene's origin.
     /// </summary>
-    public static Vector3 GetLocalPosition(int row, int col, int zOffset)
-    {
-        return GetGridPosition(row, col, zOffset);
-    }
-
     public static Vector3 GetGridPosition(int row, int col, float z)
     {
         bool isMain = GameData.curSceneType == SceneType.eMain;
@@ -120,29 +100,9 @@ public class GridBase : ObjectBase
         return new Vector3(originX + col * GameMacro.wc, originY - row * GameMacro.wd, z);
     }
 
-    public static Vector3 CalcPosByMatrixPos(int row, int col, float z)
-    {
-        return GetGridPosition(row, col, z);
-    }
-
     public static Vector3 GetLocalPositionByMatrixPos(int row, int col)
     {
         return GetGridPosition(row, col, 0f);
-    }
-
-    public static Vector3 MatrixToLocalPosition(int row, int col, int z)
-    {
-        return GetGridPosition(row, col, z);
-    }
-
-    public static Vector3 GetDrawPosition(int row, int col, int z)
-    {
-        return GetGridPosition(row, col, z);
-    }
-
-    public static Vector3 NewGrid(int row, int col, int z)
-    {
-        return GetGridPosition(row, col, z);
     }
 
     public static MaskGrid GetMaskGrid(int row, int col)
@@ -203,11 +163,6 @@ public class GridBase : ObjectBase
     public void SetDisappear()
     {
         SetOccupancyTypeByMatrixPos(matrixPos, GridOccupancyType.eOccupancyNone);
-    }
-
-    public void DestroyMyself()
-    {
-        SetDisappear();
     }
 
     /// <summary>

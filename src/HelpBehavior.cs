@@ -48,7 +48,7 @@ public class HelpBehavior : MonoBehaviour
 		obj.transform.parent = GameData.GetCurrentTarget(layer).transform;
 		obj.transform.localScale = Vector3.one;
 		obj.transform.localPosition = GridBase.GetGridPosition((int)pos.x, (int)pos.y, 0f);
-		GridBase.RestrainGridBy(pos, occupancy);
+		GridBase.SetOccupancyTypeByMatrixPos(pos, occupancy);
 
 		ElementInfo info = new ElementInfo();
 		info.matrixPos = pos;

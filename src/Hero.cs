@@ -1846,7 +1846,7 @@ public class Hero : Actor
                 return false;
             }
 
-            int userEquipId = EquipDatabase.UpdateEquip(this.userHeroId, attr);
+            int userEquipId = EquipDatabase.InsertOne(this.userHeroId, attr);
 
             attr.userEquipId = userEquipId;
             attr.owner = this;
@@ -1854,7 +1854,7 @@ public class Hero : Actor
             equipList[(int)slot] = attr;
             attr.PutOn(true);
 
-            EquipDatabase.UpdateChosenByUserEquipId(attr.userEquipId, true, this.isUsingBackupEquip, slot);
+            EquipDatabase.EquipEquip(attr.userEquipId, true, this.isUsingBackupEquip, slot);
 
             return true;
         }
@@ -1957,7 +1957,7 @@ public class Hero : Actor
             {
                 Debug.Log("Equip in treasure box : " + eqAttr.name);
 
-                int userEquipId = EquipDatabase.UpdateEquip(this.userHeroId, eqAttr);
+                int userEquipId = EquipDatabase.InsertOne(this.userHeroId, eqAttr);
                 eqAttr.userEquipId = userEquipId;
                 eqAttr.owner = this;
                 this.AddItem2Backpack(eqAttr);
@@ -2649,7 +2649,7 @@ public class Hero : Actor
 				//判断是否装备满了
 				if (BackpackSlot.IsEquipExist (attri) && !IsEnoughSpace4ChestEquip (attri) && itemList.Contains(null))
 				{
-					int userEquipId = EquipDatabase.UpdateEquip (this.userHeroId, attri);
+					int userEquipId = EquipDatabase.InsertOne (this.userHeroId, attri);
 					attri.userEquipId = userEquipId;
 					attri.owner = this;
 					this.AddItem2Backpack (attri);
@@ -2691,7 +2691,7 @@ public class Hero : Actor
                 BackpackInit.Instance.itemSlotList[eqSlot].attr = null;
                 BackpackInit.Instance.itemSlotList[eqSlot].RefreshSlotByEquipAttr(true, null);
                 
-                EquipDatabase.UpdateEquip(this, attr);
+                EquipDatabase.DeleteEquip(this, attr);
                 slotList.Remove(eqSlot);
 
                 if (slotList.Count <= 0)
@@ -2714,7 +2714,7 @@ public class Hero : Actor
                 BackpackInit.Instance.itemSlotList[i].attr = null;
                 BackpackInit.Instance.itemSlotList[i].RefreshSlotByEquipAttr(true, null);
                 
-                EquipDatabase.UpdateEquip(this, attr);
+                EquipDatabase.DeleteEquip(this, attr);
             }
         }
     }

@@ -29,7 +29,7 @@ public class HeroMagicCallExSkill : SkillBase
         int magicVal = MagicBltUI.MagicVal();
         // Puppet starts hidden at scale zero; its hp equals all current magic, which is then
         // emptied.
-        puppet = Puppet.CreateModel(MaskGrid.NewGrid(100, 100, 100));
+        puppet = Puppet.CreateModel(MaskGrid.GetGridPosition(100, 100, 100));
         puppet.transform.localScale = Vector3.zero;
         // setFullLimit false lets hp stay at the magic value instead of being capped.
         puppet.baseAttr.hp = magicVal;

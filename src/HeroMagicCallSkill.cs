@@ -51,7 +51,7 @@ public class HeroMagicCallSkill : SkillBase
         Vector2 pos = GameData.usableGridList[index];
 
         // 倒着数过来第3行
-        puppet = Puppet.CreateModel(MaskGrid.NewGrid((int)pos.x, (int)pos.y, -2));
+        puppet = Puppet.CreateModel(MaskGrid.GetGridPosition((int)pos.x, (int)pos.y, -2));
         puppet.MatrixPos = pos;
         (owner as Hero).duplicateHero(ref puppet);
         puppet.RefreshInTheNextFrame();

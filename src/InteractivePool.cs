@@ -422,7 +422,7 @@ public class InteractivePool
 
 		bloodObj.name = "blood_" + matrixPos.x.ToString() + matrixPos.y.ToString();
 		bloodObj.transform.parent = GameData.GetCurrentTarget ("battleLayer1").transform;
-		bloodObj.transform.localPosition = MaskGrid.MatrixToLocalPosition((int)matrixPos.x, (int)matrixPos.y, 0);
+		bloodObj.transform.localPosition = MaskGrid.GetGridPosition((int)matrixPos.x, (int)matrixPos.y, 0);
 		bloodObj.transform.localScale = Vector3.one;
 
 		bloodObj.SetActive(isDisplay);
@@ -486,7 +486,7 @@ public class InteractivePool
 		
 		terrainObj.name = "terrain_" + matrixPos.x.ToString() + matrixPos.y.ToString(); 
 		terrainObj.transform.parent = GameData.GetCurrentTarget ("battleLayer1").transform;
-		terrainObj.transform.localPosition = MaskGrid.MatrixToLocalPosition((int)matrixPos.x, (int)matrixPos.y, 0);
+		terrainObj.transform.localPosition = MaskGrid.GetGridPosition((int)matrixPos.x, (int)matrixPos.y, 0);
 		terrainObj.transform.localScale = Vector3.one;
 		
 		terrainObj.SetActive(isDisplay);

@@ -14,7 +14,7 @@ public class MaskGrid : GridBase
 
 	public static Vector3 GetLocalPosition(int row, int col, int zOffset)
 	{
-		return GridBase.GetLocalPosition(row, col, zOffset);
+		return GridBase.GetGridPosition(row, col, zOffset);
 	}
 
 	public static MaskGrid GetScriptComponent(GameObject actor)

@@ -66,7 +66,7 @@ public class MonsterFactory
     public static Monster CreateBoss(MonsterAttrClone attr)
     {
         Vector2 pos = new Vector2(GameMacro.wa / 2, GameMacro.wb / 2);
-        Monster boss = GetInstance(attr, GridBase.GetLocalPosition((int)pos.x, (int)pos.y, 0), MonsterSizeType.eNormal, "boss");
+        Monster boss = GetInstance(attr, GridBase.GetGridPosition((int)pos.x, (int)pos.y, 0), MonsterSizeType.eNormal, "boss");
         GridBase.SetOccupancyTypeByMatrixPos(pos, GridOccupancyType.eOccupancyAlone);
         return boss;
     }
@@ -129,7 +129,7 @@ public class MonsterFactory
 
     protected static Monster Place(MonsterAttrClone attr, Vector2 pos)
     {
-        Monster monster = GetInstance(attr, GridBase.GetLocalPosition((int)pos.x, (int)pos.y, 0), MonsterSizeType.eNormal);
+        Monster monster = GetInstance(attr, GridBase.GetGridPosition((int)pos.x, (int)pos.y, 0), MonsterSizeType.eNormal);
         GridBase.SetOccupancyTypeByMatrixPos(pos, GridOccupancyType.eOccupancyAlone);
         return monster;
     }

@@ -269,7 +269,7 @@ public class RandomTaskPlant : RandomTask
     public override void Begin()
     {
         RandomTask.UpdateTips(string.Format(Localization.Localize("at_collect_feather"), saviorNum, totalNum));
-        List<Vector2> listPoint = GridBase.RestrainGridListBy(GridOccupancyType.eOccupancyAlone);
+        List<Vector2> listPoint = GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone);
         // Places totalNum plants on distinct free grids. A point where CreatePlantGrid fails is
         // dropped and another tried; with none left, totalNum becomes the count placed.
         for (int i = 0; i < totalNum; i++)
@@ -283,7 +283,7 @@ public class RandomTaskPlant : RandomTask
                 // Removing the point and marking the grid occupied keep later plants and drops off
                 // it.
                 listPoint.RemoveAt(index);
-                GridBase.RestrainGridBy(matrixPos, GridOccupancyType.eOccupancyAlone);
+                GridBase.SetOccupancyTypeByMatrixPos(matrixPos, GridOccupancyType.eOccupancyAlone);
                 GameObject prefGo = Resources.Load(GameData.GetPrefabPath("plant"), typeof(GameObject)) as GameObject;
                 GameObject savereGo = GameObject.Instantiate(prefGo) as GameObject;
 

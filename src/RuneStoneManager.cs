@@ -88,7 +88,7 @@ internal class RuneStoneManager : MonoBehaviour
 
         rsGo.name = "runestone_" + x.ToString() + y.ToString();
         rsGo.transform.parent = GameData.GetCurrentTarget("battleLayer2").transform;
-        rsGo.transform.localPosition = GridBase.CalcPosByMatrixPos(x, y, 0f);
+        rsGo.transform.localPosition = GridBase.GetGridPosition(x, y, 0f);
         rsGo.transform.localScale = Vector3.one;
 
         RuneStoneMono rsMono = rsGo.GetComponent<RuneStoneMono>();
@@ -97,7 +97,7 @@ internal class RuneStoneManager : MonoBehaviour
         rsMono.type = type;
         rsMono.subType = subType;
         // The stone takes the grid so nothing else is placed there.
-        GridBase.RestrainGridBy(monster.MatrixPos, GridOccupancyType.eOccupancyAlone);
+        GridBase.SetOccupancyTypeByMatrixPos(monster.MatrixPos, GridOccupancyType.eOccupancyAlone);
     }
 
     public static void CheckIsRuneStoneExist ()

@@ -230,7 +230,7 @@ public class SpawnerBossMonster : Monster
             Vector2 monsterPos = GameData.usableGridList[index];
             GameData.usableGridList.RemoveAt(index);
             monster.level = level - 1;
-            Monster mon = MonsterFactory.GetInstance(monster, MaskGrid.GetDrawPosition((int)monsterPos.x, (int)monsterPos.y, (int)this.transform.position.z), MonsterSizeType.eNormal);
+            Monster mon = MonsterFactory.GetInstance(monster, MaskGrid.GetGridPosition((int)monsterPos.x, (int)monsterPos.y, (int)this.transform.position.z), MonsterSizeType.eNormal);
             // The integer form of Random.Range excludes the upper bound, so the suffix is 1 to 3.
             mon.bcn = "npc_zhangyuxiaoguai0" + Random.Range(1, 4).ToString();
             mon.isBossSubMonster = true;

@@ -183,7 +183,7 @@ class SpecialSceneManager
 	protected static bool GenerateTrapByType(TrapType type)
 	{
 		// Only grids that may hold just one occupant are candidates.
-		List<Vector2> aloneGridList = GridBase.GetOccupancyLimitedGrids(GridOccupancyType.eOccupancyAlone);
+		List<Vector2> aloneGridList = GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone);
 		if(!CommonUtils.IsEmptyList(aloneGridList))
 		{
 			return false;
@@ -212,7 +212,7 @@ class SpecialSceneManager
 	//通用生成特殊事件逻辑（辅助物）
 	protected static bool GenerateAuxiliaryByType(AuxiliaryType type)
 	{
-		List<Vector2> aloneGridList = GridBase.GetOccupancyLimitedGrids(GridOccupancyType.eOccupancyAlone);
+		List<Vector2> aloneGridList = GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone);
 		if(!CommonUtils.IsEmptyList(aloneGridList))
 		{
 			return false;
@@ -245,7 +245,7 @@ class SpecialSceneManager
 	//通用生成特殊事件逻辑（辅助物）
 	protected static void GenerateEtch()
 	{
-		List<Vector2> aloneGridList = GridBase.GetOccupancyLimitedGrids(GridOccupancyType.eOccupancyAlone);
+		List<Vector2> aloneGridList = GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone);
 		if(CommonUtils.IsEmptyList(aloneGridList))
 		{
 			int index = 0;

@@ -65,11 +65,6 @@ public class TreasureManager : EquipPackage
         return r < (isAdvance ? 0.6f : 0.3f) ? EquipQuality.eMagic : EquipQuality.eNormal;
     }
 
-    public static List<EquipAttribute> Search(EquipQuality quality, int num)
-    {
-        return CreateEquipAttributes(quality, num);
-    }
-
     /// <summary>
     /// num random items of the quality; items of that quality in the table first, else any item.
     /// </summary>
