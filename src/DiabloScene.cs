@@ -39,10 +39,10 @@ public class DiabloScene : SceneBase<DiabloScene>
 			int oldLevel = level;
 			GameData.curLvlPoint = oldLevel;
 			RandomTask.SendLoadNewLevel();
-			// Must run while the old floor's monsters are still in GameData.rd, since it checks
+			// Must run while the old floor's monsters are still in GameData.monsterList, since it checks
 			// whether any of them is alive.
 			InitLoseMonChase();
-			// Destroys the objects in GameData.rk but leaves the list itself as it is.
+			// Destroys the objects in GameData.puppetList but leaves the list itself as it is.
 			for (int i = 0; i < GameData.puppetList.Count; i++) {
 				Puppet mon = (Puppet)GameData.puppetList[i];
 				Destroy(mon.gameObject);
@@ -51,7 +51,7 @@ public class DiabloScene : SceneBase<DiabloScene>
 	}
 
     /// <summary>
-    /// Clears GameData.sj as soon as one listed monster has not died; every entry of GameData.rd
+    /// Clears GameData.isSweepKillMonster as soon as one listed monster has not died; every entry of GameData.monsterList
     /// must be a Monster or this throws.
     /// </summary>
     private static void InitLoseMonChase()
@@ -93,12 +93,12 @@ public class DiabloScene : SceneBase<DiabloScene>
         UnityEngine.GameObject battleLayer2 = GameData.GetCurrentTarget("battleLayer2");
 
         // The centre cell, for example 3,4 on a 7 by 9 grid, gets a layer-0 grid but is left out
-        // of GameData.rj.
+        // of GameData.usableGridList.
         UnityEngine.Vector2 start = new UnityEngine.Vector2(GameMacro.wa / 2, GameMacro.wb / 2);
         for (int i = 0; i < GameMacro.wa; i++)
         {
-            // Each row has its own column range, from GameData.uw(i) up to but not including
-            // GameData.bid(i).
+            // Each row has its own column range, from GameData.GetMinYInCol(i) up to but not including
+            // GameData.GetMaxYInCol(i).
             for (int u = GameData.GetMinYInCol(i), col = GameData.GetMaxYInCol(i); u < col; u++)
             {
                 // Layer 0
@@ -386,7 +386,7 @@ public class DiabloScene : SceneBase<DiabloScene>
         }
 
 
-        // GameData.uz runs only on the first floor entered since the process started, as the flag
+        // GameData.Fetch runs only on the first floor entered since the process started, as the flag
         // is static.
         if (isFirstEnterScene)
         {

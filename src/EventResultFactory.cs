@@ -463,7 +463,7 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eSatiGod:
                 {
-                    // intValue is used as a GodType key into GameData.td, so it must be a valid
+                    // intValue is used as a GodType key into GameData.godMap, so it must be a valid
                     // key.
                     Hero.getInstance().ActiveGodData(GameData.godMap[(GodType)intValue], true);
                     break;
@@ -549,7 +549,7 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eBanRemoteAttack:
                 {
-                    // intValue is cast to a MonsterType, and that type is added to GameData.rv.
+                    // intValue is cast to a MonsterType, and that type is added to GameData.arenaTypeList.
                     GameData.arenaTypeList.Add((MonsterType)intValue);
                     break;
                 }

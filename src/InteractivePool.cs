@@ -19,7 +19,7 @@ public class InteractivePool
 
 	#region 陷阱Maps
 	/// <summary>
-	/// Per-type caps read once from GameData.trapConfigMap and kept for the whole process; only the
+	/// Per-type caps read once from GameData.trapMap and kept for the whole process; only the
 	/// current counts are reset between runs.
 	/// </summary>
 	protected static Dictionary<TrapType, int> trapAppearNumsBaseMap = null;

@@ -84,7 +84,7 @@ public class MaskGrid : GridBase
 			return;
 		}
 		bool isNotGotoSamePos = true;
-		// The hero's current cell (GameData.heroMatrixPos) is not added to rj again.
+		// The hero's current cell (GameData.heroMatrixPos) is not added to GameData.usableGridList again.
 		if (matrixPos.Equals(GameData.heroMatrixPos))
 		{
 			isNotGotoSamePos = false;
@@ -206,7 +206,7 @@ public class MaskGrid : GridBase
 		else
 		{
 			int curActiveCount = 1;
-			// With a 0.01 chance, GameData.um extra monster activations are added to this turn.
+			// With a 0.01 chance, GameData.extraCounts extra monster activations are added to this turn.
 			if (CommonUtils.acr(0.01f))
 			{
 				curActiveCount += GameData.extraCounts;
@@ -365,7 +365,7 @@ public class MaskGrid : GridBase
 			if (bindType == MaskGridBindType.eMonster)
 			{
 				Monster monster = bindObject.GetComponent<Monster>();
-				// The monster is added to GameData.rh once, even if opened again.
+				// The monster is added to GameData.visiableMonsterList once, even if opened again.
 				if (monster != null && GameData.visiableMonsterList.IndexOf(monster) == -1)
 				{
 					GameData.visiableMonsterList.Add(monster);
