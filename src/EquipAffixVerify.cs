@@ -74,9 +74,9 @@ public class EquipAffixVerify
     {
         EquipAffixInfo badList = new EquipAffixInfo();
 
-        for (int i = 0; i < GameData.getEquipList.Count; i++)
+        for (int i = 0; i < GameData.equipList.Count; i++)
         {
-            EquipAttribute equip = (EquipAttribute)GameData.getEquipList[i].DeepClone();
+            EquipAttribute equip = (EquipAttribute)GameData.equipList[i].DeepClone();
             // The quality is set on the clone so the source template is left as it was.
             equip.quality = quality;
             if (equip == null)

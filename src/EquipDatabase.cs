@@ -2,16 +2,16 @@ using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
-/// Equipment data: the item list (GameData.getEquipList / attrDataMap), the user's items
+/// Equipment data: the item list (GameData.equipList / attrDataMap), the user's items
 /// (UserHeroEquipAttribute with their bound prefixes and suffixes) and the affix queries.
 /// </summary>
 public class EquipDatabase
 {
     public static void InitEquipData()
     {
-        GameData.getEquipList = DbObjectBase<EquipAttribute>.Select(null);
+        GameData.equipList = DbObjectBase<EquipAttribute>.Select(null);
         GameData.attrDataMap.Clear();
-        foreach (EquipAttribute equip in GameData.getEquipList)
+        foreach (EquipAttribute equip in GameData.equipList)
         {
             GameData.attrDataMap[equip.id] = equip;
         }
@@ -71,8 +71,8 @@ public class EquipDatabase
         List<EquipAttribute> list = new List<EquipAttribute>();
         foreach (UserHeroEquipAttribute row in DbObjectBase<UserHeroEquipAttribute>.Select("userHeroId = @p0", userHeroId))
         {
-            // getEquipList, not attrDataMap: ResetGameData clears the map at each new run.
-            EquipAttribute template = GameData.getEquipList.Find(e => e.id == row.equipId);
+            // equipList, not attrDataMap: ResetGameData clears the map at each new run.
+            EquipAttribute template = GameData.equipList.Find(e => e.id == row.equipId);
             if (template == null)
             {
                 continue;
@@ -141,7 +141,7 @@ public class EquipDatabase
     public static ArrayList GetUniqueEquipList()
     {
         ArrayList list = new ArrayList();
-        foreach (EquipAttribute equip in GameData.getEquipList)
+        foreach (EquipAttribute equip in GameData.equipList)
         {
             if (equip.quality == EquipQuality.eUnique)
             {

@@ -18,7 +18,7 @@ public class GameData
     public static GameObject listenProp = null;
     public static GameObject playerProp = null;
    
-    public static List<EquipAttribute> getEquipList = new List<EquipAttribute>();
+    public static List<EquipAttribute> equipList = new List<EquipAttribute>();
     public static Hashtable userLevelMap = new Hashtable();
 
     public static Dictionary<int, MonsterAttrClone> monsterCloneMap = new Dictionary<int, MonsterAttrClone>();

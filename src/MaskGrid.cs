@@ -12,11 +12,6 @@ public class MaskGrid : GridBase
 		return "mask_" + row + col;
 	}
 
-	public static Vector3 GetLocalPosition(int row, int col, int zOffset)
-	{
-		return GridBase.GetGridPosition(row, col, zOffset);
-	}
-
 	public static MaskGrid GetScriptComponent(GameObject actor)
 	{
 		return ObjectBase.GetScriptComponent(actor, "MaskGrid") as MaskGrid;

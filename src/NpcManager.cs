@@ -100,12 +100,12 @@ public class NpcManager
         {
             return;
         }
-        ElementInfo ed = HelpBehavior.GenerateInstance(cells, GameData.GetBattlePath("temple"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
-        if (ed != null)
+        ElementInfo info = HelpBehavior.GenerateInstance(cells, GameData.GetBattlePath("temple"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
+        if (info != null)
         {
-            ed.maskGrid.bindType = MaskGridBindType.eNpc;
-            ed.objInst.GetComponent<Temple>().MatrixPos = ed.matrixPos;
-            DMSystem.temple = ed.maskGrid;
+            info.maskGrid.bindType = MaskGridBindType.eNpc;
+            info.objInst.GetComponent<Temple>().MatrixPos = info.matrixPos;
+            DMSystem.temple = info.maskGrid;
         }
     }
 }

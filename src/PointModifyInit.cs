@@ -30,9 +30,9 @@ public class PointModifyInit : CommonTooltipPanelBase
 	private void Refresh()
 	{
 		Hero hero = Hero.getInstance();
-		BaseAttribute a = hero.baseAttr;
+		BaseAttribute baseAttr = hero.baseAttr;
 		pointLabel.text = hero.attrPoints.ToString();
-		attrLabel.text = "STR " + a.strength + "\nDEX " + a.dex + "\nINT " + a.intelligence + "\nSTA " + a.stamina;
+		attrLabel.text = "STR " + baseAttr.strength + "\nDEX " + baseAttr.dex + "\nINT " + baseAttr.intelligence + "\nSTA " + baseAttr.stamina;
 	}
 
 	/// <summary>

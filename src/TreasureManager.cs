@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Fills treasure boxes. A treasure class (tcId) of 0 drops nothing; any other gives coins by the
 /// level and a chance of equipment, better in an advanced (elite or boss) box. Items are copies of
-/// the equipment table (GameData.getEquipList) with the rolled quality and, for magic and rare
+/// the equipment table (GameData.equipList) with the rolled quality and, for magic and rare
 /// items, rolled affixes.
 /// </summary>
 public class TreasureManager : EquipPackage
@@ -73,10 +73,10 @@ public class TreasureManager : EquipPackage
         List<EquipAttribute> pool;
         if (!poolMap.TryGetValue(quality, out pool))
         {
-            pool = GameData.getEquipList.FindAll(e => e.quality == quality);
+            pool = GameData.equipList.FindAll(e => e.quality == quality);
             if (pool.Count == 0)
             {
-                pool = new List<EquipAttribute>(GameData.getEquipList);
+                pool = new List<EquipAttribute>(GameData.equipList);
             }
             if (pool.Count > 0)
             {

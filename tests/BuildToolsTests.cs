@@ -111,7 +111,7 @@ public class BuildToolsTests
         }
         Assert.Empty(XmlWork.Load<EquipAffixInfo>(Report(dir, "VerifyMagic_", start)).rows);
         EquipAffixInfo rare = XmlWork.Load<EquipAffixInfo>(Report(dir, "VerifyRare_", start));
-        Assert.Equal(GameData.getEquipList.Count * 2, rare.rows.Count);
+        Assert.Equal(GameData.equipList.Count * 2, rare.rows.Count);
         Assert.All(rare.rows, r => Assert.True(r.affixLvl < 3 && r.suffixNum == 1 && r.isHasPrefix && !r.isHasSuffix));
     }
 

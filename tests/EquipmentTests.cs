@@ -26,7 +26,7 @@ public class EquipmentTests : IDisposable
     // A copy of an item row: 1 sword, 3 leather armour, 5 wand.
     static EquipAttribute Item(int id)
     {
-        return GameData.getEquipList.Find(e => e.id == id).DeepClone();
+        return GameData.equipList.Find(e => e.id == id).DeepClone();
     }
 
     static int Stars()
