@@ -25,7 +25,7 @@ public class AuxiliaryTest : TempleAuxiliaryBase
         pos.Add(new Vector2(3, 1));
         ele = HelpBehavior.GenerateInstance(pos, GameData.GetBattlePath("auxiliary_test"), "battleLayer1", GridOccupancyType.eOccupancyAlone);
         HelpBehavior.InitGridBind(ele.maskGrid, MaskGridBindType.eAuxiliary, ele.objInst);
-        aux = ele.objInst.GetComponent<AuxiliaryBase>() as AuxiliaryBase;
+        aux = ele.objInst.GetComponent<AuxiliaryBase>();
         aux.MatrixPos = ele.matrixPos;
         aux.FitPosition();
 
@@ -33,7 +33,7 @@ public class AuxiliaryTest : TempleAuxiliaryBase
         pos.Add(new Vector2(3, 6));
         ele = HelpBehavior.GenerateInstance(pos, GameData.GetBattlePath("auxiliary_test"), "battleLayer1", GridOccupancyType.eOccupancyAlone);
         HelpBehavior.InitGridBind(ele.maskGrid, MaskGridBindType.eAuxiliary, ele.objInst);
-        aux = ele.objInst.GetComponent<AuxiliaryBase>() as AuxiliaryBase;
+        aux = ele.objInst.GetComponent<AuxiliaryBase>();
         aux.MatrixPos = ele.matrixPos;
         aux.FitPosition();
 

@@ -72,7 +72,7 @@ public class EquipPackage
         {
             // Each affix goes onto a fresh clone of the same base item so every entry holds
             // exactly one prefix.
-            EquipAttribute equip = (EquipAttribute)((EquipAttribute)GameData.attrDataMap[1]).DeepClone();
+            EquipAttribute equip = ((EquipAttribute)GameData.attrDataMap[1]).DeepClone();
             // The database entry itself is changed by the roll, not a copy of it.
             EquipPrefixAttribute newAttr = attrList[i];
             MakeEffectValue(ref newAttr.minVal, ref newAttr.maxVal);
@@ -89,7 +89,7 @@ public class EquipPackage
         for (int i = 0; i < attrList.Count; i++)
         {
             // The same base item again, with one suffix per clone.
-            EquipAttribute equip = (EquipAttribute)((EquipAttribute)GameData.attrDataMap[1]).DeepClone();
+            EquipAttribute equip = ((EquipAttribute)GameData.attrDataMap[1]).DeepClone();
             EquipSuffixAttribute newAttr = attrList[i];
             MakeEffectValue(ref newAttr.minVal, ref newAttr.maxVal);
             equip.suffixList.Add(newAttr);
@@ -105,7 +105,7 @@ public class EquipPackage
         for (int i = 0; i < attrList.Count; i++)
         {
             // The clone is rolled, so the database's unique item keeps its original ranges.
-            EquipAttribute equip = (EquipAttribute)((EquipAttribute)attrList[i]).DeepClone();
+            EquipAttribute equip = ((EquipAttribute)attrList[i]).DeepClone();
 
             //前缀属性效果值随机
             for (int j = 0; j < equip.prefixList.Count; j++)

@@ -370,7 +370,7 @@ internal class EventResultFactory
                 {
                     // This takes a fraction of the current gold, floored. With 157 coins and a
                     // rate of 0.1, 15.7 floors to 15 coins lost.
-                    int num = UnityEngine.Mathf.FloorToInt((float)GameData.userProperty.goldCoins * value);
+                    int num = UnityEngine.Mathf.FloorToInt(GameData.userProperty.goldCoins * value);
                     Hero.getInstance().ChangeProperty(-1 * num, true);
                     break;
                 }

@@ -718,9 +718,9 @@ public class GameData
         if (eventList == null || affix == null)
             return;
 
-        if (eventList.IndexOf((AffixSkillBase)affix) == -1)
+        if (eventList.IndexOf(affix) == -1)
         {
-            eventList.Add((AffixSkillBase)affix);
+            eventList.Add(affix);
         }
     }
 
@@ -729,7 +729,7 @@ public class GameData
         if (eventList == null || affix == null)
             return;
 
-        eventList.Remove((AffixSkillBase)affix);
+        eventList.Remove(affix);
     }
 
     public static int GetEventObjectIndex(EventAffixBase affix)
@@ -737,7 +737,7 @@ public class GameData
         if (eventList == null || affix == null)
             return -1;
 
-        return eventList.IndexOf((AffixSkillBase)affix);
+        return eventList.IndexOf(affix);
     }
 
     public static void ResetEventsWorkState()
