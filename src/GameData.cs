@@ -576,18 +576,18 @@ public class GameData
     /// <summary>
     /// The eNull and eMax sentinels are never stored. Other values are inserted or overwritten.
     /// </summary>
-    public static void mapEventConditionSet(QuestEventCondType t, bool b)
+    public static void mapEventConditionSet(QuestEventCondType type, bool value)
     {
-        if (t == QuestEventCondType.eNull || t == QuestEventCondType.eMax)
+        if (type == QuestEventCondType.eNull || type == QuestEventCondType.eMax)
             return;
 
-        if (!mapEventCondition.ContainsKey(t))
+        if (!mapEventCondition.ContainsKey(type))
         {
-            mapEventCondition.Add(t, b);
+            mapEventCondition.Add(type, value);
         }
         else
         {
-            mapEventCondition[t] = b;
+            mapEventCondition[type] = value;
         }
     }
 
@@ -785,9 +785,9 @@ public class GameData
     }
 
     /// <summary>
-    /// When b is true, the owner's affixes are suspended; when false, they are resumed.
+    /// When isSuspend is true, the owner's affixes are suspended; when false, they are resumed.
     /// </summary>
-    public static void SuspendEvent(Actor owner, bool b)
+    public static void SuspendEvent(Actor owner, bool isSuspend)
     {
         for (int i = eventList.Count - 1; i >= 0; i--)
         {
@@ -796,7 +796,7 @@ public class GameData
             if (affix != null 
                 && (affix.owner == owner))
             {
-                if (b)
+                if (isSuspend)
                 {
                     affix.Suspend();
                 }
@@ -957,15 +957,15 @@ public class GameData
         }
     }
 
-    public static SceneInfo CreateSceneInfo(SceneType t, GameObject so = null)
+    public static SceneInfo CreateSceneInfo(SceneType type, GameObject sceneObject = null)
     {
         SceneInfo info = new SceneInfo();
         info.stack = new SceneStack();
 
-        info.scene = so;
-        info.type = t;
+        info.scene = sceneObject;
+        info.type = type;
 
-        sceneInfoMap[t] = info;
+        sceneInfoMap[type] = info;
 
         return info;
     }
