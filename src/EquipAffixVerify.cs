@@ -74,9 +74,9 @@ public class EquipAffixVerify
     {
         EquipAffixInfo badList = new EquipAffixInfo();
 
-        for (int i = 0; i < GameData.getEquipList.Count; i++)
+        for (int i = 0; i < GameData.equipList.Count; i++)
         {
-            EquipAttribute equip = GameData.getEquipList[i].DeepClone();
+            EquipAttribute equip = GameData.equipList[i].DeepClone();
             // The quality is set on the clone so the source template is left as it was.
             equip.quality = quality;
             if (equip == null)
@@ -86,8 +86,8 @@ public class EquipAffixVerify
 
             for (int affixLvl = 1; affixLvl <= 50; affixLvl++)
             {
-                List<EquipPrefixAttribute> prefix = EquipDatabase.bgf(affixLvl, equip);
-                List<EquipSuffixAttribute> suffix = EquipDatabase.bgg(affixLvl, equip);
+                List<EquipPrefixAttribute> prefix = EquipDatabase.GetAllowedPrefixes(affixLvl, equip);
+                List<EquipSuffixAttribute> suffix = EquipDatabase.GetAllowedSuffixes(affixLvl, equip);
 
                 EquipAffixObject obj = new EquipAffixObject();
                 obj.equipId = equip.id;

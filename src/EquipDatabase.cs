@@ -2,24 +2,19 @@ using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
-/// Equipment data: the item list (GameData.getEquipList / attrDataMap), the user's items
+/// Equipment data: the item list (GameData.equipList / attrDataMap), the user's items
 /// (UserHeroEquipAttribute with their bound prefixes and suffixes) and the affix queries.
 /// </summary>
 public class EquipDatabase
 {
     public static void InitEquipData()
     {
-        GameData.getEquipList = DbObjectBase<EquipAttribute>.Select(null);
+        GameData.equipList = DbObjectBase<EquipAttribute>.Select(null);
         GameData.attrDataMap.Clear();
-        foreach (EquipAttribute equip in GameData.getEquipList)
+        foreach (EquipAttribute equip in GameData.equipList)
         {
             GameData.attrDataMap[equip.id] = equip;
         }
-    }
-
-    public static void ot()
-    {
-        InitEquipData();
     }
 
     /// <summary>
@@ -48,21 +43,6 @@ public class EquipDatabase
         return userEquipId;
     }
 
-    public static int dbInsertIntoUserEquip(int userHeroId, EquipAttribute attr)
-    {
-        return InsertOne(userHeroId, attr);
-    }
-
-    public static int UpdateEquip(int userHeroId, EquipAttribute attr)
-    {
-        return InsertOne(userHeroId, attr);
-    }
-
-    public static int ot(int userHeroId, EquipAttribute attr)
-    {
-        return InsertOne(userHeroId, attr);
-    }
-
     /// <summary>
     /// Removes the item (sold, thrown away or destroyed) with its affixes.
     /// </summary>
@@ -74,16 +54,6 @@ public class EquipDatabase
         db.Execute("DELETE FROM EquipBindSuffixAttribute WHERE userEquipId = @p0", attr.userEquipId);
     }
 
-    public static void UpdateEquip(Hero hero, EquipAttribute attr)
-    {
-        DeleteEquip(hero, attr);
-    }
-
-    public static void ot(Hero hero, EquipAttribute attr)
-    {
-        DeleteEquip(hero, attr);
-    }
-
     /// <summary>
     /// Stores whether the item is worn, in the main or the backup set, and in which slot.
     /// </summary>
@@ -91,11 +61,6 @@ public class EquipDatabase
     {
         DbManagerEx.GetInstance().Execute("UPDATE UserHeroEquipAttribute SET isPutOn = @p0, isBackup = @p1, slot = @p2 WHERE id = @p3",
             isPutOn, isBackup, slot, userEquipId);
-    }
-
-    public static void UpdateChosenByUserEquipId(int userEquipId, bool isPutOn, bool isBackup, EquipSlot slot)
-    {
-        EquipEquip(userEquipId, isPutOn, isBackup, slot);
     }
 
     /// <summary>
@@ -106,8 +71,8 @@ public class EquipDatabase
         List<EquipAttribute> list = new List<EquipAttribute>();
         foreach (UserHeroEquipAttribute row in DbObjectBase<UserHeroEquipAttribute>.Select("userHeroId = @p0", userHeroId))
         {
-            // getEquipList, not attrDataMap: ResetGameData clears the map at each new run.
-            EquipAttribute template = GameData.getEquipList.Find(e => e.id == row.equipId);
+            // equipList, not attrDataMap: ResetGameData clears the map at each new run.
+            EquipAttribute template = GameData.equipList.Find(e => e.id == row.equipId);
             if (template == null)
             {
                 continue;
@@ -147,7 +112,7 @@ public class EquipDatabase
     /// <summary>
     /// The prefixes an item may roll at the affix level (EquipPrefixTemplete rows).
     /// </summary>
-    public static List<EquipPrefixAttribute> bgf(int affixLvl, EquipAttribute equip)
+    public static List<EquipPrefixAttribute> GetAllowedPrefixes(int affixLvl, EquipAttribute equip)
     {
         return GetAllowedAffixes<EquipPrefixAttribute>("EquipPrefixTemplete", affixLvl, equip);
     }
@@ -155,17 +120,17 @@ public class EquipDatabase
     /// <summary>
     /// The suffixes an item may roll at the affix level (EquipSuffixTemplete rows).
     /// </summary>
-    public static List<EquipSuffixAttribute> bgg(int affixLvl, EquipAttribute equip)
+    public static List<EquipSuffixAttribute> GetAllowedSuffixes(int affixLvl, EquipAttribute equip)
     {
         return GetAllowedAffixes<EquipSuffixAttribute>("EquipSuffixTemplete", affixLvl, equip);
     }
 
-    public static List<EquipPrefixAttribute> bgi()
+    public static List<EquipPrefixAttribute> GetAllPrefixes()
     {
         return DbObjectBase<EquipPrefixAttribute>.ReadAll(false);
     }
 
-    public static List<EquipSuffixAttribute> bgj()
+    public static List<EquipSuffixAttribute> GetAllSuffixes()
     {
         return DbObjectBase<EquipSuffixAttribute>.ReadAll(false);
     }
@@ -173,10 +138,10 @@ public class EquipDatabase
     /// <summary>
     /// The unique items.
     /// </summary>
-    public static ArrayList bgh()
+    public static ArrayList GetUniqueEquipList()
     {
         ArrayList list = new ArrayList();
-        foreach (EquipAttribute equip in GameData.getEquipList)
+        foreach (EquipAttribute equip in GameData.equipList)
         {
             if (equip.quality == EquipQuality.eUnique)
             {

@@ -56,7 +56,7 @@ public class EquipPackage
     public static void TestTcSearch()
     {
         TreasureBoxAttr attrs = new TreasureBoxAttr();
-        TreasureManager.ack(35, 15, attrs, null);
+        TreasureManager.FillBox(35, 15, attrs, null);
         foreach (EquipAttribute equip in attrs.equipList)
         {
             Debug.Log("Test Tc => " + equip.name + ", " + equip.quality.ToString());
@@ -67,12 +67,12 @@ public class EquipPackage
     {
         TreasureBoxAttr attrs = GenerateTreasureBox();
 
-        System.Collections.Generic.List<EquipPrefixAttribute> attrList = EquipDatabase.bgi();
+        System.Collections.Generic.List<EquipPrefixAttribute> attrList = EquipDatabase.GetAllPrefixes();
         for (int i = 0; i < attrList.Count; i++)
         {
             // Each affix goes onto a fresh clone of the same base item so every entry holds
             // exactly one prefix.
-            EquipAttribute equip = (EquipAttribute)((EquipAttribute)GameData.attrDataMap[1]).DeepClone();
+            EquipAttribute equip = ((EquipAttribute)GameData.attrDataMap[1]).DeepClone();
             // The database entry itself is changed by the roll, not a copy of it.
             EquipPrefixAttribute newAttr = attrList[i];
             MakeEffectValue(ref newAttr.minVal, ref newAttr.maxVal);
@@ -85,11 +85,11 @@ public class EquipPackage
     {
         TreasureBoxAttr attrs = GenerateTreasureBox();
 
-        System.Collections.Generic.List<EquipSuffixAttribute> attrList = EquipDatabase.bgj();
+        System.Collections.Generic.List<EquipSuffixAttribute> attrList = EquipDatabase.GetAllSuffixes();
         for (int i = 0; i < attrList.Count; i++)
         {
             // The same base item again, with one suffix per clone.
-            EquipAttribute equip = (EquipAttribute)((EquipAttribute)GameData.attrDataMap[1]).DeepClone();
+            EquipAttribute equip = ((EquipAttribute)GameData.attrDataMap[1]).DeepClone();
             EquipSuffixAttribute newAttr = attrList[i];
             MakeEffectValue(ref newAttr.minVal, ref newAttr.maxVal);
             equip.suffixList.Add(newAttr);
@@ -101,11 +101,11 @@ public class EquipPackage
     {
         TreasureBoxAttr attrs = GenerateTreasureBox();
 
-        System.Collections.ArrayList attrList = EquipDatabase.bgh();
+        System.Collections.ArrayList attrList = EquipDatabase.GetUniqueEquipList();
         for (int i = 0; i < attrList.Count; i++)
         {
             // The clone is rolled, so the database's unique item keeps its original ranges.
-            EquipAttribute equip = (EquipAttribute)((EquipAttribute)attrList[i]).DeepClone();
+            EquipAttribute equip = ((EquipAttribute)attrList[i]).DeepClone();
 
             //前缀属性效果值随机
             for (int j = 0; j < equip.prefixList.Count; j++)

@@ -370,7 +370,7 @@ internal class EventResultFactory
                 {
                     // This takes a fraction of the current gold, floored. With 157 coins and a
                     // rate of 0.1, 15.7 floors to 15 coins lost.
-                    int num = UnityEngine.Mathf.FloorToInt((float)GameData.userProperty.goldCoins * value);
+                    int num = UnityEngine.Mathf.FloorToInt(GameData.userProperty.goldCoins * value);
                     Hero.getInstance().ChangeProperty(-1 * num, true);
                     break;
                 }
@@ -463,7 +463,7 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eSatiGod:
                 {
-                    // intValue is used as a GodType key into GameData.td, so it must be a valid
+                    // intValue is used as a GodType key into GameData.godMap, so it must be a valid
                     // key.
                     Hero.getInstance().ActiveGodData(GameData.godMap[(GodType)intValue], true);
                     break;
@@ -505,12 +505,12 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eMarkAllMonster:
                 {
-                    HelpBehavior.GetInstance().ShowMonsters(GridWork.yh(MaskGridBindType.eMonster));
+                    HelpBehavior.GetInstance().ShowMonsters(GridWork.GetGridListByBindType(MaskGridBindType.eMonster));
                     break;
                 }
             case QuestEventResultType.eMarkAllTrap:
                 {
-                    HelpBehavior.GetInstance().ShowTraps(GridWork.yh(MaskGridBindType.eTrap));
+                    HelpBehavior.GetInstance().ShowTraps(GridWork.GetGridListByBindType(MaskGridBindType.eTrap));
                     break;
                 }
             case QuestEventResultType.eGoNextLevel:
@@ -549,7 +549,7 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eBanRemoteAttack:
                 {
-                    // intValue is cast to a MonsterType, and that type is added to GameData.rv.
+                    // intValue is cast to a MonsterType, and that type is added to GameData.arenaTypeList.
                     GameData.arenaTypeList.Add((MonsterType)intValue);
                     break;
                 }

@@ -41,7 +41,7 @@ public class GridBase : ObjectBase
     /// <summary>
     /// Starts new maps for a new board (a sub scene), leaving the maps saved with the other scene alone.
     /// </summary>
-    public static void Reset0()
+    public static void RenewMaps()
     {
         gridUsedMap = new Dictionary<Vector2, GridOccupancyType>();
         gridEdgeUsedMap = new Dictionary<Vector2, List<Vector2>>();
@@ -57,11 +57,6 @@ public class GridBase : ObjectBase
         {
             gridUsedMap[pos] = type;
         }
-    }
-
-    public static void RestrainGridBy(Vector2 pos, GridOccupancyType type)
-    {
-        SetOccupancyTypeByMatrixPos(pos, type);
     }
 
     /// <summary>
@@ -91,32 +86,12 @@ public class GridBase : ObjectBase
     {
         return GetAloneVacancy(GridOccupancyType.eOccupancyAlone);
     }
-
-    public static List<Vector2> GetOccupancyLimitedGrids(GridOccupancyType type)
-    {
-        return GetAloneVacancy(type);
-    }
-
-    public static List<Vector2> RestrainGridListBy(GridOccupancyType type)
-    {
-        return GetAloneVacancy(type);
-    }
-
-    public static List<Vector2> ya(GridOccupancyType type)
-    {
-        return GetAloneVacancy(type);
-    }
     #endregion
 
     #region Position
     /// <summary>
     /// Local position of a cell on the battle layers; rows go down from the scene's origin.
     /// </summary>
-    public static Vector3 GetLocalPosition(int row, int col, int zOffset)
-    {
-        return GetGridPosition(row, col, zOffset);
-    }
-
     public static Vector3 GetGridPosition(int row, int col, float z)
     {
         bool isMain = GameData.curSceneType == SceneType.eMain;
@@ -125,39 +100,9 @@ public class GridBase : ObjectBase
         return new Vector3(originX + col * GameMacro.GridWidth, originY - row * GameMacro.GridHeight, z);
     }
 
-    public static Vector3 CalcPosByMatrixPos(int row, int col, float z)
-    {
-        return GetGridPosition(row, col, z);
-    }
-
     public static Vector3 GetLocalPositionByMatrixPos(int row, int col)
     {
         return GetGridPosition(row, col, 0f);
-    }
-
-    public static Vector3 MatrixToLocalPosition(int row, int col, int z)
-    {
-        return GetGridPosition(row, col, z);
-    }
-
-    public static Vector3 GetDrawPosition(int row, int col, int z)
-    {
-        return GetGridPosition(row, col, z);
-    }
-
-    public static Vector3 NewGrid(int row, int col, int z)
-    {
-        return GetGridPosition(row, col, z);
-    }
-
-    public static Vector3 ym(int row, int col, int z)
-    {
-        return GetGridPosition(row, col, z);
-    }
-
-    public static Vector3 ya(int row, int col, int z)
-    {
-        return GetGridPosition(row, col, z);
     }
 
     public static MaskGrid GetMaskGrid(int row, int col)
@@ -212,22 +157,12 @@ public class GridBase : ObjectBase
         GridWork.UpdateGridTrapGround();
     }
 
-    public void ya()
-    {
-        UpdateTrapGround();
-    }
-
     /// <summary>
     /// The object leaves its cell, which is free again; hiding or destroying it is up to the caller.
     /// </summary>
     public void SetDisappear()
     {
         SetOccupancyTypeByMatrixPos(matrixPos, GridOccupancyType.eOccupancyNone);
-    }
-
-    public void DestroyMyself()
-    {
-        SetDisappear();
     }
 
     /// <summary>

@@ -19,7 +19,7 @@ public class InteractivePool
 
 	#region 陷阱Maps
 	/// <summary>
-	/// Per-type caps read once from GameData.trapConfigMap and kept for the whole process; only the
+	/// Per-type caps read once from GameData.trapMap and kept for the whole process; only the
 	/// current counts are reset between runs.
 	/// </summary>
 	protected static Dictionary<TrapType, int> trapAppearNumsBaseMap = null;
@@ -422,7 +422,7 @@ public class InteractivePool
 
 		bloodObj.name = "blood_" + matrixPos.x.ToString() + matrixPos.y.ToString();
 		bloodObj.transform.parent = GameData.GetCurrentTarget ("battleLayer1").transform;
-		bloodObj.transform.localPosition = MaskGrid.MatrixToLocalPosition((int)matrixPos.x, (int)matrixPos.y, 0);
+		bloodObj.transform.localPosition = MaskGrid.GetGridPosition((int)matrixPos.x, (int)matrixPos.y, 0);
 		bloodObj.transform.localScale = Vector3.one;
 
 		bloodObj.SetActive(isDisplay);
@@ -486,7 +486,7 @@ public class InteractivePool
 		
 		terrainObj.name = "terrain_" + matrixPos.x.ToString() + matrixPos.y.ToString(); 
 		terrainObj.transform.parent = GameData.GetCurrentTarget ("battleLayer1").transform;
-		terrainObj.transform.localPosition = MaskGrid.MatrixToLocalPosition((int)matrixPos.x, (int)matrixPos.y, 0);
+		terrainObj.transform.localPosition = MaskGrid.GetGridPosition((int)matrixPos.x, (int)matrixPos.y, 0);
 		terrainObj.transform.localScale = Vector3.one;
 		
 		terrainObj.SetActive(isDisplay);

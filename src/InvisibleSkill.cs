@@ -17,7 +17,7 @@ public class InvisibleSkill : PropSkillBase {
         {
             if(monster!=null && monster.state != ActorState.eDied)
             {
-                GridWork.yh((int)monster.matrixPos.x, (int)monster.matrixPos.y, true, false, true);
+                GridWork.UpdateGridActor((int)monster.matrixPos.x, (int)monster.matrixPos.y, true, false, true);
             }
         }
         return true;
@@ -33,7 +33,7 @@ public class InvisibleSkill : PropSkillBase {
         {
             if (monster != null && monster.state != ActorState.eDied && monster.rangeMode == AttackRange.eClose )
             {
-                GridWork.yh((int)monster.matrixPos.x, (int)monster.matrixPos.y, true, true, false);
+                GridWork.UpdateGridActor((int)monster.matrixPos.x, (int)monster.matrixPos.y, true, true, false);
             }
         }
     }

@@ -10,8 +10,8 @@ public class PetrochemicalAllSkill : PropSkillBase {
 
     public override bool CheckIsTrigger(ref string tips)
     {
-        // Refused silently while GameData.sx is set, with no tip.
-        if (!base.CheckIsTrigger(ref tips) || GameData.sx)
+        // Refused silently while GameData.isBossFloor is set, with no tip.
+        if (!base.CheckIsTrigger(ref tips) || GameData.isBossFloor)
         {
             return false;
         }
@@ -34,7 +34,7 @@ public class PetrochemicalAllSkill : PropSkillBase {
             if (monster != null && monster.state != ActorState.eDied && monster.monsterLvlType != MonsterLevelType.eBoss && !monster.isHasKey && !monster.bda(ActorBuffState.eAllImmune) && !monster.bdb(ActorDebuffState.ePetrochemical))
             {
                 monster.hl(ActorDebuffState.ePetrochemical, true);
-                GridWork.yh((int)monster.matrixPos.x, (int)monster.matrixPos.y, true, false, false);
+                GridWork.UpdateGridActor((int)monster.matrixPos.x, (int)monster.matrixPos.y, true, false, false);
                 RandomTask.SendMonsterPetrochemical(monster);
                 monster.le(false);
             }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Fills treasure boxes. A treasure class (tcId) of 0 drops nothing; any other gives coins by the
 /// level and a chance of equipment, better in an advanced (elite or boss) box. Items are copies of
-/// the equipment table (GameData.getEquipList) with the rolled quality and, for magic and rare
+/// the equipment table (GameData.equipList) with the rolled quality and, for magic and rare
 /// items, rolled affixes.
 /// </summary>
 public class TreasureManager : EquipPackage
@@ -22,16 +22,16 @@ public class TreasureManager : EquipPackage
     /// <summary>
     /// A monster's drop: its floor's loot plus the monster's tokens.
     /// </summary>
-    public static void ack(MonsterBase monster, int tcId, TreasureBoxAttr attr, List<EquipAttribute> extra)
+    public static void FillBox(MonsterBase monster, int tcId, TreasureBoxAttr attr, List<EquipAttribute> extra)
     {
-        ack(GameData.curLvlPoint, tcId, attr, extra);
+        FillBox(GameData.curLvlPoint, tcId, attr, extra);
         if (tcId > 0)
         {
             attr.tokenCoins += monster.tokenCoins;
         }
     }
 
-    public static void ack(int level, int tcId, TreasureBoxAttr attr, List<EquipAttribute> extra)
+    public static void FillBox(int level, int tcId, TreasureBoxAttr attr, List<EquipAttribute> extra)
     {
         if (tcId > 0)
         {
@@ -65,11 +65,6 @@ public class TreasureManager : EquipPackage
         return r < (isAdvance ? 0.6f : 0.3f) ? EquipQuality.eMagic : EquipQuality.eNormal;
     }
 
-    public static List<EquipAttribute> Search(EquipQuality quality, int num)
-    {
-        return CreateEquipAttributes(quality, num);
-    }
-
     /// <summary>
     /// num random items of the quality; items of that quality in the table first, else any item.
     /// </summary>
@@ -78,10 +73,10 @@ public class TreasureManager : EquipPackage
         List<EquipAttribute> pool;
         if (!poolMap.TryGetValue(quality, out pool))
         {
-            pool = GameData.getEquipList.FindAll(e => e.quality == quality);
+            pool = GameData.equipList.FindAll(e => e.quality == quality);
             if (pool.Count == 0)
             {
-                pool = new List<EquipAttribute>(GameData.getEquipList);
+                pool = new List<EquipAttribute>(GameData.equipList);
             }
             if (pool.Count > 0)
             {
@@ -97,8 +92,8 @@ public class TreasureManager : EquipPackage
             // checks), from those the templete rows allow at the floor's affix level.
             int count = quality == EquipQuality.eRare ? 2 : (quality == EquipQuality.eMagic ? 1 : 0);
             int affixLvl = Mathf.Max(1, GameData.curLvlPoint);
-            equip.prefixList.AddRange(PickAffixes(EquipDatabase.bgf(affixLvl, equip), count));
-            equip.suffixList.AddRange(PickAffixes(EquipDatabase.bgg(affixLvl, equip), count));
+            equip.prefixList.AddRange(PickAffixes(EquipDatabase.GetAllowedPrefixes(affixLvl, equip), count));
+            equip.suffixList.AddRange(PickAffixes(EquipDatabase.GetAllowedSuffixes(affixLvl, equip), count));
             list.Add(equip);
         }
         return list;
