@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// Base of everything that fights on the board: Hero, MonsterBase and Puppet.
 /// Numbers: baseAttr (own stats) + bonusAttr (affixes, buffs) = fullAttr (the maximum);
 /// curAttr holds the current hp and magic and the numbers in use. gearDamage is the current armour.
-/// X.BeAttack(Y) / X.__n9d1e…(Y): X attacks Y; Y.Defense(...) works out the hit, AtkExecuteEvent
+/// X.BeAttack(Y) / X.Attack(Y): X attacks Y; Y.Defense(...) works out the hit, AtkExecuteEvent
 /// applies it. Callers reach many members under several names: the extra names are one-line
 /// aliases of the member that does the work.
 /// </summary>
@@ -52,7 +52,7 @@ public class Actor : GridBase
     public List<AffixSkillBase> equipReplaceAffixList = new List<AffixSkillBase>();
 
     protected List<ActorBuffState> buffList = new List<ActorBuffState>();
-    public List<ActorDebuffState> gb = new List<ActorDebuffState>(); // debuffs
+    public List<ActorDebuffState> debuffList = new List<ActorDebuffState>(); // debuffs
     protected List<ActorBehaviorState> behaviorList = new List<ActorBehaviorState>();
     protected Dictionary<ActorDebuffState, GameObject> debuffFxMap = new Dictionary<ActorDebuffState, GameObject>();
     public Queue<InfoShowObject> infoQueue = new Queue<InfoShowObject>();
@@ -76,26 +76,20 @@ public class Actor : GridBase
     public bool isEnchanting;
     public bool isCrushBlockGrid;
     // A summoned copy: it leaves no drop and gives no experience.
-    public bool gm;
-    // The attack worked out last by __ndbc1b4c900ffe48d575b5da5.
-    public int gd;
+    public bool isSummoned;
+    // The attack worked out last by CalcAtkNum.
+    public int lastAtkNum;
     #endregion
 
     #region names of the numbers
-    public ActorAttribute ft { get { return curAttr; } set { curAttr = value; } }
-    public ActorAttribute fu { get { return fullAttr; } set { fullAttr = value; } }
     public ActorAttribute tempAttribute { get { return curAttr; } }
     public ActorAttribute originalAttribute { get { return fullAttr; } }
     public ActorAttribute actorProp { get { return curAttr; } }
     public ActorAttribute monsterAttr { get { return fullAttr; } }
-    public Queue<InfoShowObject> gp { get { return infoQueue; } }
-    public BattleStatus bcc { get { return curBattleStatus; } }
     public bool isInitial { get { return isInit; } set { isInit = value; } }
-    public int gg { get { return gearDamage; } set { gearDamage = value; } }
     // The full armour.
-    public int gh { get { return Mathf.CeilToInt((fullAttr.maxDEF + fullAttr.extAttr.armor) * (1f + fullAttr.extAttr.armorRate)); } }
+    public int MaxArmor { get { return Mathf.CeilToInt((fullAttr.maxDEF + fullAttr.extAttr.armor) * (1f + fullAttr.extAttr.armorRate)); } }
 
-    public int bbn { get { return curAttr.hp; } }
     public int Blood { get { return curAttr.hp; } }
     public int MaxHp { get { return fullAttr.GetFullHp(); } }
     public int maxHp { get { return MaxHp; } }
@@ -103,14 +97,13 @@ public class Actor : GridBase
     public int hp_Total { get { return MaxHp; } }
     public int curMaxHp { get { return MaxHp; } }
     public float hpRate { get { return 1f * curAttr.hp / MaxHp; } }
-    public float bbo { get { return hpRate; } }
     public float calHpRate { get { return hpRate; } }
     public float realHpRate { get { return hpRate; } }
     public int magic { get { return curAttr.magic; } }
     public int CurMp { get { return curAttr.magic; } }
-    public int bbt { get { return fullAttr.GetFullMp(); } }
-    public int curMaxMp { get { return bbt; } }
-    public float mpRate { get { return 1f * curAttr.magic / bbt; } }
+    public int MaxMp { get { return fullAttr.GetFullMp(); } }
+    public int curMaxMp { get { return MaxMp; } }
+    public float mpRate { get { return 1f * curAttr.magic / MaxMp; } }
     public int curAttrDex { get { return curAttr.dex; } }
     public int curAttrIntl { get { return curAttr.intelligence; } }
     public int attackValue { get { return curAttr.damage; } }
@@ -164,7 +157,7 @@ public class Actor : GridBase
     {
         int hp = curAttr.hp;
         int mp = curAttr.magic;
-        int oldArmor = gh;
+        int oldArmor = MaxArmor;
         fullAttr = new ActorAttribute();
         fullAttr.Add(baseAttr, 1);
         fullAttr.Add(bonusAttr, 1);
@@ -172,13 +165,12 @@ public class Actor : GridBase
         curAttr.Add(fullAttr, 1);
         bool isFull = isNewPlayer || isAdvancedLevel;
         curAttr.hp = isFull ? MaxHp : Mathf.Min(hp, MaxHp);
-        curAttr.magic = isFull ? bbt : Mathf.Min(mp, bbt);
-        gearDamage = Mathf.Clamp(isFull ? gh : gearDamage + gh - oldArmor, 0, gh);
+        curAttr.magic = isFull ? MaxMp : Mathf.Min(mp, MaxMp);
+        gearDamage = Mathf.Clamp(isFull ? MaxArmor : gearDamage + MaxArmor - oldArmor, 0, MaxArmor);
         EquipAffected();
         SetEquipSlotAndHandleSpecialCase(EquipSlot.eMainHand, true);
     }
 
-    public void __ne7cf46a078fed4fafd0b5e3a(bool isEquip, bool isUpdateParent, bool isUpdateChild = false) { RefreshEquipBonus(isEquip, isUpdateParent, isUpdateChild); }
     public void UpdateAttributes(bool isNewPlayer, bool isAdvancedLevel, bool useBackup) { RefreshEquipBonus(isNewPlayer, isAdvancedLevel, useBackup); }
 
     public IEnumerator RefreshNextFrame()
@@ -204,7 +196,6 @@ public class Actor : GridBase
         }
     }
 
-    public void hl(BaseAttribute attr, bool isRefresh) { AddAttrBase(attr, isRefresh); }
     public void ASetBase(BaseAttribute attr, bool isRefresh) { AddAttrBase(attr, isRefresh); }
 
     /// <summary>
@@ -292,8 +283,6 @@ public class Actor : GridBase
         curAttr.damage = Mathf.CeilToInt((fullAttr.damage + weapon) * (1f + fullAttr.extAttr.atkRate));
     }
 
-    protected void __nffe679bb831c95b67dc17819(EquipSlot slot, bool isCheckSlot = true) { SetEquipSlotAndHandleSpecialCase(slot, isCheckSlot); }
-    public void __n7a53cc5deb60512f3dacacc7(EquipSlot slot) { SetEquipSlotAndHandleSpecialCase(slot, true); }
     public void OnPhysicalAtk(EquipSlot slot) { SetEquipSlotAndHandleSpecialCase(slot, true); }
     public void SetCurrentAction(EquipSlot slot) { SetEquipSlotAndHandleSpecialCase(slot, true); }
 
@@ -305,24 +294,24 @@ public class Actor : GridBase
     /// <summary>
     /// The attack value of the slot.
     /// </summary>
-    public int hl(EquipSlot slot)
+    public int GetAttackValue(EquipSlot slot)
     {
         SetEquipSlotAndHandleSpecialCase(slot, false);
         return curAttr.damage;
     }
 
-    public int CalcDmgNormalPhysic(EquipSlot slot) { return hl(slot); }
-    public int getWeaponVal(EquipSlot slot) { return hl(slot); }
-    public int getCurWeaponVal(EquipSlot slot) { return hl(slot); }
-    public int GetWeaponValByEquipSlot(EquipSlot slot) { return hl(slot); }
-    public int CommonDmg(EquipSlot slot) { return hl(slot); }
+    public int CalcDmgNormalPhysic(EquipSlot slot) { return GetAttackValue(slot); }
+    public int getWeaponVal(EquipSlot slot) { return GetAttackValue(slot); }
+    public int getCurWeaponVal(EquipSlot slot) { return GetAttackValue(slot); }
+    public int GetWeaponValByEquipSlot(EquipSlot slot) { return GetAttackValue(slot); }
+    public int CommonDmg(EquipSlot slot) { return GetAttackValue(slot); }
 
-    public virtual int __ndbc1b4c900ffe48d575b5da5()
+    public virtual int CalcAtkNum()
     {
-        return hl(EquipSlot.eMainHand);
+        return GetAttackValue(EquipSlot.eMainHand);
     }
 
-    public int GetAtkNum() { return __ndbc1b4c900ffe48d575b5da5(); }
+    public int GetAtkNum() { return CalcAtkNum(); }
 
     /// <summary>
     /// How many times the damage a critical hit does.
@@ -335,12 +324,12 @@ public class Actor : GridBase
     /// <summary>
     /// Whether the blow comes from the hero (its hits show their own effect).
     /// </summary>
-    public bool ho()
+    public bool IsHero()
     {
         return this is Hero;
     }
 
-    protected virtual bool __n50cff72c8e550546d661ec23(float hitRate)
+    protected virtual bool RollHit(float hitRate)
     {
         return Random.value < hitRate;
     }
@@ -350,7 +339,7 @@ public class Actor : GridBase
     /// </summary>
     protected int RollDamage(EquipSlot slot)
     {
-        int damage = hl(slot);
+        int damage = GetAttackValue(slot);
         curBattleStatus.isCritical = HasBuffState(ActorBuffState.eCriticalCall) || Random.value < curAttr.extAttr.criticalAtkRate;
         if (curBattleStatus.isCritical)
         {
@@ -370,7 +359,7 @@ public class Actor : GridBase
     /// <summary>
     /// This actor attacks the target; true when the target died.
     /// </summary>
-    public virtual bool __n9d1e0e2d9459d06523ad13e2(Actor target, bool isDecreaseHp = true)
+    public virtual bool Attack(Actor target, bool isDecreaseHp = true)
     {
         if (target == null || state == ActorState.eDied || target.state == ActorState.eDied)
         {
@@ -388,7 +377,7 @@ public class Actor : GridBase
             }
         }
         RunAffixes(combatAtkAffixList, target);
-        target.__n58f7b0780592032e4d8602a3(true, this);
+        target.OnBeAttacked(true, this);
         if (target.state != ActorState.eDied)
         {
             target.StartCoroutine(target.DecreaseMagicExec(false));
@@ -406,12 +395,12 @@ public class Actor : GridBase
 
     public virtual bool AttackMon(Actor target)
     {
-        return __n9d1e0e2d9459d06523ad13e2(target, true);
+        return Attack(target, true);
     }
 
     public bool BeAttack(Actor target, bool isDecreaseHp = true)
     {
-        return isDecreaseHp ? AttackMon(target) : __n9d1e0e2d9459d06523ad13e2(target, false);
+        return isDecreaseHp ? AttackMon(target) : Attack(target, false);
     }
 
     public virtual bool OnKillActor(Actor _defenseActor, bool isBatternEnd = true)
@@ -437,7 +426,7 @@ public class Actor : GridBase
     /// <summary>
     /// After a hit: the be-attacked affixes answer the attacker (in combat only; MonsterBase also outside).
     /// </summary>
-    protected virtual void __n58f7b0780592032e4d8602a3(bool isCombatAffix, Actor bauteAttacker)
+    protected virtual void OnBeAttacked(bool isCombatAffix, Actor bauteAttacker)
     {
         if (isCombatAffix && bauteAttacker != null)
         {
@@ -449,10 +438,8 @@ public class Actor : GridBase
     {
         isAtkRoundEnd = false;
         yield return new WaitForSeconds(0.2f);
-        __n75046585de3d1d05fdf793a3();
+        EndAttack();
     }
-
-    public IEnumerator __nad406961a6518e07ac4e4003(bool isFromRoundEnd = true) { return IncreaseHeroMagic(isFromRoundEnd); }
 
     public virtual IEnumerator DecreaseMagicExec(bool isBattleEnd)
     {
@@ -464,7 +451,7 @@ public class Actor : GridBase
     /// <summary>
     /// The attack is over.
     /// </summary>
-    public virtual void __n75046585de3d1d05fdf793a3()
+    public virtual void EndAttack()
     {
         isAtkRoundEnd = true;
     }
@@ -476,8 +463,6 @@ public class Actor : GridBase
     {
         isRoundEnd = attackActorCount <= 0;
     }
-
-    public void __n77adfc95029e73b173f60e55() { CheckAlert(); }
     #endregion
 
     #region defense
@@ -531,7 +516,7 @@ public class Actor : GridBase
         }
         if (isAffectState)
         {
-            __n58f7b0780592032e4d8602a3(false, _attackActor);
+            OnBeAttacked(false, _attackActor);
         }
         return state == ActorState.eDied;
     }
@@ -564,7 +549,7 @@ public class Actor : GridBase
         AtkExecuteEvent(type, this, _attackActor, type == BeAttackStatusType.eMagicalHit ? _damage : 0, 0f, isCritical, _magicType);
         if (isAffectState)
         {
-            __n58f7b0780592032e4d8602a3(false, _attackActor);
+            OnBeAttacked(false, _attackActor);
         }
         return state == ActorState.eDied;
     }
@@ -596,7 +581,7 @@ public class Actor : GridBase
             {
                 attacker.RemoveBuff(ActorBuffState.eHitCall);
             }
-            else if (!attacker.__n50cff72c8e550546d661ec23(attacker.attackProbability - curAttr.extAttr.dodgeRate))
+            else if (!attacker.RollHit(attacker.attackProbability - curAttr.extAttr.dodgeRate))
             {
                 return BeAttackStatusType.eDodge;
             }
@@ -639,12 +624,10 @@ public class Actor : GridBase
         }
     }
 
-    public bool __n83891d7fe85c33e52c8b4e58(Actor attacker, int damage, EquipSlot slot, bool hideFight, bool isAffectState) { return Defense(attacker, damage, slot, hideFight, isAffectState); }
     public bool DamagedBy(Actor attacker, int damage, EquipSlot slot, bool hideFight, bool isAffectState) { return Defense(attacker, damage, slot, hideFight, isAffectState); }
     public bool TakeAttackPhysic(Actor attacker, int damage, EquipSlot slot, bool hideFight, bool isAffectState) { return Defense(attacker, damage, slot, hideFight, isAffectState); }
     public bool GetDmgValue(Actor attacker, int damage, EquipSlot slot, bool hideFight, bool isAffectState) { return Defense(attacker, damage, slot, hideFight, isAffectState); }
     public bool toonview_buchang_shanghai(Actor attacker, int damage, EquipSlot slot, bool blight) { return Defense(attacker, damage, slot, blight, true); }
-    public bool __n4a64a107f0cb32536e5bce6c(Actor attacker, int damage, MagicType type, EquipSlot slot, bool hideFight, bool isAffectState) { return Defense(attacker, damage, type, slot, hideFight, isAffectState); }
     public bool StartEffect(Actor attacker, int damage, MagicType type, EquipSlot slot, bool hideFight, bool isAffectState) { return Defense(attacker, damage, type, slot, hideFight, isAffectState); }
     public bool TakeAttack(Actor attacker, int damage, MagicType type, EquipSlot slot, bool hideFight, bool isAffectState) { return Defense(attacker, damage, type, slot, hideFight, isAffectState); }
     public bool MagicAttack(Actor attacker, int damage, MagicType type, EquipSlot slot, bool hideFight, bool isAffectState) { return Defense(attacker, damage, type, slot, hideFight, isAffectState); }
@@ -682,7 +665,6 @@ public class Actor : GridBase
         }
     }
 
-    public void __n2f0fd1e89b8de1d57292742e(int damage, bool isArmorDef, bool isShow) { SetBeHurted(damage, isArmorDef, isShow); }
     public void Dmg(int damage, bool isArmorDef, bool isShow) { SetBeHurted(damage, isArmorDef, isShow); }
     public void HurtMe(int damage, PetBlood from, bool isShow) { SetBeHurted(damage, false, isShow); }
     public void BeHurt(int damage) { SetBeHurted(damage, false, true); }
@@ -704,7 +686,6 @@ public class Actor : GridBase
         }
     }
 
-    public void hm(int val) { IncHp(val); }
     public void TakeHeal(int val) { IncHp(val); }
     public void IncBlood(int val) { IncHp(val); }
     public void IncreaseHealthPoint(int val) { IncHp(val); }
@@ -731,11 +712,10 @@ public class Actor : GridBase
         BeAttack();
     }
 
-    public void hx(int val) { LoseHp(val); }
-    public void hy(int val, int type) { LoseHp(val); }
+    public void GetInjured(int val, int type) { LoseHp(val); }
     public void GetInjured(int val) { LoseHp(val); }
 
-    public void hx()
+    public void LoseAllHp()
     {
         LoseHp(curAttr.hp);
     }
@@ -747,7 +727,7 @@ public class Actor : GridBase
     {
         if (curAttr.hp <= 0 && state != ActorState.eDied)
         {
-            __n084fed08b978af4d7d196a74(ActorState.eDied, false);
+            ChangeState(ActorState.eDied, false);
         }
     }
 
@@ -768,7 +748,6 @@ public class Actor : GridBase
     }
 
     public void AddHp(float rate) { DoModifyHpRate(rate); }
-    public void hs(float rate, int type) { DoModifyHpRate(rate, type); }
     public void RestoreHpRatio(float rate) { DoModifyHpRate(rate); }
 
     /// <summary>
@@ -780,9 +759,6 @@ public class Actor : GridBase
         LoseHp(val);
         return val;
     }
-
-    public void hu(float rate) { DecHp(rate); }
-    public void hl(float rate) { DecHp(rate); }
 
     /// <summary>
     /// Takes that share of the current hp.
@@ -808,13 +784,11 @@ public class Actor : GridBase
         curAttr.hp = MaxHp;
     }
 
-    public void hw() { ResetHp(); }
-
     public void FullCloneRecovery()
     {
         ResetHp();
         ResetMp();
-        bcv();
+        ResetArmor();
     }
 
     public virtual void Relive()
@@ -834,7 +808,7 @@ public class Actor : GridBase
     #region mp
     protected void ChangeMp(int val)
     {
-        curAttr.magic = Mathf.Clamp(curAttr.magic + val, 0, bbt);
+        curAttr.magic = Mathf.Clamp(curAttr.magic + val, 0, MaxMp);
     }
 
     public virtual void IncreaseMP(int _mpVal)
@@ -853,43 +827,38 @@ public class Actor : GridBase
     }
 
     public void IncMp(int val) { IncreaseMP(val); }
-    public void __nb7586d310e5efb1b7d10a917(int val) { IncreaseMP(val); }
     public void DoModifyMp(int val) { IncreaseMP(val); }
     public void IncreaseMagicPoint(int val) { IncreaseMP(val); }
     public void DecreaseMagicVal(int val) { DecreaseMP(val); }
-    public void ib(int val) { DecreaseMP(val); }
 
     public void SetMagic(int val)
     {
-        curAttr.magic = Mathf.Clamp(val, 0, bbt);
+        curAttr.magic = Mathf.Clamp(val, 0, MaxMp);
     }
 
-    public void ResetMp() { SetMagic(bbt); }
-    public void hz() { SetMagic(bbt); }
-    public void ia() { SetMagic(0); }
+    public void ResetMp() { SetMagic(MaxMp); }
+    public void ClearMp() { SetMagic(0); }
     #endregion
 
     #region armour
     public void SetArmorSunderPoint(int val)
     {
-        gearDamage = Mathf.Clamp(gearDamage + val, 0, gh);
+        gearDamage = Mathf.Clamp(gearDamage + val, 0, MaxArmor);
     }
 
-    public void __n7c2f2290b282a9630f38a244(int val) { SetArmorSunderPoint(val); }
     public void SpriteArmorDef(int val) { SetArmorSunderPoint(val); }
-    public void ic(int val) { SetArmorSunderPoint(-val); }
     public void AddArmorSunderPoint(int val) { SetArmorSunderPoint(-val); }
-    public void bcv() { gearDamage = gh; }
+    public void ResetArmor() { gearDamage = MaxArmor; }
 
     public void AddArmorSunderRate(float rate)
     {
-        SetArmorSunderPoint(Mathf.CeilToInt(gh * rate));
+        SetArmorSunderPoint(Mathf.CeilToInt(MaxArmor * rate));
     }
 
     /// <summary>
     /// Takes that share of the current armour.
     /// </summary>
-    public void hy(float rate)
+    public void ReduceArmor(float rate)
     {
         SetArmorSunderPoint(-Mathf.CeilToInt(gearDamage * rate));
     }
@@ -902,7 +871,6 @@ public class Actor : GridBase
     }
 
     public bool IsBuffState(ActorBuffState type) { return HasBuffState(type); }
-    public bool bda(ActorBuffState type) { return HasBuffState(type); }
     public bool HasBuff(ActorBuffState type) { return HasBuffState(type); }
     public bool hasBuff(ActorBuffState type) { return HasBuffState(type); }
     public bool isImmune(ActorBuffState type) { return HasBuffState(type); }
@@ -915,7 +883,6 @@ public class Actor : GridBase
         }
     }
 
-    public void hl(ActorBuffState type) { SetBuff(type); }
     public void SetBuffState(ActorBuffState type) { SetBuff(type); }
     public void AddSpecialState(ActorBuffState type) { SetBuff(type); }
 
@@ -924,34 +891,32 @@ public class Actor : GridBase
         buffList.Remove(type);
     }
 
-    public void hn(ActorBuffState type) { RemoveBuff(type); }
     public void AntiByState(ActorBuffState type) { RemoveBuff(type); }
     public void RemoveSpecialState(ActorBuffState type) { RemoveBuff(type); }
 
     public bool HasDebuffState(ActorDebuffState type)
     {
-        return gb.Contains(type);
+        return debuffList.Contains(type);
     }
 
     public bool IsDebuffState(ActorDebuffState type) { return HasDebuffState(type); }
-    public bool bdb(ActorDebuffState type) { return HasDebuffState(type); }
     public bool hasBuff(ActorDebuffState type) { return HasDebuffState(type); }
 
     /// <summary>
-    /// Sets or clears a debuff, with its effect object and the held look (__n67586…).
+    /// Sets or clears a debuff, with its effect object and the held look (OnDebuffHold).
     /// </summary>
     public void SetDebuffState(ActorDebuffState type, bool isHold)
     {
-        if (isHold == gb.Contains(type))
+        if (isHold == debuffList.Contains(type))
         {
             return;
         }
         GameObject fx;
         if (isHold)
         {
-            gb.Add(type);
+            debuffList.Add(type);
             Vector3 pos = Vector3.zero;
-            string res = __ne77b9a9ae9e30b0dbdb6f510(type, ref pos);
+            string res = GetDebuffFx(type, ref pos);
             if (res.Length > 0)
             {
                 fx = Object.Instantiate(Resources.Load(res)) as GameObject;
@@ -963,28 +928,27 @@ public class Actor : GridBase
         }
         else
         {
-            gb.Remove(type);
+            debuffList.Remove(type);
             if (debuffFxMap.TryGetValue(type, out fx))
             {
                 NGUITools.Destroy(fx);
                 debuffFxMap.Remove(type);
             }
         }
-        __n67586e98fad27da0b9968bc0(isHold, type);
+        OnDebuffHold(isHold, type);
     }
 
-    public void hl(ActorDebuffState type, bool isHold) { SetDebuffState(type, isHold); }
     public void UpdateDebuffState(ActorDebuffState type, bool isHold) { SetDebuffState(type, isHold); }
     // Adds the debuff whatever the flag: the frost skill stuns with false.
     public void AddSpecialState(ActorDebuffState type, bool isHold) { SetDebuffState(type, true); }
     public void ChangeDebuff(ActorDebuffState type) { SetDebuffState(type, true); }
     public void RemoveSpecialState(ActorDebuffState type) { SetDebuffState(type, false); }
-    public void SetFrozenState(bool isHold, ActorDebuffState type) { __n67586e98fad27da0b9968bc0(isHold, type); }
+    public void SetFrozenState(bool isHold, ActorDebuffState type) { OnDebuffHold(isHold, type); }
 
     /// <summary>
     /// The resource of a debuff's effect object and where it sits; empty: none.
     /// </summary>
-    public virtual string __ne77b9a9ae9e30b0dbdb6f510(ActorDebuffState type, ref Vector3 pos)
+    public virtual string GetDebuffFx(ActorDebuffState type, ref Vector3 pos)
     {
         return string.Empty;
     }
@@ -992,7 +956,7 @@ public class Actor : GridBase
     /// <summary>
     /// A petrified or frozen actor holds still: its event affixes wait.
     /// </summary>
-    public virtual void __n67586e98fad27da0b9968bc0(bool isHold, ActorDebuffState type)
+    public virtual void OnDebuffHold(bool isHold, ActorDebuffState type)
     {
         if (type == ActorDebuffState.ePetrochemical || type == ActorDebuffState.eFrost)
         {
@@ -1003,9 +967,9 @@ public class Actor : GridBase
     /// <summary>
     /// Drops every debuff and its effect object.
     /// </summary>
-    public virtual void __ne52d9c508c502347344d8c07()
+    public virtual void ClearAllDebuffs()
     {
-        foreach (ActorDebuffState type in gb.ToArray())
+        foreach (ActorDebuffState type in debuffList.ToArray())
         {
             SetDebuffState(type, false);
         }
@@ -1016,9 +980,7 @@ public class Actor : GridBase
         return behaviorList.Contains(type);
     }
 
-    public bool bcz(ActorBehaviorState type) { return HasBehaviorState(type); }
-
-    public void hl(ActorBehaviorState type)
+    public void AddBehaviorState(ActorBehaviorState type)
     {
         if (!behaviorList.Contains(type))
         {
@@ -1026,7 +988,7 @@ public class Actor : GridBase
         }
     }
 
-    public virtual void __n084fed08b978af4d7d196a74(ActorState nState, bool isForceUpdate)
+    public virtual void ChangeState(ActorState nState, bool isForceUpdate)
     {
         if (state == nState && !isForceUpdate)
         {
@@ -1043,9 +1005,9 @@ public class Actor : GridBase
         }
     }
 
-    public void SetState(ActorState nState, bool isForceUpdate = false) { __n084fed08b978af4d7d196a74(nState, isForceUpdate); }
-    public void StopGame(ActorState nState, bool isForceUpdate) { __n084fed08b978af4d7d196a74(nState, isForceUpdate); }
-    public void UpdateState(ActorState nState) { __n084fed08b978af4d7d196a74(nState, false); }
+    public void SetState(ActorState nState, bool isForceUpdate = false) { ChangeState(nState, isForceUpdate); }
+    public void StopGame(ActorState nState, bool isForceUpdate) { ChangeState(nState, isForceUpdate); }
+    public void UpdateState(ActorState nState) { ChangeState(nState, false); }
 
     /// <summary>
     /// Runs the died affixes, which may bring the actor back; true when it stays dead.
@@ -1064,8 +1026,8 @@ public class Actor : GridBase
         isRoundEnd = true;
         isAtkRoundEnd = true;
         isBeAtkRoundEnd = true;
-        __n75046585de3d1d05fdf793a3();
-        __ne52d9c508c502347344d8c07();
+        EndAttack();
+        ClearAllDebuffs();
     }
     #endregion
 
@@ -1077,8 +1039,6 @@ public class Actor : GridBase
     {
         GameData.AddAutoActor(this);
     }
-
-    public void __nd26b715881de3752c4e857a1() { Appear(); }
 
     /// <summary>
     /// Grows the actor into view; isRegister also puts it on the board.
@@ -1102,7 +1062,7 @@ public class Actor : GridBase
     /// <summary>
     /// Shows or hides the actor.
     /// </summary>
-    public void __necabcf9456f655b8133caeb0(bool isHide)
+    public void SetHidden(bool isHide)
     {
         gameObject.SetActive(!isHide);
     }
@@ -1110,7 +1070,7 @@ public class Actor : GridBase
     /// <summary>
     /// Takes the actor off the board.
     /// </summary>
-    public virtual void __n76041893ded822cad95e7825()
+    public virtual void Disappear()
     {
         GameData.RemoveAutoActor(this);
     }
@@ -1147,7 +1107,7 @@ public class Actor : GridBase
     /// <summary>
     /// A grid was turned over (first pass over the auto actors).
     /// </summary>
-    public void hr()
+    public void OnGridTurnOver()
     {
         RunAffixes(gridTurnOverAffixList, null);
     }
@@ -1155,7 +1115,7 @@ public class Actor : GridBase
     /// <summary>
     /// The round after a grid was turned over (second pass).
     /// </summary>
-    public void hs()
+    public void OnGridRound()
     {
         RunAffixes(gridRoundAffixList, null);
         EveryRound();
@@ -1255,12 +1215,10 @@ public class Actor : GridBase
         EraseAffixSkillList(equipReplaceAffixList);
     }
 
-    public void __n5c6037e17112ad2502ced33a() { EraseAllAffixEnt(); }
-
     /// <summary>
     /// Ends every skill on the actor.
     /// </summary>
-    public virtual void __na8b1b4fe0930de4baff9b552()
+    public virtual void StopAllSkills()
     {
         foreach (AutoWorkBase work in autoworkList.ToArray())
         {

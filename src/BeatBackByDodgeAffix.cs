@@ -16,17 +16,17 @@ public class BeatBackByDodgeAffix : CombatBeAttackAffixBase
         {
             // Rounding up means any positive product deals at least 1, so 7 times 0.3, which is
             // 2.1, gives 3.
-            int damage = Mathf.CeilToInt((float)this.owner.hl(EquipSlot.eMainHand) * this.affectVal);
-            this.owner.__n7a53cc5deb60512f3dacacc7(EquipSlot.eMainHand);
+            int damage = Mathf.CeilToInt((float)this.owner.GetAttackValue(EquipSlot.eMainHand) * this.affectVal);
+            this.owner.OnPhysicalAtk(EquipSlot.eMainHand);
             // Attack modes other than physical and magic deal no damage, though the main-hand call
             // above still runs.
             if (this.owner.attackMode == AttackMode.ePhysicalAttack)
             {
-                this.target.__n83891d7fe85c33e52c8b4e58(this.owner, damage, EquipSlot.eMainHand, false, true);
+                this.target.Defense(this.owner, damage, EquipSlot.eMainHand, false, true);
             }
             else if (this.owner.attackMode == AttackMode.eMagicAttack)
             {
-                this.target.__n4a64a107f0cb32536e5bce6c(this.owner, damage, this.owner.magicType, EquipSlot.eMainHand, false, true);
+                this.target.Defense(this.owner, damage, this.owner.magicType, EquipSlot.eMainHand, false, true);
             }
         }
         // Returns true whenever the base check passes, whether or not the strike triggered.

@@ -17,13 +17,13 @@ public class CowardiceAffix : RoundAffixBase
 
         if (!isUsed)
         {
-            if (owner.bbo < 0.3f && owner.state != ActorState.eDied && !isSuspend)
+            if (owner.hpRate < 0.3f && owner.state != ActorState.eDied && !isSuspend)
             {
                 SetEffect(affectVal);
                 isUsed = true;
             }
         }
-        else if (owner.bbo >= 0.3f)
+        else if (owner.hpRate >= 0.3f)
         {
             SetEffect(-affectVal);
             isUsed = false;

@@ -26,13 +26,13 @@ public class DodgeIncByHpDecAffix : CombatBeforeAttackAffixBase
 
         // At exactly 0.3 the bonus can apply, and it is not removed until the value rises above
         // 0.3.
-        if(!isUsed && owner.bbo <= 0.3f && 
+        if(!isUsed && owner.hpRate <= 0.3f && 
             CommonUtils.IsTrigger(attr.triggerRate))
         {
             SetEffect(affectVal);
             isUsed = true;
         }
-        else if(isUsed && owner.bbo > 0.3f)
+        else if(isUsed && owner.hpRate > 0.3f)
         {
             SetEffect(-1f * affectVal);
             isUsed = false;

@@ -24,7 +24,7 @@ public class DodgeIncExAffix : RoundAffixBase
         if (!isUsed)
         {
             // A suspended affix can still remove an active bonus but cannot grant a new one.
-            if (owner.bbo < 0.3f 
+            if (owner.hpRate < 0.3f 
                 && CommonUtils.IsTrigger(attr.triggerRate) 
                 && !isSuspend)
             {
@@ -33,7 +33,7 @@ public class DodgeIncExAffix : RoundAffixBase
             }
         }
 
-        else if (owner.bbo >= 0.3f)
+        else if (owner.hpRate >= 0.3f)
         {
             SetEffect(-1f * affectVal);
             isUsed = false;

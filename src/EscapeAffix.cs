@@ -13,7 +13,7 @@ public class EscapeAffix : CombatBeAttackAffixBase
             return false;
         }
 
-        if (isUsed || owner.state == ActorState.eDied || owner.bbo >= 0.3f
+        if (isUsed || owner.state == ActorState.eDied || owner.hpRate >= 0.3f
             || GameData.usableGridList.Count == 0 || !CommonUtils.IsTrigger(attr.triggerRate))
         {
             return true;

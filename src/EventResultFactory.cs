@@ -28,7 +28,7 @@ internal class EventResultFactory
             case QuestEventResultType.eCurseOfHp:
                 {
                     attr.hp -= intValue;
-                    Hero.getInstance().hl(attr, true);
+                    Hero.getInstance().AddAttrBase(attr, true);
                     break;
                 }
             case QuestEventResultType.eCurseOfHpByRate:
@@ -36,31 +36,31 @@ internal class EventResultFactory
                     // The rate is a float and is not truncated, so a value of 0.25 lowers hpRate
                     // by 0.25 rather than by zero.
                     attr.extAttr.hpRate -= value;
-                    Hero.getInstance().hl(attr, true);
+                    Hero.getInstance().AddAttrBase(attr, true);
                     break;
                 }
             case QuestEventResultType.eCurseOfMp:
                 {
                     attr.magic -= intValue;
-                    Hero.getInstance().hl(attr, true);
+                    Hero.getInstance().AddAttrBase(attr, true);
                     break;
                 }
             case QuestEventResultType.eCurseOfDex:
                 {
                     attr.dex -= intValue;
-                    Hero.getInstance().hl(attr, true);
+                    Hero.getInstance().AddAttrBase(attr, true);
                     break;
                 }
             case QuestEventResultType.eCurseOfStrength:
                 {
                     attr.strength -= intValue;
-                    Hero.getInstance().hl(attr, true);
+                    Hero.getInstance().AddAttrBase(attr, true);
                     break;
                 }
             case QuestEventResultType.eCurseOfStamina:
                 {
                     attr.stamina -= intValue;
-                    Hero.getInstance().hl(attr, true);
+                    Hero.getInstance().AddAttrBase(attr, true);
                     // The blood item base moves with the stamina change (SetBaseVal adds to it):
                     // with a change of -3 and 10 hp a stamina point, it falls by 30.
                     BloodItem.SetBaseVal(attr.stamina * Hero.getInstance().GetStamina2Hp());
@@ -69,14 +69,14 @@ internal class EventResultFactory
             case QuestEventResultType.eCurseOfIntelligence:
                 {
                     attr.intelligence -= intValue;
-                    Hero.getInstance().hl(attr, true);
+                    Hero.getInstance().AddAttrBase(attr, true);
                     break;
                 }
             case QuestEventResultType.eCurseOfDied:
                 {
                     // The achievement is unlocked only when the dying event is the lich phylactery
                     // type.
-                    Hero.getInstance().hl(1f);
+                    Hero.getInstance().DecHp(1f);
                     if (EventDispatcher.curEvent != null && EventDispatcher.curEvent.type == QuestEventType.ePhylacteryOfLich)
                     {
                         Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH53);
@@ -93,7 +93,7 @@ internal class EventResultFactory
             case QuestEventResultType.eCurseOfLucky:
                 {
                     attr.extAttr.mf -= intValue;
-                    Hero.getInstance().hl(attr, true);
+                    Hero.getInstance().AddAttrBase(attr, true);
                     break;
                 }
             // The same amount comes off each of the four core attributes, so a value of 2 costs 8
@@ -104,7 +104,7 @@ internal class EventResultFactory
                     attr.intelligence -= intValue;
                     attr.stamina -= intValue;
                     attr.strength -= intValue;
-                    Hero.getInstance().hl(attr, true);
+                    Hero.getInstance().AddAttrBase(attr, true);
                     break;
                 }
             case QuestEventResultType.eCurseOfSoul:
@@ -123,13 +123,13 @@ internal class EventResultFactory
             case QuestEventResultType.eBlessOfHp:
                 {
                     attr.hp += intValue;
-                    Hero.getInstance().hl(attr, true);
+                    Hero.getInstance().AddAttrBase(attr, true);
                     break;
                 }
             case QuestEventResultType.eBlessOfMp:
                 {
                     attr.magic += intValue;
-                    Hero.getInstance().hl(attr, true);
+                    Hero.getInstance().AddAttrBase(attr, true);
                     break;
                 }
             case QuestEventResultType.eBlessOfExp:
@@ -141,19 +141,19 @@ internal class EventResultFactory
             case QuestEventResultType.eBlessOfDex:
                 {
                     attr.dex += intValue;
-                    Hero.getInstance().hl(attr, true);
+                    Hero.getInstance().AddAttrBase(attr, true);
                     break;
                 }
             case QuestEventResultType.eBlessOfStrength:
                 {
                     attr.strength += intValue;
-                    Hero.getInstance().hl(attr, true);
+                    Hero.getInstance().AddAttrBase(attr, true);
                     break;
                 }
             case QuestEventResultType.eBlessOfStamina:
                 {
                     attr.stamina += intValue;
-                    Hero.getInstance().hl(attr, true);
+                    Hero.getInstance().AddAttrBase(attr, true);
                     // Same blood item recomputation as the stamina curse, with the sign reversed.
                     BloodItem.SetBaseVal(attr.stamina * Hero.getInstance().GetStamina2Hp());
                     break;
@@ -161,13 +161,13 @@ internal class EventResultFactory
             case QuestEventResultType.eBlessOfIntelligence:
                 {
                     attr.intelligence += intValue;
-                    Hero.getInstance().hl(attr, true);
+                    Hero.getInstance().AddAttrBase(attr, true);
                     break;
                 }
             case QuestEventResultType.eBlessOfLucky:
                 {
                     attr.extAttr.mf += intValue;
-                    Hero.getInstance().hl(attr, true);
+                    Hero.getInstance().AddAttrBase(attr, true);
                     break;
                 }
             case QuestEventResultType.eBlessOfAllAttr:
@@ -176,7 +176,7 @@ internal class EventResultFactory
                     attr.intelligence += intValue;
                     attr.stamina += intValue;
                     attr.strength += intValue;
-                    Hero.getInstance().hl(attr, true);
+                    Hero.getInstance().AddAttrBase(attr, true);
                     break;
                 }
             case QuestEventResultType.eBlessOfSoul:
@@ -186,12 +186,12 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eRestoreHp:
                 {
-                    Hero.getInstance().hm(intValue);
+                    Hero.getInstance().IncHp(intValue);
                     break;
                 }
             case QuestEventResultType.eRestoreAllHp:
                 {
-                    Hero.getInstance().hw();
+                    Hero.getInstance().ResetHp();
                     break;
                 }
             case QuestEventResultType.eLoseHp:
@@ -201,7 +201,7 @@ internal class EventResultFactory
                     {
                         GameData.SetHeroDieTypeByEvent(EventDispatcher.curEvent.name);
                     }
-                    Hero.getInstance().hx(intValue);
+                    Hero.getInstance().GetInjured(intValue);
                     break;
                 }
             case QuestEventResultType.eLoseAllHp:
@@ -210,27 +210,27 @@ internal class EventResultFactory
                     {
                         GameData.SetHeroDieTypeByEvent(EventDispatcher.curEvent.name);
                     }
-                    Hero.getInstance().hx();
+                    Hero.getInstance().LoseAllHp();
                     break;
                 }
             case QuestEventResultType.eRestoreMp:
                 {
-                    Hero.getInstance().__nb7586d310e5efb1b7d10a917(intValue);
+                    Hero.getInstance().IncreaseMP(intValue);
                     break;
                 }
             case QuestEventResultType.eRestoreAllMp:
                 {
-                    Hero.getInstance().hz();
+                    Hero.getInstance().ResetMp();
                     break;
                 }
             case QuestEventResultType.eLoseMp:
                 {
-                    Hero.getInstance().ib(intValue);
+                    Hero.getInstance().DecreaseMP(intValue);
                     break;
                 }
             case QuestEventResultType.eLoseAllMp:
                 {
-                    Hero.getInstance().ia();
+                    Hero.getInstance().ClearMp();
                     break;
                 }
             case QuestEventResultType.eRestoreSoul:
@@ -255,24 +255,24 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eRestoreArmor:
                 {
-                    Hero.getInstance().__n7c2f2290b282a9630f38a244(intValue);
+                    Hero.getInstance().SetArmorSunderPoint(intValue);
                     break;
                 }
             case QuestEventResultType.eRestoreAllArmor:
                 {
-                    Hero.getInstance().bcv();
+                    Hero.getInstance().ResetArmor();
                     break;
                 }
             case QuestEventResultType.eLoseArmor:
                 {
-                    Hero.getInstance().ic(intValue);
+                    Hero.getInstance().AddArmorSunderPoint(intValue);
                     break;
                 }
             case QuestEventResultType.eLoseAllArmor:
                 {
                     // Passing 1f here mirrors the died case's hl(1f). It reads as a full-fraction
                     // argument, since no count is given.
-                    Hero.getInstance().hy(1f);
+                    Hero.getInstance().ReduceArmor(1f);
                     break;
                 }
             case QuestEventResultType.eGiveRadomEquip:
@@ -525,7 +525,7 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eBeAttackted:
                 {
-                    Hero.getInstance().__n2f0fd1e89b8de1d57292742e(intValue, false, true);
+                    Hero.getInstance().SetBeHurted(intValue, false, true);
                     break;
                 }
             case QuestEventResultType.eLeaveSubScene:

@@ -22,7 +22,7 @@ public class ExcaliburSkill : PropSkillBase {
             Monster tar = (Monster)target;
             if (tar.monsterLvlType!= MonsterLevelType.eBoss)
             {
-                tar.hl(ActorDebuffState.eForceBeHurted, true);
+                tar.SetDebuffState(ActorDebuffState.eForceBeHurted, true);
                 SkillFxManager.ShowSwordHitFx(tar);
                 return true;
             }

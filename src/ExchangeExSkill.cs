@@ -13,23 +13,23 @@ public class ExchangeExSkill : PropSkillBase {
     {
         base.DoWork();
         if (target!=null && target.state!= ActorState.eDied
-            && !target.bda(ActorBuffState.eAllImmune))
+            && !target.HasBuffState(ActorBuffState.eAllImmune))
         {
-            int heroNewVal = target.hl(EquipSlot.eUnknow);
-            int targetAtk = target.bbn;
+            int heroNewVal = target.GetAttackValue(EquipSlot.eUnknow);
+            int targetAtk = target.Blood;
             // Example: total 12 with a new value of 5 gives a difference of 7, which is removed
             // here and stored as dmgExtra below.
             int heroOldExAtk = targetAtk - heroNewVal;
             if (heroOldExAtk <0)
             {
-                target.hm(-heroOldExAtk);
+                target.IncHp(-heroOldExAtk);
             }else if (heroOldExAtk > 0)
             {
-                target.hy(heroOldExAtk,1);
+                target.GetInjured(heroOldExAtk,1);
             }
             BaseAttribute attr = new BaseAttribute();
             attr.extAttr.dmgExtra = heroOldExAtk;
-            target.hl(attr,true);
+            target.AddAttrBase(attr,true);
             return true;
         }
         // Nothing was applied: the prop is not spent.
@@ -41,7 +41,7 @@ public class ExchangeExSkill : PropSkillBase {
         if (monster != null && monster.state != ActorState.eDied && !GameData.sx
             && monster.monsterLvlType != MonsterLevelType.eBoss
             && monster.monsterLvlType != MonsterLevelType.eElite
-            && !monster.bda(ActorBuffState.eAllImmune))
+            && !monster.HasBuffState(ActorBuffState.eAllImmune))
         {
             return true;
         }

@@ -13,21 +13,21 @@ public class ExchangeHpRateSkill : PropSkillBase {
     {
         base.DoWork();
         if (target != null && target.state != ActorState.eDied &&
-            !target.bda(ActorBuffState.eAllImmune))
+            !target.HasBuffState(ActorBuffState.eAllImmune))
         {
-            float targetHp = target.bbo;
-            float heroHp = owner.bbo;
+            float targetHp = target.hpRate;
+            float heroHp = owner.hpRate;
             // Example: hero 0.8, target 0.3 gives 0.5; the hero loses 0.5 and the target gains
             // 0.5.
             float newTargetHp = heroHp - targetHp;
             if (newTargetHp < 0)
             {
-                owner.hu(-newTargetHp);
-                target.hs(-newTargetHp, 1);
+                owner.DecHp(-newTargetHp);
+                target.DoModifyHpRate(-newTargetHp, 1);
             }else if (newTargetHp >0)
             {
-                owner.hs(newTargetHp, 1);
-                target.hu(newTargetHp);
+                owner.DoModifyHpRate(newTargetHp, 1);
+                target.DecHp(newTargetHp);
             }
             // The achievement unlocks on every successful swap.
             Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH69);
@@ -39,7 +39,7 @@ public class ExchangeHpRateSkill : PropSkillBase {
     public override bool CheckSkillCanEffectMonster(Monster monster)
     {
         if (monster != null && monster.state != ActorState.eDied 
-            && !monster.bda(ActorBuffState.eAllImmune))
+            && !monster.HasBuffState(ActorBuffState.eAllImmune))
         {
             return true;
         }

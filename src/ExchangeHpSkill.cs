@@ -20,7 +20,7 @@ public class ExchangeHpSkill : PropSkillBase {
         if (monster!=null && monster.state!= ActorState.eDied && !GameData.sx 
             && monster.monsterLvlType != MonsterLevelType.eBoss 
             && monster.monsterLvlType != MonsterLevelType.eElite 
-            && !monster.bda(ActorBuffState.eAllImmune))
+            && !monster.HasBuffState(ActorBuffState.eAllImmune))
         {
             return true;
         }
@@ -33,15 +33,15 @@ public class ExchangeHpSkill : PropSkillBase {
     /// </summary>
     public void Exchange(Monster monster1, Monster monster2)
     {
-        int temp = monster1.bbn - monster2.bbn;
+        int temp = monster1.Blood - monster2.Blood;
         if (temp >0)
         {
-            monster1.hx(temp);
-            monster2.hm(temp);
+            monster1.GetInjured(temp);
+            monster2.IncHp(temp);
         }else if (temp <0)
         {
-            monster1.hm(-temp);
-            monster2.hx(-temp);
+            monster1.IncHp(-temp);
+            monster2.GetInjured(-temp);
         }
     }
 }

@@ -16,7 +16,7 @@ public class HammerSkill : PropSkillBase {
     {
         // base.DoWork is not called here, unlike the other props.
         if (target!=null && target.state!= ActorState.eDied 
-            && !target.bda(ActorBuffState.eAllImmune))
+            && !target.HasBuffState(ActorBuffState.eAllImmune))
         {
             SkillFxManager.FlyToMonsterFx(root, attr, Hero.getInstance(), target);
             return true;
@@ -26,7 +26,7 @@ public class HammerSkill : PropSkillBase {
 
     public override bool CheckSkillCanEffectMonster(Monster monster)
     {
-        if (monster != null && monster.state != ActorState.eDied && !monster.bda(ActorBuffState.eAllImmune))
+        if (monster != null && monster.state != ActorState.eDied && !monster.HasBuffState(ActorBuffState.eAllImmune))
         {
             return true;
         }

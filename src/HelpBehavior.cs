@@ -180,8 +180,8 @@ public class HelpBehavior : MonoBehaviour
 		foreach (MonsterBase remote in new List<MonsterBase>(MonsterBase.ko))
 		{
 			Monster monster = remote as Monster;
-			if (monster != null && remote != attacker && !remote.bdb(ActorDebuffState.ePetrochemical) && !remote.bcz(ActorBehaviorState.eInActive)
-				&& !remote.bcz(ActorBehaviorState.eCanNotHurt) && !hero.bda(ActorBuffState.eInvisible))
+			if (monster != null && remote != attacker && !remote.HasDebuffState(ActorDebuffState.ePetrochemical) && !remote.HasBehaviorState(ActorBehaviorState.eInActive)
+				&& !remote.HasBehaviorState(ActorBehaviorState.eCanNotHurt) && !hero.HasBuffState(ActorBuffState.eInvisible))
 			{
 				monster.StartCoroutine(monster.RemoteAttack(hero));
 			}

@@ -13,7 +13,7 @@ public class HitCallSkill : PropSkillBase
     public override bool DoWork()
     {
         base.DoWork();
-        owner.hl(ActorBuffState.eHitCall);
+        owner.SetBuff(ActorBuffState.eHitCall);
         BuffManagerBase.GetInstance().setBuff(ActorBuffState.eHitCall, 1);
         return true;
     }

@@ -24,7 +24,7 @@ public class HpRestoreExAffix : CombatAttackAffixBase
             return false;
         }
 
-        if (owner.bbo <= 0.15f
+        if (owner.hpRate <= 0.15f
             && target.state == ActorState.eDied
             && !isUsed)
         {

@@ -48,7 +48,7 @@ public class IceCrystalSkill : PropSkillBase
         for (int i = 0;i < monsterList.Count;i++)
         {
             Monster car = monsterList[i];
-            if (car!=null && car.state!= ActorState.eDied && !car.bda(ActorBuffState.eAllImmune))
+            if (car!=null && car.state!= ActorState.eDied && !car.HasBuffState(ActorBuffState.eAllImmune))
             {
                 SkillBaseAttribute skillAttr = new SkillBaseAttribute();
                 skillAttr.mpCost = 0;

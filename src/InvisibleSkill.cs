@@ -11,7 +11,7 @@ public class InvisibleSkill : PropSkillBase {
     {
         base.DoWork();
         // target is used without a null check; isTargetSelf is expected to supply the owner.
-        target.hl(ActorBuffState.eInvisible);
+        target.SetBuff(ActorBuffState.eInvisible);
         SkillFxManager.ShowSmokePuff();
         foreach (Monster win in GameData.visiableMonsterList)
         {
@@ -28,7 +28,7 @@ public class InvisibleSkill : PropSkillBase {
     /// </summary>
     public static void UnInit(Actor target)
     {
-        target.hn(ActorBuffState.eInvisible);
+        target.RemoveBuff(ActorBuffState.eInvisible);
         foreach (Monster win in GameData.visiableMonsterList)
         {
             if (win != null && win.state != ActorState.eDied && win.rangeMode == AttackRange.eClose )

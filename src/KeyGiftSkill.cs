@@ -16,7 +16,7 @@ public class KeyGiftSkill : PropSkillBase {
         {
             // The key is set before the kill call so the death handling can drop it.
             target.isHasKey = true;
-            target.__n084fed08b978af4d7d196a74(ActorState.eDied, true);
+            target.ChangeState(ActorState.eDied, true);
             return true;
         }
         return false;
@@ -27,7 +27,7 @@ public class KeyGiftSkill : PropSkillBase {
         if (monster != null && monster.state != ActorState.eDied 
             && !GameData.sx && monster.monsterLvlType != MonsterLevelType.eBoss 
             && monster.monsterLvlType != MonsterLevelType.eElite 
-            && !monster.bda(ActorBuffState.eAllImmune))
+            && !monster.HasBuffState(ActorBuffState.eAllImmune))
         {
             return true;
         }

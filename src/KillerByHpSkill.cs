@@ -12,7 +12,7 @@ public class KillerByHpSkill : PropSkillBase {
         base.DoWork();
         if (target != null && target.state != ActorState.eDied )
         {
-            target.__n084fed08b978af4d7d196a74(ActorState.eDied, true);
+            target.ChangeState(ActorState.eDied, true);
             return true;
         }
         return false;
@@ -21,7 +21,7 @@ public class KillerByHpSkill : PropSkillBase {
     public override bool CheckSkillCanEffectMonster(Monster monster)
     {
         if (monster != null && monster.state != ActorState.eDied && !GameData.sx 
-            && monster.monsterLvlType != MonsterLevelType.eBoss && monster.monsterLvlType != MonsterLevelType.eElite && !monster.bda(ActorBuffState.eAllImmune) && monster.bbn > Hero.getInstance().bbn )
+            && monster.monsterLvlType != MonsterLevelType.eBoss && monster.monsterLvlType != MonsterLevelType.eElite && !monster.HasBuffState(ActorBuffState.eAllImmune) && monster.Blood > Hero.getInstance().Blood )
         {
             return true;
         }

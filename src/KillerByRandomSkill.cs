@@ -17,7 +17,7 @@ public class KillerByRandomSkill : PropSkillBase {
         List<Monster> monsters = GameData.GetCanUseListenMonster();
         foreach (Monster monster in monsters)
         {
-            if (monster.state != ActorState.eDied && monster.bbo < 1.0f)
+            if (monster.state != ActorState.eDied && monster.hpRate < 1.0f)
             {
                 hurtedMonsters.Add(monster);
             }
@@ -48,9 +48,9 @@ public class KillerByRandomSkill : PropSkillBase {
         List<Monster> monsters = GetHurtedMonsters();
         int index = Random.Range(0, monsters.Count);
         Monster target = monsters[index];
-        if (target != null && target.state != ActorState.eDied && target.bbo < 1.0f)
+        if (target != null && target.state != ActorState.eDied && target.hpRate < 1.0f)
         {
-            target.__n084fed08b978af4d7d196a74(ActorState.eDied, true);
+            target.ChangeState(ActorState.eDied, true);
         } 
         return true;
     }

@@ -31,11 +31,11 @@ public class LoseAllAffixSkill : PropSkillBase {
         {
             Monster car = monsterList[i];
             // The eAllAffixLose debuff marks monsters already stripped, so repeat uses skip them.
-            if (car != null && car.state != ActorState.eDied && car.monsterLvlType != MonsterLevelType.eBoss && !car.bdb(ActorDebuffState.eAllAffixLose))
+            if (car != null && car.state != ActorState.eDied && car.monsterLvlType != MonsterLevelType.eBoss && !car.HasDebuffState(ActorDebuffState.eAllAffixLose))
             {
-                car.__na8b1b4fe0930de4baff9b552();
-                car.__n5c6037e17112ad2502ced33a();
-                car.hl(ActorDebuffState.eAllAffixLose, true);
+                car.StopAllSkills();
+                car.EraseAllAffixEnt();
+                car.SetDebuffState(ActorDebuffState.eAllAffixLose, true);
             }
         }
         return true;

@@ -101,11 +101,11 @@ public class MagicBltUI : ObjectBase
 		{
 			// With the restore buff, each gain heals hpBase times the gain, but only while the
 			// gauge is below the cap.
-			if (Hero.getInstance().bda(ActorBuffState.eRestoreHpBySoul))
+			if (Hero.getInstance().HasBuffState(ActorBuffState.eRestoreHpBySoul))
 	   		{
 				if (magicVal < maxLv)
 				{
-					Hero.getInstance().hm(hpBase*val);
+					Hero.getInstance().IncHp(hpBase*val);
 				}
 			}
 			
@@ -209,7 +209,7 @@ public class MagicBltUI : ObjectBase
 			    player.ir((float)GetHp(0.15f), GetMp(2));
 				// Souls above the tier threshold are also turned into healing, e.g. 27 souls heals
 				// 7 on top of the small bottle.
-				player.hm(magicVal - lvList[0]);
+				player.IncHp(magicVal - lvList[0]);
 				
 				
 				Singleton2Mono<AudioManager>.GetInstance().PlayDrinkMagicBottle1();
@@ -217,7 +217,7 @@ public class MagicBltUI : ObjectBase
 			else if (magicVal >= lvList[1] && magicVal < lvList[2])
 			{
 			    player.ir((float)GetHp(0.5f), GetMp(4));
-				player.hm(magicVal - lvList[1]);
+				player.IncHp(magicVal - lvList[1]);
 				
 				Singleton2Mono<AudioManager>.GetInstance().PlayDrinkMagicBottle2();
 			}

@@ -10,7 +10,7 @@ public class MagicBottleSkill : PropSkillBase {
     public override bool DoWork()
     {
         base.DoWork();
-        owner.__nb7586d310e5efb1b7d10a917((int)attr.effectVal);
+        owner.IncreaseMP((int)attr.effectVal);
         return true;
     }
 }

@@ -31,7 +31,7 @@ public class MagicGiftSkill : PropSkillBase {
             Monster car = monsterList[i];
             if (car !=null && car.state != ActorState.eDied && car.monsterLvlType != MonsterLevelType.eBoss)
             {
-                car.__n084fed08b978af4d7d196a74(ActorState.eDied, true);
+                car.ChangeState(ActorState.eDied, true);
                 // Runs after the kill call, once per non-boss monster.
                 MonsterBase.lc(car, car.transform);
             }

@@ -228,11 +228,11 @@ public class MaskGrid : GridBase
 		{
 			foreach (Actor actor in GameData.autoList)
 			{
-				actor.hr();
+				actor.OnGridTurnOver();
 			}
 			foreach (Actor actor2 in GameData.autoList)
 			{
-				actor2.hs();
+				actor2.OnGridRound();
 			}
 		}
 		// Run on HelpBehavior because this mask object is already inactive and cannot host

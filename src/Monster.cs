@@ -215,7 +215,7 @@ public class Monster : MonsterBase
             // When the hero's hit kills the monster, Update is called here, before the death
             // bookkeeping in lc, so the death state is applied first.
             Update();
-            if (!gm)
+            if (!isSummoned)
             {
                 MonsterBase.lc(this, true);
                 GameData.ApplyAction();
@@ -317,7 +317,7 @@ public class Monster : MonsterBase
             }
 
             isAtkRoundEnd = false;
-            StartCoroutine(__nad406961a6518e07ac4e4003(false));
+            StartCoroutine(IncreaseHeroMagic(false));
 
             //如果有闪烁施法特效（闪烁吟唱时间和特效时间：0.1f），除了特殊的施法特效，还有技能自带的施法特效
             if (isSpecial)
@@ -402,7 +402,7 @@ public class Monster : MonsterBase
     public void ChangeMagicReduce(float rate)
     {
         BaseAttribute attr = new BaseAttribute();
-        attr.extAttr.resistRate = -fu.extAttr.resistRate * rate;
+        attr.extAttr.resistRate = -fullAttr.extAttr.resistRate * rate;
         SetTempAttribute(attr, true);
     }
 

@@ -100,16 +100,16 @@ public class MonsterBase : Actor
 		this.monsterType = type;
 	}
 
-	public override int __ndbc1b4c900ffe48d575b5da5()
+	public override int CalcAtkNum()
 	{
-		this.gd = base.__ndbc1b4c900ffe48d575b5da5();
+		this.lastAtkNum = base.CalcAtkNum();
 		
-		return this.gd;
+		return this.lastAtkNum;
 	}
 	
-	public override void __n084fed08b978af4d7d196a74(ActorState nState, bool isForceUpdate)
+	public override void ChangeState(ActorState nState, bool isForceUpdate)
 	{
-		base.__n084fed08b978af4d7d196a74(nState, isForceUpdate);
+		base.ChangeState(nState, isForceUpdate);
 	}
 
 	protected void lc() {
@@ -127,7 +127,7 @@ public class MonsterBase : Actor
 	{
 		base.RefreshEquipBonus(isEquip, isUpdateParent, false);
 
-		this.ft = (ActorAttribute)this.lc(this.ft);
+		this.curAttr = (ActorAttribute)this.lc(this.curAttr);
 		this.dmgComponent.text = this.bei().ToString();
 	}
 
@@ -156,7 +156,7 @@ public class MonsterBase : Actor
 		this.avatarComponent.spriteName = this.bcn;
 		this.bgComponent.spriteName = lc(this.monsterLvlType, this.bco);
 		this.attackTypeComponent.spriteName = this.GetAttackTypeSpriteName();
-		this.hpComponent.text = this.ft.hp.ToString();
+		this.hpComponent.text = this.curAttr.hp.ToString();
 		this.dmgComponent.text = this.bei().ToString();
 	}
 
@@ -170,8 +170,8 @@ public class MonsterBase : Actor
 
 		this.lc();
 
-		this.hpComponent.text	 	= this.fu.hp.ToString();
-		this.armorComponent.text 	= this.gg.ToString();
+		this.hpComponent.text	 	= this.fullAttr.hp.ToString();
+		this.armorComponent.text 	= this.gearDamage.ToString();
 
 		this.avatarComponent.spriteName = this.bcn;
 		
@@ -230,9 +230,9 @@ public class MonsterBase : Actor
 		}
 
 		
-		this.__ne7cf46a078fed4fafd0b5e3a(true, false);
+		this.RefreshEquipBonus(true, false);
 		
-		CommonUtils.acs(ref this.ft.hp, 999);
+		CommonUtils.acs(ref this.curAttr.hp, 999);
 		this.dmgComponent.text = this.bei().ToString();
 		
 		if (this.wave != null)
@@ -242,7 +242,7 @@ public class MonsterBase : Actor
 	
 		this.StartCoroutine(this.RebuildPanelWhenReady());
 
-		this.__nd26b715881de3752c4e857a1();
+		this.Appear();
 
 		this.isInit = true;
 	}
@@ -411,7 +411,7 @@ public class MonsterBase : Actor
 
 		if (GameData.rs == false)
 		{
-			if (this.gm == false && GameData.sx == false && isHasKey == false && GameData.curSceneType != SceneType.eTutorial && !RuneStoneManager.TryCreateByMonster(this))
+			if (this.isSummoned == false && GameData.sx == false && isHasKey == false && GameData.curSceneType != SceneType.eTutorial && !RuneStoneManager.TryCreateByMonster(this))
 			{
 				this.lb();
 			}
@@ -440,7 +440,7 @@ public class MonsterBase : Actor
 	
 			GameData.UpdateGridStateAtPosition(this.matrixPos, true);
 	
-			if ( this.ku == true && this.gm == false )
+			if ( this.ku == true && this.isSummoned == false )
 			{
 				int type = 1;
 				if (this.monsterLvlType == MonsterLevelType.eElite || this.monsterLvlType == MonsterLevelType.eBoss)
@@ -453,7 +453,7 @@ public class MonsterBase : Actor
 		}
 		
 		Hero hero = Hero.getInstance();
-		if (hero != null && hero.state != ActorState.eDied && this.gm == false)
+		if (hero != null && hero.state != ActorState.eDied && this.isSummoned == false)
 		{
 			// Normal and elite monsters give experience. Boss and sub-monster kills give no
 			// experience; when ks is false they have a 30% chance of dropping a blood potion
@@ -519,9 +519,9 @@ public class MonsterBase : Actor
 				Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH38);
 			if(this.rangeMode == AttackRange.eRemote)
 				Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH47);
-			if(this.bda(ActorBuffState.eEliteHp2Atk))
+			if(this.HasBuffState(ActorBuffState.eEliteHp2Atk))
 				Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH64);
-			if(this.bda(ActorBuffState.eEliteGridLock))
+			if(this.HasBuffState(ActorBuffState.eEliteGridLock))
 				Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH65);
 			break;
 
@@ -553,15 +553,15 @@ public class MonsterBase : Actor
 			Hero.isActionsAllOk = true;
 		}
 		
-		this.__ne52d9c508c502347344d8c07();
+		this.ClearAllDebuffs();
 		
 		// Advances the attack countdown for the dead monster, so an attack it had queued does not
 		// leave the round waiting.
-		this.__n77adfc95029e73b173f60e55();
+		this.CheckAlert();
 		
 		this.gameObject.SetActive(false);
 		
-		this.__n5c6037e17112ad2502ced33a();
+		this.EraseAllAffixEnt();
 	
 		GameData.ApplyAction();
 	}
@@ -583,8 +583,8 @@ public class MonsterBase : Actor
 			else 
 			{
 				this.state = ActorState.eAlive;
-				this.ft.hp = 1;
-				this.hl(ActorDebuffState.ePetrochemical, true);
+				this.curAttr.hp = 1;
+				this.SetDebuffState(ActorDebuffState.ePetrochemical, true);
 				
 				GameData.ResetEventsWorkState();
 			}
@@ -596,9 +596,9 @@ public class MonsterBase : Actor
 				// The label text is parsed back to an int each frame and rewritten only when it
 				// changes. If the label ever holds non-numeric text, int.Parse throws.
 				int hp = int.Parse(this.hpComponent.text);
-				if (hp != this.ft.hp)
+				if (hp != this.curAttr.hp)
 				{
-					this.hpComponent.text = this.ft.hp.ToString();
+					this.hpComponent.text = this.curAttr.hp.ToString();
 				}
 			}
 
@@ -606,14 +606,14 @@ public class MonsterBase : Actor
 			if (this.armorComponent)
 			{
 				int armor = int.Parse(this.armorComponent.text);
-				if (armor != this.gg)
+				if (armor != this.gearDamage)
 				{
-					this.armorComponent.text = this.gg.ToString();
+					this.armorComponent.text = this.gearDamage.ToString();
 				}
 
 				// The armour label and its background are hidden once armour reaches 0. Nothing in
 				// this method turns them back on.
-				if (this.gg <= 0)
+				if (this.gearDamage <= 0)
 				{
 					this.armorComponent.gameObject.SetActive(false);
 					this.armorBgComponent.gameObject.SetActive(false);
@@ -626,11 +626,11 @@ public class MonsterBase : Actor
 
 	protected void le() {
 		// 攻击
-		if (this.bdb(ActorDebuffState.eAtkDown))
+		if (this.HasDebuffState(ActorDebuffState.eAtkDown))
 		{
 			this.dmgComponent.color = Color.red;
 		}
-		else if (this.bda(ActorBuffState.eAtkUp))
+		else if (this.HasBuffState(ActorBuffState.eAtkUp))
 		{
 			this.dmgComponent.color = Color.green;
 		}
@@ -640,11 +640,11 @@ public class MonsterBase : Actor
 		}
 
 		// 甲
-		if (this.bdb(ActorDebuffState.eArmorSunder))
+		if (this.HasDebuffState(ActorDebuffState.eArmorSunder))
 		{
 			this.armorComponent.color = Color.red;
 		}
-		else if (this.bda(ActorBuffState.eDefUp))
+		else if (this.HasBuffState(ActorBuffState.eDefUp))
 		{
 			this.armorComponent.color = Color.green;
 		}
@@ -654,11 +654,11 @@ public class MonsterBase : Actor
 		}
 
 		// 血
-		if (this.bdb(ActorDebuffState.eHpDown))
+		if (this.HasDebuffState(ActorDebuffState.eHpDown))
 		{
 			this.hpComponent.color = Color.red;
 		}
-		else if (this.bda(ActorBuffState.eHpUp))
+		else if (this.HasBuffState(ActorBuffState.eHpUp))
 		{
 			this.hpComponent.color = Color.green;
 		}
@@ -673,18 +673,18 @@ public class MonsterBase : Actor
 		return this.level * GameData.curLvlPoint * (int)GameData.qs;
 	}
 	
-	public override bool __n9d1e0e2d9459d06523ad13e2(Actor atacker, bool isDecreaseHp = true)
+	public override bool Attack(Actor atacker, bool isDecreaseHp = true)
 	{
-		if (this.state == ActorState.eAlive && this.bcz(ActorBehaviorState.eCanNotHurt) == false) // 如果可以受伤
+		if (this.state == ActorState.eAlive && this.HasBehaviorState(ActorBehaviorState.eCanNotHurt) == false) // 如果可以受伤
 		{
 			Hero.isActionsAllOk = false;
 		}
 		
-		bool b = base.__n9d1e0e2d9459d06523ad13e2(atacker, isDecreaseHp);
+		bool b = base.Attack(atacker, isDecreaseHp);
 		
 		if (isDecreaseHp)
 		{
-			this.__n77adfc95029e73b173f60e55();
+			this.CheckAlert();
 		}
 
 		return b;
@@ -698,7 +698,7 @@ public class MonsterBase : Actor
 		{
 		case BeAttackStatusType.ePhysicalHit:
 			DebugInfo.SetLoseInfo("Monster Lose:" + loseHp + ", MG :" + loseMetal);
-			if (attacker != null && attacker.ho())
+			if (attacker != null && attacker.IsHero())
 			{
 				SkillFxManager.ShowCriticalHitFx(this);
 
@@ -720,7 +720,7 @@ public class MonsterBase : Actor
 
 		case BeAttackStatusType.eMagicalHit:
 			DebugInfo.SetLoseInfo("Monster Lose:" + loseHp + ", Magic Attack");
-			if (attacker != null && attacker.ho())
+			if (attacker != null && attacker.IsHero())
 			{
 				SkillFxManager.ShowMagicHitFx(this, skillType);
 
@@ -763,9 +763,9 @@ public class MonsterBase : Actor
 			bool isHeroCritical = false;
 			if(attacker != null)
 			{
-				isHeroCritical = attacker.bcc.isCritical;
+				isHeroCritical = attacker.curBattleStatus.isCritical;
 			}
-			gp.Enqueue(new InfoShowObject(globalPos, loseHp.ToString(), Color.white, false, isHeroCritical));
+			infoQueue.Enqueue(new InfoShowObject(globalPos, loseHp.ToString(), Color.white, false, isHeroCritical));
 
 			Singleton2Mono<AudioManager>.GetInstance().PlayAttackShield();
 			break;
@@ -778,9 +778,9 @@ public class MonsterBase : Actor
 	/// </summary>
 	public int bei()
 	{
-		this.__nffe679bb831c95b67dc17819(EquipSlot.eUnknow, false);
-		CommonUtils.acs(ref this.ft.damage, 999);
-		return this.ft.damage;
+		this.SetEquipSlotAndHandleSpecialCase(EquipSlot.eUnknow, false);
+		CommonUtils.acs(ref this.curAttr.damage, 999);
+		return this.curAttr.damage;
 	}
 	
 	public override float JudgeDie() {
@@ -791,19 +791,19 @@ public class MonsterBase : Actor
 	{
 		base.SetEquipSlotAndHandleSpecialCase(slot, isCheckSlot);
 
-		this.ft.damage += this.fu.extAttr.dmgExtra;
-		if (this.ft.damage <= 0) {
-			this.ft.damage = 1;
+		this.curAttr.damage += this.fullAttr.extAttr.dmgExtra;
+		if (this.curAttr.damage <= 0) {
+			this.curAttr.damage = 1;
 		}
 
-		CommonUtils.acs(ref this.ft.damage, 999);
+		CommonUtils.acs(ref this.curAttr.damage, 999);
 	}
 	
 	/// <summary>
 	/// Hit chance with a catch-up rule: after a miss, kw doubles the next hit rate, capped at 1.
 	/// For example, a 0.4 rate becomes 0.8 on the next try.
 	/// </summary>
-	protected override bool __n50cff72c8e550546d661ec23(float hitRate)
+	protected override bool RollHit(float hitRate)
 	{
 		float newHitRate = hitRate * this.kw;
 		if (newHitRate > 1f) 
@@ -926,11 +926,11 @@ public class MonsterBase : Actor
 	}
 	
 	public bool ben() {
-		return gb.Contains(ActorDebuffState.eSheep);
+		return debuffList.Contains(ActorDebuffState.eSheep);
 	}
 	
 	public bool beo() {
-		return gb.Contains(ActorDebuffState.eAllAffixLose);
+		return debuffList.Contains(ActorDebuffState.eAllAffixLose);
 	}
 	
 	/// <summary>
@@ -1003,7 +1003,7 @@ public class MonsterBase : Actor
 			return;
 		}
 
-		target.baseAttr.hp = Mathf.CeilToInt(this.fu.hp * 0.5f);
+		target.baseAttr.hp = Mathf.CeilToInt(this.fullAttr.hp * 0.5f);
 	}
 
 	/// <summary>
@@ -1021,7 +1021,7 @@ public class MonsterBase : Actor
 			if (MonsterBase.kp <= 0)
 			{
 				MonsterBase.kq = true;
-				Hero.getInstance().__n77adfc95029e73b173f60e55();
+				Hero.getInstance().CheckAlert();
 
 				Hero.RoundEndForMonster();
 			}
@@ -1114,9 +1114,9 @@ public class MonsterBase : Actor
 		}
 	}
 
-	protected override void __n58f7b0780592032e4d8602a3(bool isCombatAffix, Actor bauteAttacker)
+	protected override void OnBeAttacked(bool isCombatAffix, Actor bauteAttacker)
 	{
-		base.__n58f7b0780592032e4d8602a3(isCombatAffix, bauteAttacker);
+		base.OnBeAttacked(isCombatAffix, bauteAttacker);
 
 		if (isCombatAffix == false && bauteAttacker != null)
 		{
@@ -1179,7 +1179,7 @@ public class MonsterBase : Actor
 		yield return StartCoroutine(base.DecreaseRoundEndEvent());
 	}
 	
-	public override string __ne77b9a9ae9e30b0dbdb6f510(ActorDebuffState type, ref Vector3 pos)
+	public override string GetDebuffFx(ActorDebuffState type, ref Vector3 pos)
 	{
 		string res = string.Empty;
 		switch(type)
@@ -1253,14 +1253,14 @@ public class MonsterBase : Actor
 	/// Petrification hides every stat widget and blacks out the sprites. The armour background
 	/// comes back only when armour is above 0.
 	/// </summary>
-	public override void __n67586e98fad27da0b9968bc0(bool isHold, ActorDebuffState type)
+	public override void OnDebuffHold(bool isHold, ActorDebuffState type)
 	{
 		if (type == ActorDebuffState.ePetrochemical)
 		{
 			this.hpComponent.gameObject.SetActive(!isHold);
 			this.dmgComponent.gameObject.SetActive(!isHold);
 			this.armorComponent.gameObject.SetActive(!isHold);
-			this.armorBgComponent.gameObject.SetActive(!isHold && this.gg > 0);
+			this.armorBgComponent.gameObject.SetActive(!isHold && this.gearDamage > 0);
 
 			this.attackTypeComponent.gameObject.SetActive(!isHold);
 			this.hpSprite.gameObject.SetActive(!isHold);
@@ -1269,9 +1269,9 @@ public class MonsterBase : Actor
 		}
 	}
 	
-	public override void __ne52d9c508c502347344d8c07()
+	public override void ClearAllDebuffs()
 	{
-		base.__ne52d9c508c502347344d8c07();
+		base.ClearAllDebuffs();
 		
 		NGUITools.Destroy(this.bufferObject);
 		
@@ -1366,7 +1366,7 @@ public class MonsterBase : Actor
 	/// Skills are uninitialised from the end of the list backwards, so the loop still works if
 	/// UnInit removes entries from autoworkList.
 	/// </summary>
-	public override void __na8b1b4fe0930de4baff9b552()
+	public override void StopAllSkills()
 	{
 		for(int i = this.autoworkList.Count - 1; i >= 0; i--)
 		{
@@ -1393,20 +1393,20 @@ public class MonsterBase : Actor
 		// The close attacker counts only if it can act, is not petrified, is not ranged, can be
 		// hurt, and the hero is not the target of a remote strike. A remote attacker is counted in
 		// the loop below instead.
-		if (monsterAttacker != null && monsterAttacker.bcz(ActorBehaviorState.eInActive) == false && monsterAttacker.bdb(ActorDebuffState.ePetrochemical) == false && monsterAttacker.rangeMode != AttackRange.eRemote && isBeRemoteTarget == false && monsterAttacker.bcz(ActorBehaviorState.eCanNotHurt) == false)
+		if (monsterAttacker != null && monsterAttacker.HasBehaviorState(ActorBehaviorState.eInActive) == false && monsterAttacker.HasDebuffState(ActorDebuffState.ePetrochemical) == false && monsterAttacker.rangeMode != AttackRange.eRemote && isBeRemoteTarget == false && monsterAttacker.HasBehaviorState(ActorBehaviorState.eCanNotHurt) == false)
 		{
 			kp++;		
 		}
 		
 		foreach(MonsterBase remoteMonster in MonsterBase.ko)
 		{
-			if (remoteMonster != null && remoteMonster.bdb(ActorDebuffState.ePetrochemical) == false && remoteMonster.bcz(ActorBehaviorState.eInActive) == false && hero.bda(ActorBuffState.eInvisible) == false)
+			if (remoteMonster != null && remoteMonster.HasDebuffState(ActorDebuffState.ePetrochemical) == false && remoteMonster.HasBehaviorState(ActorBehaviorState.eInActive) == false && hero.HasBuffState(ActorBuffState.eInvisible) == false)
 			{
 				// When the hero struck a remote monster, that monster is not counted again here,
 				// so it does not answer its own hit twice in the same round.
 				if (monsterAttacker != remoteMonster || isBeRemoteTarget == false)
 				{
-					if (remoteMonster.bcz(ActorBehaviorState.eCanNotHurt) == false)
+					if (remoteMonster.HasBehaviorState(ActorBehaviorState.eCanNotHurt) == false)
 					{
 						kp++;
 					}
@@ -1479,9 +1479,9 @@ public class MonsterBase : Actor
 		{
 			if (this.isInit)
 			{
-				this.gg += Mathf.CeilToInt(this.gh * fSpeed);
-				if (this.gg < 0) {
-					this.gg = 0;
+				this.gearDamage += Mathf.CeilToInt(this.MaxArmor * fSpeed);
+				if (this.gearDamage < 0) {
+					this.gearDamage = 0;
 				}
 
 				yield return 0;
@@ -1508,9 +1508,9 @@ public class MonsterBase : Actor
 		{
 			if (this.isInit)
 			{
-				this.gg += fSpeed;
-				if (this.gg < 0) {
-					this.gg = 0;
+				this.gearDamage += fSpeed;
+				if (this.gearDamage < 0) {
+					this.gearDamage = 0;
 				}
 
 				yield return 0;
@@ -1564,9 +1564,9 @@ public class MonsterBase : Actor
 		}
 	}
 	
-	public override void __n76041893ded822cad95e7825()
+	public override void Disappear()
 	{
-		base.__n76041893ded822cad95e7825();
+		base.Disappear();
 				
 		GameData.visiableMonsterList.Remove(this);
 		GameData.GetMpDependMonster(this);
@@ -1574,7 +1574,7 @@ public class MonsterBase : Actor
 		{
 			GameData.usableGridList.Add(this.MatrixPos);
 		}
-		this.__necabcf9456f655b8133caeb0(true);
+		this.SetHidden(true);
 	}
 	
 	/// <summary>
@@ -1589,7 +1589,7 @@ public class MonsterBase : Actor
 		{
 			if (this.rangeMode == AttackRange.eClose)
 			{
-				if (this.bcz(ActorBehaviorState.eUnblock))
+				if (this.HasBehaviorState(ActorBehaviorState.eUnblock))
 				{
 					this.UpdateGrids(true, false, false);
 				}
@@ -1609,7 +1609,7 @@ public class MonsterBase : Actor
 			// The first call only sets the flag; __necabcf9456f655b8133caeb0 runs on later calls.
 			if (isFirstAppeard)
 			{
-				this.__necabcf9456f655b8133caeb0(false);
+				this.SetHidden(false);
 			}
 			else 
 			{
@@ -1631,7 +1631,7 @@ public class MonsterBase : Actor
 			this.rangeMode = AttackRange.eClose;
 			ko.Remove(this);
 
-			this.hl(ActorBehaviorState.eUnblock);
+			this.AddBehaviorState(ActorBehaviorState.eUnblock);
 		}
 	}
 	
@@ -1640,9 +1640,9 @@ public class MonsterBase : Actor
 		return damage;
 	}
 	
-	public override void __n75046585de3d1d05fdf793a3()
+	public override void EndAttack()
 	{
-		base.__n75046585de3d1d05fdf793a3();
+		base.EndAttack();
 
 		// 下一个怪攻击预警 停止
 		for (int i = 0; i < this.attackTweenList.Count; i++)

@@ -31,9 +31,9 @@ public class PetrochemicalAllSkill : PropSkillBase {
         {
             Monster car = monsterList[i];
             // Monsters holding keys, immune monsters and those already petrified are skipped.
-            if (car != null && car.state != ActorState.eDied && car.monsterLvlType != MonsterLevelType.eBoss && !car.isHasKey && !car.bda(ActorBuffState.eAllImmune) && !car.bdb(ActorDebuffState.ePetrochemical))
+            if (car != null && car.state != ActorState.eDied && car.monsterLvlType != MonsterLevelType.eBoss && !car.isHasKey && !car.HasBuffState(ActorBuffState.eAllImmune) && !car.HasDebuffState(ActorDebuffState.ePetrochemical))
             {
-                car.hl(ActorDebuffState.ePetrochemical, true);
+                car.SetDebuffState(ActorDebuffState.ePetrochemical, true);
                 GridWork.yh((int)car.matrixPos.x, (int)car.matrixPos.y, true, false, false);
                 RandomTask.SendMonsterPetrochemical(car);
                 car.le(false);

@@ -12,13 +12,13 @@ public class PetrochemicalSkill : PropSkillBase
         base.DoWork();
         // The cast throws for a target that is not a Monster.
         if (target != null && target.state != ActorState.eDied && ((Monster)target).monsterLvlType != MonsterLevelType.eBoss
-            && !target.bda(ActorBuffState.eAllImmune))
+            && !target.HasBuffState(ActorBuffState.eAllImmune))
         {
-            target.hl(ActorDebuffState.ePetrochemical, true);
+            target.SetDebuffState(ActorDebuffState.ePetrochemical, true);
             GridWork.yh((int)target.matrixPos.x, (int)target.matrixPos.y, true, false, false);
             RandomTask.SendMonsterPetrochemical((MonsterBase)target);
-            target.__na8b1b4fe0930de4baff9b552();
-            target.__n5c6037e17112ad2502ced33a();
+            target.StopAllSkills();
+            target.EraseAllAffixEnt();
             Monster hurted = target as Monster;
             if (hurted != null)
             {
@@ -36,7 +36,7 @@ public class PetrochemicalSkill : PropSkillBase
     {
         if (monster != null && monster.state != ActorState.eDied
             && !GameData.sx && !monster.isHasKey
-            && !monster.bda(ActorBuffState.eAllImmune))
+            && !monster.HasBuffState(ActorBuffState.eAllImmune))
         {
             return true;
         }

@@ -13,10 +13,10 @@ public class PirateMacheteSkill : PropSkillBase {
         {
             Monster tar = (Monster)target;
             // bbo of exactly 1 (full HP) is excluded by exact float comparison.
-            if (tar.monsterLvlType != MonsterLevelType.eBoss && tar.bbo != 1)
+            if (tar.monsterLvlType != MonsterLevelType.eBoss && tar.hpRate != 1)
             {
                 // Passes the target's own bbn value to the call.
-                tar.__n2f0fd1e89b8de1d57292742e(tar.bbn, false, false);
+                tar.SetBeHurted(tar.Blood, false, false);
                 return true;
             }
         }
@@ -27,7 +27,7 @@ public class PirateMacheteSkill : PropSkillBase {
     {
         if (monster != null && monster.state != ActorState.eDied 
             && monster.monsterLvlType != MonsterLevelType.eBoss 
-            && monster.bbo!= 1 )
+            && monster.hpRate!= 1 )
         {
             return true;
         }

@@ -28,7 +28,7 @@ public class Rebirth2Affix : DiedAffixBase
             float effectVal = affectVal / mutiple;
             owner.SetBlood(effectVal);
             // Mana is set to the same share of bbt, floored.
-            owner.SetMagic(Mathf.FloorToInt(effectVal * owner.bbt));
+            owner.SetMagic(Mathf.FloorToInt(effectVal * owner.MaxMp));
 
             mutiple *= 2;
 

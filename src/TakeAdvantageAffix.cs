@@ -13,7 +13,7 @@ public class TakeAdvantageAffix : CombatAttackAffixBase
             return false;
         }
 
-        if (target.bbo < 0.5f && CommonUtils.IsTrigger(attr.triggerRate))
+        if (target.hpRate < 0.5f && CommonUtils.IsTrigger(attr.triggerRate))
         {
             target.DamagedBy(owner, Mathf.CeilToInt(affectVal), EquipSlot.eMainHand, false, true);
         }

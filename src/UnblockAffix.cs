@@ -10,7 +10,7 @@ public class UnblockAffix : AttributeAffixBase
 
     protected override bool Init()
     {
-        target.hl(ActorBehaviorState.eUnblock);
+        target.AddBehaviorState(ActorBehaviorState.eUnblock);
         return true;
     }
 }

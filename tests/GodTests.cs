@@ -207,7 +207,7 @@ public class GodTests
             hero.SetBeHurted(1000, false, true);
             Assert.Equal(ActorState.eAlive, hero.state);
             Assert.Equal(Mathf.CeilToInt(hero.MaxHp * share), hero.curAttr.hp);
-            Assert.Equal(Mathf.FloorToInt(share * hero.bbt), hero.curAttr.magic);
+            Assert.Equal(Mathf.FloorToInt(share * hero.MaxMp), hero.curAttr.magic);
         }
     }
 

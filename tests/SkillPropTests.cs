@@ -168,7 +168,7 @@ public class SkillPropTests : IDisposable
 
         TestGame.Run("key R");
 
-        Assert.True(hero.bda(ActorBuffState.eAllImmune));
+        Assert.True(hero.HasBuffState(ActorBuffState.eAllImmune));
         Assert.False(Prop(3).gameObject.activeSelf);
         Assert.Equal(souls - 10, MagicBltUI.MagicVal());
 
@@ -211,7 +211,7 @@ public class SkillPropTests : IDisposable
         TestGame.Run("click prop1");
 
         Assert.Equal(Localization.Get("at_not_enough_soul"), CommonTooltip.Instance.toast.label.text);
-        Assert.False(hero.bda(ActorBuffState.eAllImmune));
+        Assert.False(hero.HasBuffState(ActorBuffState.eAllImmune));
 
         // The flying cutter only takes ranged monsters: a melee one leaves it waiting, its key takes it back.
         MagicBltUI.IncreaseValToMax();
