@@ -49,7 +49,7 @@ public class CommonTooltipMonster : CommonTooltipPanelBase
 				NGUITools.DestroyImmediate(i.gameObject);
 			}
 			if (value != null) {
-				if (value.ben ()) {
+				if (value.IsSheep ()) {
 					nameLabel.text = Localization.Get ("cm_sheep");
 				} else if (value.monsterLvlType == MonsterLevelType.eElite) {
 					// In English the elite tag follows the name; otherwise it comes first with a
@@ -62,11 +62,11 @@ public class CommonTooltipMonster : CommonTooltipPanelBase
 				} else {
 					nameLabel.text = value.actorName;
 				}
-				avatarSprite.spriteName = value.bcn;
+				avatarSprite.spriteName = value.avatarSpriteName;
 
-				monsterTypeSprite.spriteName = MonsterBase.lc(value.monsterLvlType,value.bco);
+				monsterTypeSprite.spriteName = MonsterBase.GetBgSpriteName(value.monsterLvlType,value.isMagical);
 
-				attackLabel.text = value.bei().ToString();
+				attackLabel.text = value.GetShownDamage().ToString();
 				hpLabel.text = value.maxHp.ToString();
 				armorLabel.text = value.monsterAttr.extAttr.armor.ToString();
 				// The "0%" format scales by 100, so 0.75 shows as "75%".
@@ -74,7 +74,7 @@ public class CommonTooltipMonster : CommonTooltipPanelBase
 				dodgeLabel.text = string.Format("{0:0%}",value.defenseProbability);
 				regisitLabel.text = string.Format("{0:0%}",value.monsterAttr.extAttr.resistRate);
 
-				List<CommonTooltipMonsterSkillAttribute> skillList = value.bej();
+				List<CommonTooltipMonsterSkillAttribute> skillList = value.GetTooltipSkillList();
 				for (int i = 0; i < skillList.Count; i++)
 				{
 					// Each skill clones the hidden skillBase template, which Awake keeps inactive.

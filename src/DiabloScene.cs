@@ -270,7 +270,7 @@ public class DiabloScene : SceneBase<DiabloScene>
         GameData.mainCamera = gameObject.GetComponent<Camera>();
 
         Hero.isActionsAllOk = true;
-        MonsterBase.kq = true;
+        MonsterBase.isAllAttacksDone = true;
 
         CommonTooltip.Instance.ClearAll();
 
@@ -408,7 +408,7 @@ public class DiabloScene : SceneBase<DiabloScene>
         HeroDatabase.bgo();
 
         DataStatistics.SubTotal();
-        Hero.jl();
+        Hero.ResetLockedSkillbarSlots();
 
         InitMusic(GameData.curLvlPoint);
 

@@ -135,7 +135,7 @@ internal class EventResultFactory
             case QuestEventResultType.eBlessOfExp:
                 {
                     // Experience is a fixed 100, and the passed value is ignored.
-                    Hero.getInstance().iw(100);
+                    Hero.getInstance().AddExp(100);
                     break;
                 }
             case QuestEventResultType.eBlessOfDex:
@@ -277,14 +277,14 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eGiveRadomEquip:
                 {
-                    Hero.getInstance().beb(intValue);
+                    Hero.getInstance().GetRandomEquip(intValue);
                     break;
                 }
             case QuestEventResultType.eLoseRadomEquip:
                 {
                     // eUnknow is used as the quality for the random equipment loss, unlike the
                     // magic and rare cases.
-                    Hero.getInstance().ix(EquipQuality.eUnknow, intValue);
+                    Hero.getInstance().DestroyEquipByQuality(EquipQuality.eUnknow, intValue);
                     break;
                 }
             case QuestEventResultType.eGiveMagicEquip:
@@ -294,7 +294,7 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eLoseMagicEquip:
                 {
-                    Hero.getInstance().ix(EquipQuality.eMagic, intValue);
+                    Hero.getInstance().DestroyEquipByQuality(EquipQuality.eMagic, intValue);
                     break;
                 }
             case QuestEventResultType.eGiveRareEquip:
@@ -304,27 +304,27 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eLoseRareEquip:
                 {
-                    Hero.getInstance().ix(EquipQuality.eRare, intValue);
+                    Hero.getInstance().DestroyEquipByQuality(EquipQuality.eRare, intValue);
                     break;
                 }
             case QuestEventResultType.eLoseAllEquip:
                 {
-                    Hero.getInstance().js();
+                    Hero.getInstance().ClearBackpack();
                     break;
                 }
             case QuestEventResultType.eGiveRandomProp:
                 {
-                    Hero.getInstance().jc(intValue);
+                    Hero.getInstance().CreateProp(intValue);
                     break;
                 }
             case QuestEventResultType.eLoseRandomProp:
                 {
-                    Hero.getInstance().jd(intValue);
+                    Hero.getInstance().LoseProp(intValue);
                     break;
                 }
             case QuestEventResultType.eLoseAllProp:
                 {
-                    Hero.getInstance().ju();
+                    Hero.getInstance().ClearProp();
                     break;
                 }
             case QuestEventResultType.eDebuffClear:
@@ -342,12 +342,12 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eLoseRandomSkill:
                 {
-                    Hero.getInstance().bec(intValue);
+                    Hero.getInstance().LoseSkill(intValue);
                     break;
                 }
             case QuestEventResultType.eLoseAllSkill:
                 {
-                    Hero.getInstance().jt();
+                    Hero.getInstance().ResetSkill();
                     break;
                 }
             case QuestEventResultType.eDeposit:
@@ -520,7 +520,7 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eUpgrade:
                 {
-                    Hero.getInstance().jf();
+                    Hero.getInstance().ForceLevelUp();
                     break;
                 }
             case QuestEventResultType.eBeAttackted:

@@ -342,7 +342,7 @@ public class GameData
 
         monsterList.Clear();
         remoteMonsterList.Clear();
-        MonsterBase.ko.Clear();
+        MonsterBase.remoteAttackerList.Clear();
 
         gridList.Clear();
         visiableMonsterList.Clear();
@@ -1047,9 +1047,9 @@ public class GameData
         stack.gridEdgeUsedList = GridBase.gridEdgeUsedMap;
         stack.remoteMonsterGridList = GridWork.remoteMonsterGridList;
         stack.trapClearGridList = GridWork.trapClearGridList;
-        stack.remoteMonsterListBase = MonsterBase.ko;
-        stack.curMonsterCount = MonsterBase.kp;
-        MonsterBase.kq = true;
+        stack.remoteMonsterListBase = MonsterBase.remoteAttackerList;
+        stack.curMonsterCount = MonsterBase.pendingAttackCount;
+        MonsterBase.isAllAttacksDone = true;
         Hero.isActionsAllOk = true;
         stack.gridRows = GameMacro.MaxGridRowNumber;
         stack.gridCols = GameMacro.MaxGridColNumber;
@@ -1121,9 +1121,9 @@ public class GameData
         if (stack.trapClearGridList != null)
             GridWork.trapClearGridList = stack.trapClearGridList;
 
-        MonsterBase.ko = stack.remoteMonsterListBase;
-        MonsterBase.kp = stack.curMonsterCount;
-        MonsterBase.kq = true;
+        MonsterBase.remoteAttackerList = stack.remoteMonsterListBase;
+        MonsterBase.pendingAttackCount = stack.curMonsterCount;
+        MonsterBase.isAllAttacksDone = true;
         Hero.isActionsAllOk = true;
         // Grid size is restored from the stack, so grid bounds checks after a shift use the target
         // scene's dimensions.

@@ -177,7 +177,7 @@ public class HelpBehavior : MonoBehaviour
 	{
 		yield return new WaitForSeconds(delay);
 		Hero hero = Hero.getInstance();
-		foreach (MonsterBase remote in new List<MonsterBase>(MonsterBase.ko))
+		foreach (MonsterBase remote in new List<MonsterBase>(MonsterBase.remoteAttackerList))
 		{
 			Monster monster = remote as Monster;
 			if (monster != null && remote != attacker && !remote.HasDebuffState(ActorDebuffState.ePetrochemical) && !remote.HasBehaviorState(ActorBehaviorState.eInActive)
@@ -196,7 +196,7 @@ public class HelpBehavior : MonoBehaviour
 	private IEnumerator CompleteRound(float delay)
 	{
 		yield return new WaitForSeconds(delay);
-		MonsterBase.kq = true;
+		MonsterBase.isAllAttacksDone = true;
 		Hero.RoundEndForMonster();
 	}
 
@@ -222,10 +222,10 @@ public class HelpBehavior : MonoBehaviour
 	{
 		yield return new WaitForSeconds(roundEndTimeout);
 		roundEndTimer = null;
-		if (!MonsterBase.kq)
+		if (!MonsterBase.isAllAttacksDone)
 		{
-			MonsterBase.kp = 0;
-			MonsterBase.kq = true;
+			MonsterBase.pendingAttackCount = 0;
+			MonsterBase.isAllAttacksDone = true;
 			Hero.RoundEndForMonster();
 		}
 	}

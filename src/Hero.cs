@@ -1518,7 +1518,7 @@ public class Hero : Actor
     /// Ignores zero or negative experience and anything at or above the level cap. Gains are scaled
     /// up and rounded up; for example, 7 experience at expRate 0.2 gives 9.
     /// </summary>
-    public void iw(int _exp)
+    public void AddExp(int _exp)
     {
         if (!this.isCanUpgrade)
         {
@@ -1549,7 +1549,7 @@ public class Hero : Actor
         this.HeroLvlFlagRefresh();
     }
 
-    public void jf()
+    public void ForceLevelUp()
     {
         if (!this.isCanUpgrade)
         {
@@ -2001,7 +2001,7 @@ public class Hero : Actor
         return false;
     }
 
-    public bool bdo()
+    public bool HasRemoteWeapon()
     {
         if (this.equipList == null || this.equipList.Count <= 0)
         {
@@ -2050,7 +2050,7 @@ public class Hero : Actor
     /// <summary>
     /// Refused when hp and mp are both already full.
     /// </summary>
-    public bool ir(float val, int mp)
+    public bool DrinkMagicBottle(float val, int mp)
     {
         float percent = 1f * curAttr.hp / this.fullAttr.GetFullHp();
 
@@ -2280,7 +2280,7 @@ public class Hero : Actor
 
     public override void CheckAlert()
     {
-        if (attackActorCount <= 0 && MonsterBase.kq)
+        if (attackActorCount <= 0 && MonsterBase.isAllAttacksDone)
         {
             Hero.isActionsAllOk = true;
         }
@@ -2383,7 +2383,7 @@ public class Hero : Actor
         return EquipAttribute.INTL_2_MAG_REMOTE * intl;
     }
 
-    public static void jl()
+    public static void ResetLockedSkillbarSlots()
     {
         Hero.getInstance().HandleUltmtSktSklCnt();
     }
@@ -2611,7 +2611,7 @@ public class Hero : Actor
 	}
 
     //创建一个普通的随机装备
-    public void beb(int num = 1)
+    public void GetRandomEquip(int num = 1)
     {
         // Quality chances: 15% rare, 30% magic, 55% normal. Only one item is made, whatever num
         // is.
@@ -2659,7 +2659,7 @@ public class Hero : Actor
     }
 
     //将背包中的某个品质的装备摧毁
-    public void ix(EquipQuality quality,int num = 1)
+    public void DestroyEquipByQuality(EquipQuality quality,int num = 1)
     {
         List<int> slotList = new List<int>();
         //遍历包裹，记录指定品质的槽
@@ -2702,7 +2702,7 @@ public class Hero : Actor
         }
     }
 
-    public void js()
+    public void ClearBackpack()
     {
         for(int i = 0;i < this.itemList.Count;i ++)
         {
@@ -2762,7 +2762,7 @@ public class Hero : Actor
         SkillUI.learnRuneStoneSkill(num);
     }
 
-    public void bec(int num)
+    public void LoseSkill(int num)
     {
         for (int i = 0; i < num; i++)
         {
@@ -2770,24 +2770,24 @@ public class Hero : Actor
         }
     }
 
-    public void jt()
+    public void ResetSkill()
     {
         SkillUI.resetSkill();
     }
     
     //创建一个随机道具
-    public void jc(int num = 1)
+    public void CreateProp(int num = 1)
     {
         PropUIManager.CreateProp(num);
     }
     
     //扣除道具
-    public void jd(int num = 1)
+    public void LoseProp(int num = 1)
     {
         PropUIManager.LoseProp(num);
     }
     
-    public void ju()
+    public void ClearProp()
     {
         PropUIManager.ClearProp();
     }

@@ -10,7 +10,7 @@ public class LevelUpgradeSkill : PropSkillBase {
     public override bool DoWork()
     {
         base.DoWork();
-        Hero.getInstance().jf();
+        Hero.getInstance().ForceLevelUp();
         return true;
     }
 }

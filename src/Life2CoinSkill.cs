@@ -35,7 +35,7 @@ public class Life2CoinSkill : PropSkillBase {
             // Five times the GetVal result, paid out at the chosen blood item's position.
             int value = BloodItem.GetVal(true) * 5;
             curBloodItem.gameObject.SetActive(false);
-            MonsterBase.lc(curBloodItem.MatrixPos, curBloodItem.transform.localPosition, value);
+            MonsterBase.DropCoinBox(curBloodItem.MatrixPos, curBloodItem.transform.localPosition, value);
             return true;
         }
         return false;

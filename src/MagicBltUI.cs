@@ -206,7 +206,7 @@ public class MagicBltUI : ObjectBase
 		
 			if (magicVal < lvList[1])
 			{
-			    player.ir((float)GetHp(0.15f), GetMp(2));
+			    player.DrinkMagicBottle((float)GetHp(0.15f), GetMp(2));
 				// Souls above the tier threshold are also turned into healing, e.g. 27 souls heals
 				// 7 on top of the small bottle.
 				player.IncHp(magicVal - lvList[0]);
@@ -216,14 +216,14 @@ public class MagicBltUI : ObjectBase
 			}
 			else if (magicVal >= lvList[1] && magicVal < lvList[2])
 			{
-			    player.ir((float)GetHp(0.5f), GetMp(4));
+			    player.DrinkMagicBottle((float)GetHp(0.5f), GetMp(4));
 				player.IncHp(magicVal - lvList[1]);
 				
 				Singleton2Mono<AudioManager>.GetInstance().PlayDrinkMagicBottle2();
 			}
 			else if (magicVal >= lvList[2])
 			{
-			    player.ir((float)GetHp(1f), GetMp(6));
+			    player.DrinkMagicBottle((float)GetHp(1f), GetMp(6));
 				
 				Singleton2Mono<AudioManager>.GetInstance().PlayDrinkMagicBottle3();
 			}

@@ -33,10 +33,10 @@ public class MagicGiftExSkill : PropSkillBase {
             for (int i = 0;i < monsterList.Count;i++)
             {
                 Monster car = monsterList[i];
-                if (car != null && car.state != ActorState.eDied && car.monsterLvlType != MonsterLevelType.eBoss && !car.ks)
+                if (car != null && car.state != ActorState.eDied && car.monsterLvlType != MonsterLevelType.eBoss && !car.isMagical)
                 {
-                    car.ks = true;
-                    car.bgComponent.spriteName =  MonsterBase.lc(car.monsterLvlType, car.bco);
+                    car.isMagical = true;
+                    car.bgComponent.spriteName =  MonsterBase.GetBgSpriteName(car.monsterLvlType, car.isMagical);
                 }
             }
         }

@@ -33,7 +33,7 @@ public class MagicGiftSkill : PropSkillBase {
             {
                 car.ChangeState(ActorState.eDied, true);
                 // Runs after the kill call, once per non-boss monster.
-                MonsterBase.lc(car, car.transform);
+                MonsterBase.FlyRestoreMp(car, car.transform);
             }
         }
         return true;

@@ -100,7 +100,7 @@ public class MaskGrid : GridBase
 		Hero hero = Hero.getInstance();
 		// A multi-grid open bypasses the hero-ready checks, since it is driven by code rather than
 		// a player click.
-		bool cannotAct = hero == null || !MonsterBase.kq || !Hero.isActionsAllOk;
+		bool cannotAct = hero == null || !MonsterBase.isAllAttacksDone || !Hero.isActionsAllOk;
 		if (!isMultiGrid)
 		{
 			if (cannotAct)
@@ -211,8 +211,8 @@ public class MaskGrid : GridBase
 			{
 				curActiveCount += GameData.extraCounts;
 			}
-			MonsterBase.lc(null, base.transform, curActiveCount);
-			MonsterBase.lc(null, false);
+			MonsterBase.FlySoul(null, base.transform, curActiveCount);
+			MonsterBase.QueueMonsterAttacks(null, false);
 			CalculateCloseBehavior();
 		}
 		GameData.ApplyAction();
@@ -245,7 +245,7 @@ public class MaskGrid : GridBase
 	{
 		// Waits frame by frame until both monsters and hero report ready before checking remote
 		// monsters.
-		while (!MonsterBase.kq || !Hero.isActionsAllOk)
+		while (!MonsterBase.isAllAttacksDone || !Hero.isActionsAllOk)
 		{
 			yield return 0;
 		}

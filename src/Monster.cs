@@ -9,7 +9,7 @@ using UnityEngine;
 public class Monster : MonsterBase
 {
     #region 方法
-    protected override void __n8d7f7d4d96368539325e532f()
+    protected override void OnDied()
     {
         //如果是降落者模式 或者 是遇难场景 死亡后将从消失名单中移除
         if (GameData.mode == GameMode.eDownthrow || (SpecialSceneManager.curSpecialScene != null && SpecialSceneManager.curSpecialScene.type == SpecialSceneType.eDisappearing))
@@ -19,7 +19,7 @@ public class Monster : MonsterBase
 
         // The disappeared-list removal runs before the base death handling, so that handling never
         // sees this cell still listed as disappeared.
-        base.__n8d7f7d4d96368539325e532f();
+        base.OnDied();
 
         //记录怪物周围矩阵的状态
         //非远程怪须进行下面的处理
@@ -34,9 +34,9 @@ public class Monster : MonsterBase
         {
             if (GridWork.yk((int)matrixPos.x, (int)matrixPos.y))
             {
-                // With kr set, the grid refresh passes true as the first argument, the same call
+                // With isClearGridOnDie set, the grid refresh passes true as the first argument, the same call
                 // melee monsters make; otherwise it passes false.
-                if (kr)
+                if (isClearGridOnDie)
                 {
                     UpdateGrids(true, false, false);
                 }
@@ -109,7 +109,7 @@ public class Monster : MonsterBase
         Hero player = Hero.getInstance();
         // A failed check plays the error sound and returns without changing any state, so a
         // rejected click costs no turn.
-        if (player == null || !isRoundEnd || HasDebuffState(ActorDebuffState.ePetrochemical) || !MonsterBase.kq || !Hero.isActionsAllOk)
+        if (player == null || !isRoundEnd || HasDebuffState(ActorDebuffState.ePetrochemical) || !MonsterBase.isAllAttacksDone || !Hero.isActionsAllOk)
         {
             Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
             return;
@@ -143,7 +143,7 @@ public class Monster : MonsterBase
 
             //对近战怪 或者 满足远程怪攻击条件的进行处理
             bool flag = (rangeMode == AttackRange.eRemote) &&
-                        (GridWork.yk((int)matrixPos.x, (int)matrixPos.y) || player.bdo());
+                        (GridWork.yk((int)matrixPos.x, (int)matrixPos.y) || player.HasRemoteWeapon());
 
             //行动优先级高于对方
             if (actionSeq == ActionSquence.eFirst)
@@ -213,11 +213,11 @@ public class Monster : MonsterBase
         else
         {
             // When the hero's hit kills the monster, Update is called here, before the death
-            // bookkeeping in lc, so the death state is applied first.
+            // bookkeeping in QueueMonsterAttacks, so the death state is applied first.
             Update();
             if (!isSummoned)
             {
-                MonsterBase.lc(this, true);
+                MonsterBase.QueueMonsterAttacks(this, true);
                 GameData.ApplyAction();
             }
         }
@@ -245,13 +245,13 @@ public class Monster : MonsterBase
 
     public virtual void CounterAttack(Actor a)
     {
-        // An inactive monster ends both round flags at once and hands lc a null actor, so the turn
+        // An inactive monster ends both round flags at once and hands QueueMonsterAttacks a null actor, so the turn
         // still advances without any attack.
         if (HasBehaviorState(ActorBehaviorState.eInActive))
         {
             isAtkRoundEnd = true;
             isRoundEnd    = true;
-            MonsterBase.lc(null, false);
+            MonsterBase.QueueMonsterAttacks(null, false);
             GameData.ApplyAction();
             return;
         }
@@ -266,7 +266,7 @@ public class Monster : MonsterBase
             case AttackRange.eRemote:
                 StartCoroutine(RemoteAttack(a));
                 //怪物攻击
-                MonsterBase.lc(this, false);
+                MonsterBase.QueueMonsterAttacks(this, false);
                 break;
         }
     }
@@ -286,7 +286,7 @@ public class Monster : MonsterBase
             a.attackActorCount++;
         }
        
-        MonsterBase.lc(this, false);
+        MonsterBase.QueueMonsterAttacks(this, false);
         
         BeAttack(a, true);
         GameData.ApplyAction();
@@ -369,18 +369,18 @@ public class Monster : MonsterBase
     {
         base.Start();
 
-        // A ranged monster joins MonsterBase.ko unless its type is listed in GameData.rv.
+        // A ranged monster joins MonsterBase.remoteAttackerList unless its type is listed in GameData.arenaTypeList.
         if (rangeMode == AttackRange.eRemote && GameData.arenaTypeList.IndexOf(monsterType) == -1)
         {
-            MonsterBase.ko.Add(this);
+            MonsterBase.remoteAttackerList.Add(this);
         }
     }
 
     //传送前去掉留在原处的标记
     public void HideRange()
     {
-        ld(false);
-        le(false);
+        ShowBuffMarker(false);
+        ShowDomainMarker(false);
     }
 
     /// <summary>
@@ -409,8 +409,8 @@ public class Monster : MonsterBase
     //重新掷魔法怪的奖励（死亡时回蓝），同Start
     public void RefreshPrize()
     {
-        lc();
-        bgComponent.spriteName = lc(monsterLvlType, bco);
+        RollMagical();
+        bgComponent.spriteName = GetBgSpriteName(monsterLvlType, isMagical);
     }
     #endregion
 

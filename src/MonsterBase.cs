@@ -9,7 +9,7 @@ public class MonsterBase : Actor
 	#region global var define
 
 	public bool isShowInfo	= false;
-	public bool kr 			= false;
+	public bool isClearGridOnDie 			= false;
 
 	public MonsterType monsterType;
 
@@ -42,22 +42,7 @@ public class MonsterBase : Actor
 	public UISprite armorBgComponent = null;
 	private GameObject bufferObject = null;
 	private GameObject domainObject	= null;
-	protected bool kv;
-
-	public bool bco {
-		get {
-			return ks;
-		}
-	}
-
-	public bool bcp {
-		get {
-			return ku;
-		}
-		set {
-			ku = value;
-		}
-	}
+	protected bool lastHitLanded;
 
 	public List<UITweener> attackTweenList 		= new List<UITweener>();
 	public List<UITweener> beAttackTweenList 		= new List<UITweener>();
@@ -66,19 +51,19 @@ public class MonsterBase : Actor
 	public ArrayList passiveSkillList 				= new ArrayList();
 	public ArrayList affixList 				= new ArrayList();
 
-	public bool ks					 			= false;
-	protected bool ku						 		= true;
-	protected float kw 								= 1f;
+	public bool isMagical					 			= false;
+	protected bool isGiveSoul						 		= true;
+	protected float hitRateMulti 								= 1f;
 
-	public static List<MonsterBase> ko 	= new List<MonsterBase>();
-	public static int kp 				= 0;
-	public static bool kq 				= true;
+	public static List<MonsterBase> remoteAttackerList 	= new List<MonsterBase>();
+	public static int pendingAttackCount 				= 0;
+	public static bool isAllAttacksDone 				= true;
 	
 	#endregion
 	
 	#region global function define
 
-	public string bcn {
+	public string avatarSpriteName {
 		get {
 			string result;
 			if (string.IsNullOrEmpty(this.avatarName)) {
@@ -92,11 +77,11 @@ public class MonsterBase : Actor
 			this.avatarName = value;
 		}
 	}
-	public static string lb(int first, int second) {
+	public static string MakeMonsterName(int first, int second) {
 		return "monster_" + first.ToString() + second.ToString();
 	}
 
-	public void lc(MonsterType type) {
+	public void SetMonsterType(MonsterType type) {
 		this.monsterType = type;
 	}
 
@@ -112,10 +97,10 @@ public class MonsterBase : Actor
 		base.ChangeState(nState, isForceUpdate);
 	}
 
-	protected void lc() {
+	protected void RollMagical() {
 		if (CommonUtils.acr(GameMacro.wp))
 		{
-			this.ks = true;
+			this.isMagical = true;
 		}
 	}
 
@@ -127,8 +112,8 @@ public class MonsterBase : Actor
 	{
 		base.RefreshEquipBonus(isEquip, isUpdateParent, false);
 
-		this.curAttr = (ActorAttribute)this.lc(this.curAttr);
-		this.dmgComponent.text = this.bei().ToString();
+		this.curAttr = (ActorAttribute)this.ClampAttrRates(this.curAttr);
+		this.dmgComponent.text = this.GetShownDamage().ToString();
 	}
 
 	private string GetAttackTypeSpriteName() {
@@ -153,11 +138,11 @@ public class MonsterBase : Actor
 	/// Redraws the level, range and number widgets, after a promotion.
 	/// </summary>
 	public void RefreshAppearance() {
-		this.avatarComponent.spriteName = this.bcn;
-		this.bgComponent.spriteName = lc(this.monsterLvlType, this.bco);
+		this.avatarComponent.spriteName = this.avatarSpriteName;
+		this.bgComponent.spriteName = GetBgSpriteName(this.monsterLvlType, this.isMagical);
 		this.attackTypeComponent.spriteName = this.GetAttackTypeSpriteName();
 		this.hpComponent.text = this.curAttr.hp.ToString();
-		this.dmgComponent.text = this.bei().ToString();
+		this.dmgComponent.text = this.GetShownDamage().ToString();
 	}
 
 	/// <summary>
@@ -168,14 +153,14 @@ public class MonsterBase : Actor
 	{
 		base.Start();
 
-		this.lc();
+		this.RollMagical();
 
 		this.hpComponent.text	 	= this.fullAttr.hp.ToString();
 		this.armorComponent.text 	= this.gearDamage.ToString();
 
-		this.avatarComponent.spriteName = this.bcn;
+		this.avatarComponent.spriteName = this.avatarSpriteName;
 		
-		this.bgComponent.spriteName		= lc(this.monsterLvlType, this.bco);
+		this.bgComponent.spriteName		= GetBgSpriteName(this.monsterLvlType, this.isMagical);
 		this.attackTypeComponent.spriteName = this.GetAttackTypeSpriteName();
 
 		if (this.monsterLvlType == MonsterLevelType.eNormal && Hero.getInstance().state != ActorState.eDied && GameData.curSceneType != SceneType.eTutorial && !MonsterDatabase.bgx(this.id))
@@ -233,7 +218,7 @@ public class MonsterBase : Actor
 		this.RefreshEquipBonus(true, false);
 		
 		CommonUtils.acs(ref this.curAttr.hp, 999);
-		this.dmgComponent.text = this.bei().ToString();
+		this.dmgComponent.text = this.GetShownDamage().ToString();
 		
 		if (this.wave != null)
 		{
@@ -251,7 +236,7 @@ public class MonsterBase : Actor
 	/// Clamps the extra-attribute rates on a monster. Dodge is first capped at 0.5, then each rate
 	/// gets the same acr call with 0.
 	/// </summary>
-	public BaseAttribute lc(BaseAttribute attr)
+	public BaseAttribute ClampAttrRates(BaseAttribute attr)
 	{
 		CommonUtils.acs(ref attr.extAttr.dodgeRate, 0.5f);
 
@@ -284,9 +269,9 @@ public class MonsterBase : Actor
 	/// <summary>
 	/// Drops a treasure box at this monster's cell, with better loot for elites and bosses. If the
 	/// roll gives no equipment, coins or tokens, the box is destroyed and the cell goes back into
-	/// GameData.rj.
+	/// GameData.usableGridList.
 	/// </summary>
-	public void lb()
+	public void DropTreasureBox()
 	{
 		GameObject obj			= Resources.Load(GameData.GetBattlePath("treasure_box_in_main_game")) as GameObject;
 		GameObject treasureBox	= GameObject.Instantiate(obj) as GameObject;
@@ -338,7 +323,7 @@ public class MonsterBase : Actor
 	/// Static form used when there is no monster. It places a box holding only coinNum coins; with
 	/// coinNum 0 the box is destroyed at once.
 	/// </summary>
-	public static void lc(Vector2 matrixPos, Vector3 localPos, int coinNum = 0)
+	public static void DropCoinBox(Vector2 matrixPos, Vector3 localPos, int coinNum = 0)
 	{
 		GameObject obj			= Resources.Load(GameData.GetBattlePath("treasure_box_in_main_game")) as GameObject;
 		GameObject treasureBox	= GameObject.Instantiate(obj) as GameObject;
@@ -379,7 +364,7 @@ public class MonsterBase : Actor
 		}
 	}
 
-	protected bool bek()
+	protected bool DropKey()
 	{
 		if (this.isHasKey)
 		{
@@ -399,21 +384,21 @@ public class MonsterBase : Actor
 
 	/// <summary>
 	/// Death handling. The order matters: drops and counters come first, then the monster leaves
-	/// GameData.rh, round flags are set, buff objects are destroyed, the attack countdown is
+	/// GameData.visiableMonsterList, round flags are set, buff objects are destroyed, the attack countdown is
 	/// advanced, and only then is the object deactivated.
 	/// </summary>
-	protected virtual void __n8d7f7d4d96368539325e532f()
+	protected virtual void OnDied()
 	{
 		SkillFxManager.ShowMonsterDeadFx(this);
 
 		// A monster that drops a key skips the treasure box below, so a cell never gets both.
-		bool isHasKey = this.bek();
+		bool isHasKey = this.DropKey();
 
 		if (GameData.rs == false)
 		{
 			if (this.isSummoned == false && GameData.sx == false && isHasKey == false && GameData.curSceneType != SceneType.eTutorial && !RuneStoneManager.TryCreateByMonster(this))
 			{
-				this.lb();
+				this.DropTreasureBox();
 			}
 			
 			if (GameData.curSceneType == SceneType.eMain)
@@ -427,7 +412,7 @@ public class MonsterBase : Actor
 		}
 		else 
 		{
-			// This branch only takes the monster out of GameData.rt. It skips the drops and the
+			// This branch only takes the monster out of GameData.arenaMonsterList. It skips the drops and the
 			// kill counters above.
 			GameData.arenaMonsterList.Remove(this);
 		}
@@ -440,7 +425,7 @@ public class MonsterBase : Actor
 	
 			GameData.UpdateGridStateAtPosition(this.matrixPos, true);
 	
-			if ( this.ku == true && this.isSummoned == false )
+			if ( this.isGiveSoul == true && this.isSummoned == false )
 			{
 				int type = 1;
 				if (this.monsterLvlType == MonsterLevelType.eElite || this.monsterLvlType == MonsterLevelType.eBoss)
@@ -448,7 +433,7 @@ public class MonsterBase : Actor
 					type = 2;
 				}
 	
-				MonsterBase.lc(this, this.transform, type);
+				MonsterBase.FlySoul(this, this.transform, type);
 			}
 		}
 		
@@ -456,22 +441,22 @@ public class MonsterBase : Actor
 		if (hero != null && hero.state != ActorState.eDied && this.isSummoned == false)
 		{
 			// Normal and elite monsters give experience. Boss and sub-monster kills give no
-			// experience; when ks is false they have a 30% chance of dropping a blood potion
+			// experience; when isMagical is false they have a 30% chance of dropping a blood potion
 			// instead.
 			if ( this.monsterLvlType != MonsterLevelType.eSubMonster && this.monsterLvlType != MonsterLevelType.eBoss )
 			{
-				hero.iw( this.__ndffc5883aeb580c84ea339b2(hero.level) );
+				hero.AddExp( this.CalcGiveExp(hero.level) );
 
-				if (this.ks)
+				if (this.isMagical)
 				{
-					MonsterBase.lc(this, this.transform);
+					MonsterBase.FlyRestoreMp(this, this.transform);
 				}
 			}
 			else 
 			{
-				if (this.ks)
+				if (this.isMagical)
 				{
-					MonsterBase.lc(this, this.transform);
+					MonsterBase.FlyRestoreMp(this, this.transform);
 				}
 				else if (CommonUtils.acr(0.3f)) // 概率家血蓝药
 				{
@@ -492,7 +477,7 @@ public class MonsterBase : Actor
 		if(this.rangeMode == AttackRange.eRemote)
 		{
 			// 远程怪物死亡
-			ko.Remove(this);
+			remoteAttackerList.Remove(this);
 		}
 
 		int multi = 1;
@@ -505,14 +490,14 @@ public class MonsterBase : Actor
 		{
 		case MonsterLevelType.eBoss:
 			DataStatistics.data.killBossMonsterCounts++;
-			DataStatistics.data.killBossMonsterScores += __n4e354948009000152409650b();
+			DataStatistics.data.killBossMonsterScores += GetKillScore();
 			break;
 
 		case MonsterLevelType.eElite:
 			DataStatistics.data.killEliteMonsterCounts++;
 			// Elite kills score twice the base score. The multi from the eSubCommon scene applies
 			// only to the elite and normal entries, not to the boss entry.
-			DataStatistics.data.killEliteMonsterScores += 2 * __n4e354948009000152409650b() * multi;
+			DataStatistics.data.killEliteMonsterScores += 2 * GetKillScore() * multi;
 			if(EtchAffix.overlapCount >= 40)
 				Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH32);
 			else if(WeakenAffix.overlapCount >= 15)
@@ -528,7 +513,7 @@ public class MonsterBase : Actor
 		case MonsterLevelType.eNormal:
 		case MonsterLevelType.eSubMonster:
 			DataStatistics.data.killNormalMonsterCounts++;
-			DataStatistics.data.killNormalMonsterScores += __n4e354948009000152409650b() * multi;
+			DataStatistics.data.killNormalMonsterScores += GetKillScore() * multi;
 			break;
 		}
 
@@ -546,8 +531,8 @@ public class MonsterBase : Actor
 		isAtkRoundEnd = true;
 		isBeAtkRoundEnd = true;
 
-		// Hero.ig is set again once the last monster on the board is gone.
-		// __n9d1e0e2d9459d06523ad13e2 clears it whenever a living monster that can be hurt is hit.
+		// Hero.isActionsAllOk is set again once the last monster on the board is gone.
+		// Attack clears it whenever a living monster that can be hurt is hit.
 		if (GameData.visiableMonsterList.Count == 0)
 		{
 			Hero.isActionsAllOk = true;
@@ -573,12 +558,12 @@ public class MonsterBase : Actor
 		base.Update();
 
 		// A boss sub-monster cannot die here. It is brought back with 1 hp and petrified, and
-		// GameData.vg is called instead of running the death logic.
+		// GameData.ResetEventsWorkState is called instead of running the death logic.
 		if (this.state == ActorState.eDied)
 		{
 			if (this.isBossSubMonster == false)
 			{
-				this.__n8d7f7d4d96368539325e532f();
+				this.OnDied();
 			}
 			else 
 			{
@@ -620,11 +605,11 @@ public class MonsterBase : Actor
 				}
 			}
 			
-			this.le();
+			this.RefreshLabelColors();
 		}
 	}
 
-	protected void le() {
+	protected void RefreshLabelColors() {
 		// 攻击
 		if (this.HasDebuffState(ActorDebuffState.eAtkDown))
 		{
@@ -668,7 +653,7 @@ public class MonsterBase : Actor
 		}
 	}
 	
-	public virtual int __n4e354948009000152409650b()
+	public virtual int GetKillScore()
 	{
 		return this.level * GameData.curLvlPoint * (int)GameData.qs;
 	}
@@ -773,10 +758,10 @@ public class MonsterBase : Actor
 	}
 	
 	/// <summary>
-	/// Recomputes damage, then caps it at 999. __nffe679bb831c95b67dc17819 already raises it to at
+	/// Recomputes damage, then caps it at 999. SetEquipSlotAndHandleSpecialCase already raises it to at
 	/// least 1.
 	/// </summary>
-	public int bei()
+	public int GetShownDamage()
 	{
 		this.SetEquipSlotAndHandleSpecialCase(EquipSlot.eUnknow, false);
 		CommonUtils.acs(ref this.curAttr.damage, 999);
@@ -800,12 +785,12 @@ public class MonsterBase : Actor
 	}
 	
 	/// <summary>
-	/// Hit chance with a catch-up rule: after a miss, kw doubles the next hit rate, capped at 1.
+	/// Hit chance with a catch-up rule: after a miss, hitRateMulti doubles the next hit rate, capped at 1.
 	/// For example, a 0.4 rate becomes 0.8 on the next try.
 	/// </summary>
 	protected override bool RollHit(float hitRate)
 	{
-		float newHitRate = hitRate * this.kw;
+		float newHitRate = hitRate * this.hitRateMulti;
 		if (newHitRate > 1f) 
 		{
 			newHitRate = 1f;
@@ -813,22 +798,22 @@ public class MonsterBase : Actor
 
 		if (CommonUtils.acr(newHitRate))
 		{
-			this.kv = true;
+			this.lastHitLanded = true;
 
-			// The doubled rate is only reset after a hit when Hero.ig and kq are both true.
+			// The doubled rate is only reset after a hit when Hero.isActionsAllOk and isAllAttacksDone are both true.
 			// Otherwise the boost carries into later rolls.
-			if (Hero.isActionsAllOk == true && MonsterBase.kq == true)
+			if (Hero.isActionsAllOk == true && MonsterBase.isAllAttacksDone == true)
 			{
-				this.kw = 1f;
+				this.hitRateMulti = 1f;
 			}
 		}
 		else 
 		{
-			this.kv = false;
-			this.kw = 2f;
+			this.lastHitLanded = false;
+			this.hitRateMulti = 2f;
 		}
 
-		return this.kv;
+		return this.lastHitLanded;
 	}
 
 	/// <summary>
@@ -836,7 +821,7 @@ public class MonsterBase : Actor
 	/// of 2 gives ceil(8.1) = 9, 3 gives 7, and 4 or more gives 3. Gaps of 1 or less,
 	/// including a weaker player, give the full 10. GameData.ui is then added in every case.
 	/// </summary>
-	public virtual int __ndffc5883aeb580c84ea339b2(int playerLevel)
+	public virtual int CalcGiveExp(int playerLevel)
 	{
 		int monsterLevel	= this.level;
 		
@@ -867,7 +852,7 @@ public class MonsterBase : Actor
 		return getExp + GameData.ui;
 	}
 
-	public string bem() {
+	public string GetDebugDetail() {
 		string str = "Detail:\n";
 		str += "    " + this.actorDetail + "\n\n";
 		
@@ -899,7 +884,7 @@ public class MonsterBase : Actor
 		return str;
 	}
 
-	public string lf() {
+	public string GetDetailText() {
 		string str = this.actorDetail + "\n\n";
 
 		for (int i = 0; i < this.affixList.Count; i++)
@@ -925,11 +910,11 @@ public class MonsterBase : Actor
 		return str;
 	}
 	
-	public bool ben() {
+	public bool IsSheep() {
 		return debuffList.Contains(ActorDebuffState.eSheep);
 	}
 	
-	public bool beo() {
+	public bool IsAllAffixLost() {
 		return debuffList.Contains(ActorDebuffState.eAllAffixLose);
 	}
 	
@@ -937,11 +922,11 @@ public class MonsterBase : Actor
 	/// Sheep and all-affix-lose states empty the tooltip entirely, including the remote and magic
 	/// entries.
 	/// </summary>
-	public List<CommonTooltipMonsterSkillAttribute> bej()
+	public List<CommonTooltipMonsterSkillAttribute> GetTooltipSkillList()
 	{
 		List<CommonTooltipMonsterSkillAttribute> attrList = new List<CommonTooltipMonsterSkillAttribute>();
 		
-		if (this.ben() || this.beo())
+		if (this.IsSheep() || this.IsAllAffixLost())
 		{
 			return attrList;
 		}
@@ -956,7 +941,7 @@ public class MonsterBase : Actor
 		}
 		
 		
-		if (this.ks)
+		if (this.isMagical)
 		{
 			CommonTooltipMonsterSkillAttribute attr = new CommonTooltipMonsterSkillAttribute();
 			attr.name 		= Localization.Get("cm_magic_affix_name");
@@ -994,11 +979,8 @@ public class MonsterBase : Actor
 		return attrList;
 	}
 	
-	public string lg() {
-		return this.bcn;
-	}
 
-	public void lc(ref Actor target) {
+	public void SetHalfHp(ref Actor target) {
 		if (target == null) {
 			return;
 		}
@@ -1007,20 +989,20 @@ public class MonsterBase : Actor
 	}
 
 	/// <summary>
-	/// Every attack that resolves while kq is false takes one from kp. The last one restores kq and
-	/// hands the round back to the hero, so each kp++ in lc must be matched by exactly one call
+	/// Every attack that resolves while isAllAttacksDone is false takes one from pendingAttackCount. The last one restores it and
+	/// hands the round back to the hero, so each pendingAttackCount++ in QueueMonsterAttacks must be matched by exactly one call
 	/// here.
 	/// </summary>
 	public override void CheckAlert()
 	{
-		if (MonsterBase.kq == false)
+		if (MonsterBase.isAllAttacksDone == false)
 		{
-			MonsterBase.kp--;
+			MonsterBase.pendingAttackCount--;
 			// The test is <= 0, not == 0, so an extra call after the count is drained still ends
-			// the round instead of leaving kq false.
-			if (MonsterBase.kp <= 0)
+			// the round instead of leaving isAllAttacksDone false.
+			if (MonsterBase.pendingAttackCount <= 0)
 			{
-				MonsterBase.kq = true;
+				MonsterBase.isAllAttacksDone = true;
 				Hero.getInstance().CheckAlert();
 
 				Hero.RoundEndForMonster();
@@ -1032,7 +1014,7 @@ public class MonsterBase : Actor
 	/// Grows or shrinks the x and y scale toward target at speed units per second, stopping early
 	/// if the round ends. z is left as it is. The last step may overshoot target a little.
 	/// </summary>
-	protected IEnumerator lb(float target, float speed)
+	protected IEnumerator ScaleTo(float target, float speed)
 	{
 		float startTime 	= Time.time;
 		Vector3 originScale	= this.transform.localScale;
@@ -1132,7 +1114,7 @@ public class MonsterBase : Actor
 	/// Shakes the monster for `strength` seconds, using newPos as the amplitude on each axis. At
 	/// the end it snaps back to its grid cell so the shake leaves no drift.
 	/// </summary>
-	protected IEnumerator lc(float strength, Vector3 newPos)
+	protected IEnumerator Shake(float strength, Vector3 newPos)
 	{
 		float startTime 		= Time.time;
 		Vector3 vPosAdd			= Vector3.zero;
@@ -1282,7 +1264,7 @@ public class MonsterBase : Actor
 	/// Any old buff marker is always destroyed first, so calling this again with true never leaves
 	/// two markers.
 	/// </summary>
-	public void ld(bool isHold) {
+	public void ShowBuffMarker(bool isHold) {
 		NGUITools.Destroy(this.bufferObject);
 		this.bufferObject = null;
 		
@@ -1297,7 +1279,7 @@ public class MonsterBase : Actor
 		}
 	}
 
-	public void le(bool isHold) {
+	public void ShowDomainMarker(bool isHold) {
 		NGUITools.Destroy(this.domainObject);
 		this.domainObject = null;
 		
@@ -1316,7 +1298,7 @@ public class MonsterBase : Actor
 	/// Matches affixes by the numeric value of MonsterAffixAttribute.type. Every affix in the list
 	/// must carry that attribute type, or the cast throws.
 	/// </summary>
-	protected bool lc(List<AffixSkillBase> affixList, int targetAffix)
+	protected bool HasAffixIn(List<AffixSkillBase> affixList, int targetAffix)
 	{
 		foreach(AffixSkillBase affix in affixList)
 		{
@@ -1329,7 +1311,7 @@ public class MonsterBase : Actor
 		return false;
 	}
 
-	public bool lc(int skillType) {
+	public bool HasSkill(int skillType) {
 		foreach(MonsterActiveSkillAttribute skill in this.skillList)
 		{
 			if ((int)skill.skillType == skillType)
@@ -1343,18 +1325,18 @@ public class MonsterBase : Actor
 	/// <summary>
 	/// Returns true if any of the affix lists below holds an affix of the given type.
 	/// </summary>
-	public bool lb(int targetAffix)
+	public bool HasAffix(int targetAffix)
 	{
-		if (lc(this.attrAffixList, targetAffix) || 
-		    lc(this.roundAffixList, targetAffix) || 
-		    lc(this.gridTurnOverAffixList, targetAffix) || 
-		    lc(this.gridRoundAffixList, targetAffix) || 
-		    lc(this.combatBeforeAtkAffixList, targetAffix) || 
-		    lc(this.combatAtkAffixList, targetAffix) || 
-		    lc(this.combatBeforeBeAtkAffixList, targetAffix) || 
-		    lc(this.combatBeAtkAffixList, targetAffix) || 
-		    lc(this.diedAffixList, targetAffix) || 
-		    lc(this.equipReplaceAffixList, targetAffix))
+		if (HasAffixIn(this.attrAffixList, targetAffix) || 
+		    HasAffixIn(this.roundAffixList, targetAffix) || 
+		    HasAffixIn(this.gridTurnOverAffixList, targetAffix) || 
+		    HasAffixIn(this.gridRoundAffixList, targetAffix) || 
+		    HasAffixIn(this.combatBeforeAtkAffixList, targetAffix) || 
+		    HasAffixIn(this.combatAtkAffixList, targetAffix) || 
+		    HasAffixIn(this.combatBeforeBeAtkAffixList, targetAffix) || 
+		    HasAffixIn(this.combatBeAtkAffixList, targetAffix) || 
+		    HasAffixIn(this.diedAffixList, targetAffix) || 
+		    HasAffixIn(this.equipReplaceAffixList, targetAffix))
 		{
 			return true;
 		}
@@ -1381,24 +1363,24 @@ public class MonsterBase : Actor
 	}
 
 	/// <summary>
-	/// Queues the hero's incoming attacks for one round. kp counts the attacks still to land, and
-	/// kq stays false until that count drains to zero in __n77adfc95029e73b173f60e55.
+	/// Queues the hero's incoming attacks for one round. pendingAttackCount counts the attacks still to land, and
+	/// isAllAttacksDone stays false until that count drains to zero in CheckAlert.
 	/// </summary>
-	public static void lc(MonsterBase monsterAttacker = null, bool isBeRemoteTarget = false) {
+	public static void QueueMonsterAttacks(MonsterBase monsterAttacker = null, bool isBeRemoteTarget = false) {
 		// 怪物按顺序攻击
 		Hero hero = Hero.getInstance();
 		hero.attackActorCount = 0;
-		kq = false;
-		kp = 0;
+		isAllAttacksDone = false;
+		pendingAttackCount = 0;
 		// The close attacker counts only if it can act, is not petrified, is not ranged, can be
 		// hurt, and the hero is not the target of a remote strike. A remote attacker is counted in
 		// the loop below instead.
 		if (monsterAttacker != null && monsterAttacker.HasBehaviorState(ActorBehaviorState.eInActive) == false && monsterAttacker.HasDebuffState(ActorDebuffState.ePetrochemical) == false && monsterAttacker.rangeMode != AttackRange.eRemote && isBeRemoteTarget == false && monsterAttacker.HasBehaviorState(ActorBehaviorState.eCanNotHurt) == false)
 		{
-			kp++;		
+			pendingAttackCount++;		
 		}
 		
-		foreach(MonsterBase remoteMonster in MonsterBase.ko)
+		foreach(MonsterBase remoteMonster in MonsterBase.remoteAttackerList)
 		{
 			if (remoteMonster != null && remoteMonster.HasDebuffState(ActorDebuffState.ePetrochemical) == false && remoteMonster.HasBehaviorState(ActorBehaviorState.eInActive) == false && hero.HasBuffState(ActorBuffState.eInvisible) == false)
 			{
@@ -1408,20 +1390,20 @@ public class MonsterBase : Actor
 				{
 					if (remoteMonster.HasBehaviorState(ActorBehaviorState.eCanNotHurt) == false)
 					{
-						kp++;
+						pendingAttackCount++;
 					}
 				}
 			}
 		}
 		
-		if (MonsterBase.ko.Count > 0)
+		if (MonsterBase.remoteAttackerList.Count > 0)
 		{
 			HelpBehavior.GetInstance().DoRemoteMonsterAttackByDelay(monsterAttacker, 0.15f);
 		}
 
 		// With nothing queued the round is closed after a short delay. Otherwise a timer is
 		// started, so the round still ends if a countdown never reaches zero.
-		if(MonsterBase.kp == 0)
+		if(MonsterBase.pendingAttackCount == 0)
 		{
 			HelpBehavior.GetInstance().CompleteRoundByDelay(0.15f);
 		}
@@ -1436,7 +1418,7 @@ public class MonsterBase : Actor
 	/// Monster lacks are skipped, and reference fields, lists included, end up shared by both
 	/// objects.
 	/// </summary>
-	public void lc(Monster monster) {
+	public void CopyFieldsTo(Monster monster) {
 		System.Reflection.FieldInfo[] destFields = this.GetType().GetFields();
 		for (int i = 0; i < destFields.Length; i++) {
 			FieldInfo field = monster.GetType().GetField(destFields[i].Name);
@@ -1450,7 +1432,7 @@ public class MonsterBase : Actor
 	/// Elite and boss share one background, ahead of the magic check, so a magical elite still uses
 	/// the elite sprite.
 	/// </summary>
-	public static string lc(MonsterLevelType lvlType, bool isMagicalMonster) {
+	public static string GetBgSpriteName(MonsterLevelType lvlType, bool isMagicalMonster) {
 		if (lvlType == MonsterLevelType.eElite)
 		{
 			return "npc_bg_002";
@@ -1470,10 +1452,10 @@ public class MonsterBase : Actor
 	}
 
 	/// <summary>
-	/// Waits until setup has finished (isInit), then adds ceil(gh * fSpeed) to armour, floored at
+	/// Waits until setup has finished (isInit), then adds ceil(MaxArmor * fSpeed) to armour, floored at
 	/// 0, and stops. A negative fSpeed lowers armour.
 	/// </summary>
-	protected IEnumerator lc(float fSpeed)
+	protected IEnumerator AddArmorByRateWhenReady(float fSpeed)
 	{
 		while(true)
 		{
@@ -1495,14 +1477,14 @@ public class MonsterBase : Actor
 	/// <summary>
 	/// Not started on a dead monster, because the coroutine would otherwise wait on isInit.
 	/// </summary>
-	public void bes(float fSpeed) {
+	public void AddArmorByRate(float fSpeed) {
 		if (this.state != ActorState.eDied)
 		{
-			this.StartCoroutine(this.lc(fSpeed));
+			this.StartCoroutine(this.AddArmorByRateWhenReady(fSpeed));
 		}
 	}
 
-	protected IEnumerator beq(int fSpeed)
+	protected IEnumerator AddArmorWhenReady(int fSpeed)
 	{
 		while(true)
 		{
@@ -1521,14 +1503,14 @@ public class MonsterBase : Actor
 		}
 	}
 	
-	public void ber(int fSpeed) {
+	public void AddArmor(int fSpeed) {
 		if (this.state != ActorState.eDied)
 		{
-			this.StartCoroutine(this.beq(fSpeed));
+			this.StartCoroutine(this.AddArmorWhenReady(fSpeed));
 		}
 	}
 
-	public void bep()
+	public void CancelDebuffSkills()
 	{
 		for(int i = this.autoworkList.Count - 1; i >= 0; i--)
 		{
@@ -1543,10 +1525,10 @@ public class MonsterBase : Actor
 	}
 
 	/// <summary>
-	/// With no Monster returned by GameData.uw, the effect flies to the fixed GameMacro coordinates
+	/// With no Monster returned by GameData.GetMpDependMonster, the effect flies to the fixed GameMacro coordinates
 	/// instead of to a monster.
 	/// </summary>
-	public static void lc(MonsterBase monster, Transform trans, int type = 1) {
+	public static void FlySoul(MonsterBase monster, Transform trans, int type = 1) {
 		Monster m = GameData.GetMpDependMonster(monster);
 		if (m == null) {
 			SkillFxManager.FlySoulFx(trans.localPosition, new Vector3((float)GameMacro.wy, (float)GameMacro.wz, 0f), type, true);
@@ -1555,7 +1537,7 @@ public class MonsterBase : Actor
 		}
 	}
 
-	public static void lc(MonsterBase monster, Transform trans) {
+	public static void FlyRestoreMp(MonsterBase monster, Transform trans) {
 		Monster m = GameData.GetHpDependMonster(monster);
 		if (m == null) {
 			SkillFxManager.PlayRestoreMp(trans.localPosition, SkillFxManager.GetPropBgTransform(Hero.getInstance()), true);
@@ -1579,7 +1561,7 @@ public class MonsterBase : Actor
 	
 	/// <summary>
 	/// Registers a living monster on the board. Close-range monsters block their grid cells unless
-	/// they have eUnblock, and the cell is removed from GameData.rj.
+	/// they have eUnblock, and the cell is removed from GameData.usableGridList.
 	/// </summary>
 	public override void Appear()
 	{
@@ -1606,7 +1588,7 @@ public class MonsterBase : Actor
 
 			GameData.usableGridList.Remove(this.MatrixPos);
 
-			// The first call only sets the flag; __necabcf9456f655b8133caeb0 runs on later calls.
+			// The first call only sets the flag; SetHidden runs on later calls.
 			if (isFirstAppeard)
 			{
 				this.SetHidden(false);
@@ -1620,7 +1602,7 @@ public class MonsterBase : Actor
 
 	/// <summary>
 	/// A remote monster that is still alive here becomes close-range and unblocking, and is removed
-	/// from ko so it stops taking part in remote attacks.
+	/// from remoteAttackerList so it stops taking part in remote attacks.
 	/// </summary>
 	public override void EraseAllAffixEnt()
 	{
@@ -1629,7 +1611,7 @@ public class MonsterBase : Actor
 		if (this.state != ActorState.eDied && this.rangeMode == AttackRange.eRemote)
 		{
 			this.rangeMode = AttackRange.eClose;
-			ko.Remove(this);
+			remoteAttackerList.Remove(this);
 
 			this.AddBehaviorState(ActorBehaviorState.eUnblock);
 		}

@@ -36,7 +36,7 @@ public class PetrochemicalAllSkill : PropSkillBase {
                 car.SetDebuffState(ActorDebuffState.ePetrochemical, true);
                 GridWork.yh((int)car.matrixPos.x, (int)car.matrixPos.y, true, false, false);
                 RandomTask.SendMonsterPetrochemical(car);
-                car.le(false);
+                car.ShowDomainMarker(false);
             }
         }
         return true;

@@ -22,7 +22,7 @@ public class PetrochemicalSkill : PropSkillBase
             Monster hurted = target as Monster;
             if (hurted != null)
             {
-                hurted.le(false);
+                hurted.ShowDomainMarker(false);
             }
             return true;
         }

@@ -55,7 +55,7 @@ public class Portal : GridBase
 
 	public override void OnLeftClick()
 	{
-		if (!Portal.isEnable || !Hero.isActionsAllOk || !MonsterBase.kq)
+		if (!Portal.isEnable || !Hero.isActionsAllOk || !MonsterBase.isAllAttacksDone)
 		{
 			return;
 		}

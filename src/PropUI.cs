@@ -156,7 +156,7 @@ public class PropUI : ObjectBase
         Debug.Log("click");
         // Clicks are ignored while the hero or the monsters are busy; during a guide a click only
         // advances the guide.
-        if (!Hero.isActionsAllOk || !MonsterBase.kq)
+        if (!Hero.isActionsAllOk || !MonsterBase.isAllAttacksDone)
         {
             return;
         }

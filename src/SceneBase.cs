@@ -353,7 +353,7 @@ public class SceneBase<T> :Singleton2Mono<T>
 
 		if (Input.GetKeyDown (KeyCode.F7))
 		{
-			Hero.getInstance().jf();
+			Hero.getInstance().ForceLevelUp();
 		}
 		// Event and showcase builds keep only the F3 to F7 cheats above and the UI hotkeys.
 		if (DevelopmentInfo.buildType == BuildType.eIndiecade || DevelopmentInfo.buildType == BuildType.ePlayer || DevelopmentInfo.buildType == BuildType.eGameConnection || DevelopmentInfo.buildType == BuildType.eIGF|| DevelopmentInfo.buildType == BuildType.eRelease )

@@ -141,7 +141,7 @@ public class SpawnerBossMonster : Monster
     {
         while(this.isRun)
         {
-            if (Hero.isActionsAllOk && MonsterBase.kq)
+            if (Hero.isActionsAllOk && MonsterBase.isAllAttacksDone)
                 SetBuffState(ActorBuffState.eAllImmune);
             yield return new WaitForSeconds(0.5f);
         }
@@ -232,7 +232,7 @@ public class SpawnerBossMonster : Monster
             monster.level = level - 1;
             Monster mon = MonsterFactory.GetInstance(monster, MaskGrid.GetDrawPosition((int)monsterPos.x, (int)monsterPos.y, (int)this.transform.position.z), MonsterSizeType.eNormal);
             // The integer form of Random.Range excludes the upper bound, so the suffix is 1 to 3.
-            mon.bcn = "npc_zhangyuxiaoguai0" + Random.Range(1, 4).ToString();
+            mon.avatarSpriteName = "npc_zhangyuxiaoguai0" + Random.Range(1, 4).ToString();
             mon.isBossSubMonster = true;
         }
     }
@@ -256,7 +256,7 @@ public class SpawnerBossMonster : Monster
         this.AttackHero(totalVal);
     }
 
-    public override int __n4e354948009000152409650b()
+    public override int GetKillScore()
     {
         // Score is 1000 per level, so level 3 gives 3000.
         return 1000 * (int)GameData.curLvlPoint;

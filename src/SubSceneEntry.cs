@@ -105,7 +105,7 @@ public class SubSceneEntry : MonoBehaviour
     {
 		// Both global flags must be set before any gate reacts; otherwise the click is ignored
 		// silently.
-		if (MonsterBase.kq && Hero.isActionsAllOk)
+		if (MonsterBase.isAllAttacksDone && Hero.isActionsAllOk)
         {
             if (hasEnter)
             {
@@ -138,7 +138,7 @@ public class SubSceneEntry : MonoBehaviour
 
     public IEnumerator OnArenaSceneGateClick()
     {
-        if (MonsterBase.kq && Hero.isActionsAllOk)
+        if (MonsterBase.isAllAttacksDone && Hero.isActionsAllOk)
         {
             if (hasEnter)
             {
@@ -178,7 +178,7 @@ public class SubSceneEntry : MonoBehaviour
     {
         // isHasInitCarnivalScene is set after the first entry and never cleared here, so the
         // carnival can be entered only once.
-        if (MonsterBase.kq && Hero.isActionsAllOk && !GameData.isHasInitCarnivalScene)
+        if (MonsterBase.isAllAttacksDone && Hero.isActionsAllOk && !GameData.isHasInitCarnivalScene)
         {
             if (CheckIsHasKey(false))
             {
@@ -222,7 +222,7 @@ public class SubSceneEntry : MonoBehaviour
     public void OnTurnOverSceneGateClick()
     {
         // isInFlipGame blocks a second panel while one is open; no key is spent for the flip game.
-        if (!MonsterBase.kq || !Hero.isActionsAllOk || GameData.isInFlipGame)
+        if (!MonsterBase.isAllAttacksDone || !Hero.isActionsAllOk || GameData.isInFlipGame)
         {
             return;
         }

@@ -15,7 +15,7 @@ public class TutorialPortal : GridBase
 
 	public override void OnLeftClick()
 	{
-		if (Hero.isActionsAllOk && MonsterBase.kq)
+		if (Hero.isActionsAllOk && MonsterBase.isAllAttacksDone)
 		{
 			// Only clicks after unlocking advance the tutorial; the unlocking click itself does
 			// not.

@@ -55,7 +55,7 @@ public class CombatTests
         Hero h = Floor();
         Monster boss = Make(20);   // Lich King: Venom skill, Dread aura, Undying
         Assert.True(h.fullAttr.extAttr.armorRate < 0);
-        Assert.True(boss.lc((int)((MonsterActiveSkillAttribute)boss.skillList[0]).skillType));
+        Assert.True(boss.HasSkill((int)((MonsterActiveSkillAttribute)boss.skillList[0]).skillType));
         boss.EveryRound();
         TestGame.Run("frames 3");
         Assert.True(h.HasDebuffState(ActorDebuffState.ePoison));
@@ -85,7 +85,7 @@ public class CombatTests
         Assert.True(h.ChangeProperty(10, false));
         Assert.False(h.ChangeProperty(-1000, true));
         Assert.True(h.ChangeTokenCoins(1));
-        h.iw(25);
+        h.AddExp(25);
         Assert.Equal(2, h.level);
         Assert.Equal(1, h.attrPoints);
         TestGame.Run("frames 60", "look");
@@ -203,10 +203,10 @@ public class CombatTests
         Hero h = Floor();
         h.level = 10;
         h.exp = 900;
-        h.iw(200);
+        h.AddExp(200);
         Assert.Equal(900, h.exp);
         GameData.mode = GameMode.eInfinite;
-        h.iw(200);
+        h.AddExp(200);
         Assert.Equal(11, h.level);
     }
 
@@ -271,7 +271,7 @@ public class CombatTests
         MonsterAffixAttribute[] affixes = elite.affixList.Cast<MonsterAffixAttribute>().ToArray();
         Assert.Equal(2, affixes.Distinct().Count());
         Assert.All(affixes, a => Assert.InRange(a.level, 1, 16));
-        Assert.All(affixes, a => Assert.Contains(elite.bej(), s => s.name == a.affixName));
+        Assert.All(affixes, a => Assert.Contains(elite.GetTooltipSkillList(), s => s.name == a.affixName));
     }
 
     [Fact]

@@ -110,13 +110,13 @@ public class EventTests
     {
         ToFloor();
         int gold = GameData.userProperty.goldCoins;
-        MonsterBase.lc(new Vector2(0, 0), Vector3.zero, 10);
+        MonsterBase.DropCoinBox(new Vector2(0, 0), Vector3.zero, 10);
         TestGame.Run("click treasure_box_00", "frames 40");
         Assert.Equal("地缝里还闪着更多金币。", Shown("subtitleLine"));
         Assert.Equal(2, Event("CoinTrail").isAppearedOnce);
 
         TestGame.Run("click response2", "click continueButton", "click continueButton");
-        MonsterBase.lc(new Vector2(0, 0), Vector3.zero, 10);
+        MonsterBase.DropCoinBox(new Vector2(0, 0), Vector3.zero, 10);
         TestGame.Run("click treasure_box_00", "frames 40");
         Assert.Null(Program.Find("subtitleLine"));
         Assert.Equal(gold + 20, GameData.userProperty.goldCoins);

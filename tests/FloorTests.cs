@@ -203,7 +203,7 @@ public class FloorTests
 
         // A box of coins, tokens and an item, opened and taken whole.
         int gold = GameData.userProperty.goldCoins, tokens = GameData.userProperty.tokenCoins;
-        MonsterBase.lc(GameData.entryPos, Mask(GameData.entryPos).transform.localPosition, 7);
+        MonsterBase.DropCoinBox(GameData.entryPos, Mask(GameData.entryPos).transform.localPosition, 7);
         TreasureBoxMainGame box = GameObject.FindObjectOfType<TreasureBoxMainGame>();
         box.attr.tokenCoins = 1;
         EquipAttribute item = TreasureManager.CreateEquipAttributes(EquipQuality.eNormal, 1)[0];

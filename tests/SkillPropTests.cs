@@ -231,7 +231,7 @@ public class SkillPropTests : IDisposable
         // A full bar takes no more; the hero can lose one at random.
         PropUIManager.AddPropBy(PropItem.GetPropAttrByType(PropType.eHammer));
         Assert.False(PropUIManager.AddPropBy(PropItem.GetPropAttrByType(PropType.eDrill)));
-        hero.jd(1);
+        hero.LoseProp(1);
         Assert.Equal(3, PropUIManager.GetCurPropCount());
     }
 
