@@ -93,13 +93,13 @@ public class BuildWork
         DataFactory.bfp();
         DataFactory.bfl();
         //怪物表
-        MonsterDatabase.bgs();
+        MonsterDatabase.ResetMonsterSeen();
         //道具数值  
         DataFactory.np();
         //操作提示信息重置
         HintAttribute.ResetAllState();
         UserStarsAttribute.ResetStars(1);
-        HeroDatabase.bgp();
+        HeroDatabase.ResetHeroTables();
         GeniusDatabase.ow();
         //神
         DataFactory.bfr();

@@ -278,7 +278,7 @@ public class DiabloScene : SceneBase<DiabloScene>
         InfoShowFactory.LoadResource();
 
         // Assign Monster types
-        MonsterFactory.zi();
+        MonsterFactory.ReloadMonsterData();
 
         // Event manager 
         EventManager.Start();
@@ -322,7 +322,7 @@ public class DiabloScene : SceneBase<DiabloScene>
         {
             GameData.sceneAttr = DataFactory.ni(GameData.curLvlPoint, GameData.qs);
             DataFactory.bfd();
-            GameData.sceneMonsterAttr = MonsterDatabase.bgt(GameData.curLvlPoint, true);
+            GameData.sceneMonsterAttr = MonsterDatabase.GetSceneMonsterAttr(GameData.curLvlPoint, true);
             GameData.dmsAttr = DMSAttribute.GetByLevel(GameData.curLvlPoint);
             GameData.interactiveAttr = InteractiveAttribute.GetTypeListByFloor(GameData.curLvlPoint);
         }
@@ -330,7 +330,7 @@ public class DiabloScene : SceneBase<DiabloScene>
         {
             GameData.sceneAttr = DataFactory.ni(GameData.curLvlPoint, GameData.qs);
             DataFactory.bfd();
-            GameData.sceneMonsterAttr = MonsterDatabase.bgt(GameData.curLvlPoint, true);
+            GameData.sceneMonsterAttr = MonsterDatabase.GetSceneMonsterAttr(GameData.curLvlPoint, true);
             GameData.dmsAttr = DMSAttribute.GetByLevel(GameData.curLvlPoint);
             GameData.interactiveAttr = InteractiveAttribute.GetTypeListByFloor(GameData.curLvlPoint);
         }
@@ -338,7 +338,7 @@ public class DiabloScene : SceneBase<DiabloScene>
         {
             GameData.sceneAttr = DataFactory.ni(20, GameData.qs);
             DataFactory.bfd();
-            GameData.sceneMonsterAttr = MonsterDatabase.bgt(21, true);
+            GameData.sceneMonsterAttr = MonsterDatabase.GetSceneMonsterAttr(21, true);
             GameData.dmsAttr = DMSAttribute.GetByLevel(20);
             GameData.interactiveAttr = InteractiveAttribute.GetTypeListByFloor(UnityEngine.Random.Range(1, 20));
         }
@@ -405,7 +405,7 @@ public class DiabloScene : SceneBase<DiabloScene>
 
         BMonsterLevelUp();
 
-        HeroDatabase.bgo();
+        HeroDatabase.UnlockReachedCareers();
 
         DataStatistics.SubTotal();
         Hero.ResetLockedSkillbarSlots();

@@ -671,6 +671,6 @@ internal class EventResultFactory
             }
         }
         // op runs once after all keys have been added, rather than once per attribute.
-        attrClonePlus.op(null, null);
+        attrClonePlus.SaveRow(null, null);
     }
 }

@@ -17,14 +17,14 @@ public class HeroAttrClonePlus : DbObjectBase<HeroAttrClonePlus>
     /// <summary>
     /// Saves the row; a null key is the hero type and null fields are all the bonuses.
     /// </summary>
-    public void op(string key, string[] fields)
+    public void SaveRow(string key, string[] fields)
     {
         UpdateRow(key ?? "type", fields ?? STATS);
     }
 
     public void UpdateDataByType()
     {
-        op(null, null);
+        SaveRow(null, null);
     }
 
     public static HeroAttrClonePlus GetPlusByHeroType(HeroType heroType)

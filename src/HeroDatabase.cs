@@ -26,11 +26,6 @@ public class HeroDatabase
         }
     }
 
-    public static void oy()
-    {
-        InitHeroData();
-    }
-
     public static HeroAttrClone GetHeroAttrClone(int heroId)
     {
         if (GameData.heroAttrCloneList.Count == 0)
@@ -165,7 +160,7 @@ public class HeroDatabase
     /// <summary>
     /// On a new floor: unlocks the careers whose unlock floor is reached.
     /// </summary>
-    public static void bgo()
+    public static void UnlockReachedCareers()
     {
         foreach (HeroAttrClone clone in DbObjectBase<HeroAttrClone>.Select("isUnlock = 0 AND unlockLvl <= @p0", GameData.curLvlPoint))
         {
@@ -177,7 +172,7 @@ public class HeroDatabase
     /// Resets the hero tables: careers locked again (but those open from the start), the user's
     /// heroes and their items removed.
     /// </summary>
-    public static void bgp()
+    public static void ResetHeroTables()
     {
         DbManager db = DbManagerEx.GetInstance();
         db.Execute("UPDATE HeroAttrClone SET isUnlock = (unlockLvl <= 0)");

@@ -77,7 +77,7 @@ public class MainScene : ObjectBase
 		
 		GameData.userProperty = UserPropertyAttribute.GetUserProperty(GameData.subScene);
 		
-		HeroDatabase.oy();
+		HeroDatabase.InitHeroData();
         EquipDatabase.ot();
 		DataFactory.nn();
 		// The dungeon's tables (traps, events, monsters ...), which the first floor reads before it fetches them.

@@ -163,9 +163,9 @@ public class MonsterBase : Actor
 		this.bgComponent.spriteName		= GetBgSpriteName(this.monsterLvlType, this.isMagical);
 		this.attackTypeComponent.spriteName = this.GetAttackTypeSpriteName();
 
-		if (this.monsterLvlType == MonsterLevelType.eNormal && Hero.getInstance().state != ActorState.eDied && GameData.curSceneType != SceneType.eTutorial && !MonsterDatabase.bgx(this.id))
+		if (this.monsterLvlType == MonsterLevelType.eNormal && Hero.getInstance().state != ActorState.eDied && GameData.curSceneType != SceneType.eTutorial && !MonsterDatabase.IsMonsterSeen(this.id))
 		{
-			MonsterDatabase.pc(this.id);
+			MonsterDatabase.SetMonsterSeen(this.id);
 			
 			this.isShowInfo = true;
 		}

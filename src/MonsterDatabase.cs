@@ -72,7 +72,7 @@ public class MonsterDatabase
     /// <summary>
     /// The floor's monster counts; floors without a row use the nearest floor below.
     /// </summary>
-    public static SceneMonsterAttribute bgt(int floor, bool isClose)
+    public static SceneMonsterAttribute GetSceneMonsterAttr(int floor, bool isClose)
     {
         SceneMonsterAttribute attr = DbObjectBase<SceneMonsterAttribute>.SelectByFloor("floor", null, floor);
         DbManagerEx.CloseIf(isClose);
@@ -128,13 +128,13 @@ public class MonsterDatabase
     /// <summary>
     /// Whether the player has met the monster already.
     /// </summary>
-    public static bool bgx(int id)
+    public static bool IsMonsterSeen(int id)
     {
         object val = DbManagerEx.GetInstance().Scalar("SELECT isSeen FROM MonsterAttrClone WHERE id = @p0", id);
         return val != null && System.Convert.ToInt32(val) != 0;
     }
 
-    public static void pc(int id)
+    public static void SetMonsterSeen(int id)
     {
         DbManagerEx.GetInstance().Execute("UPDATE MonsterAttrClone SET isSeen = 1 WHERE id = @p0", id);
     }
@@ -142,7 +142,7 @@ public class MonsterDatabase
     /// <summary>
     /// Resets the monster table: no monster seen yet.
     /// </summary>
-    public static void bgs()
+    public static void ResetMonsterSeen()
     {
         DbManagerEx.GetInstance().Execute("UPDATE MonsterAttrClone SET isSeen = 0");
     }

@@ -13,7 +13,7 @@ public class MonsterFactory
     /// Assigns the monster types of a new floor: loads the monster table again, with its skills and
     /// affixes, as the witch floor leaves the witch alone in GameData.monsterCloneMap.
     /// </summary>
-    public static void zi()
+    public static void ReloadMonsterData()
     {
         MonsterDatabase.InitMonsterData();
         MonsterDatabase.InitMonsterInitData();

@@ -28,7 +28,7 @@ public class TutorialScene : SceneBase<TutorialScene>
         // The tutorial uses the first floor's monster count.
         if (GameData.sceneMonsterAttr == null)
         {
-            GameData.sceneMonsterAttr = MonsterDatabase.bgt(1, true);
+            GameData.sceneMonsterAttr = MonsterDatabase.GetSceneMonsterAttr(1, true);
         }
         MonsterFactory.GenerateMonsters(false);
         // One of them drops the door's key.

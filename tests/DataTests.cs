@@ -75,7 +75,7 @@ public class DataTests
         TestGame.Run("click enterBtn", "frames 60");
         HeroAttrClonePlus plus = HeroAttrClonePlus.GetPlusByHeroType(HeroType.eAdventurer);
         plus.hp += 5;
-        plus.op(null, null);
+        plus.SaveRow(null, null);
 
         GameData.Fetch();
 
@@ -105,7 +105,7 @@ public class DataTests
         HeroDatabase.SetCurrentCareerId(GameData.subScene, 2);
         UserPropertyAttribute.UpdateUserProrperty(7, 321);
         GodAttribute.GetByType(GodType.eGodOfEvil).Change2Unlock(true);
-        MonsterDatabase.pc(1);
+        MonsterDatabase.SetMonsterSeen(1);
         DataFactory.saveValue("died_count", 3);
         // The player's copy is from an older version.
         PlayerPrefs.SetString("CurVersion", "0.8");
@@ -122,7 +122,7 @@ public class DataTests
             Assert.Equal(2, HeroDatabase.GetCurrentCareerId(GameData.subScene));
             Assert.Equal(321, UserPropertyAttribute.GetUserProperty(GameData.subScene).goldCoins);
             Assert.True(GodAttribute.GetGodMap()[GodType.eGodOfEvil].isUnlock);
-            Assert.False(MonsterDatabase.bgx(1));
+            Assert.False(MonsterDatabase.IsMonsterSeen(1));
             Assert.Equal(0, DataFactory.getValue("died_count", -1));
 
             // A later launch of the same version keeps the file as it is.
@@ -145,8 +145,8 @@ public class DataTests
 
         Assert.Equal(8, DMSAttribute.GetByLevel(7).generalMonsterMax);
         Assert.Equal(0, DMSAttribute.GetByLevel(20).generalMonsterMax);
-        Assert.Equal(4, MonsterDatabase.bgt(25, false).minAppear);
-        Assert.Equal(3, MonsterDatabase.bgt(0, false).minAppear);
+        Assert.Equal(4, MonsterDatabase.GetSceneMonsterAttr(25, false).minAppear);
+        Assert.Equal(3, MonsterDatabase.GetSceneMonsterAttr(0, false).minAppear);
         Assert.Equal(1.0f, DataFactory.ni(3, SceneMode.eNormal).keyProb);
     }
 
