@@ -82,27 +82,15 @@ public class Actor : GridBase
     #endregion
 
     #region names of the numbers
-    public ActorAttribute tempAttribute { get { return curAttr; } }
-    public ActorAttribute originalAttribute { get { return fullAttr; } }
-    public ActorAttribute actorProp { get { return curAttr; } }
-    public ActorAttribute monsterAttr { get { return fullAttr; } }
-    public bool isInitial { get { return isInit; } set { isInit = value; } }
     // The full armour.
     public int MaxArmor { get { return Mathf.CeilToInt((fullAttr.maxDEF + fullAttr.extAttr.armor) * (1f + fullAttr.extAttr.armorRate)); } }
 
     public int Blood { get { return curAttr.hp; } }
     public int MaxHp { get { return fullAttr.GetFullHp(); } }
-    public int maxHp { get { return MaxHp; } }
-    public int MaxBlood { get { return MaxHp; } }
-    public int hp_Total { get { return MaxHp; } }
-    public int curMaxHp { get { return MaxHp; } }
     public float hpRate { get { return 1f * curAttr.hp / MaxHp; } }
-    public float calHpRate { get { return hpRate; } }
-    public float realHpRate { get { return hpRate; } }
     public int magic { get { return curAttr.magic; } }
     public int CurMp { get { return curAttr.magic; } }
     public int MaxMp { get { return fullAttr.GetFullMp(); } }
-    public int curMaxMp { get { return MaxMp; } }
     public float mpRate { get { return 1f * curAttr.magic / MaxMp; } }
     public int curAttrDex { get { return curAttr.dex; } }
     public int curAttrIntl { get { return curAttr.intelligence; } }
@@ -116,11 +104,6 @@ public class Actor : GridBase
     public static Actor GetActor(GameObject obj)
     {
         return obj.GetComponent<Actor>();
-    }
-
-    public static Actor GetInstance(GameObject obj)
-    {
-        return GetActor(obj);
     }
 
     #region unity
@@ -171,8 +154,6 @@ public class Actor : GridBase
         SetEquipSlotAndHandleSpecialCase(EquipSlot.eMainHand, true);
     }
 
-    public void UpdateAttributes(bool isNewPlayer, bool isAdvancedLevel, bool useBackup) { RefreshEquipBonus(isNewPlayer, isAdvancedLevel, useBackup); }
-
     public IEnumerator RefreshNextFrame()
     {
         yield return 0;
@@ -196,8 +177,6 @@ public class Actor : GridBase
         }
     }
 
-    public void ASetBase(BaseAttribute attr, bool isRefresh) { AddAttrBase(attr, isRefresh); }
-
     /// <summary>
     /// A change that an affix or a buff adds and takes back.
     /// </summary>
@@ -210,7 +189,6 @@ public class Actor : GridBase
         }
     }
 
-    public void ChangeAttr(BaseAttribute attr, bool isRefresh) { SetTempAttribute(attr, isRefresh); }
     public void UpdateExtAttr(BaseAttribute attr) { SetTempAttribute(attr, true); }
 
     public void ReduceMaxBlood(float rate)
@@ -236,7 +214,6 @@ public class Actor : GridBase
         return attr;
     }
 
-    public EquipAttribute GetEquipAttr(AttrOperateAction opType) { return GetBackupEquip(opType); }
     public BaseAttribute GetActorAttribute(AttrOperateAction opType) { return GetBackupEquip(opType); }
     #endregion
 
@@ -300,18 +277,10 @@ public class Actor : GridBase
         return curAttr.damage;
     }
 
-    public int CalcDmgNormalPhysic(EquipSlot slot) { return GetAttackValue(slot); }
-    public int getWeaponVal(EquipSlot slot) { return GetAttackValue(slot); }
-    public int getCurWeaponVal(EquipSlot slot) { return GetAttackValue(slot); }
-    public int GetWeaponValByEquipSlot(EquipSlot slot) { return GetAttackValue(slot); }
-    public int CommonDmg(EquipSlot slot) { return GetAttackValue(slot); }
-
     public virtual int CalcAtkNum()
     {
         return GetAttackValue(EquipSlot.eMainHand);
     }
-
-    public int GetAtkNum() { return CalcAtkNum(); }
 
     /// <summary>
     /// How many times the damage a critical hit does.
@@ -624,13 +593,7 @@ public class Actor : GridBase
         }
     }
 
-    public bool DamagedBy(Actor attacker, int damage, EquipSlot slot, bool hideFight, bool isAffectState) { return Defense(attacker, damage, slot, hideFight, isAffectState); }
-    public bool TakeAttackPhysic(Actor attacker, int damage, EquipSlot slot, bool hideFight, bool isAffectState) { return Defense(attacker, damage, slot, hideFight, isAffectState); }
-    public bool GetDmgValue(Actor attacker, int damage, EquipSlot slot, bool hideFight, bool isAffectState) { return Defense(attacker, damage, slot, hideFight, isAffectState); }
     public bool toonview_buchang_shanghai(Actor attacker, int damage, EquipSlot slot, bool blight) { return Defense(attacker, damage, slot, blight, true); }
-    public bool StartEffect(Actor attacker, int damage, MagicType type, EquipSlot slot, bool hideFight, bool isAffectState) { return Defense(attacker, damage, type, slot, hideFight, isAffectState); }
-    public bool TakeAttack(Actor attacker, int damage, MagicType type, EquipSlot slot, bool hideFight, bool isAffectState) { return Defense(attacker, damage, type, slot, hideFight, isAffectState); }
-    public bool MagicAttack(Actor attacker, int damage, MagicType type, EquipSlot slot, bool hideFight, bool isAffectState) { return Defense(attacker, damage, type, slot, hideFight, isAffectState); }
     public bool GetPoison(int damage, MagicType type, bool hideFight, bool isAffectState) { return Defense(null, damage, type, EquipSlot.eMainHand, hideFight, isAffectState); }
     public bool BeHurtByMagic(int damage, MagicType type) { return GetPoison(damage, type, false, true); }
     public bool showDamaged(int damage, MagicType type) { return GetPoison(damage, type, false, true); }
@@ -665,7 +628,6 @@ public class Actor : GridBase
         }
     }
 
-    public void Dmg(int damage, bool isArmorDef, bool isShow) { SetBeHurted(damage, isArmorDef, isShow); }
     public void HurtMe(int damage, PetBlood from, bool isShow) { SetBeHurted(damage, false, isShow); }
     public void BeHurt(int damage) { SetBeHurted(damage, false, true); }
 
@@ -673,8 +635,6 @@ public class Actor : GridBase
     {
         infoQueue.Enqueue(new InfoShowObject(transform.localPosition, text, color, false, false));
     }
-
-    public void ShowBubble(string text, Color color) { ShowDmg(text, color); }
     #endregion
 
     #region hp
@@ -685,14 +645,6 @@ public class Actor : GridBase
             curAttr.hp = Mathf.Min(curAttr.hp + val, MaxHp);
         }
     }
-
-    public void TakeHeal(int val) { IncHp(val); }
-    public void IncBlood(int val) { IncHp(val); }
-    public void IncreaseHealthPoint(int val) { IncHp(val); }
-    public void IncreaseHP(int val) { IncHp(val); }
-    public void addHpVal(int val) { IncHp(val); }
-    // The hp drained by the owner's skill comes to it.
-    public void HurtPetBlood(int val) { IncHp(val); }
 
     /// <summary>
     /// Takes hp away; at 0 the actor dies, under eUndead it keeps 1.
@@ -777,8 +729,6 @@ public class Actor : GridBase
         state = ActorState.eAlive;
     }
 
-    public void SetFillBlood(float rate) { SetBlood(rate); }
-
     public void ResetHp()
     {
         curAttr.hp = MaxHp;
@@ -826,11 +776,6 @@ public class Actor : GridBase
         ChangeMp(-_mpVal);
     }
 
-    public void IncMp(int val) { IncreaseMP(val); }
-    public void DoModifyMp(int val) { IncreaseMP(val); }
-    public void IncreaseMagicPoint(int val) { IncreaseMP(val); }
-    public void DecreaseMagicVal(int val) { DecreaseMP(val); }
-
     public void SetMagic(int val)
     {
         curAttr.magic = Mathf.Clamp(val, 0, MaxMp);
@@ -846,7 +791,6 @@ public class Actor : GridBase
         gearDamage = Mathf.Clamp(gearDamage + val, 0, MaxArmor);
     }
 
-    public void SpriteArmorDef(int val) { SetArmorSunderPoint(val); }
     public void AddArmorSunderPoint(int val) { SetArmorSunderPoint(-val); }
     public void ResetArmor() { gearDamage = MaxArmor; }
 
@@ -870,11 +814,6 @@ public class Actor : GridBase
         return buffList.Contains(type);
     }
 
-    public bool IsBuffState(ActorBuffState type) { return HasBuffState(type); }
-    public bool HasBuff(ActorBuffState type) { return HasBuffState(type); }
-    public bool hasBuff(ActorBuffState type) { return HasBuffState(type); }
-    public bool isImmune(ActorBuffState type) { return HasBuffState(type); }
-
     public void SetBuff(ActorBuffState type)
     {
         if (!buffList.Contains(type))
@@ -883,24 +822,15 @@ public class Actor : GridBase
         }
     }
 
-    public void SetBuffState(ActorBuffState type) { SetBuff(type); }
-    public void AddSpecialState(ActorBuffState type) { SetBuff(type); }
-
     public void RemoveBuff(ActorBuffState type)
     {
         buffList.Remove(type);
     }
 
-    public void AntiByState(ActorBuffState type) { RemoveBuff(type); }
-    public void RemoveSpecialState(ActorBuffState type) { RemoveBuff(type); }
-
     public bool HasDebuffState(ActorDebuffState type)
     {
         return debuffList.Contains(type);
     }
-
-    public bool IsDebuffState(ActorDebuffState type) { return HasDebuffState(type); }
-    public bool hasBuff(ActorDebuffState type) { return HasDebuffState(type); }
 
     /// <summary>
     /// Sets or clears a debuff, with its effect object and the held look (OnDebuffHold).
@@ -938,12 +868,10 @@ public class Actor : GridBase
         OnDebuffHold(isHold, type);
     }
 
-    public void UpdateDebuffState(ActorDebuffState type, bool isHold) { SetDebuffState(type, isHold); }
     // Adds the debuff whatever the flag: the frost skill stuns with false.
     public void AddSpecialState(ActorDebuffState type, bool isHold) { SetDebuffState(type, true); }
     public void ChangeDebuff(ActorDebuffState type) { SetDebuffState(type, true); }
     public void RemoveSpecialState(ActorDebuffState type) { SetDebuffState(type, false); }
-    public void SetFrozenState(bool isHold, ActorDebuffState type) { OnDebuffHold(isHold, type); }
 
     /// <summary>
     /// The resource of a debuff's effect object and where it sits; empty: none.
@@ -1006,7 +934,6 @@ public class Actor : GridBase
     }
 
     public void SetState(ActorState nState, bool isForceUpdate = false) { ChangeState(nState, isForceUpdate); }
-    public void StopGame(ActorState nState, bool isForceUpdate) { ChangeState(nState, isForceUpdate); }
     public void UpdateState(ActorState nState) { ChangeState(nState, false); }
 
     /// <summary>
@@ -1056,8 +983,6 @@ public class Actor : GridBase
             Appear();
         }
     }
-
-    public IEnumerator AppearOutGrid(bool isRegister) { return Appear(isRegister); }
 
     /// <summary>
     /// Shows or hides the actor.

@@ -12,6 +12,6 @@ public class ArmorIgnorAffix : AttributeAffixBase
     {
         base.SetTarget(actor);
         // Sets the buff after base.SetTarget. The inherited SetEffect changes no stat.
-        target.SetBuffState(ActorBuffState.eArmorIgnorByWeapon);
+        target.SetBuff(ActorBuffState.eArmorIgnorByWeapon);
     }
 }

@@ -30,7 +30,7 @@ public class GridRoundThunderAtkAffix : GridTurnOverAffixBase
             int index = UnityEngine.Random.Range(0, list.Count);
             Monster monster = list[index];
             monster.ChangeDebuff(ActorDebuffState.eForceBeHurted);
-            int val = Mathf.CeilToInt(Hero.getInstance().GetWeaponValByEquipSlot(EquipSlot.eMainHand) * affectVal);
+            int val = Mathf.CeilToInt(Hero.getInstance().GetAttackValue(EquipSlot.eMainHand) * affectVal);
             monster.BeHurtByMagic(val, MagicType.eThunder);
         }
         Debug.Log("GridRoundPhyDmgAffix trigger!");

@@ -14,7 +14,7 @@ public class AttackDmgAffix : CombatAttackAffixBase
         }
 
         // Damage rounds up, so 2.1 deals 3.
-        target.DamagedBy(owner, Mathf.CeilToInt(affectVal), EquipSlot.eMainHand, false, true);
+        target.Defense(owner, Mathf.CeilToInt(affectVal), EquipSlot.eMainHand, false, true);
         Debug.Log("AttackDmgAffix trigger!");
         return true;
     }

@@ -14,7 +14,7 @@ public class AttackDmgByMpAffix : CombatAttackAffixBase
         }
 
         // Damage equals the owner's current MP rounded up. affectVal is ignored.
-        target.DamagedBy(owner, Mathf.CeilToInt(owner.CurMp), EquipSlot.eMainHand, false, true);
+        target.Defense(owner, Mathf.CeilToInt(owner.CurMp), EquipSlot.eMainHand, false, true);
         Debug.Log("AttackDmgByMpAffix trigger!");
         return true;
     }

@@ -23,7 +23,7 @@ public class BleedingSkill : MultiTargetsSkillBase
         if (!base.DoWork())
             return false;
 
-        abr.DamagedBy(owner, UnityEngine.Mathf.CeilToInt(abk.val), GetHandSlot(), false, true);
+        abr.Defense(owner, UnityEngine.Mathf.CeilToInt(abk.val), GetHandSlot(), false, true);
         return true;
     }
 

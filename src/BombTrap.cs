@@ -24,7 +24,7 @@ public class BombTrap : TrapBase
             // Boom!
             const int bombLostHp = 2;
             Hero.getInstance().GetInjured(bombLostHp);
-            Hero.getInstance().ShowBubble(bombLostHp.ToString(), Color.red);
+            Hero.getInstance().ShowDmg(bombLostHp.ToString(), Color.red);
         }
 	}
 	

@@ -18,7 +18,7 @@ public class BounceAffix : CombatBeAttackAffixBase
         }
         // Reflects the owner's realDmgBack, not affectVal. Nothing is dealt unless it is positive.
         if (owner.realDmgBack > 0)
-            target.DamagedBy(owner, owner.realDmgBack, EquipSlot.eMainHand, false, true);
+            target.Defense(owner, owner.realDmgBack, EquipSlot.eMainHand, false, true);
 
         Debug.Log("Bounce Affix trigger! Dmg = " + affectVal);
         return true;

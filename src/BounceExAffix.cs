@@ -25,7 +25,7 @@ public class BounceExAffix : CombatBeAttackAffixBase
         }
         if (dmg > 0)
         {
-            target.DamagedBy(owner, dmg, EquipSlot.eMainHand, false, true);
+            target.Defense(owner, dmg, EquipSlot.eMainHand, false, true);
         }
         return true;
     }

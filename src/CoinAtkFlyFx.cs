@@ -7,7 +7,7 @@ public class CoinAtkFlyFx : PositionFxBase {
 		// Dead targets are skipped. Forcing the hurt state first makes the hit land.
 		if(Target != null && Target.state != ActorState.eDied) {
 			Target.SetDebuffState(ActorDebuffState.eForceBeHurted, true);
-			Target.Dmg(dmg, false, true);
+			Target.SetBeHurted(dmg, false, true);
 		}
 	}
 }

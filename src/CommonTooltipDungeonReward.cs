@@ -38,10 +38,10 @@ public class CommonTooltipDungeonReward : CommonTooltipPanelBase
 			switch (attr.type)
 			{
 				case BonusType.eHp:
-					hero.IncreaseHealthPoint(attr.val);
+					hero.IncHp(attr.val);
 					break;
 				case BonusType.eMp:
-					hero.IncreaseMagicPoint(attr.val);
+					hero.IncreaseMP(attr.val);
 					break;
 				case BonusType.eCoin:
 					hero.ChangeProperty(attr.val, true);

@@ -25,7 +25,7 @@ public class CommonTooltipHeroStatus : CommonTooltipPanelBase
 		BaseAttribute a = hero.baseAttr;
 		nameLabel.text = hero.actorName;
 		levelLabel.text = hero.level + " (" + hero.exp + ")";
-		attrLabel.text = "HP " + hero.curMaxHp + "\nMP " + hero.curMaxMp + "\nSTR " + a.strength + "\nDEX " + a.dex
+		attrLabel.text = "HP " + hero.MaxHp + "\nMP " + hero.MaxMp + "\nSTR " + a.strength + "\nDEX " + a.dex
 			+ "\nINT " + a.intelligence + "\nSTA " + a.stamina;
 		pointLabel.text = hero.attrPoints + " / " + hero.geniusPoints;
 

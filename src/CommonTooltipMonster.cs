@@ -67,12 +67,12 @@ public class CommonTooltipMonster : CommonTooltipPanelBase
 				monsterTypeSprite.spriteName = MonsterBase.GetBgSpriteName(value.monsterLvlType,value.isMagical);
 
 				attackLabel.text = value.GetShownDamage().ToString();
-				hpLabel.text = value.maxHp.ToString();
-				armorLabel.text = value.monsterAttr.extAttr.armor.ToString();
+				hpLabel.text = value.MaxHp.ToString();
+				armorLabel.text = value.fullAttr.extAttr.armor.ToString();
 				// The "0%" format scales by 100, so 0.75 shows as "75%".
 				hitLabel.text = string.Format("{0:0%}",value.attackProbability);
 				dodgeLabel.text = string.Format("{0:0%}",value.defenseProbability);
-				regisitLabel.text = string.Format("{0:0%}",value.monsterAttr.extAttr.resistRate);
+				regisitLabel.text = string.Format("{0:0%}",value.fullAttr.extAttr.resistRate);
 
 				List<CommonTooltipMonsterSkillAttribute> skillList = value.GetTooltipSkillList();
 				for (int i = 0; i < skillList.Count; i++)

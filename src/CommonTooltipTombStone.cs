@@ -95,8 +95,8 @@ public class CommonTooltipTombStone : CommonTooltipPanelBase
 				Debug.Log("equip2 name => " + mEquipAttr2.name);
 			}
             // Mana and health are added before items, and the tomb is destroyed only on success.
-            hero.IncreaseMagicPoint(mMp);
-            hero.IncreaseHealthPoint(mHp);
+            hero.IncreaseMP(mMp);
+            hero.IncHp(mHp);
 			
 			GetEquip(hero,mEquipAttr1);
 			GetEquip(hero,mEquipAttr2);

@@ -28,7 +28,7 @@ public class DMSystem
     
     protected static int hWeight(){
 		Hero player = Hero.getInstance();
-		int hWeight = DMSWeightAttribute.weightMap [DMSWeightType.eHpRate].CalculateWeight(player.calHpRate);		
+		int hWeight = DMSWeightAttribute.weightMap [DMSWeightType.eHpRate].CalculateWeight(player.hpRate);		
 		int eqWeight = DMSWeightAttribute.weightMap [DMSWeightType.eMagic].CalculateWeight(player.magic);
 		int mbWeight = DMSWeightAttribute.weightMap [DMSWeightType.eMb].CalculateWeight(MagicBltUI.GetMbLevel ());
 		int prWeight = DMSWeightAttribute.weightMap [DMSWeightType.eProp].CalculateWeight(PropUIManager.GetCurPropCount());

@@ -20,7 +20,7 @@ public class DeathByGridAffix : GridTurnOverAffixBase
         Hero hero = Hero.getInstance();
         if (!isSuspend && owner.state != ActorState.eDied && hero != null && hero.state != ActorState.eDied)
         {
-            hero.DamagedBy(owner, Mathf.CeilToInt(affectVal), EquipSlot.eMainHand, false, true);
+            hero.Defense(owner, Mathf.CeilToInt(affectVal), EquipSlot.eMainHand, false, true);
         }
         return true;
     }

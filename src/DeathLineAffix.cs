@@ -26,7 +26,7 @@ public class DeathLineAffix : GridTurnOverAffixBase
         Vector2 cell = sMaskGridTarget.MatrixPos;
         if ((int)cell.x == (int)owner.MatrixPos.x || (int)cell.y == (int)owner.MatrixPos.y)
         {
-            hero.DamagedBy(owner, Mathf.CeilToInt(affectVal), EquipSlot.eMainHand, false, true);
+            hero.Defense(owner, Mathf.CeilToInt(affectVal), EquipSlot.eMainHand, false, true);
         }
         return true;
     }

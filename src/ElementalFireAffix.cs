@@ -17,7 +17,7 @@ public class ElementalFireAffix : CombatAttackAffixBase
         }
 
         // The value rounds up, so 1.2 gives 2 fire. It runs on every hit with a live target.
-        target.StartEffect(owner, Mathf.CeilToInt(affectVal), MagicType.eFire, EquipSlot.eMainHand, false, true);
+        target.Defense(owner, Mathf.CeilToInt(affectVal), MagicType.eFire, EquipSlot.eMainHand, false, true);
         Debug.Log("ElementalFireAffix trigger!");
         return true;
     }

@@ -17,7 +17,7 @@ public class ElementalFrostAffix : CombatAttackAffixBase
         }
 
         // The value rounds up, so 1.2 gives 2 frost. It runs on every hit with a live target.
-        target.StartEffect(owner, Mathf.CeilToInt(affectVal), MagicType.eFrost, EquipSlot.eMainHand, false, true);
+        target.Defense(owner, Mathf.CeilToInt(affectVal), MagicType.eFrost, EquipSlot.eMainHand, false, true);
         Debug.Log("ElementalFrostAffix trigger!");
         return true;
     }

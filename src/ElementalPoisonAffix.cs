@@ -17,7 +17,7 @@ public class ElementalPoisonAffix : CombatAttackAffixBase
         }
 
         // The value rounds up, so 1.2 gives 2 poison. It runs on every hit with a live target.
-        target.StartEffect(owner, Mathf.CeilToInt(affectVal), MagicType.ePoison, EquipSlot.eMainHand, false, true);
+        target.Defense(owner, Mathf.CeilToInt(affectVal), MagicType.ePoison, EquipSlot.eMainHand, false, true);
         Debug.Log("ElementalPoisonAffix trigger!");
         return true;
     }

@@ -17,7 +17,7 @@ public class ElementalThunderAffix : CombatAttackAffixBase
         }
 
         // The value rounds up, so 1.2 gives 2 thunder. It runs on every hit with a live target.
-        target.StartEffect(owner, Mathf.CeilToInt(affectVal), MagicType.eThunder, EquipSlot.eMainHand, false, true);
+        target.Defense(owner, Mathf.CeilToInt(affectVal), MagicType.eThunder, EquipSlot.eMainHand, false, true);
         Debug.Log("ElementalThunderAffix trigger!");
         return true;
     }

@@ -100,7 +100,7 @@ public class EquipAttribute : BaseAttribute
         {
             return;
         }
-        owner.ChangeAttr(this, false);
+        owner.SetTempAttribute(this, false);
         foreach (EquipPrefixAttribute prefix in prefixList)
         {
             AddAffix(EquipPrefixFactory.GenerateByType(prefix.type), prefix);
@@ -133,7 +133,7 @@ public class EquipAttribute : BaseAttribute
         {
             BaseAttribute minus = new BaseAttribute();
             minus.Add(this, -1);
-            owner.ChangeAttr(minus, false);
+            owner.SetTempAttribute(minus, false);
         }
         foreach (AffixSkillBase affix in affixList)
         {

@@ -34,14 +34,14 @@ public class EventAffixBase : AffixSkillBase
         // A dead, sheeped or affix-stripped owner unregisters a used affix. A petrified owner only
         // suspends it, so it stays registered. True is returned only while the owner is
         // unaffected.
-        if (owner == null || owner.state == ActorState.eDied || owner.IsDebuffState(ActorDebuffState.eSheep) || owner.IsDebuffState(ActorDebuffState.eAllAffixLose))
+        if (owner == null || owner.state == ActorState.eDied || owner.HasDebuffState(ActorDebuffState.eSheep) || owner.HasDebuffState(ActorDebuffState.eAllAffixLose))
         {
             if (isUsed)
             {
                 UnInit();
             }
         }
-        else if (owner.IsDebuffState(ActorDebuffState.ePetrochemical))
+        else if (owner.HasDebuffState(ActorDebuffState.ePetrochemical))
         {
             if (isUsed)
             {

@@ -171,7 +171,7 @@ class EventDispatcher : Singleton2Mono<EventDispatcher> {
 	}
 	protected void RefreshHeroStat() {
 		if(Hero.getInstance() != null) {
-			EquipAttribute equip = Hero.getInstance().GetEquipAttr(AttrOperateAction.eGetAll);
+			EquipAttribute equip = Hero.getInstance().GetBackupEquip(AttrOperateAction.eGetAll);
 			DialogueLua.SetVariable("Stamina", equip.stamina);
 			DialogueLua.SetVariable("Intelligence", equip.intelligence);
 			DialogueLua.SetVariable("Strength", equip.strength);

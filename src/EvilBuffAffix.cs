@@ -39,10 +39,10 @@ public class EvilBuffAffix : CombatAttackAffixBase
             return false;
         }
 
-        int bloodHp = Mathf.CeilToInt(owner.hp_Total * affectVal);
+        int bloodHp = Mathf.CeilToInt(owner.MaxHp * affectVal);
         if (bloodHp > 0)
         {
-            owner.TakeHeal(bloodHp);
+            owner.IncHp(bloodHp);
         }
 
         Debug.Log(owner.actorName + " Suckblood hp " + bloodHp.ToString());

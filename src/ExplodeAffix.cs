@@ -40,6 +40,6 @@ public class ExplodeAffix : DiedAffixBase
 
     protected virtual void Explode(Hero hero)
     {
-        hero.DamagedBy(owner, Mathf.CeilToInt(affectVal), EquipSlot.eMainHand, false, true);
+        hero.Defense(owner, Mathf.CeilToInt(affectVal), EquipSlot.eMainHand, false, true);
     }
 }

@@ -15,7 +15,7 @@ public class FireballFx : MonoBehaviour
     {
         if (Target != null && Target.state != ActorState.eDied)
         {
-            Target.StartEffect(Owner, dmg * multi, MagicType.eFire, EquipSlot.eMainHand, false, true);
+            Target.Defense(Owner, dmg * multi, MagicType.eFire, EquipSlot.eMainHand, false, true);
         }
     }
 }

@@ -13,7 +13,7 @@ public class FlyKnifeAni : MonoBehaviour
         if (monster != null && monster.state != ActorState.eDied)
         {
             Hero hero = Hero.getInstance();
-            monster.DamagedBy(hero, hero.getWeaponVal(EquipSlot.eMainHand), EquipSlot.eMainHand, false, true);
+            monster.Defense(hero, hero.GetAttackValue(EquipSlot.eMainHand), EquipSlot.eMainHand, false, true);
         }
     }
 }

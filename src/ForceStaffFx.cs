@@ -25,7 +25,7 @@ public class ForceStaffFx : MonoBehaviour
             if (monster != null && monster.state != ActorState.eDied)
             {
                 transform.localPosition = monster.transform.localPosition;
-                monster.DamagedBy(hero, damages[i - 1], EquipSlot.eMainHand, false, true);
+                monster.Defense(hero, damages[i - 1], EquipSlot.eMainHand, false, true);
             }
         }
         Destroy(gameObject);

@@ -220,12 +220,12 @@ public class GameData
         actorAtlas = atlas;
         actorName = name;
 
-        if (monster.hasBuff(ActorBuffState.eEliteHp2Atk))
+        if (monster.HasBuffState(ActorBuffState.eEliteHp2Atk))
         {
             SetMonsterTheLastBuffType(ActorBuffState.eEliteHp2Atk);
         }
 
-        if (monster.hasBuff(ActorBuffState.eExplode))
+        if (monster.HasBuffState(ActorBuffState.eExplode))
         {
             SetMonsterTheLastBuffType(ActorBuffState.eExplode);
         }
@@ -1366,7 +1366,7 @@ public class GameData
             if (script != null)
             {
                 //怪物已经被石化后就不能继续方程式
-                if (script.owner.hasBuff(ActorDebuffState.ePetrochemical))
+                if (script.owner.HasDebuffState(ActorDebuffState.ePetrochemical))
                     continue;
 
                 return script.owner as Monster;
@@ -1387,7 +1387,7 @@ public class GameData
                     continue;
 
                 //怪物已经被石化后就不能继续方程式
-                if (script.owner.hasBuff(ActorDebuffState.ePetrochemical))
+                if (script.owner.HasDebuffState(ActorDebuffState.ePetrochemical))
                     continue;
 
                 return script.owner as Monster;
@@ -1408,7 +1408,7 @@ public class GameData
                     continue;
 
                 //怪物已经被石化后就不能继续方程式
-                if (script.owner.hasBuff(ActorDebuffState.ePetrochemical))
+                if (script.owner.HasDebuffState(ActorDebuffState.ePetrochemical))
                     continue;
 
                 return script.owner as Monster;
@@ -1688,11 +1688,11 @@ public class GameData
         BonusAttribute hpAttr = new BonusAttribute();
         hpAttr.type = BonusType.eHp;
         // For example, max HP 95 gives ceil(19.0)=19 and max MP 10 gives ceil(2.5)=3.
-        hpAttr.val = Mathf.CeilToInt(Hero.getInstance().curMaxHp * 0.2f);
+        hpAttr.val = Mathf.CeilToInt(Hero.getInstance().MaxHp * 0.2f);
         arr.Add(hpAttr);
         BonusAttribute mpAttr = new BonusAttribute();
         mpAttr.type = BonusType.eMp;
-        mpAttr.val = Mathf.CeilToInt(Hero.getInstance().curMaxMp * 0.25f);
+        mpAttr.val = Mathf.CeilToInt(Hero.getInstance().MaxMp * 0.25f);
         arr.Add(mpAttr);
         BonusAttribute coinAttr = new BonusAttribute();
         coinAttr.type = BonusType.eCoin;
@@ -1721,7 +1721,7 @@ public class GameData
         foreach (Monster monster in visiableMonsterList)
         {
             if (monster.state != ActorState.eDied
-                && monster.hasBuff(ActorDebuffState.ePetrochemical))
+                && monster.HasDebuffState(ActorDebuffState.ePetrochemical))
             {
                 counts += 1;
             }
@@ -1778,7 +1778,7 @@ public class GameData
 
         foreach (Monster monster in visiableMonsterList)
         {
-            if (!monster.hasBuff(ActorDebuffState.ePetrochemical))
+            if (!monster.HasDebuffState(ActorDebuffState.ePetrochemical))
             {
                 arr.Add(monster);
             }

@@ -21,7 +21,7 @@ public class GridRoundArmorAffix : GridTurnOverAffixBase
         // Writes to Hero.Instance directly rather than target, so it only ever affects the hero.
         if (!isSuspend)
         {
-            Hero.getInstance().SpriteArmorDef((int)affectVal);
+            Hero.getInstance().SetArmorSunderPoint((int)affectVal);
         }
 
         UnityEngine.Debug.Log("GridRoundMpAffix " + "trigger!");

@@ -986,7 +986,7 @@ public class Hero : Actor
             gameObject.SetActive(true);
 
             StartCoroutine(this.Appear(false));
-            this.SetFillBlood(1.0f);
+            this.SetBlood(1.0f);
 
             this.FullCloneRecovery();
 
@@ -1237,7 +1237,7 @@ public class Hero : Actor
         }
 
         //眩晕+击退
-        if (this.HasBuff(ActorBuffState.eEjection) && CommonUtils.isPercentage(0.3f))
+        if (this.HasBuffState(ActorBuffState.eEjection) && CommonUtils.isPercentage(0.3f))
         {
             this.BackOff(_defenseActor);
         }
@@ -1263,7 +1263,7 @@ public class Hero : Actor
             //加入当前被攻击怪
             attackList.Add((Monster)_defenseActor);
 
-            int dmg = this.CommonDmg(EquipSlot.eMainHand);
+            int dmg = this.GetAttackValue(EquipSlot.eMainHand);
             //最多两伤害高的目标
             for (int i = 1; i <= 2; i++)
             {
@@ -2059,7 +2059,7 @@ public class Hero : Actor
             return false;
         }
 
-        IncreaseHP(Mathf.FloorToInt(val * this.fullAttr.GetFullHp()));
+        IncHp(Mathf.FloorToInt(val * this.fullAttr.GetFullHp()));
         IncreaseMagicVal(mp);
         return true;
     }
@@ -2074,7 +2074,7 @@ public class Hero : Actor
             return false;
         }
 
-        DecreaseMagicVal(mp);
+        DecreaseMP(mp);
         AddExtraHpRate(val);
         return true;
     }
@@ -2142,7 +2142,7 @@ public class Hero : Actor
                     }
                     else
                     {
-                        this.AntiByState(ActorBuffState.eArmorIgnorByWeapon);
+                        this.RemoveBuff(ActorBuffState.eArmorIgnorByWeapon);
                     }
 
                     if (hand.subType == EquipSubType.eWand)
@@ -2151,13 +2151,13 @@ public class Hero : Actor
                     }
                     else
                     {
-                        this.AntiByState(ActorBuffState.eEjection);
+                        this.RemoveBuff(ActorBuffState.eEjection);
                     }
                 }
                 else
                 {
-                    this.AntiByState(ActorBuffState.eArmorIgnorByWeapon);
-                    this.AntiByState(ActorBuffState.eEjection);
+                    this.RemoveBuff(ActorBuffState.eArmorIgnorByWeapon);
+                    this.RemoveBuff(ActorBuffState.eEjection);
                 }
                 break;
 
@@ -2818,7 +2818,7 @@ public class Hero : Actor
         this.ResetAffixSkillList(this.gridRoundAffixList);
 
         //隐身状态，场景切换后要去除
-		this.AntiByState(ActorBuffState.eInvisible);
+		this.RemoveBuff(ActorBuffState.eInvisible);
     }
 
     public override void EraseAllAffixEnt()
@@ -2827,7 +2827,7 @@ public class Hero : Actor
         this.CleanGiftLearned();
         this.CleanGiftBuff();
         this.CleanGiftDebuff();
-        this.AntiByState(GameData.GetMonsterTheLastBuffType());
+        this.RemoveBuff(GameData.GetMonsterTheLastBuffType());
         this.EraseAffixSkillList(this.autoworkList);
 
         this.autoworkList.Clear();

@@ -78,6 +78,6 @@ public class HeroBloodSacrificeSkill : SkillBase
     {
         BaseAttribute baseAttr = new BaseAttribute();
         baseAttr.extAttr.atkRate = rate;
-        abr.ASetBase(baseAttr, true);
+        abr.AddAttrBase(baseAttr, true);
     }
 }

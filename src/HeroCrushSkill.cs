@@ -64,6 +64,6 @@ public class HeroCrushSkill : SkillBase
 
         BaseAttribute baseAttr = new BaseAttribute();
         baseAttr.extAttr.atkRate = rate;
-        owner.ASetBase(baseAttr, true);
+        owner.AddAttrBase(baseAttr, true);
     }
 }

@@ -14,7 +14,7 @@ public class HeroDmg2HpSkill : SkillBase
 
         // The special state and buff flag are set each Init but removed in EndWork without an
         // isWorking check.
-        owner.AddSpecialState(ActorBuffState.eDmg2Hp);
+        owner.SetBuff(ActorBuffState.eDmg2Hp);
         BuffManagerBase.GetInstance().setBuff(ActorBuffState.eDmg2Hp, 1);
 
         return true;
@@ -32,7 +32,7 @@ public class HeroDmg2HpSkill : SkillBase
 
     public override void EndWork()
     {
-        owner.RemoveSpecialState(ActorBuffState.eDmg2Hp);
+        owner.RemoveBuff(ActorBuffState.eDmg2Hp);
         BuffManagerBase.GetInstance().setBuff(ActorBuffState.eDmg2Hp, 0);
     }
 }

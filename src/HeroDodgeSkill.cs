@@ -50,6 +50,6 @@ public class HeroDodgeSkill : SkillBase
     {
         BaseAttribute baseAttr = new BaseAttribute();
         baseAttr.extAttr.dodgeRate = val;
-        abr.ASetBase(baseAttr, true);
+        abr.AddAttrBase(baseAttr, true);
     }
 }

@@ -14,7 +14,7 @@ public class HeroFireBallMultiSkill : SkillBase
         if (CheckIsTrigger() && !isWorking)
         {
             // Half the current main-hand weapon value, rounded up.
-            int bltVal = Mathf.CeilToInt(Hero.getInstance().getCurWeaponVal(EquipSlot.eMainHand) * 0.5f);
+            int bltVal = Mathf.CeilToInt(Hero.getInstance().GetAttackValue(EquipSlot.eMainHand) * 0.5f);
             int num = 1;
 
             // Volley size: 8 with about 8% chance, 4 with 12%, 2 with 20%, otherwise 1.

@@ -12,7 +12,7 @@ public class HeroFireBallSkill : SkillBase
         if (CheckIsTrigger() && !isWorking)
         {
             // Damage is the main-hand weapon value plus the hero's intelligence.
-            int bltVal = Hero.getInstance().getWeaponVal(EquipSlot.eMainHand) + (Hero.getInstance() as Actor).actorProp.intelligence;
+            int bltVal = Hero.getInstance().GetAttackValue(EquipSlot.eMainHand) + (Hero.getInstance() as Actor).curAttr.intelligence;
             SkillFxManager.ShowFireBall(owner, abr, 1, bltVal);
         }
     }

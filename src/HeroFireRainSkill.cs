@@ -30,7 +30,7 @@ public class HeroFireRainSkill : SkillBase
             return false;
 
         // Undead is set before the effect starts and only removed in EndWork.
-        owner.AddSpecialState(ActorBuffState.eUndead);
+        owner.SetBuff(ActorBuffState.eUndead);
         SetEffect();
         if (!isWorking)
         {
@@ -132,7 +132,7 @@ public class HeroFireRainSkill : SkillBase
             yield return new WaitForSeconds(0.6f);
             // 30% of attack rounded up plus main-hand weapon value, dealt in full to each monster:
             // attack 50 and weapon 20 give 35.
-            int bltVal = Mathf.CeilToInt(owner.attackValue * 0.3f) + owner.getWeaponVal(EquipSlot.eMainHand);
+            int bltVal = Mathf.CeilToInt(owner.attackValue * 0.3f) + owner.GetAttackValue(EquipSlot.eMainHand);
             // 每只怪物承受所有伤害
             List<Monster> list = GameData.GetCanUseListenMonster();
             for (int i = 0; i < list.Count; i++)
@@ -206,6 +206,6 @@ public class HeroFireRainSkill : SkillBase
 
     public override void EndWork()
     {
-        owner.RemoveSpecialState(ActorBuffState.eUndead);
+        owner.RemoveBuff(ActorBuffState.eUndead);
     }
 }

@@ -27,7 +27,7 @@ public class HeroFrostSkill : MultiTargetsSkillBase
         // Stun and frozen are applied together and removed together in EndWork.
         owner.AddSpecialState(ActorDebuffState.eStun, false);
         
-        owner.SetFrozenState(true, ActorDebuffState.eFrost);
+        owner.OnDebuffHold(true, ActorDebuffState.eFrost);
 
         return true;
 
@@ -39,6 +39,6 @@ public class HeroFrostSkill : MultiTargetsSkillBase
         Monster owner = abr as Monster;
 
         owner.RemoveSpecialState(ActorDebuffState.eStun);
-        owner.SetFrozenState(false, ActorDebuffState.eFrost);
+        owner.OnDebuffHold(false, ActorDebuffState.eFrost);
     }
 }

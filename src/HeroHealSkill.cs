@@ -27,9 +27,9 @@ public class HeroHealSkill : SkillBase
         {
             // Heals 10% of max blood plus twice stamina, rounded up: 200 max and 15 stamina give
             // 50.
-            int staminaVal = Mathf.CeilToInt(abr.MaxBlood * 0.1f + abr.GetActorAttribute(AttrOperateAction.eGetAll).stamina * 2f);
+            int staminaVal = Mathf.CeilToInt(abr.MaxHp * 0.1f + abr.GetActorAttribute(AttrOperateAction.eGetAll).stamina * 2f);
 
-            abr.addHpVal(staminaVal);
+            abr.IncHp(staminaVal);
             SkillFxManager.ShowHealFx();
 
             isWorking = true;

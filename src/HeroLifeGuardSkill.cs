@@ -52,7 +52,7 @@ public class HeroLifeGuardSkill : SkillBase
 
         int restoreHp = 3 * GameData.shieldList.Count;
 
-        owner.addHpVal(restoreHp);
+        owner.IncHp(restoreHp);
 
         UnityEngine.Debug.Log("LifeGuard restore hp =>" + restoreHp.ToString());
 
@@ -75,6 +75,6 @@ public class HeroLifeGuardSkill : SkillBase
     {
         BaseAttribute baseAttr = new BaseAttribute();
         baseAttr.extAttr.armorRate = rate;
-        owner.ASetBase(baseAttr, true);
+        owner.AddAttrBase(baseAttr, true);
     }
 }

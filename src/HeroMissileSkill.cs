@@ -52,7 +52,7 @@ public class HeroMissileSkill : SkillBase
     IEnumerator ShowFx()
     {
         // 30% of the main-hand weapon value, rounded up.
-        int naiMoVal = Mathf.CeilToInt(0.3f * owner.getWeaponVal(EquipSlot.eMainHand));
+        int naiMoVal = Mathf.CeilToInt(0.3f * owner.GetAttackValue(EquipSlot.eMainHand));
 
         // Three missiles plus one per turret, each aimed at a randomly picked monster.
         int missileNum = 3 + GameData.getMissileTurretNum();

@@ -19,7 +19,7 @@ public class HeroMissileSkillFx : PositionFxBase
     {
         if (Target != null && Target.state != ActorState.eDied)
         {
-            Target.StartEffect(Owner, damage, magicType, EquipSlot.eMainHand, false, true);
+            Target.Defense(Owner, damage, magicType, EquipSlot.eMainHand, false, true);
         }
     }
 }

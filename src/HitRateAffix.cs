@@ -14,7 +14,7 @@ public class HitRateAffix : AttributeAffixBase
             // Only extAttr.hitRate is set on a fresh attribute, so ChangeAttr receives just this
             // delta.
             at.extAttr.hitRate = val;
-            this.target.ChangeAttr(at, this.isClear);
+            this.target.SetTempAttribute(at, this.isClear);
 
             UnityEngine.Debug.Log("HitRateAffix trigger!");
         }

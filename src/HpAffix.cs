@@ -15,7 +15,7 @@ public class HpAffix : AttributeAffixBase
             BaseAttribute at = new BaseAttribute();
             // Truncated to int, so 5.9 adds 5 max HP.
             at.hp = (int)val;
-            this.target.ChangeAttr(at, this.isClear);
+            this.target.SetTempAttribute(at, this.isClear);
 
             if (this.showBuff)
             {

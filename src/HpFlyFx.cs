@@ -10,7 +10,7 @@ public class HpFlyFx : PositionFxBase
         base.EndWork();
         if (restore)
         {
-            Hero.getInstance().TakeHeal(BloodItem.GetVal(true));
+            Hero.getInstance().IncHp(BloodItem.GetVal(true));
         }
     }
 }

@@ -37,7 +37,7 @@ class HpRestoreAffix : LevelLoadAffixBase
         yield return new WaitForSeconds(0.5f);
 
         // target is read again after the delay, so it must still be valid by then.
-        target.TakeHeal((int)affectVal);
+        target.IncHp((int)affectVal);
 
         yield return 0;
     }

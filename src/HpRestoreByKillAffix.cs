@@ -22,7 +22,7 @@ public class HpRestoreByKillAffix : CombatAttackAffixBase
         if (target.state == ActorState.eDied
             && CommonUtils.IsTrigger(attr.triggerRate))
         {
-            owner.TakeHeal((int)affectVal);
+            owner.IncHp((int)affectVal);
         }
 
         return true;

@@ -13,7 +13,7 @@ public class IntelligenceAffix : AttributeAffixBase
             BaseAttribute at = new BaseAttribute();
             // Truncated to int.
             at.intelligence = (int)val;
-            this.target.ChangeAttr(at, this.isClear);
+            this.target.SetTempAttribute(at, this.isClear);
             UnityEngine.Debug.Log("IntelligenceAffix trigger!");
         }
     }

@@ -70,7 +70,7 @@ public class LevelManager
 
 			hero.geniusPoints += point;
 			hero.baseAttr.hp += point * hero.GetStamina2Hp (); //IMPORTANT!!!!!!
-			hero.UpdateAttributes(true, false, false);
+			hero.RefreshEquipBonus(true, false, false);
 		}
 	}
 

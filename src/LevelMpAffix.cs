@@ -18,7 +18,7 @@ public class LevelMpAffix : LevelLoadAffixBase
         if (null != this.target)
         {
             // Rounded up, given once per floor.
-            this.target.IncMp(Mathf.CeilToInt(this.affectVal));
+            this.target.IncreaseMP(Mathf.CeilToInt(this.affectVal));
         }
 
         Debug.Log("LevelMpAffix trigger!");

@@ -78,7 +78,7 @@ public class Loading : MonoBehaviour
 			
 			// The hero of the call (QuitAll in before may have let it go) has its attributes
 			// recomputed after the level data is cleared.
-			hero.UpdateAttributes(true, true, true);
+			hero.RefreshEquipBonus(true, true, true);
 		});
 	}
 }

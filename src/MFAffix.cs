@@ -13,7 +13,7 @@ public class MFAffix : AttributeAffixBase
             BaseAttribute at = new BaseAttribute();
             // Magic find is truncated to int.
             at.extAttr.mf = (int)val;
-            this.target.ChangeAttr(at, this.isClear);
+            this.target.SetTempAttribute(at, this.isClear);
 
             if (this.showBuff)
             {

@@ -19,7 +19,7 @@ public class MagicBurningExAffix : CombatAttackAffixBase
             target.DecreaseMP(burn);
             if (burn > 0)
             {
-                target.DamagedBy(owner, burn, EquipSlot.eMainHand, false, true);
+                target.Defense(owner, burn, EquipSlot.eMainHand, false, true);
             }
         }
         return true;

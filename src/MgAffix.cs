@@ -13,7 +13,7 @@ public class MgAffix : AttributeAffixBase
             BaseAttribute at = new BaseAttribute();
             // Stored as a rate, kept as a float.
             at.extAttr.mgRate = val;
-            this.target.ChangeAttr(at, this.isClear);
+            this.target.SetTempAttribute(at, this.isClear);
             UnityEngine.Debug.Log("MgAffix trigger!");
         }
     }

@@ -32,7 +32,7 @@ public class MonsterSkillBase : AutoWorkBase
     public override bool AutoWork()
     {
         Hero hero = Hero.getInstance();
-        if (owner.state == ActorState.eDied || owner.IsDebuffState(ActorDebuffState.ePetrochemical)
+        if (owner.state == ActorState.eDied || owner.HasDebuffState(ActorDebuffState.ePetrochemical)
             || hero == null || hero.state == ActorState.eDied)
         {
             return true;

@@ -13,7 +13,7 @@ public class MpAffix : AttributeAffixBase
             BaseAttribute at = new BaseAttribute();
             // Max MP comes from the magic field, truncated to int.
             at.magic = (int)val;
-            this.target.ChangeAttr(at, this.isClear);
+            this.target.SetTempAttribute(at, this.isClear);
             UnityEngine.Debug.Log("MpAffix trigger!");
         }
     }

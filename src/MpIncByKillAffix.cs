@@ -19,7 +19,7 @@ public class MpIncByKillAffix : CombatAttackAffixBase
         if (ActorState.eDied == target.state)
         {
             //吸蓝
-            this.owner.IncMp((int)this.affectVal);
+            this.owner.IncreaseMP((int)this.affectVal);
         }
 
         return true;

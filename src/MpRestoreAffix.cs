@@ -17,7 +17,7 @@ public class MpRestoreAffix : RoundAffixBase
         if (!isSuspend)
         {
             // Restores MP to the owner, not to target.
-            this.owner.IncMp((int)affectVal);
+            this.owner.IncreaseMP((int)affectVal);
         }
         return true;
     }

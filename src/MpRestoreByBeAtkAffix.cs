@@ -23,7 +23,7 @@ public class MpRestoreByBeAtkAffix : CombatBeAttackAffixBase
         if (CommonUtils.IsTrigger(attr.triggerRate) &&
             owner.attackActor != null)
         {
-            owner.DoModifyMp((int)affectVal);
+            owner.IncreaseMP((int)affectVal);
         }
 
         return true;

@@ -26,7 +26,7 @@ public class MpRestoreByMbAffix : CombatAttackAffixBase
         int lvlNow = MagicBltUI.GetMbLevel();
         if (lvlNow > curLvl)
         {
-            owner.DoModifyMp((int)affectVal * (lvlNow - curLvl));
+            owner.IncreaseMP((int)affectVal * (lvlNow - curLvl));
         }
         curLvl = lvlNow;
 

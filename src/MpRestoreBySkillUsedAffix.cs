@@ -28,7 +28,7 @@ public class MpRestoreBySkillUsedAffix : EventAffixBase
             if (owner.skillReleaseStateList[i] == SkillReleaseState.eRelease
                 && CommonUtils.IsTrigger(attr.triggerRate))
             {
-                owner.DoModifyMp((int)affectVal);
+                owner.IncreaseMP((int)affectVal);
                 break;
             }
         }

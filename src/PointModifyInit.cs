@@ -54,7 +54,7 @@ public class PointModifyInit : CommonTooltipPanelBase
 			case 2: hero.baseAttr.intelligence++; break;
 			case 3: hero.baseAttr.stamina++; break;
 		}
-		hero.UpdateAttributes(false, false, false);
+		hero.RefreshEquipBonus(false, false, false);
 		Refresh();
 		if (hero.attrPoints <= 0)
 		{

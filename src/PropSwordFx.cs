@@ -12,7 +12,7 @@ public class PropSwordFx : FxWorkBase
         if (monster != null && monster.state != ActorState.eDied)
         {
             Hero hero = Hero.getInstance();
-            monster.DamagedBy(hero, hero.getWeaponVal(EquipSlot.eMainHand), EquipSlot.eMainHand, false, true);
+            monster.Defense(hero, hero.GetAttackValue(EquipSlot.eMainHand), EquipSlot.eMainHand, false, true);
         }
     }
 }

@@ -36,11 +36,11 @@ public class Puppet : Actor
             if (obj.name == "hp")
             {
                 hpComponent = comp;
-                text = tempAttribute.hp.ToString();
+                text = curAttr.hp.ToString();
             }
-            if (obj.name == "dmg" && tempAttribute.damage > 0)
+            if (obj.name == "dmg" && curAttr.damage > 0)
             {
-                text = tempAttribute.damage.ToString();
+                text = curAttr.damage.ToString();
             }
             if (obj.name == "hp_bar")
             {
@@ -95,7 +95,7 @@ public class Puppet : Actor
             {
                 // 1.0f forces float division, so 30 of 120 hp gives 0.25. An originalAttribute.hp
                 // of 0 yields infinity or NaN.
-                float val = 1.0f * tempAttribute.hp / originalAttribute.hp;
+                float val = 1.0f * curAttr.hp / fullAttr.hp;
                 hpBar.value = val;
             }
             if (hpComponent)
@@ -103,9 +103,9 @@ public class Puppet : Actor
                 // The hp label must hold an integer string, otherwise int.Parse throws. The text
                 // is only written when the value changes.
                 int value = int.Parse(hpComponent.text);
-                if (value != tempAttribute.hp)
+                if (value != curAttr.hp)
                 {
-                    hpComponent.text = tempAttribute.hp.ToString();
+                    hpComponent.text = curAttr.hp.ToString();
                 }
             }
         }
@@ -157,7 +157,7 @@ public class Puppet : Actor
         {
             if (isPlayingFx)
             {
-                StartCoroutine(AppearOutGrid(false));
+                StartCoroutine(Appear(false));
             }
             GameData.AddAutoActor(this);
         }

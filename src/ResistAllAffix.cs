@@ -13,7 +13,7 @@ public class ResistAllAffix : AttributeAffixBase
             BaseAttribute at = new BaseAttribute();
             // ResistAll, Fire, Frost, Poison and Thunder all write the same resistRate field.
             at.extAttr.resistRate = val;
-            this.target.ChangeAttr(at, this.isClear);
+            this.target.SetTempAttribute(at, this.isClear);
 
             if (this.showBuff)
             {

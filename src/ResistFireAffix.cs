@@ -13,7 +13,7 @@ public class ResistFireAffix : AttributeAffixBase
             BaseAttribute at = new BaseAttribute();
             // Writes the shared resistRate field, not a fire-only one.
             at.extAttr.resistRate = val;
-            this.target.ChangeAttr(at, this.isClear);
+            this.target.SetTempAttribute(at, this.isClear);
 
             UnityEngine.Debug.Log("ResistFireAffix trigger!");
         }

@@ -13,7 +13,7 @@ public class ResistThunderAffix : AttributeAffixBase
             BaseAttribute at = new BaseAttribute();
             // Writes the shared resistRate field.
             at.extAttr.resistRate = val;
-            this.target.ChangeAttr(at, this.isClear);
+            this.target.SetTempAttribute(at, this.isClear);
 
             UnityEngine.Debug.Log("ResistThunderAffix trigger!");
         }

@@ -25,7 +25,7 @@ public class ScalpelSkill : PropSkillBase
             if(monster.monsterLvlType != MonsterLevelType.eBoss)
             {
                 // The forced-hurt debuff is set before the damage call so that this hit lands.
-                monster.UpdateDebuffState(ActorDebuffState.eForceBeHurted, true);
+                monster.SetDebuffState(ActorDebuffState.eForceBeHurted, true);
                 // The damage is rounded up, so any effectVal above zero deals at least 1; e.g.
                 // MaxHp 45 with effectVal 0.1 gives ceil(4.5) = 5.
                 monster.HurtMe(Mathf.CeilToInt(monster.MaxHp * attr.effectVal), PetBlood.ePlayer, false);

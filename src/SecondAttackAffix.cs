@@ -25,17 +25,17 @@ public class SecondAttackAffix : CombatAttackAffixBase
 
         if (CommonUtils.IsTrigger(attr.triggerRate))
         {
-            int atkVal = Mathf.CeilToInt(owner.CalcDmgNormalPhysic(EquipSlot.eMainHand) * affectVal);    
+            int atkVal = Mathf.CeilToInt(owner.GetAttackValue(EquipSlot.eMainHand) * affectVal);    
 
             owner.OnPhysicalAtk(EquipSlot.eMainHand);
 
             if (owner.attackMode == AttackMode.ePhysicalAttack)
             {
-                target.TakeAttackPhysic(owner, atkVal, EquipSlot.eMainHand, false, true);
+                target.Defense(owner, atkVal, EquipSlot.eMainHand, false, true);
             }
             else if (owner.attackMode == AttackMode.eMagicAttack)
             {
-                target.TakeAttack(owner, atkVal, owner.magicType, EquipSlot.eMainHand, false, true);
+                target.Defense(owner, atkVal, owner.magicType, EquipSlot.eMainHand, false, true);
             }         
 
             Debug.Log("SecondAttackAffix " + "trigger!");

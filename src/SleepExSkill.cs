@@ -49,7 +49,7 @@ public class SleepExSkill : PropSkillBase
             {
                 if(monster.state != ActorState.eDied)
                 {
-                    if(!monster.isImmune(ActorBuffState.eAllImmune))
+                    if(!monster.HasBuffState(ActorBuffState.eAllImmune))
                     {
                         // A fresh attribute per monster with no MP cost and a one-round sleep.
                         SkillBaseAttribute attr = new SkillBaseAttribute();

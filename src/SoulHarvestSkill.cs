@@ -45,6 +45,6 @@ public class SoulHarvestSkill : PropSkillBase
             !GameData.isNightBattle && 
             (monster.monsterLvlType != MonsterLevelType.eBoss) && 
             (monster.monsterLvlType != MonsterLevelType.eElite) &&
-            !monster.isImmune(ActorBuffState.eAllImmune);
+            !monster.HasBuffState(ActorBuffState.eAllImmune);
     }
 }

@@ -128,7 +128,7 @@ public class SpawnerBossMonster : Monster
             {
                 if (mon != null && mon != this)
                 {
-                    mon.StopGame(ActorState.eDied, false);
+                    mon.ChangeState(ActorState.eDied, false);
                 }
             }
         }
@@ -142,7 +142,7 @@ public class SpawnerBossMonster : Monster
         while(this.isRun)
         {
             if (Hero.isActionsAllOk && MonsterBase.isAllAttacksDone)
-                SetBuffState(ActorBuffState.eAllImmune);
+                SetBuff(ActorBuffState.eAllImmune);
             yield return new WaitForSeconds(0.5f);
         }
     }
@@ -152,7 +152,7 @@ public class SpawnerBossMonster : Monster
         // Each attack has a 50% chance to make the boss immune to everything first.
         if (CommonUtils.IsSucceed(0.5f))
         {
-            this.SetBuffState(ActorBuffState.eAllImmune);
+            this.SetBuff(ActorBuffState.eAllImmune);
         }
 
         return base.AttackMon(target);
@@ -193,19 +193,19 @@ public class SpawnerBossMonster : Monster
 
         // Only one tier fires per round because of the else-if chain. If health falls from 80% to
         // 5% in one hit, the three tiers fire on three successive rounds.
-        if(((Actor)this).realHpRate < 0.7f && this.addAttrRoundCount < 1)
+        if(((Actor)this).hpRate < 0.7f && this.addAttrRoundCount < 1)
         {
             AddBossBuff(0.15f);
             skillWave(0.05f);
             this.addAttrRoundCount++;
         }
-        else if(((Actor)this).realHpRate < 0.4 && this.addAttrRoundCount < 2)
+        else if(((Actor)this).hpRate < 0.4 && this.addAttrRoundCount < 2)
         {
             AddBossBuff(0.15f);
             skillWave(0.05f);
             this.addAttrRoundCount++;
         }
-        else if(((Actor)this).realHpRate < 0.1 && this.addAttrRoundCount < 3)
+        else if(((Actor)this).hpRate < 0.1 && this.addAttrRoundCount < 3)
         {
             AddBossBuff(0.15f);
             skillWave(0.05f);
@@ -250,7 +250,7 @@ public class SpawnerBossMonster : Monster
             Monster monster = (Monster)GameData.AliveMonsterList[i];
             if (monster != null && monster.monsterType != this.monsterType)
             {
-                monster.StopGame(ActorState.eDied, true);
+                monster.ChangeState(ActorState.eDied, true);
             }
         }
         this.AttackHero(totalVal);

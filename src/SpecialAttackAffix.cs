@@ -15,7 +15,7 @@ public class SpecialAttackAffix : CombatAttackAffixBase
 
         if (CommonUtils.IsTrigger(attr.triggerRate))
         {
-            target.DamagedBy(owner, Mathf.CeilToInt(affectVal), EquipSlot.eMainHand, false, true);
+            target.Defense(owner, Mathf.CeilToInt(affectVal), EquipSlot.eMainHand, false, true);
         }
         return true;
     }

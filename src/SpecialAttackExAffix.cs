@@ -15,7 +15,7 @@ public class SpecialAttackExAffix : CombatAttackAffixBase
 
         if (CommonUtils.IsTrigger(attr.triggerRate))
         {
-            target.DamagedBy(owner, Mathf.CeilToInt(owner.GetAtkNum() * affectVal), EquipSlot.eMainHand, false, true);
+            target.Defense(owner, Mathf.CeilToInt(owner.CalcAtkNum() * affectVal), EquipSlot.eMainHand, false, true);
         }
         return true;
     }

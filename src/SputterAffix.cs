@@ -47,7 +47,7 @@ public class SputterAffix : CombatAttackAffixBase
         }
 
         // Damage is attack times affectVal, rounded up. For example, 40 attack and 0.3 give 12.
-        int hpNum = Mathf.CeilToInt(owner.GetAtkNum() * affectVal);
+        int hpNum = Mathf.CeilToInt(owner.CalcAtkNum() * affectVal);
         for (int i = 0; i < mstemp.Count; i++)
         {
             Monster m = mstemp[i];
@@ -58,11 +58,11 @@ public class SputterAffix : CombatAttackAffixBase
             {
                 // Physical attackers deal direct damage and magic attackers deal typed magic
                 // damage. Other attack modes deal nothing.
-                m.GetDmgValue(this.owner, hpNum, EquipSlot.eMainHand, false, true);
+                m.Defense(this.owner, hpNum, EquipSlot.eMainHand, false, true);
             }
             else if (AttackMode.eMagicAttack == owner.attackMode)
             {
-                m.MagicAttack(this.owner, hpNum, owner.magicType, EquipSlot.eMainHand, false, true);
+                m.Defense(this.owner, hpNum, owner.magicType, EquipSlot.eMainHand, false, true);
             }
         }
 

@@ -12,7 +12,7 @@ public class StaminaAffix : AttributeAffixBase
         {
             BaseAttribute at = new BaseAttribute();
             at.stamina = (int)val;
-            this.target.ChangeAttr(at, this.isClear);
+            this.target.SetTempAttribute(at, this.isClear);
             // Sets the blood bar base from stamina times the hero stamina rate. The cast requires
             // target to be a Hero.
             BloodItem.SetBaseVal(at.stamina * ((Hero)target).GetStamina2Hp());

@@ -13,7 +13,7 @@ public class StrengthAffix : AttributeAffixBase
             BaseAttribute at = new BaseAttribute();
             // Truncated to int.
             at.strength = (int)val;
-            this.target.ChangeAttr(at, this.isClear);
+            this.target.SetTempAttribute(at, this.isClear);
             UnityEngine.Debug.Log("StrengthAffix trigger!");
         }
     }

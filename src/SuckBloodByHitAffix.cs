@@ -18,7 +18,7 @@ public class SuckBloodByHitAffix : CombatAttackAffixBase
             int num = Mathf.CeilToInt(this.affectVal * target.BeEffectRatio);
             this.owner.IncHp(num);
             // The target also gets the same amount through IncBlood.
-            this.target.IncBlood(num);
+            this.target.IncHp(num);
 
             Debug.Log("SuckBloodByHitAffix suck blood = " + num);
         }

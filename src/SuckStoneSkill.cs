@@ -26,7 +26,7 @@ public class SuckStoneSkill : PropSkillBase
             // MaxHp 12 drains 12.
             if(expectCost > attr.effectVal) { expectCost = (int)attr.effectVal; }
             target.HurtMe(expectCost, PetBlood.ePlayer, true);
-            owner.HurtPetBlood(expectCost);
+            owner.IncHp(expectCost);
 
             return true;
         }

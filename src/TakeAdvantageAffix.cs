@@ -15,7 +15,7 @@ public class TakeAdvantageAffix : CombatAttackAffixBase
 
         if (target.hpRate < 0.5f && CommonUtils.IsTrigger(attr.triggerRate))
         {
-            target.DamagedBy(owner, Mathf.CeilToInt(affectVal), EquipSlot.eMainHand, false, true);
+            target.Defense(owner, Mathf.CeilToInt(affectVal), EquipSlot.eMainHand, false, true);
         }
         return true;
     }

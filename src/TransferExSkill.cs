@@ -89,7 +89,7 @@ public class TransferExSkill : PropSkillBase
                 // position.
                 monster.MatrixPos = newPos;
                 monster.FitPosition();
-                monster.isInitial = true;
+                monster.isInit = true;
 
                 // Close-range monsters mark their new grid with the extra flag, while others do
                 // not.

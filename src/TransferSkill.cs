@@ -70,7 +70,7 @@ public class TransferSkill : PropSkillBase
                 // The position changes only after the old grid has been fully handled.
                 monster.MatrixPos = newPos;
                 monster.FitPosition();
-                monster.isInitial = true;
+                monster.isInit = true;
                 SkillFxManager.PlayTransferedFx(monster.transform.localPosition);
 
                 if(monster.rangeMode == AttackRange.eClose)

@@ -174,7 +174,7 @@ public class FloorTests
         CommonTooltipMonster tip = CommonTooltip.Instance.monsterTip;
         Assert.True(tip.gameObject.activeSelf);
         Assert.Equal(m.actorName, tip.nameLabel.text);
-        Assert.Equal(m.maxHp.ToString(), tip.hpLabel.text);
+        Assert.Equal(m.MaxHp.ToString(), tip.hpLabel.text);
         TestGame.Run("hover " + m.name);
         Assert.Equal(CustomCursorType.eAttack, CustomCursor.Instance.Type);
         Assert.Equal("cursor_attack", UICursor.instance.GetComponent<UISprite>().spriteName);
@@ -347,7 +347,7 @@ public class FloorTests
             TestGame.Run("click " + boss.name, "frames 30");
         }
         Assert.Equal(7, GameData.AliveMonsterList.Count);
-        boss.curAttr.hp = boss.maxHp / 2;
+        boss.curAttr.hp = boss.MaxHp / 2;
         TestGame.Run("click " + boss.name, "frames 30");
         Assert.Equal(rate + 0.15f, boss.curAttr.extAttr.atkRate, 3);
     }

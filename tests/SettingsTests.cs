@@ -135,7 +135,7 @@ public class SettingsTests
     public void QuittingOnAFloorKeepsTheRunThatTheNextStartResumes()
     {
         Hero hero = StartOnFloor();
-        hero.curAttr.hp = Mathf.CeilToInt(hero.curMaxHp / 2f);
+        hero.curAttr.hp = Mathf.CeilToInt(hero.MaxHp / 2f);
         float rate = hero.hpRate;
         DataStatistics.total.trapCounts = 3;
         TestGame.Run("quit");
@@ -151,7 +151,7 @@ public class SettingsTests
         TestGame.Run("frames 5");
         Hero next = Hero.getInstance();
         Assert.NotSame(hero, next);
-        Assert.Equal(Mathf.CeilToInt(next.curMaxHp * rate), next.curAttr.hp);
+        Assert.Equal(Mathf.CeilToInt(next.MaxHp * rate), next.curAttr.hp);
         Assert.Equal(3, DataStatistics.total.trapCounts);
     }
 

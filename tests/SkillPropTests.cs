@@ -69,11 +69,11 @@ public class SkillPropTests : IDisposable
         mon.curAttr.extAttr.blkRate = 0f;
         hero.SetBuff(ActorBuffState.eHitCall);
 
-        mon.StartEffect(hero, 3, MagicType.ePhysics, EquipSlot.eMainHand, false, true);
+        mon.Defense(hero, 3, MagicType.ePhysics, EquipSlot.eMainHand, false, true);
 
         Assert.Equal(0, mon.gearDamage);
         Assert.Equal(49, mon.curAttr.hp);
-        mon.StartEffect(hero, 3, MagicType.eFire, EquipSlot.eMainHand, false, true);
+        mon.Defense(hero, 3, MagicType.eFire, EquipSlot.eMainHand, false, true);
         Assert.Equal(46, mon.curAttr.hp);
     }
 
@@ -102,10 +102,10 @@ public class SkillPropTests : IDisposable
         // Heal: 10% of max hp plus twice the stamina, rounded up, on the caster.
         hero.HurtMe(10, PetBlood.ePlayer, false);
         hp = hero.curAttr.hp;
-        int heal = Mathf.CeilToInt(hero.MaxBlood * 0.1f + hero.GetActorAttribute(AttrOperateAction.eGetAll).stamina * 2f);
+        int heal = Mathf.CeilToInt(hero.MaxHp * 0.1f + hero.GetActorAttribute(AttrOperateAction.eGetAll).stamina * 2f);
         TestGame.Run("click skill2");
 
-        Assert.True(hp + heal < hero.MaxBlood);
+        Assert.True(hp + heal < hero.MaxHp);
         Assert.Equal(hp + heal, hero.curAttr.hp);
         Assert.Equal(mp - 4, hero.CurMp);
     }
