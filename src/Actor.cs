@@ -227,7 +227,7 @@ public class Actor : GridBase
     /// <summary>
     /// Takes attack mode and magic type from the weapon in the slot.
     /// </summary>
-    public virtual void FacingCheck(EquipSlot slot)
+    public virtual void SetAttackModeBySlot(EquipSlot slot)
     {
         EquipAttribute hand = GetEquip(slot);
         if (hand != null)
@@ -239,7 +239,7 @@ public class Actor : GridBase
 
     public virtual void EquipAffected()
     {
-        FacingCheck(EquipSlot.eMainHand);
+        SetAttackModeBySlot(EquipSlot.eMainHand);
     }
 
     /// <summary>
@@ -249,7 +249,7 @@ public class Actor : GridBase
     {
         if (isCheckSlot)
         {
-            FacingCheck(slot);
+            SetAttackModeBySlot(slot);
         }
         int weapon = 0;
         EquipAttribute hand = GetEquip(slot);
@@ -285,7 +285,7 @@ public class Actor : GridBase
     /// <summary>
     /// How many times the damage a critical hit does.
     /// </summary>
-    public virtual float JudgeDie()
+    public virtual float GetCriticalMultiple()
     {
         return 1.5f;
     }
@@ -304,7 +304,7 @@ public class Actor : GridBase
     }
 
     /// <summary>
-    /// The damage of one strike from the slot, doubled by JudgeDie on a critical roll.
+    /// The damage of one strike from the slot, times GetCriticalMultiple on a critical roll.
     /// </summary>
     protected int RollDamage(EquipSlot slot)
     {
@@ -313,7 +313,7 @@ public class Actor : GridBase
         if (curBattleStatus.isCritical)
         {
             RemoveBuff(ActorBuffState.eCriticalCall);
-            damage = Mathf.CeilToInt(damage * JudgeDie());
+            damage = Mathf.CeilToInt(damage * GetCriticalMultiple());
         }
         return damage;
     }
@@ -334,7 +334,7 @@ public class Actor : GridBase
         {
             return false;
         }
-        StartCoroutine(IncreaseHeroMagic(false));
+        StartCoroutine(PlayAtkAnim(false));
         RunAffixes(combatBeforeAtkAffixList, target);
         target.RunAffixes(target.combatBeforeBeAtkAffixList, this);
         if (isDecreaseHp)
@@ -349,7 +349,7 @@ public class Actor : GridBase
         target.OnBeAttacked(true, this);
         if (target.state != ActorState.eDied)
         {
-            target.StartCoroutine(target.DecreaseMagicExec(false));
+            target.StartCoroutine(target.PlayBeAtkAnim(false));
         }
         return OnKillActor(target, true);
     }
@@ -403,14 +403,14 @@ public class Actor : GridBase
         }
     }
 
-    public virtual IEnumerator IncreaseHeroMagic(bool isBuff = true)
+    public virtual IEnumerator PlayAtkAnim(bool isFromRoundEnd = true)
     {
         isAtkRoundEnd = false;
         yield return new WaitForSeconds(0.2f);
         EndAttack();
     }
 
-    public virtual IEnumerator DecreaseMagicExec(bool isBattleEnd)
+    public virtual IEnumerator PlayBeAtkAnim(bool isBattleEnd)
     {
         isBeAtkRoundEnd = false;
         yield return new WaitForSeconds(0.2f);
@@ -596,7 +596,6 @@ public class Actor : GridBase
     public bool toonview_buchang_shanghai(Actor attacker, int damage, EquipSlot slot, bool blight) { return Defense(attacker, damage, slot, blight, true); }
     public bool GetPoison(int damage, MagicType type, bool hideFight, bool isAffectState) { return Defense(null, damage, type, EquipSlot.eMainHand, hideFight, isAffectState); }
     public bool BeHurtByMagic(int damage, MagicType type) { return GetPoison(damage, type, false, true); }
-    public bool showDamaged(int damage, MagicType type) { return GetPoison(damage, type, false, true); }
 
     /// <summary>
     /// Damage from no weapon (traps, events, skills): armour takes its part only when asked.
@@ -1019,11 +1018,11 @@ public class Actor : GridBase
         {
             AutoWork();
         }
-        StartCoroutine(DecreaseRoundEndEvent());
+        StartCoroutine(RunRoundEndAffixes());
         return true;
     }
 
-    public virtual IEnumerator DecreaseRoundEndEvent()
+    public virtual IEnumerator RunRoundEndAffixes()
     {
         yield return 0;
         RunAffixes(roundAffixList, null);

@@ -1316,7 +1316,7 @@ public class Hero : Actor
                 return true;
             }
 
-            _attackActor.FacingCheck(_slot);
+            _attackActor.SetAttackModeBySlot(_slot);
 
             //警戒状态会被取消
             if (this.attackActorCount > 0)
@@ -1753,7 +1753,7 @@ public class Hero : Actor
         return vit;
     }
 
-    public override float JudgeDie()
+    public override float GetCriticalMultiple()
     {
         float pct = 0f;
         switch (this.heroType)
@@ -2117,7 +2117,7 @@ public class Hero : Actor
     /// 根据手持装备设置攻击模式和相关状态
     /// </summary>
     /// <param name="slot">Slot.</param>
-    public override void FacingCheck(EquipSlot slot)
+    public override void SetAttackModeBySlot(EquipSlot slot)
     {
         if (this.isEnchanting)
         {
@@ -2286,25 +2286,25 @@ public class Hero : Actor
         }
     }
 
-    public override IEnumerator IncreaseHeroMagic(bool isBuff = true)
+    public override IEnumerator PlayAtkAnim(bool isFromRoundEnd = true)
     {
-        yield return StartCoroutine(base.IncreaseHeroMagic(isBuff));
+        yield return StartCoroutine(base.PlayAtkAnim(isFromRoundEnd));
     }
 
     /// <summary>
     /// isRoundEnd is set before the base coroutine runs, and stays set.
     /// </summary>
-    public override IEnumerator DecreaseMagicExec(bool isBattleEnd)
+    public override IEnumerator PlayBeAtkAnim(bool isBattleEnd)
     {
         this.isRoundEnd = true;
-        yield return StartCoroutine(base.DecreaseMagicExec(false));
+        yield return StartCoroutine(base.PlayBeAtkAnim(false));
         yield return 0;
     }
 
-    public override IEnumerator DecreaseRoundEndEvent()
+    public override IEnumerator RunRoundEndAffixes()
     {
         this.isRoundEnd = true;
-        yield return StartCoroutine(base.DecreaseRoundEndEvent());
+        yield return StartCoroutine(base.RunRoundEndAffixes());
         yield return 0;
     }
 
@@ -2314,7 +2314,7 @@ public class Hero : Actor
     public IEnumerator DelayRoundEndForMonster()
     {
         this.isRoundEnd = true;
-        yield return StartCoroutine(base.DecreaseMagicExec(false));
+        yield return StartCoroutine(base.PlayBeAtkAnim(false));
         this.isRoundEnd = false;
     }
 

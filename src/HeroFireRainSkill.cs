@@ -141,7 +141,7 @@ public class HeroFireRainSkill : SkillBase
                 // The list is reread after the delays so monsters spawned or killed meanwhile are
                 // handled.
                 if (monster != null && monster.state != ActorState.eDied)
-                    monster.showDamaged(bltVal, MagicType.eFire);
+                    monster.BeHurtByMagic(bltVal, MagicType.eFire);
             }
         }
     }

@@ -317,7 +317,7 @@ public class Monster : MonsterBase
             }
 
             isAtkRoundEnd = false;
-            StartCoroutine(IncreaseHeroMagic(false));
+            StartCoroutine(PlayAtkAnim(false));
 
             //如果有闪烁施法特效（闪烁吟唱时间和特效时间：0.1f），除了特殊的施法特效，还有技能自带的施法特效
             if (isSpecial)

@@ -768,7 +768,7 @@ public class MonsterBase : Actor
 		return this.curAttr.damage;
 	}
 	
-	public override float JudgeDie() {
+	public override float GetCriticalMultiple() {
 		return 2f;
 	}
 	
@@ -1047,7 +1047,7 @@ public class MonsterBase : Actor
 	/// Plays every attack tween at once and waits for the longest one. isRoundEnd is managed only
 	/// when the call comes from the round end.
 	/// </summary>
-	public override IEnumerator IncreaseHeroMagic(bool isFromRoundEnd = true)
+	public override IEnumerator PlayAtkAnim(bool isFromRoundEnd = true)
 	{
 		if (isFromRoundEnd)
 		{
@@ -1087,7 +1087,7 @@ public class MonsterBase : Actor
 			yield return new WaitForSeconds(animationTime);
 		}
 
-		yield return StartCoroutine(base.IncreaseHeroMagic(isFromRoundEnd));
+		yield return StartCoroutine(base.PlayAtkAnim(isFromRoundEnd));
 
 		Debug.Log("check isRoundEnd => true");
 		if (isFromRoundEnd)
@@ -1138,13 +1138,13 @@ public class MonsterBase : Actor
 		yield return 0;
 	}
 
-	public override IEnumerator DecreaseMagicExec(bool isFromRoundAtkEnd) {
+	public override IEnumerator PlayBeAtkAnim(bool isFromRoundAtkEnd) {
 		if (isFromRoundAtkEnd)
 		{
 			this.isRoundEnd = false;
 		}
 
-		yield return StartCoroutine(base.DecreaseMagicExec(isFromRoundAtkEnd));
+		yield return StartCoroutine(base.PlayBeAtkAnim(isFromRoundAtkEnd));
 		
 		if (isFromRoundAtkEnd == false )
 		{
@@ -1156,9 +1156,9 @@ public class MonsterBase : Actor
 	}
 	
 	
-	public override IEnumerator DecreaseRoundEndEvent()
+	public override IEnumerator RunRoundEndAffixes()
 	{
-		yield return StartCoroutine(base.DecreaseRoundEndEvent());
+		yield return StartCoroutine(base.RunRoundEndAffixes());
 	}
 	
 	public override string GetDebuffFx(ActorDebuffState type, ref Vector3 pos)
