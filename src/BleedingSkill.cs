@@ -23,7 +23,7 @@ public class BleedingSkill : MultiTargetsSkillBase
         if (!base.DoWork())
             return false;
 
-        target.DamagedBy(owner, UnityEngine.Mathf.CeilToInt(attr.val), GetHandSlot(), false, true);
+        target.Defense(owner, UnityEngine.Mathf.CeilToInt(attr.val), GetHandSlot(), false, true);
         return true;
     }
 

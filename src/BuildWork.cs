@@ -93,13 +93,13 @@ public class BuildWork
         DataFactory.ResetActiveHero();
         DataFactory.ResetDiedCount();
         //怪物表
-        MonsterDatabase.bgs();
+        MonsterDatabase.ResetMonsterSeen();
         //道具数值  
         DataFactory.ResetProps();
         //操作提示信息重置
         HintAttribute.ResetAllState();
         UserStarsAttribute.ResetStars(1);
-        HeroDatabase.bgp();
+        HeroDatabase.ResetHeroTables();
         GeniusDatabase.ResetGeniusPoints();
         //神
         DataFactory.EnableAllGods();

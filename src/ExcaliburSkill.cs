@@ -22,7 +22,7 @@ public class ExcaliburSkill : PropSkillBase {
             Monster monster = (Monster)target;
             if (monster.monsterLvlType!= MonsterLevelType.eBoss)
             {
-                monster.hl(ActorDebuffState.eForceBeHurted, true);
+                monster.SetDebuffState(ActorDebuffState.eForceBeHurted, true);
                 SkillFxManager.ShowSwordHitFx(monster);
                 return true;
             }

@@ -986,7 +986,7 @@ public class Hero : Actor
             gameObject.SetActive(true);
 
             StartCoroutine(this.Appear(false));
-            this.SetFillBlood(1.0f);
+            this.SetBlood(1.0f);
 
             this.FullCloneRecovery();
 
@@ -1237,7 +1237,7 @@ public class Hero : Actor
         }
 
         //眩晕+击退
-        if (this.HasBuff(ActorBuffState.eEjection) && CommonUtils.isPercentage(0.3f))
+        if (this.HasBuffState(ActorBuffState.eEjection) && CommonUtils.isPercentage(0.3f))
         {
             this.BackOff(_defenseActor);
         }
@@ -1263,7 +1263,7 @@ public class Hero : Actor
             //加入当前被攻击怪
             attackList.Add((Monster)_defenseActor);
 
-            int dmg = this.CommonDmg(EquipSlot.eMainHand);
+            int dmg = this.GetAttackValue(EquipSlot.eMainHand);
             //最多两伤害高的目标
             for (int i = 1; i <= 2; i++)
             {
@@ -1316,7 +1316,7 @@ public class Hero : Actor
                 return true;
             }
 
-            _attackActor.FacingCheck(_slot);
+            _attackActor.SetAttackModeBySlot(_slot);
 
             //警戒状态会被取消
             if (this.attackActorCount > 0)
@@ -1518,7 +1518,7 @@ public class Hero : Actor
     /// Ignores zero or negative experience and anything at or above the level cap. Gains are scaled
     /// up and rounded up; for example, 7 experience at expRate 0.2 gives 9.
     /// </summary>
-    public void iw(int _exp)
+    public void AddExp(int _exp)
     {
         if (!this.isCanUpgrade)
         {
@@ -1549,7 +1549,7 @@ public class Hero : Actor
         this.HeroLvlFlagRefresh();
     }
 
-    public void jf()
+    public void ForceLevelUp()
     {
         if (!this.isCanUpgrade)
         {
@@ -1753,7 +1753,7 @@ public class Hero : Actor
         return vit;
     }
 
-    public override float JudgeDie()
+    public override float GetCriticalMultiple()
     {
         float pct = 0f;
         switch (this.heroType)
@@ -2001,7 +2001,7 @@ public class Hero : Actor
         return false;
     }
 
-    public bool bdo()
+    public bool HasRemoteWeapon()
     {
         if (this.equipList == null || this.equipList.Count <= 0)
         {
@@ -2050,7 +2050,7 @@ public class Hero : Actor
     /// <summary>
     /// Refused when hp and mp are both already full.
     /// </summary>
-    public bool ir(float val, int mp)
+    public bool DrinkMagicBottle(float val, int mp)
     {
         float percent = 1f * curAttr.hp / this.fullAttr.GetFullHp();
 
@@ -2059,7 +2059,7 @@ public class Hero : Actor
             return false;
         }
 
-        IncreaseHP(Mathf.FloorToInt(val * this.fullAttr.GetFullHp()));
+        IncHp(Mathf.FloorToInt(val * this.fullAttr.GetFullHp()));
         IncreaseMagicVal(mp);
         return true;
     }
@@ -2074,7 +2074,7 @@ public class Hero : Actor
             return false;
         }
 
-        DecreaseMagicVal(mp);
+        DecreaseMP(mp);
         AddExtraHpRate(val);
         return true;
     }
@@ -2117,7 +2117,7 @@ public class Hero : Actor
     /// 根据手持装备设置攻击模式和相关状态
     /// </summary>
     /// <param name="slot">Slot.</param>
-    public override void FacingCheck(EquipSlot slot)
+    public override void SetAttackModeBySlot(EquipSlot slot)
     {
         if (this.isEnchanting)
         {
@@ -2142,7 +2142,7 @@ public class Hero : Actor
                     }
                     else
                     {
-                        this.AntiByState(ActorBuffState.eArmorIgnorByWeapon);
+                        this.RemoveBuff(ActorBuffState.eArmorIgnorByWeapon);
                     }
 
                     if (hand.subType == EquipSubType.eWand)
@@ -2151,13 +2151,13 @@ public class Hero : Actor
                     }
                     else
                     {
-                        this.AntiByState(ActorBuffState.eEjection);
+                        this.RemoveBuff(ActorBuffState.eEjection);
                     }
                 }
                 else
                 {
-                    this.AntiByState(ActorBuffState.eArmorIgnorByWeapon);
-                    this.AntiByState(ActorBuffState.eEjection);
+                    this.RemoveBuff(ActorBuffState.eArmorIgnorByWeapon);
+                    this.RemoveBuff(ActorBuffState.eEjection);
                 }
                 break;
 
@@ -2280,31 +2280,31 @@ public class Hero : Actor
 
     public override void CheckAlert()
     {
-        if (attackActorCount <= 0 && MonsterBase.kq)
+        if (attackActorCount <= 0 && MonsterBase.isAllAttacksDone)
         {
             Hero.isActionsAllOk = true;
         }
     }
 
-    public override IEnumerator IncreaseHeroMagic(bool isBuff = true)
+    public override IEnumerator PlayAtkAnim(bool isFromRoundEnd = true)
     {
-        yield return StartCoroutine(base.IncreaseHeroMagic(isBuff));
+        yield return StartCoroutine(base.PlayAtkAnim(isFromRoundEnd));
     }
 
     /// <summary>
     /// isRoundEnd is set before the base coroutine runs, and stays set.
     /// </summary>
-    public override IEnumerator DecreaseMagicExec(bool isBattleEnd)
+    public override IEnumerator PlayBeAtkAnim(bool isBattleEnd)
     {
         this.isRoundEnd = true;
-        yield return StartCoroutine(base.DecreaseMagicExec(false));
+        yield return StartCoroutine(base.PlayBeAtkAnim(false));
         yield return 0;
     }
 
-    public override IEnumerator DecreaseRoundEndEvent()
+    public override IEnumerator RunRoundEndAffixes()
     {
         this.isRoundEnd = true;
-        yield return StartCoroutine(base.DecreaseRoundEndEvent());
+        yield return StartCoroutine(base.RunRoundEndAffixes());
         yield return 0;
     }
 
@@ -2314,7 +2314,7 @@ public class Hero : Actor
     public IEnumerator DelayRoundEndForMonster()
     {
         this.isRoundEnd = true;
-        yield return StartCoroutine(base.DecreaseMagicExec(false));
+        yield return StartCoroutine(base.PlayBeAtkAnim(false));
         this.isRoundEnd = false;
     }
 
@@ -2383,7 +2383,7 @@ public class Hero : Actor
         return EquipAttribute.INTL_2_MAG_REMOTE * intl;
     }
 
-    public static void jl()
+    public static void ResetLockedSkillbarSlots()
     {
         Hero.getInstance().HandleUltmtSktSklCnt();
     }
@@ -2611,7 +2611,7 @@ public class Hero : Actor
 	}
 
     //创建一个普通的随机装备
-    public void beb(int num = 1)
+    public void GetRandomEquip(int num = 1)
     {
         // Quality chances: 15% rare, 30% magic, 55% normal. Only one item is made, whatever num
         // is.
@@ -2659,7 +2659,7 @@ public class Hero : Actor
     }
 
     //将背包中的某个品质的装备摧毁
-    public void ix(EquipQuality quality,int num = 1)
+    public void DestroyEquipByQuality(EquipQuality quality,int num = 1)
     {
         List<int> slotList = new List<int>();
         //遍历包裹，记录指定品质的槽
@@ -2702,7 +2702,7 @@ public class Hero : Actor
         }
     }
 
-    public void js()
+    public void ClearBackpack()
     {
         for(int i = 0;i < this.itemList.Count;i ++)
         {
@@ -2762,7 +2762,7 @@ public class Hero : Actor
         SkillUI.learnRuneStoneSkill(num);
     }
 
-    public void bec(int num)
+    public void LoseSkill(int num)
     {
         for (int i = 0; i < num; i++)
         {
@@ -2770,24 +2770,24 @@ public class Hero : Actor
         }
     }
 
-    public void jt()
+    public void ResetSkill()
     {
         SkillUI.resetSkill();
     }
     
     //创建一个随机道具
-    public void jc(int num = 1)
+    public void CreateProp(int num = 1)
     {
         PropUIManager.CreateProp(num);
     }
     
     //扣除道具
-    public void jd(int num = 1)
+    public void LoseProp(int num = 1)
     {
         PropUIManager.LoseProp(num);
     }
     
-    public void ju()
+    public void ClearProp()
     {
         PropUIManager.ClearProp();
     }
@@ -2818,7 +2818,7 @@ public class Hero : Actor
         this.ResetAffixSkillList(this.gridRoundAffixList);
 
         //隐身状态，场景切换后要去除
-		this.AntiByState(ActorBuffState.eInvisible);
+		this.RemoveBuff(ActorBuffState.eInvisible);
     }
 
     public override void EraseAllAffixEnt()
@@ -2827,7 +2827,7 @@ public class Hero : Actor
         this.CleanGiftLearned();
         this.CleanGiftBuff();
         this.CleanGiftDebuff();
-        this.AntiByState(GameData.GetMonsterTheLastBuffType());
+        this.RemoveBuff(GameData.GetMonsterTheLastBuffType());
         this.EraseAffixSkillList(this.autoworkList);
 
         this.autoworkList.Clear();

@@ -13,7 +13,7 @@ public class BounceSkill : CombatBeAttackAffixBase
         if (!base.AutoWork())
             return false;
 
-        target.DamagedBy(owner, owner.Blood, EquipSlot.eMainHand, false, true);
+        target.Defense(owner, owner.Blood, EquipSlot.eMainHand, false, true);
         UnityEngine.Debug.Log("Bounce trigger!");
 
         return true;

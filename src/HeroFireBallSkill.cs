@@ -12,7 +12,7 @@ public class HeroFireBallSkill : SkillBase
         if (CheckIsTrigger() && !isWorking)
         {
             // Damage is the main-hand weapon value plus the hero's intelligence.
-            int damage = Hero.getInstance().getWeaponVal(EquipSlot.eMainHand) + Hero.getInstance().actorProp.intelligence;
+            int damage = Hero.getInstance().GetAttackValue(EquipSlot.eMainHand) + Hero.getInstance().curAttr.intelligence;
             SkillFxManager.ShowFireBall(owner, target, 1, damage);
         }
     }

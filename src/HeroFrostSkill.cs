@@ -27,7 +27,7 @@ public class HeroFrostSkill : MultiTargetsSkillBase
         // Stun and frozen are applied together and removed together in EndWork.
         monster.AddSpecialState(ActorDebuffState.eStun, false);
         
-        monster.SetFrozenState(true, ActorDebuffState.eFrost);
+        monster.OnDebuffHold(true, ActorDebuffState.eFrost);
 
         return true;
 
@@ -39,6 +39,6 @@ public class HeroFrostSkill : MultiTargetsSkillBase
         Monster monster = target as Monster;
 
         monster.RemoveSpecialState(ActorDebuffState.eStun);
-        monster.SetFrozenState(false, ActorDebuffState.eFrost);
+        monster.OnDebuffHold(false, ActorDebuffState.eFrost);
     }
 }

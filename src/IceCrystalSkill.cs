@@ -48,7 +48,7 @@ public class IceCrystalSkill : PropSkillBase
         for (int i = 0;i < monsterList.Count;i++)
         {
             Monster monster = monsterList[i];
-            if (monster!=null && monster.state!= ActorState.eDied && !monster.bda(ActorBuffState.eAllImmune))
+            if (monster!=null && monster.state!= ActorState.eDied && !monster.HasBuffState(ActorBuffState.eAllImmune))
             {
                 SkillBaseAttribute skillAttr = new SkillBaseAttribute();
                 skillAttr.mpCost = 0;

@@ -33,10 +33,10 @@ public class MagicGiftExSkill : PropSkillBase {
             for (int i = 0;i < monsterList.Count;i++)
             {
                 Monster monster = monsterList[i];
-                if (monster != null && monster.state != ActorState.eDied && monster.monsterLvlType != MonsterLevelType.eBoss && !monster.ks)
+                if (monster != null && monster.state != ActorState.eDied && monster.monsterLvlType != MonsterLevelType.eBoss && !monster.isMagical)
                 {
-                    monster.ks = true;
-                    monster.bgComponent.spriteName =  MonsterBase.lc(monster.monsterLvlType, monster.bco);
+                    monster.isMagical = true;
+                    monster.bgComponent.spriteName =  MonsterBase.GetBgSpriteName(monster.monsterLvlType, monster.isMagical);
                 }
             }
         }

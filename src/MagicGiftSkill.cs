@@ -31,9 +31,9 @@ public class MagicGiftSkill : PropSkillBase {
             Monster monster = monsterList[i];
             if (monster !=null && monster.state != ActorState.eDied && monster.monsterLvlType != MonsterLevelType.eBoss)
             {
-                monster.__n084fed08b978af4d7d196a74(ActorState.eDied, true);
+                monster.ChangeState(ActorState.eDied, true);
                 // Runs after the kill call, once per non-boss monster.
-                MonsterBase.lc(monster, monster.transform);
+                MonsterBase.FlyRestoreMp(monster, monster.transform);
             }
         }
         return true;

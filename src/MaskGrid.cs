@@ -95,7 +95,7 @@ public class MaskGrid : GridBase
 		Hero hero = Hero.getInstance();
 		// A multi-grid open bypasses the hero-ready checks, since it is driven by code rather than
 		// a player click.
-		bool cannotAct = hero == null || !MonsterBase.kq || !Hero.isActionsAllOk;
+		bool cannotAct = hero == null || !MonsterBase.isAllAttacksDone || !Hero.isActionsAllOk;
 		if (!isMultiGrid)
 		{
 			if (cannotAct)
@@ -206,8 +206,8 @@ public class MaskGrid : GridBase
 			{
 				curActiveCount += GameData.extraCounts;
 			}
-			MonsterBase.lc(null, base.transform, curActiveCount);
-			MonsterBase.lc(null, false);
+			MonsterBase.FlySoul(null, base.transform, curActiveCount);
+			MonsterBase.QueueMonsterAttacks(null, false);
 			CalculateCloseBehavior();
 		}
 		GameData.ApplyAction();
@@ -223,11 +223,11 @@ public class MaskGrid : GridBase
 		{
 			foreach (Actor actor in GameData.autoList)
 			{
-				actor.hr();
+				actor.OnGridTurnOver();
 			}
 			foreach (Actor actor2 in GameData.autoList)
 			{
-				actor2.hs();
+				actor2.OnGridRound();
 			}
 		}
 		// Run on HelpBehavior because this mask object is already inactive and cannot host
@@ -240,7 +240,7 @@ public class MaskGrid : GridBase
 	{
 		// Waits frame by frame until both monsters and hero report ready before checking remote
 		// monsters.
-		while (!MonsterBase.kq || !Hero.isActionsAllOk)
+		while (!MonsterBase.isAllAttacksDone || !Hero.isActionsAllOk)
 		{
 			yield return 0;
 		}

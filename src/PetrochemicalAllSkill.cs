@@ -31,12 +31,12 @@ public class PetrochemicalAllSkill : PropSkillBase {
         {
             Monster monster = monsterList[i];
             // Monsters holding keys, immune monsters and those already petrified are skipped.
-            if (monster != null && monster.state != ActorState.eDied && monster.monsterLvlType != MonsterLevelType.eBoss && !monster.isHasKey && !monster.bda(ActorBuffState.eAllImmune) && !monster.bdb(ActorDebuffState.ePetrochemical))
+            if (monster != null && monster.state != ActorState.eDied && monster.monsterLvlType != MonsterLevelType.eBoss && !monster.isHasKey && !monster.HasBuffState(ActorBuffState.eAllImmune) && !monster.HasDebuffState(ActorDebuffState.ePetrochemical))
             {
-                monster.hl(ActorDebuffState.ePetrochemical, true);
+                monster.SetDebuffState(ActorDebuffState.ePetrochemical, true);
                 GridWork.UpdateGridActor((int)monster.matrixPos.x, (int)monster.matrixPos.y, true, false, false);
                 RandomTask.SendMonsterPetrochemical(monster);
-                monster.le(false);
+                monster.ShowDomainMarker(false);
             }
         }
         return true;

@@ -13,10 +13,10 @@ public class PirateMacheteSkill : PropSkillBase {
         {
             Monster monster = (Monster)target;
             // bbo of exactly 1 (full HP) is excluded by exact float comparison.
-            if (monster.monsterLvlType != MonsterLevelType.eBoss && monster.bbo != 1)
+            if (monster.monsterLvlType != MonsterLevelType.eBoss && monster.hpRate != 1)
             {
                 // Passes the target's own bbn value to the call.
-                monster.__n2f0fd1e89b8de1d57292742e(monster.bbn, false, false);
+                monster.SetBeHurted(monster.Blood, false, false);
                 return true;
             }
         }
@@ -27,7 +27,7 @@ public class PirateMacheteSkill : PropSkillBase {
     {
         if (monster != null && monster.state != ActorState.eDied 
             && monster.monsterLvlType != MonsterLevelType.eBoss 
-            && monster.bbo!= 1 )
+            && monster.hpRate!= 1 )
         {
             return true;
         }

@@ -128,7 +128,7 @@ public class SpawnerBossMonster : Monster
             {
                 if (mon != null && mon != this)
                 {
-                    mon.StopGame(ActorState.eDied, false);
+                    mon.ChangeState(ActorState.eDied, false);
                 }
             }
         }
@@ -141,8 +141,8 @@ public class SpawnerBossMonster : Monster
     {
         while(this.isRun)
         {
-            if (Hero.isActionsAllOk && MonsterBase.kq)
-                SetBuffState(ActorBuffState.eAllImmune);
+            if (Hero.isActionsAllOk && MonsterBase.isAllAttacksDone)
+                SetBuff(ActorBuffState.eAllImmune);
             yield return new WaitForSeconds(0.5f);
         }
     }
@@ -152,7 +152,7 @@ public class SpawnerBossMonster : Monster
         // Each attack has a 50% chance to make the boss immune to everything first.
         if (CommonUtils.IsSucceed(0.5f))
         {
-            this.SetBuffState(ActorBuffState.eAllImmune);
+            this.SetBuff(ActorBuffState.eAllImmune);
         }
 
         return base.AttackMon(target);
@@ -193,19 +193,19 @@ public class SpawnerBossMonster : Monster
 
         // Only one tier fires per round because of the else-if chain. If health falls from 80% to
         // 5% in one hit, the three tiers fire on three successive rounds.
-        if(((Actor)this).realHpRate < 0.7f && this.addAttrRoundCount < 1)
+        if(((Actor)this).hpRate < 0.7f && this.addAttrRoundCount < 1)
         {
             AddBossBuff(0.15f);
             skillWave(0.05f);
             this.addAttrRoundCount++;
         }
-        else if(((Actor)this).realHpRate < 0.4 && this.addAttrRoundCount < 2)
+        else if(((Actor)this).hpRate < 0.4 && this.addAttrRoundCount < 2)
         {
             AddBossBuff(0.15f);
             skillWave(0.05f);
             this.addAttrRoundCount++;
         }
-        else if(((Actor)this).realHpRate < 0.1 && this.addAttrRoundCount < 3)
+        else if(((Actor)this).hpRate < 0.1 && this.addAttrRoundCount < 3)
         {
             AddBossBuff(0.15f);
             skillWave(0.05f);
@@ -232,7 +232,7 @@ public class SpawnerBossMonster : Monster
             monster.level = level - 1;
             Monster mon = MonsterFactory.GetInstance(monster, MaskGrid.GetGridPosition((int)monsterPos.x, (int)monsterPos.y, (int)this.transform.position.z), MonsterSizeType.eNormal);
             // The integer form of Random.Range excludes the upper bound, so the suffix is 1 to 3.
-            mon.bcn = "npc_zhangyuxiaoguai0" + Random.Range(1, 4).ToString();
+            mon.avatarSpriteName = "npc_zhangyuxiaoguai0" + Random.Range(1, 4).ToString();
             mon.isBossSubMonster = true;
         }
     }
@@ -250,13 +250,13 @@ public class SpawnerBossMonster : Monster
             Monster monster = (Monster)GameData.AliveMonsterList[i];
             if (monster != null && monster.monsterType != this.monsterType)
             {
-                monster.StopGame(ActorState.eDied, true);
+                monster.ChangeState(ActorState.eDied, true);
             }
         }
         this.AttackHero(totalVal);
     }
 
-    public override int __n4e354948009000152409650b()
+    public override int GetKillScore()
     {
         // Score is 1000 per level, so level 3 gives 3000.
         return 1000 * (int)GameData.curLvlPoint;

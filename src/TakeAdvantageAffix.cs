@@ -13,9 +13,9 @@ public class TakeAdvantageAffix : CombatAttackAffixBase
             return false;
         }
 
-        if (target.bbo < 0.5f && CommonUtils.IsTrigger(attr.triggerRate))
+        if (target.hpRate < 0.5f && CommonUtils.IsTrigger(attr.triggerRate))
         {
-            target.DamagedBy(owner, Mathf.CeilToInt(affectVal), EquipSlot.eMainHand, false, true);
+            target.Defense(owner, Mathf.CeilToInt(affectVal), EquipSlot.eMainHand, false, true);
         }
         return true;
     }

@@ -69,11 +69,11 @@ public class SkillPropTests : IDisposable
         mon.curAttr.extAttr.blkRate = 0f;
         hero.SetBuff(ActorBuffState.eHitCall);
 
-        mon.StartEffect(hero, 3, MagicType.ePhysics, EquipSlot.eMainHand, false, true);
+        mon.Defense(hero, 3, MagicType.ePhysics, EquipSlot.eMainHand, false, true);
 
         Assert.Equal(0, mon.gearDamage);
         Assert.Equal(49, mon.curAttr.hp);
-        mon.StartEffect(hero, 3, MagicType.eFire, EquipSlot.eMainHand, false, true);
+        mon.Defense(hero, 3, MagicType.eFire, EquipSlot.eMainHand, false, true);
         Assert.Equal(46, mon.curAttr.hp);
     }
 
@@ -102,10 +102,10 @@ public class SkillPropTests : IDisposable
         // Heal: 10% of max hp plus twice the stamina, rounded up, on the caster.
         hero.HurtMe(10, PetBlood.ePlayer, false);
         hp = hero.curAttr.hp;
-        int heal = Mathf.CeilToInt(hero.MaxBlood * 0.1f + hero.GetActorAttribute(AttrOperateAction.eGetAll).stamina * 2f);
+        int heal = Mathf.CeilToInt(hero.MaxHp * 0.1f + hero.GetActorAttribute(AttrOperateAction.eGetAll).stamina * 2f);
         TestGame.Run("click skill2");
 
-        Assert.True(hp + heal < hero.MaxBlood);
+        Assert.True(hp + heal < hero.MaxHp);
         Assert.Equal(hp + heal, hero.curAttr.hp);
         Assert.Equal(mp - 4, hero.CurMp);
     }
@@ -168,7 +168,7 @@ public class SkillPropTests : IDisposable
 
         TestGame.Run("key R");
 
-        Assert.True(hero.bda(ActorBuffState.eAllImmune));
+        Assert.True(hero.HasBuffState(ActorBuffState.eAllImmune));
         Assert.False(Prop(3).gameObject.activeSelf);
         Assert.Equal(souls - 10, MagicBltUI.MagicVal());
 
@@ -211,7 +211,7 @@ public class SkillPropTests : IDisposable
         TestGame.Run("click prop1");
 
         Assert.Equal(Localization.Get("at_not_enough_soul"), CommonTooltip.Instance.toast.label.text);
-        Assert.False(hero.bda(ActorBuffState.eAllImmune));
+        Assert.False(hero.HasBuffState(ActorBuffState.eAllImmune));
 
         // The flying cutter only takes ranged monsters: a melee one leaves it waiting, its key takes it back.
         MagicBltUI.IncreaseValToMax();
@@ -231,7 +231,7 @@ public class SkillPropTests : IDisposable
         // A full bar takes no more; the hero can lose one at random.
         PropUIManager.AddPropBy(PropItem.GetPropAttrByType(PropType.eHammer));
         Assert.False(PropUIManager.AddPropBy(PropItem.GetPropAttrByType(PropType.eDrill)));
-        hero.jd(1);
+        hero.LoseProp(1);
         Assert.Equal(3, PropUIManager.GetCurPropCount());
     }
 
