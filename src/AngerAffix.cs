@@ -11,7 +11,7 @@ public class AngerAffix : CombatBeAttackAffixBase
             return false;
         }
 
-        if (owner.state != ActorState.eDied && CommonUtils.IsTrigger(attr.triggerRate))
+        if (owner.state != ActorState.eDied && CommonUtils.RollChance(attr.triggerRate))
         {
             BaseAttribute at = new BaseAttribute();
             at.extAttr.atkRate = affectVal;

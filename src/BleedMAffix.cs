@@ -41,7 +41,7 @@ public class BleedMAffix : CombatAttackAffixBase
         }
         // The chance is rolled first. Targets immune to everything or to bleeding are skipped even
         // on success.
-        if (CommonUtils.IsSucceed(attr.triggerRate) && !target.HasBuffState(ActorBuffState.eAllImmune) && !target.HasBuffState(ActorBuffState.eBleedingImmune))
+        if (CommonUtils.RollChance(attr.triggerRate) && !target.HasBuffState(ActorBuffState.eAllImmune) && !target.HasBuffState(ActorBuffState.eBleedingImmune))
         {
             root.SetTarget(target);
         }

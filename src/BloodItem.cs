@@ -67,7 +67,7 @@ public class BloodItem : GridBase
             rate += restoreRate;
         }
         int val = 0;
-        if (CommonUtils.CkProbability(0.05f))
+        if (CommonUtils.RollChance(0.05f))
         {
             val = GameData.redLumpDrop;
         }

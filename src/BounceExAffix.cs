@@ -19,7 +19,7 @@ public class BounceExAffix : CombatBeAttackAffixBase
         }
 
         int dmg = owner.realDmgBack;
-        if (CommonUtils.IsTrigger(attr.triggerRate))
+        if (CommonUtils.RollChance(attr.triggerRate))
         {
             dmg += Mathf.CeilToInt(affectVal);
         }

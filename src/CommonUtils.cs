@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Shared helpers: chance rolls, clamps by reference, list checks and version compare. Callers
-/// reach the same helper under several names.
+/// Shared helpers: chance rolls, clamps by reference, list checks and version compare.
 /// </summary>
 public static class CommonUtils
 {
@@ -19,17 +18,6 @@ public static class CommonUtils
 		return Random.value < rate || rate >= 1f;
 	}
 
-	public static bool IsSucceed(float rate) { return RollChance(rate); }
-	public static bool CkProbability(float rate) { return RollChance(rate); }
-	public static bool IsTrigger(float rate) { return RollChance(rate); }
-	public static bool GetRate(float rate) { return RollChance(rate); }
-	public static bool RandomPercent(float rate) { return RollChance(rate); }
-	public static bool CalculateRate(float rate) { return RollChance(rate); }
-	public static bool CalculateProbability(float rate) { return RollChance(rate); }
-	public static bool isOccured(float rate) { return RollChance(rate); }
-	public static bool isPercentage(float rate) { return RollChance(rate); }
-	public static bool CheckRandomChanceInGround(float rate) { return RollChance(rate); }
-
 	/// <summary>
 	/// True for a list that holds something.
 	/// </summary>
@@ -37,11 +25,6 @@ public static class CommonUtils
 	{
 		return list != null && list.Count > 0;
 	}
-
-	public static bool IsValid(ICollection list) { return HasAny(list); }
-	public static bool IsValidList(ICollection list) { return HasAny(list); }
-	public static bool HasItems(ICollection list) { return HasAny(list); }
-	public static bool IsNotEmptyList(ICollection list) { return HasAny(list); }
 
 	/// <summary>
 	/// Raises val to min.
@@ -56,15 +39,13 @@ public static class CommonUtils
 
 	public static void CheckMinRate(ref float val) { ClampMin(ref val, 0f); }
 
-	public static void CheckMinVal(ref int val, int min = 0)
+	public static void ClampMin(ref int val, int min = 0)
 	{
 		if (val < min)
 		{
 			val = min;
 		}
 	}
-
-	public static void Clamp(ref int val, int min) { CheckMinVal(ref val, min); }
 
 	/// <summary>
 	/// Lowers val to max.
@@ -84,9 +65,6 @@ public static class CommonUtils
 			val = max;
 		}
 	}
-
-	public static void CheckMaxRate(ref float val, float max) { ClampMax(ref val, max); }
-	public static void CheckMaxVal(ref int val, int max) { ClampMax(ref val, max); }
 
 	/// <summary>
 	/// start inclusive, end exclusive.

@@ -25,7 +25,7 @@ public class CriticalCallAffix : CombatBeforeAttackAffixBase
         // Threshold 0.2 means at or below 20%, for example 19 of 100.
         if (target.hpRate <= 0.2f
             && target.state != ActorState.eDied
-            && CommonUtils.IsTrigger(attr.triggerRate))
+            && CommonUtils.RollChance(attr.triggerRate))
         {
             owner.SetBuff(ActorBuffState.eCriticalCall);
         }

@@ -16,7 +16,7 @@ public class CurseAffix : CombatAttackAffixBase
             return false;
         }
 
-        if (target is Hero && !target.HasBuffState(ActorBuffState.eCurseImmune) && !target.HasBuffState(ActorBuffState.eAllImmune) && CommonUtils.GetRate(attr.triggerRate))
+        if (target is Hero && !target.HasBuffState(ActorBuffState.eCurseImmune) && !target.HasBuffState(ActorBuffState.eAllImmune) && CommonUtils.RollChance(attr.triggerRate))
         {
             SetEffect(-Mathf.CeilToInt(affectVal));
         }

@@ -492,7 +492,7 @@ public class DMSystem
         } else{
             keyRate = GameData.dmsAttr.keyProb;
         }
-        if (CommonUtils.RandomPercent(keyRate))
+        if (CommonUtils.RollChance(keyRate))
         {
             keyAppear++;
             if (GameData.curPortal != null)

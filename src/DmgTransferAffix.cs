@@ -14,7 +14,7 @@ public class DmgTransferAffix : CombatBeAttackAffixBase
             return false;
         }
 
-        if (owner.state != ActorState.eDied && CommonUtils.IsTrigger(attr.triggerRate))
+        if (owner.state != ActorState.eDied && CommonUtils.RollChance(attr.triggerRate))
         {
             List<Actor> others = new List<Actor>();
             foreach (Actor monster in GameData.visiableMonsterList)

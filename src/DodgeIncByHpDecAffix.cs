@@ -27,7 +27,7 @@ public class DodgeIncByHpDecAffix : CombatBeforeAttackAffixBase
         // At exactly 0.3 the bonus can apply, and it is not removed until the value rises above
         // 0.3.
         if(!isUsed && owner.hpRate <= 0.3f && 
-            CommonUtils.IsTrigger(attr.triggerRate))
+            CommonUtils.RollChance(attr.triggerRate))
         {
             SetEffect(affectVal);
             isUsed = true;

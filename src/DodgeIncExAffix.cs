@@ -25,7 +25,7 @@ public class DodgeIncExAffix : RoundAffixBase
         {
             // A suspended affix can still remove an active bonus but cannot grant a new one.
             if (owner.hpRate < 0.3f 
-                && CommonUtils.IsTrigger(attr.triggerRate) 
+                && CommonUtils.RollChance(attr.triggerRate) 
                 && !isSuspend)
             {
                 SetEffect(affectVal);

@@ -13,9 +13,9 @@ public class ElementsFactory
 
     public static void CreateFurnace(float rate)
     {
-        // The rate goes to CommonUtils.RandomPercent, so 1.0 always places the furnace and 0.0
+        // The rate goes to CommonUtils.RollChance, so 1.0 always places the furnace and 0.0
         // never does.
-        if (!CommonUtils.RandomPercent(rate))
+        if (!CommonUtils.RollChance(rate))
         {
             return;
         }
@@ -26,7 +26,7 @@ public class ElementsFactory
 
         List<Vector2> aloneVacancy = GridBase.GetAloneIndexPool();
         
-        if (!CommonUtils.IsValid(aloneVacancy))
+        if (!CommonUtils.HasAny(aloneVacancy))
         {
             return;
         }
@@ -47,7 +47,7 @@ public class ElementsFactory
     
     public static void CreateShop(float rate)
     {
-        if (!CommonUtils.RandomPercent(rate))
+        if (!CommonUtils.RollChance(rate))
         {
             return;
         }
@@ -57,7 +57,7 @@ public class ElementsFactory
         
         List<Vector2> aloneVacancy = GridBase.GetAloneIndexPool();
         
-        if (!CommonUtils.IsValid(aloneVacancy))
+        if (!CommonUtils.HasAny(aloneVacancy))
         {
             return;
         }
@@ -84,7 +84,7 @@ public class ElementsFactory
     {
         List<Vector2> aloneVacancy = GridBase.GetAloneIndexPool();
         
-        if (!CommonUtils.IsValid(aloneVacancy))
+        if (!CommonUtils.HasAny(aloneVacancy))
         {
             return;
         }
@@ -102,7 +102,7 @@ public class ElementsFactory
 
     public static void CreateAllowScene(float rate)
     {
-        if (!CommonUtils.RandomPercent(rate))
+        if (!CommonUtils.RollChance(rate))
         {
             return;
         }
@@ -112,7 +112,7 @@ public class ElementsFactory
         
         List<Vector2> aloneVacancy = GridBase.GetAloneIndexPool();
         
-        if (!CommonUtils.IsValid(aloneVacancy))
+        if (!CommonUtils.HasAny(aloneVacancy))
         {
             return;
         }
@@ -129,7 +129,7 @@ public class ElementsFactory
 
     public static void CreateTurnOverAllowScene(float rate)
     {
-        if (!CommonUtils.RandomPercent(rate))
+        if (!CommonUtils.RollChance(rate))
         {
             return;
         }
@@ -140,7 +140,7 @@ public class ElementsFactory
         // GetAloneIndexPool.
         List<Vector2> aloneVacancy = GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone); 
         
-        if (!CommonUtils.IsValid(aloneVacancy))
+        if (!CommonUtils.HasAny(aloneVacancy))
         {
             return;
         }
@@ -175,7 +175,7 @@ public class ElementsFactory
             indexQueue = GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone);
         }
         
-        if (!CommonUtils.IsValid(indexQueue))
+        if (!CommonUtils.HasAny(indexQueue))
         {
             return;
         }
@@ -236,7 +236,7 @@ public class ElementsFactory
 		
         // The god roll is made only when a god can appear and the hero is set up, so the chance is
         // not spent otherwise.
-        if (GodAttribute.IsGodCanAppeared() && Hero.getInstance().isInit && CommonUtils.RandomPercent(rate))
+        if (GodAttribute.IsGodCanAppeared() && Hero.getInstance().isInit && CommonUtils.RollChance(rate))
         {
             // 如果下一个神出现位置大于5才出现神
             GodAttribute selectedGod = null;
@@ -276,7 +276,7 @@ public class ElementsFactory
                     DMSystem.msg += "God =>" + selectedGod.name + "\n";
 
                     List<Vector2> aloneVacancy = GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone);
-                    if (!CommonUtils.IsValid(aloneVacancy))
+                    if (!CommonUtils.HasAny(aloneVacancy))
                     {
                         return;
                     }
@@ -307,7 +307,7 @@ public class ElementsFactory
     {
         List<Vector2> aloneVacancy = GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone);
         
-        if (!CommonUtils.IsValid(aloneVacancy))
+        if (!CommonUtils.HasAny(aloneVacancy))
         {
             return;
         }

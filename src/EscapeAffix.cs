@@ -14,7 +14,7 @@ public class EscapeAffix : CombatBeAttackAffixBase
         }
 
         if (isUsed || owner.state == ActorState.eDied || owner.hpRate >= 0.3f
-            || GameData.usableGridList.Count == 0 || !CommonUtils.IsTrigger(attr.triggerRate))
+            || GameData.usableGridList.Count == 0 || !CommonUtils.RollChance(attr.triggerRate))
         {
             return true;
         }

@@ -51,7 +51,7 @@ class EventManager : EventAffixBase {
 				// Events fire only when they carry the display-by-enter condition, have all
 				// conditions met, and pass the rate roll.
 				if(attr.isAppearedOnce < 2 && IsHasCond(attr.condList, QuestEventCondType.eIsDisplayByEnter) && CheckConds(attr.condList) && !attr.isChecked) {
-					if(CommonUtils.CalculateRate(attr.triggerRate)) {
+					if(CommonUtils.RollChance(attr.triggerRate)) {
 						EventDispatcher.AddEvent(attr);
 						GameData.eventLevelList.Remove(attr);
 						attr.isChecked = true;
@@ -70,7 +70,7 @@ class EventManager : EventAffixBase {
 				// Any event whose conditions hold is used up here, even when the rate roll fails
 				// and it is not queued.
 				if(attr.isAppearedOnce < 2 && CheckConds(attr.condList)) {
-					if(!attr.isChecked && CommonUtils.CalculateRate(attr.triggerRate)) {
+					if(!attr.isChecked && CommonUtils.RollChance(attr.triggerRate)) {
 						EventDispatcher.AddEvent(attr);
 					}
 					GameData.eventLevelList.Remove(attr);
@@ -88,7 +88,7 @@ class EventManager : EventAffixBase {
 			EventAttribute attr = GameData.eventLevelList[i];
 			if(attr != null && !attr.isRandom && attr.type == type) {
 				if(attr.isAppearedOnce < 2 && CheckConds(attr.condList) && !attr.isChecked) {
-					if(CommonUtils.CalculateRate(attr.triggerRate)) {
+					if(CommonUtils.RollChance(attr.triggerRate)) {
 						EventDispatcher.AddEvent(attr);
 						GameData.eventLevelList.Remove(attr);
 						attr.isChecked = true;
@@ -103,7 +103,7 @@ class EventManager : EventAffixBase {
 			EventAttribute attr = GameData.eventLevelList[i];
 			// Returns the first match found from the end of the list. A failed rate roll moves on
 			// to earlier entries.
-			if(attr != null && attr.isRandom && attr.isAppearedOnce < 2 && CheckConds(attr.condList) && !attr.isChecked && CommonUtils.CalculateRate(attr.triggerRate) && attr.isInSubScene == isInSubScene) {
+			if(attr != null && attr.isRandom && attr.isAppearedOnce < 2 && CheckConds(attr.condList) && !attr.isChecked && CommonUtils.RollChance(attr.triggerRate) && attr.isInSubScene == isInSubScene) {
 				GameData.eventLevelList.Remove(attr);
 				attr.isChecked = true;
 				return attr;

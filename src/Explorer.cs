@@ -14,7 +14,7 @@ public class Explorer : GridTurnOverAffixBase
             return false;
         }
         if (isSuspend || owner == null || owner.state == ActorState.eDied
-            || (attr != null && !CommonUtils.CkProbability(attr.triggerRate)))
+            || (attr != null && !CommonUtils.RollChance(attr.triggerRate)))
         {
             return true;
         }

@@ -36,7 +36,7 @@ public class FrostMAffix : CombatAttackAffixBase
             return false;
         }
         // The chance is rolled first. Only immunity to everything blocks the freeze.
-        if (CommonUtils.IsSucceed(attr.triggerRate) && !target.HasBuffState(ActorBuffState.eAllImmune))
+        if (CommonUtils.RollChance(attr.triggerRate) && !target.HasBuffState(ActorBuffState.eAllImmune))
         {
             root.SetTarget(target);
         }

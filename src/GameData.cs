@@ -1614,7 +1614,7 @@ public class GameData
         float probabilityFactor = 0.5f)
     {
         if (NpcManager.generatedShopList.IndexOf(shopType) == -1
-            && CommonUtils.isOccured(probabilityFactor))
+            && CommonUtils.RollChance(probabilityFactor))
         {
             switch (shopType)
             {
@@ -1669,7 +1669,7 @@ public class GameData
 
         int counts = maxCounts - list.Count;
 
-        if (CommonUtils.isOccured(0.05f))
+        if (CommonUtils.RollChance(0.05f))
         {
             BonusAttribute attr = new BonusAttribute();
             attr.type = BonusType.eRuneStone;
@@ -1812,7 +1812,7 @@ public class GameData
         Debug.Log("equip init price => " + orgVal);
 
         orgVal = Mathf.FloorToInt(orgVal * (1 - equipPriceRate));
-        CommonUtils.Clamp(ref orgVal, 1);
+        CommonUtils.ClampMin(ref orgVal, 1);
 
         if (orgVal == 1)
         {

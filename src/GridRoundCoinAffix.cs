@@ -23,7 +23,7 @@ public class GridRoundCoinAffix : GridTurnOverAffixBase
         }
 
         if (target != null
-            && CommonUtils.IsTrigger(attr.triggerRate)
+            && CommonUtils.RollChance(attr.triggerRate)
             && !isSuspend)
         {
             // affectVal is truncated, so 10.9 gives 10 coins.

@@ -23,7 +23,7 @@ public class GridRoundMpAffix : GridTurnOverAffixBase
         }
 
         if (target != null
-            && CommonUtils.IsTrigger(attr.triggerRate)
+            && CommonUtils.RollChance(attr.triggerRate)
             && !isSuspend)
         {
             // When no monster is alive, the effect aims at the hero's panel instead.

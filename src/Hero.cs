@@ -1193,12 +1193,12 @@ public class Hero : Actor
         }
 
         // Caps: main-hand hit 1, off-hand hit 0.85, resist and block 0.95, dodge 1, hp 999.
-        CommonUtils.CheckMaxRate(ref attr.extAttr.hitRate, maxBattleCritRate);
-        CommonUtils.CheckMaxRate(ref attr.extAttr.helpHandHitRate, normalMinHit);
-        CommonUtils.CheckMaxRate(ref attr.extAttr.resistRate, 0.95f);
-        CommonUtils.CheckMaxRate(ref attr.extAttr.blkRate, 0.95f);
-        CommonUtils.CheckMaxRate(ref attr.extAttr.dodgeRate, 1f);
-        CommonUtils.CheckMaxVal(ref attr.hp, 999);
+        CommonUtils.ClampMax(ref attr.extAttr.hitRate, maxBattleCritRate);
+        CommonUtils.ClampMax(ref attr.extAttr.helpHandHitRate, normalMinHit);
+        CommonUtils.ClampMax(ref attr.extAttr.resistRate, 0.95f);
+        CommonUtils.ClampMax(ref attr.extAttr.blkRate, 0.95f);
+        CommonUtils.ClampMax(ref attr.extAttr.dodgeRate, 1f);
+        CommonUtils.ClampMax(ref attr.hp, 999);
 
         CommonUtils.CheckMinRate(ref attr.extAttr.hpRate);
         CommonUtils.CheckMinRate(ref attr.extAttr.strengthRate);
@@ -1223,7 +1223,7 @@ public class Hero : Actor
     {
         bool isActorDied = base.OnKillActor(_defenseActor, true);
 
-        if (_defenseActor.state != ActorState.eDied && CommonUtils.isPercentage(this.curAttr.extAttr.stunRate))
+        if (_defenseActor.state != ActorState.eDied && CommonUtils.RollChance(this.curAttr.extAttr.stunRate))
         {
             SkillBaseAttribute temp = new SkillBaseAttribute();
             temp.mpCost = 0;
@@ -1237,7 +1237,7 @@ public class Hero : Actor
         }
 
         //眩晕+击退
-        if (this.HasBuffState(ActorBuffState.eEjection) && CommonUtils.isPercentage(0.3f))
+        if (this.HasBuffState(ActorBuffState.eEjection) && CommonUtils.RollChance(0.3f))
         {
             this.BackOff(_defenseActor);
         }
@@ -1271,7 +1271,7 @@ public class Hero : Actor
                 float val = i * 2.0f;
                 int fdmg = Mathf.FloorToInt(dmg / val);
 
-                CommonUtils.CheckMinVal(ref fdmg);
+                CommonUtils.ClampMin(ref fdmg);
                 dmgList.Add(fdmg);
             }
 
@@ -2212,7 +2212,7 @@ public class Hero : Actor
 			}
 		}
 
-		CommonUtils.CheckMaxVal (ref _oringinAttack, 999);
+		CommonUtils.ClampMax (ref _oringinAttack, 999);
 
 		if (_oringinAttack > 100) {
 			//毒藤之王：当你的攻击力大于100
@@ -2642,7 +2642,7 @@ public class Hero : Actor
 			//创建一个随机装备
 			List<EquipAttribute> list = TreasureManager.CreateEquipAttributes(quality, 1);
 
-			if (CommonUtils.HasItems(list))
+			if (CommonUtils.HasAny(list))
 			{
 				EquipAttribute attri = list [0];
 
@@ -2724,7 +2724,7 @@ public class Hero : Actor
     {
         List<HeroSkillAttribute> activeList = HeroSkillTemplete.GetLearnableSkillList();
 
-		if (CommonUtils.HasItems(activeList)) 
+		if (CommonUtils.HasAny(activeList)) 
 		{
 			//去除全局技能池里的已有不重复技能
 			for (int i = activeList.Count - 1; i >= 0; i--) 

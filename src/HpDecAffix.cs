@@ -15,7 +15,7 @@ public class HpDecAffix : CombatAttackAffixBase
         }
 
         // Rolls triggerRate on each attack after the base check passes.
-        if (CommonUtils.GetRate(this.attr.triggerRate))
+        if (CommonUtils.RollChance(this.attr.triggerRate))
         {
             this.target.ReduceHp(this.affectVal);
         }

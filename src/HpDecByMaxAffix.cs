@@ -14,7 +14,7 @@ public class HpDecByMaxAffix : CombatAttackAffixBase
             return false;
         }
 
-        if (CommonUtils.GetRate(this.attr.triggerRate))
+        if (CommonUtils.RollChance(this.attr.triggerRate))
         {
             // Uses DecHp rather than the ReduceHp used by HpDecAffix.
             this.target.DecHp(affectVal);

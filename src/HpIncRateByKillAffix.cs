@@ -20,7 +20,7 @@ public class HpIncRateByKillAffix : CombatAttackAffixBase
         }
 
         if (target.state == ActorState.eDied
-            && CommonUtils.IsTrigger(attr.triggerRate))
+            && CommonUtils.RollChance(attr.triggerRate))
         {
             owner.DoModifyHpRate(affectVal);
         }

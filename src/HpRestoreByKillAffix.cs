@@ -20,7 +20,7 @@ public class HpRestoreByKillAffix : CombatAttackAffixBase
         }
 
         if (target.state == ActorState.eDied
-            && CommonUtils.IsTrigger(attr.triggerRate))
+            && CommonUtils.RollChance(attr.triggerRate))
         {
             owner.IncHp((int)affectVal);
         }

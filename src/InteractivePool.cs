@@ -167,13 +167,13 @@ public class InteractivePool
 	{
 		// The affix bonus raises only the blood chance, which also lowers the share left for the
 		// kinds checked after it.
-		if (CommonUtils.CheckRandomChanceInGround (GameData.interactiveAttr.bloodVialProb + BloodVialRateIncAffix.bloodVialRate)) {
+		if (CommonUtils.RollChance (GameData.interactiveAttr.bloodVialProb + BloodVialRateIncAffix.bloodVialRate)) {
 			return InteractiveElementType.eHpRestore;
-		} else if (CommonUtils.CheckRandomChanceInGround (GameData.interactiveAttr.trapProb)) {
+		} else if (CommonUtils.RollChance (GameData.interactiveAttr.trapProb)) {
 			return InteractiveElementType.eHpLose;
-		} else if (CommonUtils.CheckRandomChanceInGround (GameData.interactiveAttr.terrainProb)) {
+		} else if (CommonUtils.RollChance (GameData.interactiveAttr.terrainProb)) {
 			return InteractiveElementType.eTerrain;
-		} else if (CommonUtils.CheckRandomChanceInGround (GameData.interactiveAttr.auxiliaryProb)) {
+		} else if (CommonUtils.RollChance (GameData.interactiveAttr.auxiliaryProb)) {
 			return InteractiveElementType.eAuxiliary;
 		}
 		return InteractiveElementType.eUnknow;
@@ -309,7 +309,7 @@ public class InteractivePool
 		if (type == TrapType.eUnknow) 
 		{
 			//生成主陷阱.
-			if (CommonUtils.CheckRandomChanceInGround (GameData.interactiveAttr.mainTrapRate)) {
+			if (CommonUtils.RollChance (GameData.interactiveAttr.mainTrapRate)) {
 				type = GameData.interactiveAttr.mainTrapType;
 				if (trapAppearNumsCurMap [type] >= trapAppearNumsBaseMap [type]) {
 					return null;
@@ -439,7 +439,7 @@ public class InteractivePool
 	{
 		if (type == TerrainType.eUnknow) 
 		{
-			if (CommonUtils.CheckRandomChanceInGround (GameData.interactiveAttr.mainTerrainRate)) {
+			if (CommonUtils.RollChance (GameData.interactiveAttr.mainTerrainRate)) {
 				type = GameData.interactiveAttr.mainTerrainType;
 				if (terrainAppearNumsCurMap [type] >= terrainAppearNumsBaseMap [type]) {
 					return null;
@@ -512,7 +512,7 @@ public class InteractivePool
 		// temple or not, is never limited.
 		if (type == AuxiliaryType.eUnknow) 
 		{
-			if (CommonUtils.CheckRandomChanceInGround (GameData.interactiveAttr.mainAuxiliaryRate)) {
+			if (CommonUtils.RollChance (GameData.interactiveAttr.mainAuxiliaryRate)) {
 				type = GameData.interactiveAttr.mainAuxiliaryType;
 				if (isTempleGenerated && IsTemple (type)) {
 					return null;
@@ -527,7 +527,7 @@ public class InteractivePool
 					type = AuxiliaryType.eUnknow;
 					// The totem gets a 40% preference only while it is in the sub list and still
 					// under its own cap; otherwise the list is drawn uniformly.
-					if (subAuxiliaryTypeList.IndexOf (AuxiliaryType.eTotem) != -1 && auxiliaryAppearNumsCurMap [AuxiliaryType.eTotem] < auxiliaryAppearNumsBaseMap [AuxiliaryType.eTotem] && CommonUtils.CheckRandomChanceInGround (0.4f)) {
+					if (subAuxiliaryTypeList.IndexOf (AuxiliaryType.eTotem) != -1 && auxiliaryAppearNumsCurMap [AuxiliaryType.eTotem] < auxiliaryAppearNumsBaseMap [AuxiliaryType.eTotem] && CommonUtils.RollChance (0.4f)) {
 						type = AuxiliaryType.eTotem;
 					}
 					if (type == AuxiliaryType.eUnknow) 

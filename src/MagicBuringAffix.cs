@@ -12,7 +12,7 @@ public class MagicBuringAffix : CombatAttackAffixBase
             return false;
         }
 
-        if (CommonUtils.IsTrigger(attr.triggerRate))
+        if (CommonUtils.RollChance(attr.triggerRate))
         {
             target.DecreaseMP(Mathf.CeilToInt(affectVal));
         }

@@ -13,7 +13,7 @@ public class MagicBurningExAffix : CombatAttackAffixBase
             return false;
         }
 
-        if (CommonUtils.IsTrigger(attr.triggerRate))
+        if (CommonUtils.RollChance(attr.triggerRate))
         {
             int burn = Mathf.Min(Mathf.CeilToInt(affectVal), Mathf.CeilToInt(target.CurMp));
             target.DecreaseMP(burn);

@@ -16,7 +16,7 @@ public class MakeMonstersAffix : RoundAffixBase
         }
 
         MonsterAttrClone self;
-        if (!isUsed && !isSuspend && owner.state != ActorState.eDied && CommonUtils.IsTrigger(attr.triggerRate)
+        if (!isUsed && !isSuspend && owner.state != ActorState.eDied && CommonUtils.RollChance(attr.triggerRate)
             && GameData.monsterCloneMap.TryGetValue(owner.id, out self))
         {
             isUsed = true;

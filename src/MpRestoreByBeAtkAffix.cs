@@ -20,7 +20,7 @@ public class MpRestoreByBeAtkAffix : CombatBeAttackAffixBase
         }
 
         // Mana is only gained when an attacker is recorded.
-        if (CommonUtils.IsTrigger(attr.triggerRate) &&
+        if (CommonUtils.RollChance(attr.triggerRate) &&
             owner.attackActor != null)
         {
             owner.IncreaseMP((int)affectVal);

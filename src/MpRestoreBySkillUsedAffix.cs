@@ -26,7 +26,7 @@ public class MpRestoreBySkillUsedAffix : EventAffixBase
         for (int i = 0; i < owner.skillReleaseStateList.Count; ++i )
         {
             if (owner.skillReleaseStateList[i] == SkillReleaseState.eRelease
-                && CommonUtils.IsTrigger(attr.triggerRate))
+                && CommonUtils.RollChance(attr.triggerRate))
             {
                 owner.IncreaseMP((int)affectVal);
                 break;

@@ -18,7 +18,7 @@ public class NecromancerAffix : RoundAffixBase
         }
 
         if (!isSuspend && owner.state != ActorState.eDied && raisedCount < UnityEngine.Mathf.Max(1, attr.targetNum)
-            && CommonUtils.IsTrigger(attr.triggerRate))
+            && CommonUtils.RollChance(attr.triggerRate))
         {
             Monster monster = MonsterFactory.CreateOnFreeGrid(MonsterFactory.PickMonster());
             if (monster != null)

@@ -47,7 +47,7 @@ public class NpcManager
         {
             return;
         }
-        if (CommonUtils.RandomPercent(scene.palaceProb))
+        if (CommonUtils.RollChance(scene.palaceProb))
         {
             DataStatistics.data.palaceAppearCounts++;
             ElementsFactory.CreateAllowScene();
@@ -61,7 +61,7 @@ public class NpcManager
     /// </summary>
     protected static void CreateRandomItem(float rate)
     {
-        if (!CommonUtils.RandomPercent(rate))
+        if (!CommonUtils.RollChance(rate))
         {
             return;
         }
@@ -90,7 +90,7 @@ public class NpcManager
 
     protected static void CreateTemple(float rate)
     {
-        if (!CommonUtils.RandomPercent(rate))
+        if (!CommonUtils.RollChance(rate))
         {
             return;
         }

@@ -159,7 +159,7 @@ public class PlatformWork : MonoBehaviour
 
             DbManagerEx.LoadDB(writePath);
             // 恢复原有的数据
-            if (CommonUtils.IsValidList(tHeroAttrClones))
+            if (CommonUtils.HasAny(tHeroAttrClones))
             {
                 foreach (var heroAttr in tHeroAttrClones)
                 {
@@ -168,14 +168,14 @@ public class PlatformWork : MonoBehaviour
                     heroAttr.Change2Unlock(heroAttr.isUnlock);
                 }                
             }
-            if (CommonUtils.IsValidList(tHeroAttrClonePlus))
+            if (CommonUtils.HasAny(tHeroAttrClonePlus))
             {
                 foreach (var heroAttrPlus in tHeroAttrClonePlus)
                 {
                     heroAttrPlus.UpdateDataByType();
                 }
             }
-            if (CommonUtils.IsValidList(gods))
+            if (CommonUtils.HasAny(gods))
             {
                 foreach (var god in gods)
                 {
@@ -183,49 +183,49 @@ public class PlatformWork : MonoBehaviour
                     god.Change2Unlock(god.isUnlock);
                 }
             }
-            if (CommonUtils.IsValidList(userStars))
+            if (CommonUtils.HasAny(userStars))
             {
                 foreach (var us in userStars)
                 {
                     UserStarsAttribute.UpdateStarNumsEx(us.mainType, us.subType, us.starNums);
                 }
             }
-            if (CommonUtils.IsValidList(hints))
+            if (CommonUtils.HasAny(hints))
             {
                 foreach (var h in hints)
                 {
                     h.UpdateShowState(h.isShowed);
                 }
             }
-            if (CommonUtils.IsValidList(auxiliaries))
+            if (CommonUtils.HasAny(auxiliaries))
             {
                 foreach (var at in auxiliaries)
                 {
                     at.Change2Showed(at.isShowed);
                 }
             }
-            if (CommonUtils.IsValidList(equips))
+            if (CommonUtils.HasAny(equips))
             {
                 foreach (var eq in equips)
                 {
                     eq.UpdatePrice(eq.price);
                 }
             }
-            if (CommonUtils.IsValidList(props))
+            if (CommonUtils.HasAny(props))
             {
                 foreach (var pr in props)
                 {
                     pr.UpdatePrice(pr.price);
                 }
             }
-            if (CommonUtils.IsValidList(carryoverGroups))
+            if (CommonUtils.HasAny(carryoverGroups))
             {
                 foreach (var cg in carryoverGroups)
                 {
                     cg.Change2Unlock(cg.isUnlock);
                 }
             }
-            if (CommonUtils.IsValidList(userCarryovers))
+            if (CommonUtils.HasAny(userCarryovers))
             {
                 foreach (var uc in userCarryovers)
                 {

@@ -44,7 +44,7 @@ public class PoisonMAffix : CombatAttackAffixBase
 
         // The roll must succeed and the target must lack all-immune, poison-immune and prop
         // debuff-immune states.
-        if (CommonUtils.GetRate(this.attr.triggerRate)
+        if (CommonUtils.RollChance(this.attr.triggerRate)
             && !this.target.HasBuffState(ActorBuffState.eAllImmune)
             && !this.target.HasBuffState(ActorBuffState.ePoisonImmune)
             && !this.target.HasBuffState(ActorBuffState.eDebuffAntiByProp))

@@ -24,7 +24,7 @@ public class PropMarkSkill : PropSkillBase
         base.DoWork();
         // The list is rebuilt on every use, so props bound since the last use are included.
         List<MaskGrid> propList = GridWork.GetGridListByBindType(MaskGridBindType.eProp);
-        if(CommonUtils.IsNotEmptyList(propList))
+        if(CommonUtils.HasAny(propList))
         {
             int index = UnityEngine.Random.Range(0, propList.Count);
             MaskGrid grid = propList[index];

@@ -23,7 +23,7 @@ public class Rebirth2Affix : DiedAffixBase
         }
 
         if (owner.state == ActorState.eDied
-            && CommonUtils.IsTrigger(attr.triggerRate))
+            && CommonUtils.RollChance(attr.triggerRate))
         {
             float effectVal = affectVal / divisor;
             owner.SetBlood(effectVal);

@@ -14,7 +14,7 @@ public class RebirthAffix : DiedAffixBase
             return false;
         }
 
-        if (!isUsed && owner.state == ActorState.eDied && CommonUtils.IsTrigger(attr.triggerRate))
+        if (!isUsed && owner.state == ActorState.eDied && CommonUtils.RollChance(attr.triggerRate))
         {
             isUsed = true;
             owner.SetBlood(affectVal);

@@ -17,7 +17,7 @@ public class RebirthExAffix : DiedAffixBase
             return false;
         }
 
-        if (owner.state == ActorState.eDied && CommonUtils.IsTrigger(attr.triggerRate))
+        if (owner.state == ActorState.eDied && CommonUtils.RollChance(attr.triggerRate))
         {
             owner.SetBlood(affectVal / divisor);
             divisor *= 2;

@@ -14,7 +14,7 @@ public class ResistSunderAffix : CombatAttackAffixBase
             return false;
         }
 
-        if (CommonUtils.IsTrigger(attr.triggerRate))
+        if (CommonUtils.RollChance(attr.triggerRate))
         {
             if (sunderTarget != target)
             {

@@ -23,7 +23,7 @@ public class SecondAttackAffix : CombatAttackAffixBase
             return false;
         }
 
-        if (CommonUtils.IsTrigger(attr.triggerRate))
+        if (CommonUtils.RollChance(attr.triggerRate))
         {
             int atkVal = Mathf.CeilToInt(owner.GetAttackValue(EquipSlot.eMainHand) * affectVal);    
 

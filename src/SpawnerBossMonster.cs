@@ -150,7 +150,7 @@ public class SpawnerBossMonster : Monster
     public override bool AttackMon(Actor target)
     {
         // Each attack has a 50% chance to make the boss immune to everything first.
-        if (CommonUtils.IsSucceed(0.5f))
+        if (CommonUtils.RollChance(0.5f))
         {
             this.SetBuff(ActorBuffState.eAllImmune);
         }

@@ -13,7 +13,7 @@ public class SpecialAttackAffix : CombatAttackAffixBase
             return false;
         }
 
-        if (CommonUtils.IsTrigger(attr.triggerRate))
+        if (CommonUtils.RollChance(attr.triggerRate))
         {
             target.Defense(owner, Mathf.CeilToInt(affectVal), EquipSlot.eMainHand, false, true);
         }

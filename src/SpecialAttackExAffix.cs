@@ -13,7 +13,7 @@ public class SpecialAttackExAffix : CombatAttackAffixBase
             return false;
         }
 
-        if (CommonUtils.IsTrigger(attr.triggerRate))
+        if (CommonUtils.RollChance(attr.triggerRate))
         {
             target.Defense(owner, Mathf.CeilToInt(owner.CalcAtkNum() * affectVal), EquipSlot.eMainHand, false, true);
         }

@@ -78,7 +78,7 @@ class SpecialSceneManager
 		{
 			// Above floor 20 a record is picked at random and looked up again by its minFloor.
 			List<SpecialSceneDistributionAttribute> attrList = SpecialSceneDistributionAttribute.GetRecords(false);
-			if(CommonUtils.IsNotEmptyList(attrList))
+			if(CommonUtils.HasAny(attrList))
 			{
 				int randomIndex = UnityEngine.Random.Range(0, attrList.Count);
 				SpecialSceneDistributionAttribute attr = attrList[randomIndex];
@@ -88,7 +88,7 @@ class SpecialSceneManager
 		
 		// The event appears only when the chance roll passes and there is at least one scene to
 		// choose from.
-		if(distributionAttr != null && CommonUtils.CalculateProbability(distributionAttr.appearRate) && distributionAttr.sceneList != null && distributionAttr.sceneList.Count > 0)
+		if(distributionAttr != null && CommonUtils.RollChance(distributionAttr.appearRate) && distributionAttr.sceneList != null && distributionAttr.sceneList.Count > 0)
 		{
 			// A scene is chosen before the check, because GenerateWork reads curSpecialScene.
 			int index = UnityEngine.Random.Range(0, distributionAttr.sceneList.Count);
@@ -184,7 +184,7 @@ class SpecialSceneManager
 	{
 		// Only grids that may hold just one occupant are candidates.
 		List<Vector2> aloneGridList = GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone);
-		if(!CommonUtils.IsNotEmptyList(aloneGridList))
+		if(!CommonUtils.HasAny(aloneGridList))
 		{
 			return false;
 		}
@@ -213,7 +213,7 @@ class SpecialSceneManager
 	protected static bool GenerateAuxiliaryByType(AuxiliaryType type)
 	{
 		List<Vector2> aloneGridList = GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone);
-		if(!CommonUtils.IsNotEmptyList(aloneGridList))
+		if(!CommonUtils.HasAny(aloneGridList))
 		{
 			return false;
 		}
@@ -246,7 +246,7 @@ class SpecialSceneManager
 	protected static void GenerateEtch()
 	{
 		List<Vector2> aloneGridList = GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone);
-		if(CommonUtils.IsNotEmptyList(aloneGridList))
+		if(CommonUtils.HasAny(aloneGridList))
 		{
 			int index = 0;
 			Vector2 gridPos = Vector2.zero;

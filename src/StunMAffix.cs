@@ -37,7 +37,7 @@ public class StunMAffix : CombatAttackAffixBase
         }
 
         // Only the all-immune state blocks the stun.
-        if (CommonUtils.GetRate(this.attr.triggerRate)
+        if (CommonUtils.RollChance(this.attr.triggerRate)
             && !this.target.HasBuffState(ActorBuffState.eAllImmune))
         {
             this.root.SetTarget(target);

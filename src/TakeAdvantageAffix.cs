@@ -13,7 +13,7 @@ public class TakeAdvantageAffix : CombatAttackAffixBase
             return false;
         }
 
-        if (target.hpRate < 0.5f && CommonUtils.IsTrigger(attr.triggerRate))
+        if (target.hpRate < 0.5f && CommonUtils.RollChance(attr.triggerRate))
         {
             target.Defense(owner, Mathf.CeilToInt(affectVal), EquipSlot.eMainHand, false, true);
         }

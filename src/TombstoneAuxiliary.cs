@@ -27,7 +27,7 @@ public class TombstoneAuxiliary : AuxiliaryBase
         isUsed = true;
         // A 50/50 roll: either the max level goes up by 2, or the curse changes by -2 with its
         // effect shown.
-        if (CommonUtils.CkProbability(0.5f))
+        if (CommonUtils.RollChance(0.5f))
         {
             MagicBltUI.IncMaxLvl(2);
         }

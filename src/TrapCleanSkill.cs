@@ -35,7 +35,7 @@ public class TrapCleanSkill : PropSkillBase
     {
         List<MaskGrid> trapList = GridWork.GetGridListByBindType(MaskGridBindType.eTrap);
         int num = 0;
-        if(CommonUtils.IsNotEmptyList(trapList))
+        if(CommonUtils.HasAny(trapList))
         {
             // The counter i only limits the number of passes; each pass picks its index at random.
             for(int i = trapList.Count - 1; i >= 0; i--)

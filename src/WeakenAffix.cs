@@ -16,7 +16,7 @@ public class WeakenAffix : CombatAttackAffixBase
             return false;
         }
 
-        if (target is Hero && !target.HasBuffState(ActorBuffState.eWeakenImmune) && !target.HasBuffState(ActorBuffState.eAllImmune) && CommonUtils.GetRate(attr.triggerRate))
+        if (target is Hero && !target.HasBuffState(ActorBuffState.eWeakenImmune) && !target.HasBuffState(ActorBuffState.eAllImmune) && CommonUtils.RollChance(attr.triggerRate))
         {
             int val = Mathf.CeilToInt(affectVal);
             weakenVal += val;
