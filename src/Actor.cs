@@ -697,9 +697,6 @@ public class Actor : GridBase
         }
     }
 
-    public void AddHp(float rate) { DoModifyHpRate(rate); }
-    public void RestoreHpRatio(float rate) { DoModifyHpRate(rate); }
-
     /// <summary>
     /// Takes that share of the full hp and tells how much went.
     /// </summary>

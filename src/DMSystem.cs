@@ -565,8 +565,8 @@ public class DMSystem
                 sba.mpCost = 0;
                 
                 DisappearinglScene dis = new DisappearinglScene();
-                dis.SetAttribute(sba);
-                dis.SetSource(Hero.getInstance());
+                dis.SetSkillAttr(sba);
+                dis.SetOwner(Hero.getInstance());
                 dis.SetTarget(Hero.getInstance());
             }
         }

@@ -3,13 +3,4 @@
 /// </summary>
 public class DisappearingSpecialScene : DisappearinglScene
 {
-    public void SetSkillAttribute(SkillBaseAttribute attr)
-    {
-        SetSkillAttr(attr);
-    }
-
-    public void AddOwner(Actor actor)
-    {
-        SetOwner(actor);
-    }
 }

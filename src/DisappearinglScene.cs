@@ -17,16 +17,6 @@ public class DisappearinglScene : SkillBase
         needRepeat = true;
     }
 
-    public void SetAttribute(SkillBaseAttribute attr)
-    {
-        SetSkillAttr(attr);
-    }
-
-    public void SetSource(Actor actor)
-    {
-        SetOwner(actor);
-    }
-
     /// <summary>
     /// One collapse per floor: a new one ends the one left from the floor before.
     /// </summary>

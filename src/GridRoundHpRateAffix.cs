@@ -19,7 +19,7 @@ public class GridRoundHpRateAffix : GridRoundAffixBase
         if (null != this.target && !isSuspend && !target.HasDebuffState(ActorDebuffState.ePetrochemical))
         {
             // Passes the raw float, unlike the point-based heal which rounds up first.
-            this.target.AddHp(this.affectVal);
+            this.target.DoModifyHpRate(this.affectVal);
         }
 
         Debug.Log("GridRoundHpRateAffix trigger!");

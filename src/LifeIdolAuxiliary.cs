@@ -36,7 +36,7 @@ public class LifeIdolAuxiliary : AuxiliaryBase
                 isUsed = true;
                 sprite.spriteName = "auxiliary_lifedo_on";
                 MagicBltUI.DecreaseVal(soulCost);
-                Hero.getInstance().RestoreHpRatio(0.2f);
+                Hero.getInstance().DoModifyHpRate(0.2f);
                 StatisticsAuxiliary();
             }
             else

@@ -207,7 +207,7 @@ public class RandomTaskKillAll : RandomTask
         {
             Hero hero = Hero.getInstance();
             // Completion heals 1 HP.
-            hero.AddHp(1.0f);
+            hero.DoModifyHpRate(1.0f);
             CommonTooltip.Instance.ShowToast(Localization.Get("at_kill_all_monster"), 3.0f);
         }
     }
@@ -248,7 +248,7 @@ public class RandomTaskKillAll2 : RandomTask
         RandomTask.UpdateTips(string.Format(Localization.Get("at_left_monster_count"), GameData.mCurLevelMonsterNums - GameData.levelKillCounts));
         if (IsDone())
         {
-            Hero.getInstance().AddHp(1.0f);
+            Hero.getInstance().DoModifyHpRate(1.0f);
             CommonTooltip.Instance.ShowToast(Localization.Get("at_kill_all_monster"), 3.0f);
         }
     }

@@ -311,9 +311,9 @@ class SpecialSceneManager
 		attr.round = 99999;//设定一个足够大的值，证明永久居留
 		attr.mpCost = 0;
 		DisappearingSpecialScene specialScene = new DisappearingSpecialScene();
-		specialScene.SetSkillAttribute(attr);
+		specialScene.SetSkillAttr(attr);
 		// The owner and target are both the hero, so the effect follows the hero's own turns.
-		specialScene.AddOwner(Hero.getInstance());
+		specialScene.SetOwner(Hero.getInstance());
 		specialScene.SetTarget(Hero.getInstance());
 	}
 }
