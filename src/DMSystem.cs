@@ -291,7 +291,7 @@ public class DMSystem
             Monster monster = (Monster)GameData.monsterList[i];
 			if (monster.monsterLvlType == MonsterLevelType.eNormal && monster.rangeMode != AttackRange.eRemote)
             {
-                MaskGrid mg = GridWork.GetMaskGridByPos(monster.MatrixPos);
+                MaskGrid mg = GridWork.GetMaskGrid(monster.MatrixPos);
                 if (mg != null)
                 {
                     mg.DestoryMyself();
@@ -321,7 +321,7 @@ public class DMSystem
             
             if (monster.monsterLvlType == MonsterLevelType.eElite) 
             {
-                MaskGrid mg = GridWork.GetMaskGridByPos(monster.MatrixPos);
+                MaskGrid mg = GridWork.GetMaskGrid(monster.MatrixPos);
                 if (mg != null)
                 {
                     mg.DestoryMyself();
@@ -353,7 +353,7 @@ public class DMSystem
         {
             Monster remoteMonster = GameData.remoteMonsterList[i];
 			if (remoteMonster.rangeMode == AttackRange.eRemote && remoteMonster.monsterLvlType != MonsterLevelType.eElite) {
-				MaskGrid mg = GridWork.GetMaskGridByPos (remoteMonster.MatrixPos);
+				MaskGrid mg = GridWork.GetMaskGrid (remoteMonster.MatrixPos);
 				if (mg != null) {
 					mg.DestoryMyself ();
 					GameData.monsterList.Remove (remoteMonster);
@@ -533,7 +533,7 @@ public class DMSystem
 		List<Vector2> aloneVacnacy = GridBase.GetAloneVacancy(GridOccupancyType.eOccupancyAlone);
 		foreach (Vector2 dt in aloneVacnacy)
 		{
-			MaskGrid mg = GridWork.GetMaskGridByPos(dt);
+			MaskGrid mg = GridWork.GetMaskGrid(dt);
 			PropPool.GenerateRandPropPool(mg, false);
 		}
 	}

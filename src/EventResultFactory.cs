@@ -616,7 +616,7 @@ internal class EventResultFactory
     }
 
     /// <summary>
-    /// Adds permanent bonuses to the stored plus record for one hero type, then calls op on it.
+    /// Adds permanent bonuses to the stored plus record for one hero type, then calls SaveRow on it.
     /// </summary>
     protected static void ApplyHeroPlus(HeroType heroType, LuaTable table)
     {
@@ -670,7 +670,7 @@ internal class EventResultFactory
                     }
             }
         }
-        // op runs once after all keys have been added, rather than once per attribute.
+        // SaveRow runs once after all keys have been added, rather than once per attribute.
         attrClonePlus.SaveRow(null, null);
     }
 }

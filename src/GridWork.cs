@@ -61,11 +61,6 @@ public class GridWork
         return found != null && found.MatrixPos == pos ? found : null;
     }
 
-    public static MaskGrid GetMaskGridByPos(Vector2 pos)
-    {
-        return GetMaskGrid(pos);
-    }
-
     /// <summary>
     /// The mask a plant can hide under: still closed and with nothing bound; null otherwise.
     /// </summary>

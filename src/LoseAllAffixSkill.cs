@@ -29,13 +29,13 @@ public class LoseAllAffixSkill : PropSkillBase {
         List<Monster> monsterList = GameData.GetCanUseListenMonster();
         for (int i = 0; i < monsterList.Count; i++)
         {
-            Monster car = monsterList[i];
+            Monster monster = monsterList[i];
             // The eAllAffixLose debuff marks monsters already stripped, so repeat uses skip them.
-            if (car != null && car.state != ActorState.eDied && car.monsterLvlType != MonsterLevelType.eBoss && !car.HasDebuffState(ActorDebuffState.eAllAffixLose))
+            if (monster != null && monster.state != ActorState.eDied && monster.monsterLvlType != MonsterLevelType.eBoss && !monster.HasDebuffState(ActorDebuffState.eAllAffixLose))
             {
-                car.StopAllSkills();
-                car.EraseAllAffixEnt();
-                car.SetDebuffState(ActorDebuffState.eAllAffixLose, true);
+                monster.StopAllSkills();
+                monster.EraseAllAffixEnt();
+                monster.SetDebuffState(ActorDebuffState.eAllAffixLose, true);
             }
         }
         return true;

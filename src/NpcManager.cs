@@ -71,7 +71,7 @@ public class NpcManager
         {
             return;
         }
-        MaskGrid grid = GridWork.GetMaskGridByPos(cells[Random.Range(0, cells.Count)]);
+        MaskGrid grid = GridWork.GetMaskGrid(cells[Random.Range(0, cells.Count)]);
         if (PropPool.BindRandProp(grid, false))
         {
             DMSystem.rando = grid;

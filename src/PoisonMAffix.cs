@@ -20,11 +20,11 @@ public class PoisonMAffix : CombatAttackAffixBase
 
         // Poison is free, lasts attr.round rounds and uses affectVal as strength. Call this after
         // base.SetAffixAttr so affectVal is already set.
-        SkillBaseAttribute sat = new SkillBaseAttribute();
-        sat.mpCost = 0;
-        sat.round = attr.round;
-        sat.val = this.affectVal;
-        this.root.SetSkillAttr(sat);
+        SkillBaseAttribute skillAttr = new SkillBaseAttribute();
+        skillAttr.mpCost = 0;
+        skillAttr.round = attr.round;
+        skillAttr.val = this.affectVal;
+        this.root.SetSkillAttr(skillAttr);
 
     }
 

@@ -16,11 +16,11 @@ public class StunMAffix : CombatAttackAffixBase
     {
         base.SetAffixAttr(attr);
 
-        SkillBaseAttribute sat = new SkillBaseAttribute();
-        sat.mpCost = 0;
+        SkillBaseAttribute skillAttr = new SkillBaseAttribute();
+        skillAttr.mpCost = 0;
         // Stun length is attr.round. No val is passed, unlike poison.
-        sat.round = attr.round;
-        this.root.SetSkillAttr(sat);
+        skillAttr.round = attr.round;
+        this.root.SetSkillAttr(skillAttr);
     }
 
     public override void SetOwner(Actor actor)
