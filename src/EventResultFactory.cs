@@ -5,7 +5,7 @@ using System;
 
 /// <summary>
 /// Applies one quest event outcome to the hero. Most stat cases build a zero delta in a fresh
-/// BaseAttribute and pass it to hl with true, so only the field set in that case changes.
+/// BaseAttribute and pass it to AddAttrBase with true, so only the field set in that case changes.
 /// </summary>
 internal class EventResultFactory
 {
@@ -86,7 +86,7 @@ internal class EventResultFactory
             case QuestEventResultType.eCurseOfAtk:
                 {
                     // Attack changes adjust dmgAllBuff on the hero directly, without going through
-                    // hl.
+                    // AddAttrBase.
                     Hero.getInstance().dmgAllBuff -= intValue;
                     break;
                 }
@@ -270,7 +270,7 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eLoseAllArmor:
                 {
-                    // Passing 1f here mirrors the died case's hl(1f). It reads as a full-fraction
+                    // Passing 1f here mirrors the died case's DecHp(1f). It reads as a full-fraction
                     // argument, since no count is given.
                     Hero.getInstance().ReduceArmor(1f);
                     break;
@@ -362,7 +362,7 @@ internal class EventResultFactory
                 }
             case QuestEventResultType.eLoseCoin:
                 {
-                    // Coins are lost through the same jd call as gains, with the amount negated.
+                    // Coins are lost through the same ChangeProperty call as gains, with the amount negated.
                     Hero.getInstance().ChangeProperty(-1 * intValue, true);
                     break;
                 }

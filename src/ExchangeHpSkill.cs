@@ -28,7 +28,7 @@ public class ExchangeHpSkill : PropSkillBase {
     }
 
     /// <summary>
-    /// Moves the difference so the two bbn values trade places. Example: 9 and 4 give 5, so the
+    /// Moves the difference so the two Blood values trade places. Example: 9 and 4 give 5, so the
     /// first loses 5 and the second gains 5.
     /// </summary>
     public void Exchange(Monster monster1, Monster monster2)

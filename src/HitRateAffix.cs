@@ -11,7 +11,7 @@ public class HitRateAffix : AttributeAffixBase
         if (null != this.target)
         {
             BaseAttribute at = new BaseAttribute();
-            // Only extAttr.hitRate is set on a fresh attribute, so ChangeAttr receives just this
+            // Only extAttr.hitRate is set on a fresh attribute, so SetTempAttribute receives just this
             // delta.
             at.extAttr.hitRate = val;
             this.target.SetTempAttribute(at, this.isClear);

@@ -9,7 +9,7 @@ public class KillerByRandomSkill : PropSkillBase {
     }
 
     /// <summary>
-    /// A monster counts as hurt when bbo is below 1.0; dead ones are excluded.
+    /// A monster counts as hurt when hpRate is below 1.0; dead ones are excluded.
     /// </summary>
     protected List<Monster> GetHurtedMonsters()
     {

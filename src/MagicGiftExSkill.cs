@@ -25,7 +25,7 @@ public class MagicGiftExSkill : PropSkillBase {
     public override bool DoWork()
     {
         base.DoWork();
-        // 20% chance for the whole board; ks marks monsters already converted so they are never
+        // 20% chance for the whole board; isMagical marks monsters already converted so they are never
         // done twice.
         if (CommonUtils.RollChance(0.2f))
         {

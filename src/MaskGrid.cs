@@ -218,7 +218,7 @@ public class MaskGrid : GridBase
 
 	public bool CalculateCloseBehavior()
 	{
-		// Every actor runs hr before any runs hs, so the second pass sees all first-pass results.
+		// Every actor runs OnGridTurnOver before any runs OnGridRound, so the second pass sees all first-pass results.
 		if (!isMultiGrid)
 		{
 			foreach (Actor actor in GameData.autoList)

@@ -12,10 +12,10 @@ public class PirateMacheteSkill : PropSkillBase {
         if (target != null && target.state != ActorState.eDied )
         {
             Monster monster = (Monster)target;
-            // bbo of exactly 1 (full HP) is excluded by exact float comparison.
+            // hpRate of exactly 1 (full HP) is excluded by exact float comparison.
             if (monster.monsterLvlType != MonsterLevelType.eBoss && monster.hpRate != 1)
             {
-                // Passes the target's own bbn value to the call.
+                // Passes the target's own Blood value to the call.
                 monster.SetBeHurted(monster.Blood, false, false);
                 return true;
             }

@@ -27,7 +27,7 @@ public class Rebirth2Affix : DiedAffixBase
         {
             float effectVal = affectVal / divisor;
             owner.SetBlood(effectVal);
-            // Mana is set to the same share of bbt, floored.
+            // Mana is set to the same share of MaxMp, floored.
             owner.SetMagic(Mathf.FloorToInt(effectVal * owner.MaxMp));
 
             divisor *= 2;

@@ -17,7 +17,7 @@ public class SuckBloodByHitAffix : CombatAttackAffixBase
             //吸血
             int num = Mathf.CeilToInt(this.affectVal * target.BeEffectRatio);
             this.owner.IncHp(num);
-            // The target also gets the same amount through IncBlood.
+            // The target also gets the same amount through IncHp.
             this.target.IncHp(num);
 
             Debug.Log("SuckBloodByHitAffix suck blood = " + num);
