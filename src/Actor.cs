@@ -261,7 +261,6 @@ public class Actor : GridBase
     }
 
     public void OnPhysicalAtk(EquipSlot slot) { SetEquipSlotAndHandleSpecialCase(slot, true); }
-    public void SetCurrentAction(EquipSlot slot) { SetEquipSlotAndHandleSpecialCase(slot, true); }
 
     protected virtual void UnsetEquipSlotAndHandleSpecialCase()
     {

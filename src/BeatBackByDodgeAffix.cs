@@ -16,7 +16,7 @@ public class BeatBackByDodgeAffix : CombatBeAttackAffixBase
         {
             // Rounding up means any positive product deals at least 1, so 7 times 0.3, which is
             // 2.1, gives 3.
-            int damage = Mathf.CeilToInt((float)this.owner.GetAttackValue(EquipSlot.eMainHand) * this.affectVal);
+            int damage = Mathf.CeilToInt(this.owner.GetAttackValue(EquipSlot.eMainHand) * this.affectVal);
             this.owner.OnPhysicalAtk(EquipSlot.eMainHand);
             // Attack modes other than physical and magic deal no damage, though the main-hand call
             // above still runs.

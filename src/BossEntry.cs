@@ -19,7 +19,7 @@ public class BossEntry : MonoBehaviour {
 	private void Disappear(int row, int col) {
 		MaskControl.instance.OpenGrid(row, col, new Vector2[0]);
 		// Row and col become x and y. This same vector is removed from the boss birth positions.
-		Vector2 vector = new Vector3((float)row, (float)col);
+		Vector2 vector = new Vector3(row, col);
 		DisappearinglScene.DrownItems(vector);
 		InteractivePool.GenerateTerrain(vector, TerrainType.eChasm, true);
 		GameData.usableGridList.Remove(vector);

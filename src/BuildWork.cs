@@ -45,7 +45,7 @@ public class BuildWork
             int sum = int.Parse(datas[1]);
 
             int total = sum - mileStone;
-            int middleVer = (int)(total / 10000) % 10000;
+            int middleVer = total / 10000 % 10000;
             int lowVer = total % 10000;
 
             string version = mainVer.ToString() + "." + middleVer.ToString() + "." + lowVer.ToString();

@@ -43,7 +43,7 @@ public class CommonTooltipButtons : CommonClickButton
 
                 // A copy is given to the hero so clearing the shop slot below does not touch the
                 // bought item.
-                EquipAttribute attribute = BackpackInit.Instance.equipShopPanel.Selected.attr.DeepClone() as EquipAttribute;
+                EquipAttribute attribute = BackpackInit.Instance.equipShopPanel.Selected.attr.DeepClone();
                 int userEquipId = EquipDatabase.InsertOne(h.userHeroId, attribute);
                 attribute.userEquipId = userEquipId;
                 attribute.owner = h;

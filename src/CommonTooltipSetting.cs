@@ -153,7 +153,7 @@ public class CommonTooltipSetting : CommonTooltipPanelBase
 		}
 		else
 		{
-			Hero.QuitDiablo((OnChangeSceneBefore)null);
+			Hero.QuitDiablo(null);
 		}
 	}
 

@@ -83,6 +83,6 @@ public class GameOverUI : CommonTooltipPanelBase
 		offeredPrice = 0;
 		isCompleted = false;
 		UnShow();
-		Hero.QuitDiablo((OnChangeSceneBefore)null);
+		Hero.QuitDiablo(null);
 	}
 }

@@ -1531,7 +1531,7 @@ public class MonsterBase : Actor
 	public static void FlySoul(MonsterBase monster, Transform trans, int type = 1) {
 		Monster m = GameData.GetMpDependMonster(monster);
 		if (m == null) {
-			SkillFxManager.FlySoulFx(trans.localPosition, new Vector3((float)GameMacro.SoulGaugePosX, (float)GameMacro.SoulGaugePosY, 0f), type, true);
+			SkillFxManager.FlySoulFx(trans.localPosition, new Vector3(GameMacro.SoulGaugePosX, GameMacro.SoulGaugePosY, 0f), type, true);
 		} else {
 			SkillFxManager.FlySoulFx(trans.localPosition, m.transform.localPosition, type, false);
 		}

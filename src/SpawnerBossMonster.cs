@@ -193,19 +193,19 @@ public class SpawnerBossMonster : Monster
 
         // Only one tier fires per round because of the else-if chain. If health falls from 80% to
         // 5% in one hit, the three tiers fire on three successive rounds.
-        if(((Actor)this).hpRate < 0.7f && this.addAttrRoundCount < 1)
+        if(this.hpRate < 0.7f && this.addAttrRoundCount < 1)
         {
             AddBossBuff(0.15f);
             skillWave(0.05f);
             this.addAttrRoundCount++;
         }
-        else if(((Actor)this).hpRate < 0.4 && this.addAttrRoundCount < 2)
+        else if(this.hpRate < 0.4 && this.addAttrRoundCount < 2)
         {
             AddBossBuff(0.15f);
             skillWave(0.05f);
             this.addAttrRoundCount++;
         }
-        else if(((Actor)this).hpRate < 0.1 && this.addAttrRoundCount < 3)
+        else if(this.hpRate < 0.1 && this.addAttrRoundCount < 3)
         {
             AddBossBuff(0.15f);
             skillWave(0.05f);
@@ -222,7 +222,7 @@ public class SpawnerBossMonster : Monster
     protected void SpawnMonsters()
     {
         int index = Random.Range(0, summonedMonsters.Count);
-        MonsterAttrClone monster = (MonsterAttrClone)summonedMonsters[index].DeepClone();
+        MonsterAttrClone monster = summonedMonsters[index].DeepClone();
         monster.monsterLvlType = MonsterLevelType.eSubMonster;
         if (monster != null && GameData.usableGridList.Count > 1)
         {
@@ -259,7 +259,7 @@ public class SpawnerBossMonster : Monster
     public override int GetKillScore()
     {
         // Score is 1000 per level, so level 3 gives 3000.
-        return 1000 * (int)GameData.curLvlPoint;
+        return 1000 * GameData.curLvlPoint;
     }
     #endregion
 }

@@ -52,7 +52,7 @@ public class SputterAffix : CombatAttackAffixBase
         {
             Monster m = picked[i];
             // Set per target so each splash hit counts as a main-hand action.
-            owner.SetCurrentAction(EquipSlot.eMainHand);
+            owner.OnPhysicalAtk(EquipSlot.eMainHand);
 
             if (AttackMode.ePhysicalAttack == owner.attackMode)
             {

@@ -47,7 +47,7 @@ public class VenomTrap : TrapBase
             rootSkill.isTrap = true;
             rootSkill.SetSprite(trapSprite);
             rootSkill.SetSkillAttr(skillAttr);
-            rootSkill.SetOwner((Actor)null);
+            rootSkill.SetOwner(null);
             rootSkill.SetTarget(Hero.getInstance());
         }
 		Singleton2Mono<AudioManager>.GetInstance().PlayVenomTrapSound();
