@@ -7,8 +7,7 @@ public class ElementsFactory
     {
         // The two numbers are joined with no separator, so (1, 23) and (12, 3) both give
         // "dms_element_123".
-        string t = "dms_element_" + idMask1.ToString() + idMask2.ToString();
-        return t;
+        return "dms_element_" + idMask1.ToString() + idMask2.ToString();
     }
 
     public static void CreateFurnace(float rate)

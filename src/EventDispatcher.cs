@@ -212,15 +212,12 @@ class EventDispatcher : Singleton2Mono<EventDispatcher> {
 	public double ClampValue(double min, double max) {
 		// The max is inclusive: ClampValue(2, 5) returns 2, 3, 4 or 5. Fractions are cut off
 		// before the range is taken.
-		int real = Random.Range((int)min, (int)max + 1);
-		return real;
+		return Random.Range((int)min, (int)max + 1);
 	}
 	public double ChangeGodType2Num(string typeStr) {
-		int num = (int)System.Enum.Parse(typeof(GodType), typeStr);
-		return num;
+		return (int)System.Enum.Parse(typeof(GodType), typeStr);
 	}
 	public double ChangeMonsterType2Num(string typeStr) {
-		int num = (int)System.Enum.Parse(typeof(MonsterType), typeStr);
-		return num;
+		return (int)System.Enum.Parse(typeof(MonsterType), typeStr);
 	}
 }

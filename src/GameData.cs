@@ -906,8 +906,7 @@ public class GameData
     /// </summary>
     public static long standardDateToMilSeconds(float days)
     {
-        long milSecounds = (long)(days * 24 * 60 * 60 * 1000 * 10000);
-        return milSecounds;
+        return (long)(days * 24 * 60 * 60 * 1000 * 10000);
     }
 
     public static void ResetGridStateMap()
@@ -1280,20 +1279,17 @@ public class GameData
 
     public static string GetResPath(string fileName)
     {
-        string path = "UI/" + fileName;
-        return path;
+        return "UI/" + fileName;
     }
 
     public static string GetPrefabPath(string fileName)
     {
-        string path = "UI/root_prefab/" + fileName;
-        return path;
+        return "UI/root_prefab/" + fileName;
     }
 
     public static string GetBattlePath(string fileName)
     {
-        var path = "Battle/" + fileName;
-        return path;
+        return "Battle/" + fileName;
     }
 
     public static string GetParticlePath(string fileName)
@@ -1347,8 +1343,7 @@ public class GameData
     {
         // The level number is zero-padded to three digits. For example, 7 gives
         // "Maps/map_007_collection".
-        string str = "Maps/map_" + string.Format("{0:D3}", level) + "_collection";
-        return str;
+        return "Maps/map_" + string.Format("{0:D3}", level) + "_collection";
     }
 
     public static string GetMonsterPath(string fileName)
@@ -1541,8 +1536,7 @@ public class GameData
         if (string.IsNullOrEmpty(record))
             return GodType.eUnkonw;
 
-        GodType god = (GodType)System.Enum.Parse(typeof(GodType), record);
-        return god;
+        return (GodType)System.Enum.Parse(typeof(GodType), record);
     }
 
     public static void SetCurrentMainGodType(GodType type)

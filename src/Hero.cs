@@ -1579,8 +1579,7 @@ public class Hero : Actor
             }
         }
 
-        float result = CalHeroHitRate(dex);
-        return result;
+        return CalHeroHitRate(dex);
     }
     
     /// <summary>
@@ -1605,8 +1604,7 @@ public class Hero : Actor
             }
         }
 
-        float result = CalHeroHelpHandHitRate(dex);
-        return result;
+        return CalHeroHelpHandHitRate(dex);
     }
 
     /// <summary>
@@ -1631,8 +1629,7 @@ public class Hero : Actor
             }
         }
 
-        float result = CalHeroDodgeRate(dex);
-        return result;
+        return CalHeroDodgeRate(dex);
     }
 
     public static float CalHeroDodgeRate(int _dex)
@@ -1749,8 +1746,7 @@ public class Hero : Actor
     //根据等级和智力得到蓝量
     public static int CalculateVit(int _ath, int _baseAbi, int _level)
     {
-        int vit = _ath + _baseAbi * _level;
-        return vit;
+        return _ath + _baseAbi * _level;
     }
 
     public override float GetCriticalMultiple()
