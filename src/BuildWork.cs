@@ -95,7 +95,7 @@ public class BuildWork
         //怪物表
         MonsterDatabase.ResetMonsterSeen();
         //道具数值  
-        DataFactory.ResetProps();
+        DataFactory.initProp();
         //操作提示信息重置
         HintAttribute.ResetAllState();
         UserStarsAttribute.ResetStars(1);
@@ -114,13 +114,13 @@ public class BuildWork
         UserCarryOverAttribute.Reset();
 
 
-        DbManager.GetCurrent().SaveAndClose();
+        DbManager.GetCurrent().Close();
     }
 
     public static void EncryptDatabase(string path)
     {
         DbManager dbManager = new DbManager(DbManager.URI_PREFIX + path);
         dbManager.SetPassword(Localization.Get("db_pwd"));
-        dbManager.SaveAndClose();
+        dbManager.Close();
     }
 }

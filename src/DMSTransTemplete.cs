@@ -15,7 +15,7 @@ public class DMSTransTemplete
 
     public static DMSTransTemplete GetTemplete()
     {
-        List<DMSTransTemplete> list = DbObjectBase<DMSTransTemplete>.GetAll(false);
+        List<DMSTransTemplete> list = DbObjectBase<DMSTransTemplete>.ReadAll(false);
         return list.Count > 0 ? list[0] : new DMSTransTemplete();
     }
 }

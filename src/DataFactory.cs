@@ -22,11 +22,6 @@ public class DataFactory
         }
     }
 
-    public static void initLanguages()
-    {
-        initPool();
-    }
-
     // The sound pools cache clips by name as they are played; init empties them.
     public static void initSound()
     {
@@ -50,19 +45,6 @@ public class DataFactory
     public static void initProp()
     {
         GameData.propPool = DbObjectBase<PropAttribute>.ReadMap<PropType>("type");
-    }
-
-    public static void LoadProps()
-    {
-        initProp();
-    }
-
-    /// <summary>
-    /// Resets the prop values the run changed by reading the props again.
-    /// </summary>
-    public static void ResetProps()
-    {
-        initProp();
     }
 
     /// <summary>

@@ -134,12 +134,4 @@ public class DbManager
         string quoted = (string)Scalar("SELECT quote(@p0)", password ?? string.Empty);
         Execute("PRAGMA rekey = " + quoted);
     }
-
-    /// <summary>
-    /// Commits and closes.
-    /// </summary>
-    public void SaveAndClose()
-    {
-        Close();
-    }
 }

@@ -30,16 +30,6 @@ public class DbManagerEx : DbManager
         return current;
     }
 
-    public static DbManagerEx GetCurrentDb()
-    {
-        return GetInstance();
-    }
-
-    public void CloseConnection()
-    {
-        Close();
-    }
-
     /// <summary>
     /// For the loaders' isClose argument: closes the current database after a read when true.
     /// </summary>
@@ -49,21 +39,5 @@ public class DbManagerEx : DbManager
         {
             current.Close();
         }
-    }
-
-    /// <summary>
-    /// Commits what the level wrote.
-    /// </summary>
-    public void AutoSave()
-    {
-        Save();
-    }
-
-    /// <summary>
-    /// Saves and closes on quit.
-    /// </summary>
-    public void SaveOnQuit()
-    {
-        Close();
     }
 }

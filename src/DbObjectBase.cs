@@ -27,11 +27,6 @@ public class DbObjectBase<T> where T : new()
         return list;
     }
 
-    public static List<T> GetAll(bool isClose)
-    {
-        return ReadAll(isClose);
-    }
-
     public static T GetDbObjectById(int id, bool isClose)
     {
         T obj = SelectOne("id = @p0", id);

@@ -128,7 +128,7 @@ public class DiabloScene : SceneBase<DiabloScene>
         if (null == heroSkillList)
         {
             heroSkillList = new List<HeroSkillAttribute>();
-            List<HeroSkillTemplete> skilltList = DbObjectBase<HeroSkillTemplete>.GetAll(false);
+            List<HeroSkillTemplete> skilltList = DbObjectBase<HeroSkillTemplete>.ReadAll(false);
             foreach (HeroSkillTemplete skillTemp in skilltList)
             {
                 HeroSkillAttribute skillAttr = new HeroSkillAttribute();

@@ -1476,7 +1476,7 @@ public class GameData
         UserDatabase.StoreUserData();
 
         //保存
-        DbManagerEx.GetInstance().AutoSave();
+        DbManagerEx.GetInstance().Save();
     }
 
     /// <summary>

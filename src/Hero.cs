@@ -255,7 +255,7 @@ public class Hero : Actor
 
         curAttr = (ActorAttribute)CalAbility(curAttr);
 
-        SkillUI.initSkillbarLearned();
+        SkillUI.RefreshSkills();
         //玩家技能栏UI初始化
 		PassiveSkillUI.CheckPassiveSkill ();
     }
@@ -930,7 +930,7 @@ public class Hero : Actor
             }
             else
             {
-                MaskControl.instance.AllMaskOpenFadeOut();
+                MaskControl.instance.OpenAllMask();
             }
 
             LevelManager.GetInstance().CallBossAttentionOver();

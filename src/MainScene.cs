@@ -72,14 +72,14 @@ public class MainScene : ObjectBase
 		
 		if (GameData.L10nMap.Count <= 0)
         {
-            DataFactory.initLanguages();
+            DataFactory.initPool();
 		}
 		
 		GameData.userProperty = UserPropertyAttribute.GetUserProperty(GameData.subScene);
 		
 		HeroDatabase.InitHeroData();
         EquipDatabase.InitEquipData();
-		DataFactory.LoadProps();
+		DataFactory.initProp();
 		// The dungeon's tables (traps, events, monsters ...), which the first floor reads before it fetches them.
 		GameData.Fetch();
 		
@@ -117,6 +117,6 @@ public class MainScene : ObjectBase
 	// 游戏退出调用函数，保存数据
     protected virtual void OnApplicationQuit()
     {
-        DbManagerEx.GetCurrentDb().SaveOnQuit();
+        DbManagerEx.GetInstance().Close();
     }
 }

@@ -97,14 +97,6 @@ public class MaskControl
     }
 
     /// <summary>
-    /// The tutorial lifts the fog at its end; with no fade to play this opens it all at once.
-    /// </summary>
-    public void AllMaskOpenFadeOut()
-    {
-        OpenAllMask();
-    }
-
-    /// <summary>
     /// Redraws the overlay from maskMatrix, e.g. after a scene switch restored it.
     /// </summary>
     public void Flush()

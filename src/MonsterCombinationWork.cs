@@ -21,7 +21,7 @@ public class MonsterCombinationWork
     {
         // The ids read from the table are cleared right away, so only the fixed ids 1 to 40 are
         // used.
-        List<MonsterAttrClone> attrList = DbObjectBase<MonsterAttrClone>.GetAll(false);
+        List<MonsterAttrClone> attrList = DbObjectBase<MonsterAttrClone>.ReadAll(false);
         List<int> idList = new List<int>();
         foreach (MonsterAttrClone item in attrList)
         {

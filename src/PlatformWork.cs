@@ -79,7 +79,7 @@ public class PlatformWork : MonoBehaviour
         // Steam
         PlayerPrefs.DeleteAll();
         // Local
-        DbManagerEx.GetInstance().CloseConnection();
+        DbManagerEx.GetInstance().Close();
         // The connection must be closed before the files are replaced.
         File.Delete(writeTempPath);
         if (Application.platform == RuntimePlatform.Android)
@@ -153,7 +153,7 @@ public class PlatformWork : MonoBehaviour
             var tUserPlayInfo = UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.subScene);
             var tUserProp = UserPropertyAttribute.GetUserProperty(GameData.subScene);
             var heroId = UserActiveHeroAttribute.GetUserActiveHeroId(GameData.subScene);
-            DbManagerEx.GetInstance().CloseConnection();
+            DbManagerEx.GetInstance().Close();
             Debug.Log("Write data");
             // 所有数据重置             
 
@@ -245,7 +245,7 @@ public class PlatformWork : MonoBehaviour
             // returned.
             UserActiveHeroAttribute.UpdateUserActiveHero(GameData.subScene, heroId);
             // 负责关闭连接
-            DbManagerEx.GetInstance().CloseConnection();
+            DbManagerEx.GetInstance().Close();
             isChecked = true;
         }
     }

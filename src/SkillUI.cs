@@ -140,11 +140,6 @@ public class SkillUI : SkillUIBase
         JudgeSkillUIButtonEnabled();
     }
 
-    public static void initSkillbarLearned()
-    {
-        RefreshSkills();
-    }
-
     // Every arena fight starts with no skill.
     public static void initSkillbarLearnedForArena()
     {
