@@ -2033,9 +2033,9 @@ public class Hero : Actor
         return per;
     }
 
-    public bool HerodDuty100(int val)
+    public bool RecoverFullyFromFloor(int floor)
     {
-        if (GameData.curLvlPoint >= val)
+        if (GameData.curLvlPoint >= floor)
         {
             FullCloneRecovery();
             return true;
