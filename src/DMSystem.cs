@@ -7,10 +7,10 @@ public class DMSystem
 {
     public static string msg = "Just Right \n";
     
-    public static MaskGrid pal = null;
-    public static MaskGrid busi = null;
+    public static MaskGrid palace = null;
+    public static MaskGrid businessman = null;
 	public static MaskGrid temple = null;
-	public static MaskGrid rando = null;
+	public static MaskGrid randomItem = null;
 	public static MaskGrid furnace = null;
 
     public static int keyAppear;
@@ -72,13 +72,13 @@ public class DMSystem
 		
 
 		int sRate = sWeight - DMSWeightAttribute.weightMap [DMSWeightType.eProp].CalculateWeight (GameData.dmsAttr.propMax - 1);
-        if (rando != null)
+        if (randomItem != null)
             sRate -= DMSWeightAttribute.weightMap[DMSWeightType.eRandomItem].CalculateWeight(1f);
-        if (pal != null)
+        if (palace != null)
             sRate -= DMSWeightAttribute.weightMap[DMSWeightType.ePalace].CalculateWeight(1f);
         if (furnace != null)
             sRate -= DMSWeightAttribute.weightMap[DMSWeightType.eFurnace].CalculateWeight(1f);
-        if(busi != null)
+        if(businessman != null)
             sRate -= DMSWeightAttribute.weightMap[DMSWeightType.eBusinessman].CalculateWeight(1f);
 		if(temple != null)
 			sRate -= DMSWeightAttribute.weightMap[DMSWeightType.eTemple].CalculateWeight (1f);
@@ -210,10 +210,10 @@ public class DMSystem
 				return ;
 			}
 		}
-        if (pal != null && GameData.sceneAttr.palaceProb != 1.0f)
+        if (palace != null && GameData.sceneAttr.palaceProb != 1.0f)
         {
-            pal.DestoryMyself();
-            pal = null;
+            palace.DestoryMyself();
+            palace = null;
             sw = DecideSLevel(sw + DMSWeightAttribute.weightMap[DMSWeightType.ePalace].CalculateWeight(1f));
 
             if (SWeightEnlarge(sw))
@@ -223,10 +223,10 @@ public class DMSystem
             }
         }
 
-        if (rando != null && GameData.sceneAttr.randomItemProb != 1.0f)
+        if (randomItem != null && GameData.sceneAttr.randomItemProb != 1.0f)
         {
-            rando.DestoryMyself();
-            rando = null;
+            randomItem.DestoryMyself();
+            randomItem = null;
 
             sw = DecideSLevel(sw + DMSWeightAttribute.weightMap[DMSWeightType.eRandomItem].CalculateWeight(1f));
             if (SWeightEnlarge(sw))
@@ -259,10 +259,10 @@ public class DMSystem
             }
         }
 
-        if (busi != null && GameData.sceneAttr.businessmanProb != 1.0f)
+        if (businessman != null && GameData.sceneAttr.businessmanProb != 1.0f)
         {
-            busi.DestoryMyself();
-            busi = null;
+            businessman.DestoryMyself();
+            businessman = null;
             sw = DecideSLevel(sw + DMSWeightAttribute.weightMap[DMSWeightType.eBusinessman].CalculateWeight(1f));
 
             if (SWeightEnlarge(sw))
@@ -388,7 +388,7 @@ public class DMSystem
             }
         }
 		
-        if (busi == null && GameData.sceneAttr.businessmanProb != 0.0f)
+        if (businessman == null && GameData.sceneAttr.businessmanProb != 0.0f)
         {
             ElementsFactory.CreateShop(1.0f);
             sw = DecideSLevel(sw - DMSWeightAttribute.weightMap[DMSWeightType.eBusinessman].CalculateWeight(1f));

@@ -69,9 +69,9 @@ public class ElementsFactory
         if (ed != null)
         {
             ed.maskGrid.bindType = MaskGridBindType.eNpc;
-            // DMSystem.busi is how the balancer finds the shop in its scene weight and when it
+            // DMSystem.businessman is how the balancer finds the shop in its scene weight and when it
             // removes the shop.
-            DMSystem.busi = ed.maskGrid;
+            DMSystem.businessman = ed.maskGrid;
         }
     }
 
@@ -95,7 +95,7 @@ public class ElementsFactory
         if (ed != null)
         {
             ed.maskGrid.bindType = MaskGridBindType.eSubSceneCommon;
-            DMSystem.pal = ed.maskGrid;
+            DMSystem.palace = ed.maskGrid;
         }
     }
 

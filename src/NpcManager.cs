@@ -19,11 +19,11 @@ public class NpcManager
     public static void PreGenerate()
     {
         generatedShopList.Clear();
-        DMSystem.busi = null;
+        DMSystem.businessman = null;
         DMSystem.furnace = null;
         DMSystem.temple = null;
-        DMSystem.pal = null;
-        DMSystem.rando = null;
+        DMSystem.palace = null;
+        DMSystem.randomItem = null;
         SceneAttribute scene = GameData.sceneAttr;
         if (scene == null)
         {
@@ -31,10 +31,10 @@ public class NpcManager
         }
 
         ElementsFactory.CreateShop(scene.businessmanProb);
-        if (DMSystem.busi != null)
+        if (DMSystem.businessman != null)
         {
             List<ShopType> types = new List<ShopType> { ShopType.eEquipShop, ShopType.ePropShop, ShopType.eSkillShop };
-            SetShop(DMSystem.busi, types[Random.Range(0, types.Count)]);
+            SetShop(DMSystem.businessman, types[Random.Range(0, types.Count)]);
         }
         ElementsFactory.CreateFurnace(scene.furnaceProb);
         if (DMSystem.furnace != null)
@@ -74,7 +74,7 @@ public class NpcManager
         MaskGrid grid = GridWork.GetMaskGrid(cells[Random.Range(0, cells.Count)]);
         if (PropPool.BindRandProp(grid, false))
         {
-            DMSystem.rando = grid;
+            DMSystem.randomItem = grid;
             DMSystem.msg += "Random item =>" + grid.MatrixPos + "\n";
         }
     }

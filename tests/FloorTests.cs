@@ -302,7 +302,7 @@ public class FloorTests
             TestGame.Run("frames 60");
             entry = GameData.maskGridList.FirstOrDefault(g => g.bindType == MaskGridBindType.eSubSceneCommon);
         }
-        Assert.Same(entry, DMSystem.pal);
+        Assert.Same(entry, DMSystem.palace);
         int floorMonsters = GameData.mCurLevelMonsterNums;
         GameObject door = entry.bindObject;
         entry.CMDOpenGrid(false);
