@@ -22,8 +22,8 @@ public static class GameMacro
 	public static int totalMatrixHor = 7;
 	public static int totalMatrixVer = 9;
 
-	// Chance that a monster carries a key, and of a mana drop (set per floor by DMSystem).
-	public static float keyDropProb = 0.1f;
+	// Chance that a monster is magical, and of a mana drop (set per floor by DMSystem).
+	public static float magicalMonsterProb = 0.1f;
 	public static float dropManaProb = 0.1f;
 
 	public static int UnlockedItemSlotCount = 8;

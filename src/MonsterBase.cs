@@ -98,7 +98,7 @@ public class MonsterBase : Actor
 	}
 
 	protected void RollMagical() {
-		if (CommonUtils.RollChance(GameMacro.keyDropProb))
+		if (CommonUtils.RollChance(GameMacro.magicalMonsterProb))
 		{
 			this.isMagical = true;
 		}
