@@ -374,10 +374,10 @@ public class DiabloScene : SceneBase<DiabloScene>
         SavePreSceneInfo();
 
         DMSystem.RefreshDMS();
-        if (GameData.isHeroTransferred)
+        if (GameData.isTransferFxPending)
         {
-            GameData.isHeroTransferred = false;
-            SkillFxManager.PlayTransferFx(GridBase.GetGridPosition((int)GameData.heroMatrixPos.x, (int)GameData.heroMatrixPos.y, 0));
+            GameData.isTransferFxPending = false;
+            SkillFxManager.PlayTransferFx(GridBase.GetGridPosition((int)GameData.transferTargetPos.x, (int)GameData.transferTargetPos.y, 0));
         }
 
         if (null != entryGrid)

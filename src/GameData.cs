@@ -54,8 +54,8 @@ public class GameData
 
     //随机任务列表
     public static List<RandomTask> mCurSceneConnectedTasks = new List<RandomTask>();
-    //是否出现弹出框
-    public static bool isPopupShown = false;
+    // Arena rules: a dying monster only leaves arenaMonsterList (no drops, no kill count), and melee reaches ranged monsters
+    public static bool isArenaFight = false;
 
     //本关挑战的怪物，在系统为怪物代理链表；这么做主要是体验要求，怪物的攻击者其实也是熊孩子而不是怪物...
     public static List<MonsterBase> arenaMonsterList = new List<MonsterBase>();
@@ -63,7 +63,7 @@ public class GameData
     public static ArrayList levelAutoWorkList = new ArrayList();
     public static List<MonsterType> arenaTypeList = new List<MonsterType>();
 
-    public static Vector2 heroMatrixPos;
+    public static Vector2 transferTargetPos;
     public static bool isTouching;
     public static Vector2 touchEndPos;
     public static Portal curPortal;
@@ -80,7 +80,7 @@ public class GameData
     public static Hashtable prefabPool = new Hashtable();
     //道具池
     public static Dictionary<PropType, PropAttribute> propPool = new Dictionary<PropType, PropAttribute>();
-    public static bool isHeroTransferred = false;
+    public static bool isTransferFxPending = false;
     //必胜条件：一条龙收监牢
     public static bool isSweepKillMonster = true;
     public static bool isPropUsed = false;
@@ -355,7 +355,7 @@ public class GameData
         monsterAppearList.Clear();
         GridWork.remoteMonsterGridList.Clear();
         GridWork.trapClearGridList.Clear();
-        isPopupShown = false;
+        isArenaFight = false;
 
         //虚拟怪物队列
         arenaMonsterList.Clear();

@@ -79,8 +79,8 @@ public class MaskGrid : GridBase
 			return;
 		}
 		bool isNotGotoSamePos = true;
-		// The hero's current cell (GameData.heroMatrixPos) is not added to GameData.usableGridList again.
-		if (matrixPos.Equals(GameData.heroMatrixPos))
+		// The transfer's target cell (GameData.transferTargetPos) is not added to GameData.usableGridList.
+		if (matrixPos.Equals(GameData.transferTargetPos))
 		{
 			isNotGotoSamePos = false;
 		}
@@ -170,7 +170,7 @@ public class MaskGrid : GridBase
 		else
 		{
 			bool isNotGotoSamePos = true;
-			if (!matrixPos.Equals(GameData.heroMatrixPos))
+			if (!matrixPos.Equals(GameData.transferTargetPos))
 			{
 				SkillFxManager.ShowSoloSmoke(this);
 			}

@@ -165,7 +165,7 @@ public class Monster : MonsterBase
         //是否能攻击
         var flag = false;
 
-        if (rangeMode == AttackRange.eClose || GameData.isPopupShown || b)
+        if (rangeMode == AttackRange.eClose || GameData.isArenaFight || b)
         {
             attackActorCount++;
             flag = true;
@@ -191,7 +191,7 @@ public class Monster : MonsterBase
         //是否能攻击
         var flag = false;
 
-        if (rangeMode == AttackRange.eClose || GameData.isPopupShown || b)
+        if (rangeMode == AttackRange.eClose || GameData.isArenaFight || b)
         {
             attackActorCount++;
             a.BeAttack(this, true);

@@ -394,7 +394,7 @@ public class MonsterBase : Actor
 		// A monster that drops a key skips the treasure box below, so a cell never gets both.
 		bool isHasKey = this.DropKey();
 
-		if (GameData.isPopupShown == false)
+		if (GameData.isArenaFight == false)
 		{
 			if (this.isSummoned == false && GameData.isBossFloor == false && isHasKey == false && GameData.curSceneType != SceneType.eTutorial && !RuneStoneManager.TryCreateByMonster(this))
 			{
