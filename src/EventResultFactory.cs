@@ -429,11 +429,11 @@ internal class EventResultFactory
                     // gold with equal odds.
                     if (CommonUtils.RollChance(0.5f))
                     {
-                        RuneStoneManager.RandomBlessFromGodL(SceneStarType.eCopper, SceneStarType.eSilver, intValue);
+                        RuneStoneManager.ChangeRuneStones(SceneStarType.eCopper, SceneStarType.eSilver, intValue);
                     }
                     else
                     {
-                        RuneStoneManager.RandomBlessFromGodL(SceneStarType.eCopper, SceneStarType.eGold, intValue);
+                        RuneStoneManager.ChangeRuneStones(SceneStarType.eCopper, SceneStarType.eGold, intValue);
                     }
                     break;
                 }
@@ -441,11 +441,11 @@ internal class EventResultFactory
                 {
                     if (CommonUtils.RollChance(0.5f))
                     {
-                        RuneStoneManager.RandomBlessFromGodL(SceneStarType.eSilver, SceneStarType.eCopper, intValue);
+                        RuneStoneManager.ChangeRuneStones(SceneStarType.eSilver, SceneStarType.eCopper, intValue);
                     }
                     else
                     {
-                        RuneStoneManager.RandomBlessFromGodL(SceneStarType.eSilver, SceneStarType.eGold, intValue);
+                        RuneStoneManager.ChangeRuneStones(SceneStarType.eSilver, SceneStarType.eGold, intValue);
                     }
                     break;
                 }
@@ -453,11 +453,11 @@ internal class EventResultFactory
                 {
                     if (CommonUtils.RollChance(0.5f))
                     {
-                        RuneStoneManager.RandomBlessFromGodL(SceneStarType.eGold, SceneStarType.eSilver, intValue);
+                        RuneStoneManager.ChangeRuneStones(SceneStarType.eGold, SceneStarType.eSilver, intValue);
                     }
                     else
                     {
-                        RuneStoneManager.RandomBlessFromGodL(SceneStarType.eGold, SceneStarType.eCopper, intValue);
+                        RuneStoneManager.ChangeRuneStones(SceneStarType.eGold, SceneStarType.eCopper, intValue);
                     }
                     break;
                 }
@@ -606,7 +606,7 @@ internal class EventResultFactory
         {
             // Each key's string must parse as a HeroType name, or Enum.Parse throws and stops the
             // remaining keys. Entries whose values are not tables are skipped.
-            HeroType heroType = (HeroType)((int)Enum.Parse(typeof(HeroType), key.ToString()));
+            HeroType heroType = (HeroType)Enum.Parse(typeof(HeroType), key.ToString());
             Result entry = new Result(table.GetValue(key));
             if (entry.IsTable)
             {

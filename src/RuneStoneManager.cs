@@ -251,7 +251,7 @@ internal class RuneStoneManager : MonoBehaviour
     /// Trades up to num stones of type1 for exactly num of type2; the given stars do not depend on
     /// how many were removed.
     /// </summary>
-    public static void RandomBlessFromGodL(SceneStarType type1, SceneStarType type2, int num = 1)
+    public static void ChangeRuneStones(SceneStarType type1, SceneStarType type2, int num = 1)
     {
         DeleteStarsRandom(type1, num);
         GotStarBy(type2, num);
