@@ -73,7 +73,7 @@ public class ArenaScene : SceneBase<ArenaScene>
 
 	/// <summary>
 	/// Order matters: the matrix helpers and data are reset before the grids are built, the grids
-	/// fill monsterGridList before monsters are generated, and all masks are opened at the end.
+	/// fill GameData.usableGridList before monsters are generated, and all masks are opened at the end.
 	/// </summary>
 	protected override void Start()
 	{

@@ -44,7 +44,7 @@ class EventManager : EventAffixBase {
 	}
 	new public static void CheckEnterEventTrigger(bool isInSubScene = false) {
 		if(GameData.mode != GameMode.eNormal) return;
-		// Walks backwards because matched events are removed from restEvents during the loop.
+		// Walks backwards because matched events are removed from GameData.eventLevelList during the loop.
 		for(int i = GameData.eventLevelList.Count - 1; i >=0 ; --i) {
 			EventAttribute attr = GameData.eventLevelList[i];
 			if(attr != null && !attr.isRandom && attr.isInSubScene == isInSubScene) {

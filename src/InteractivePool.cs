@@ -29,7 +29,7 @@ public class InteractivePool
 	/// </summary>
 	protected static Dictionary<TrapType, int> trapAppearNumsCurMap = null;
 	/// <summary>
-	/// Counts sub traps of every type together, checked against levelConfig.subTrapAppearNums; main
+	/// Counts sub traps of every type together, checked against GameData.interactiveAttr.subTrapAppearNums; main
 	/// traps do not add to it.
 	/// </summary>
 	protected static int curSubTrapCount = 0;
@@ -416,9 +416,9 @@ public class InteractivePool
 	/// </summary>
 	public static GameObject GenerateBlood(Vector2 matrixPos, bool isDisplay = true) 
 	{
-		GameObject result1 = Resources.Load(GameData.GetPrefabPath("blood"), typeof(GameObject)) as GameObject;
+		GameObject prefab = Resources.Load(GameData.GetPrefabPath("blood"), typeof(GameObject)) as GameObject;
 
-		GameObject bloodObj = UnityEngine.Object.Instantiate(result1) as GameObject;
+		GameObject bloodObj = UnityEngine.Object.Instantiate(prefab) as GameObject;
 
 		bloodObj.name = "blood_" + matrixPos.x.ToString() + matrixPos.y.ToString();
 		bloodObj.transform.parent = GameData.GetCurrentTarget ("battleLayer1").transform;
@@ -480,9 +480,9 @@ public class InteractivePool
 
 		// A type with neither chasm nor column leaves the path empty and the load returns null, so
 		// Instantiate gets null.
-		GameObject result1 = Resources.Load(prefabPath, typeof(GameObject)) as GameObject;
+		GameObject prefab = Resources.Load(prefabPath, typeof(GameObject)) as GameObject;
 		
-		GameObject terrainObj = UnityEngine.Object.Instantiate(result1) as GameObject;
+		GameObject terrainObj = UnityEngine.Object.Instantiate(prefab) as GameObject;
 		
 		terrainObj.name = "terrain_" + matrixPos.x.ToString() + matrixPos.y.ToString(); 
 		terrainObj.transform.parent = GameData.GetCurrentTarget ("battleLayer1").transform;
@@ -557,115 +557,115 @@ public class InteractivePool
 			}
 		}
 
-		GameObject result1 = null;
+		GameObject prefab = null;
 		switch(type) 
 		{
 		case AuxiliaryType.eEtchCleaner : 
 			{
-				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_etchCleaner"), typeof(GameObject)) as GameObject;
+				prefab = Resources.Load (GameData.GetPrefabPath ("auxiliary_etchCleaner"), typeof(GameObject)) as GameObject;
 			}
 			break;
 
 		case AuxiliaryType.eArmorCleaner : 
 			{
-				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_armorCleaner"), typeof(GameObject)) as GameObject;
+				prefab = Resources.Load (GameData.GetPrefabPath ("auxiliary_armorCleaner"), typeof(GameObject)) as GameObject;
 			}
 			break;
 
 		case AuxiliaryType.eArmorMender : 
 			{
-				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_armorMender"), typeof(GameObject)) as GameObject;
+				prefab = Resources.Load (GameData.GetPrefabPath ("auxiliary_armorMender"), typeof(GameObject)) as GameObject;
 			}
 			break;
 
 		case AuxiliaryType.eCurseCleaner : 
 			{
-				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_curseCleaner"), typeof(GameObject)) as GameObject;
+				prefab = Resources.Load (GameData.GetPrefabPath ("auxiliary_curseCleaner"), typeof(GameObject)) as GameObject;
 			}
 			break;
 
 		case AuxiliaryType.eAtkRobot : 
 			{
-				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_atkRobot"), typeof(GameObject)) as GameObject;
+				prefab = Resources.Load (GameData.GetPrefabPath ("auxiliary_atkRobot"), typeof(GameObject)) as GameObject;
 			}
 			break;
 
 		case AuxiliaryType.eMonsterCleaner : 
 			{
-				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_monsterCleaner"), typeof(GameObject)) as GameObject;
+				prefab = Resources.Load (GameData.GetPrefabPath ("auxiliary_monsterCleaner"), typeof(GameObject)) as GameObject;
 			}
 			break;
 
 		case AuxiliaryType.eTombstone : 
 			{
-				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_tombstoneAuxiliary"), typeof(GameObject)) as GameObject;
+				prefab = Resources.Load (GameData.GetPrefabPath ("auxiliary_tombstoneAuxiliary"), typeof(GameObject)) as GameObject;
 			}
 			break;
 
 		case AuxiliaryType.eBallista : 
 			{
-				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_ballistaAuxiliary"), typeof(GameObject)) as GameObject;
+				prefab = Resources.Load (GameData.GetPrefabPath ("auxiliary_ballistaAuxiliary"), typeof(GameObject)) as GameObject;
 			}
 			break;
 
 		case AuxiliaryType.eTent : 
 			{
-				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_tentAuxiliary"), typeof(GameObject)) as GameObject;
+				prefab = Resources.Load (GameData.GetPrefabPath ("auxiliary_tentAuxiliary"), typeof(GameObject)) as GameObject;
 			}
 			break;
 
 		case AuxiliaryType.eLifeTemple : 
 			{
-				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_life_temple"), typeof(GameObject)) as GameObject;
+				prefab = Resources.Load (GameData.GetPrefabPath ("auxiliary_life_temple"), typeof(GameObject)) as GameObject;
 				DMSystem.msg += "Temple =>" + type.ToString() + "\n";
 			}
 			break;
 
 		case AuxiliaryType.eLukyTemple : 
 			{
-				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_lucky_temple"), typeof(GameObject)) as GameObject;
+				prefab = Resources.Load (GameData.GetPrefabPath ("auxiliary_lucky_temple"), typeof(GameObject)) as GameObject;
 				DMSystem.msg += "Temple =>" + type.ToString() + "\n";
 			}
 			break;
 
 		case AuxiliaryType.eManaTemple : 
 			{
-				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_mana_temple"), typeof(GameObject)) as GameObject;
+				prefab = Resources.Load (GameData.GetPrefabPath ("auxiliary_mana_temple"), typeof(GameObject)) as GameObject;
 				DMSystem.msg += "Temple =>" + type.ToString() + "\n";
 			}
 			break;
 
 		case AuxiliaryType.eResistTemple : 
 			{
-				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_resist_temple"), typeof(GameObject)) as GameObject;
+				prefab = Resources.Load (GameData.GetPrefabPath ("auxiliary_resist_temple"), typeof(GameObject)) as GameObject;
 				DMSystem.msg += "Temple =>" + type.ToString() + "\n";
 			}
 			break;
 
 		case AuxiliaryType.eWealthTemple : 
 			{
-				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_wealth_temple"), typeof(GameObject)) as GameObject;
+				prefab = Resources.Load (GameData.GetPrefabPath ("auxiliary_wealth_temple"), typeof(GameObject)) as GameObject;
 				DMSystem.msg += "Temple =>" + type.ToString() + "\n";
 			}
 			break;
 
 		case AuxiliaryType.eLifeIdol : 
 			{
-				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_lifedo"), typeof(GameObject)) as GameObject;
+				prefab = Resources.Load (GameData.GetPrefabPath ("auxiliary_lifedo"), typeof(GameObject)) as GameObject;
 				DMSystem.msg += "Temple =>" + type.ToString() + "\n";
 			}
 			break;
 
 		case AuxiliaryType.eMagicIdol : 
 			{
-				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_magicdo"), typeof(GameObject)) as GameObject;
+				prefab = Resources.Load (GameData.GetPrefabPath ("auxiliary_magicdo"), typeof(GameObject)) as GameObject;
 				DMSystem.msg += "Temple =>" + type.ToString() + "\n";
 			}
 			break;
 
 		case AuxiliaryType.eTotem : 
 			{
-				result1 = Resources.Load (GameData.GetPrefabPath ("auxiliary_totem"), typeof(GameObject)) as GameObject;
+				prefab = Resources.Load (GameData.GetPrefabPath ("auxiliary_totem"), typeof(GameObject)) as GameObject;
 				// The totem always lands at the fixed totem position, whatever cell was asked for.
 				matrixPos = GameData.totemMatrixPos;
 				DMSystem.msg += "Temple =>" + type.ToString() + "\n";
@@ -674,9 +674,9 @@ public class InteractivePool
 		}
 
 		GameObject auxiliaryObj = null;
-		if (result1 != null) 
+		if (prefab != null) 
 		{
-			auxiliaryObj = UnityEngine.Object.Instantiate (result1) as GameObject;
+			auxiliaryObj = UnityEngine.Object.Instantiate (prefab) as GameObject;
 
 			auxiliaryObj.name = "auxiliary_" + matrixPos.x.ToString () + matrixPos.y.ToString ();
 			auxiliaryObj.transform.parent = GameData.GetCurrentTarget ("battleLayer1").transform;

@@ -298,7 +298,7 @@ public class SceneBase<T> :Singleton2Mono<T>
 
 		GameData.maskGridList = maskGridList;
 		
-		// The entry tile starts revealed and is recorded in monsterGridList.
+		// The entry tile starts revealed and is recorded in GameData.usableGridList.
 		if (entryGrid)
 		{
 			entryGrid.gridState = GridState.eUnblock;

@@ -145,7 +145,7 @@ public class ShopScene : MonoBehaviour
 	{
 		if (index == 0)
 		{
-			// AddMoney reports false when the charge cannot be made, and then nothing is unlocked.
+			// ChangeProperty reports false when the charge cannot be made, and then nothing is unlocked.
 			bool result = Hero.getInstance().ChangeProperty(-50, true);
 			if (result)
 			{

@@ -32,7 +32,7 @@ public class TileGrid : GridBase
     }
 
     /// <summary>
-    /// Collects grids at positions recorded in itemGridList, skipping positions whose grid object
+    /// Collects grids at positions recorded in GameData.usableGridList, skipping positions whose grid object
     /// is gone.
     /// </summary>
     public static List<GridBase> GetUsableTileGridList()

@@ -11,7 +11,7 @@ public class TrapMark : GridBase
 
     public override void OnRightClick()
     {
-        // Right-click shows the trap-mark item's name and details from propMap.
+        // Right-click shows the trap-mark item's name and details from GameData.propPool.
         PropAttribute prop = GameData.propPool[PropType.eTrapMark];
         CommonTooltip.Instance.ShowBattleItem(true, prop.name, prop.detail, this.sprite.atlas, this.sprite.spriteName, null);
     }

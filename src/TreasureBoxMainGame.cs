@@ -47,7 +47,7 @@ public class TreasureBoxMainGame : GridBase
         if (attr.equipList.Count == 0 && attr.coinNum > 0 && attr.tokenCoins == 0)
         {
             // Collecting the coin-only box destroys it on the spot and records its tile in
-            // itemGridList once, skipping duplicates.
+            // GameData.usableGridList once, skipping duplicates.
             SkillFxManager.PlayGetCoin(this.transform.localPosition, attr.coinNum);
             NGUITools.Destroy(this.gameObject);
 

@@ -11,7 +11,7 @@ public class UnBlockMark : GridBase
 	
 	public override void OnRightClick()
     {
-        // Right-click shows the unblock item's name and details from propMap.
+        // Right-click shows the unblock item's name and details from GameData.propPool.
         PropAttribute prop = GameData.propPool[PropType.eUnblock];
 	    CommonTooltip.Instance.ShowBattleItem(true, prop.name, prop.detail, this.sprite.atlas, this.sprite.spriteName, null);
 	}
