@@ -99,15 +99,15 @@ public class DiabloScene : SceneBase<DiabloScene>
         {
             // Each row has its own column range, from GameData.GetMinYInCol(i) up to but not including
             // GameData.GetMaxYInCol(i).
-            for (int u = GameData.GetMinYInCol(i), col = GameData.GetMaxYInCol(i); u < col; u++)
+            for (int col = GameData.GetMinYInCol(i), endCol = GameData.GetMaxYInCol(i); col < endCol; col++)
             {
                 // Layer 0
-                CreateGrid(battleLayer0, new UnityEngine.Vector2(i, u));
-                if ((int)start.x == i && (int)start.y == u)
+                CreateGrid(battleLayer0, new UnityEngine.Vector2(i, col));
+                if ((int)start.x == i && (int)start.y == col)
                 {
                     continue;
                 }
-                GameData.usableGridList.Add(new UnityEngine.Vector2(i, u));
+                GameData.usableGridList.Add(new UnityEngine.Vector2(i, col));
             }
         }
     }

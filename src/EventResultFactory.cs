@@ -542,9 +542,9 @@ internal class EventResultFactory
             case QuestEventResultType.eNothingHappened:
                 {
                     // Counts "nothing happened" results across sessions in PlayerPrefs.
-                    int @int = UnityEngine.PlayerPrefs.GetInt("NothingHappenedCounts", 0);
-                    @int++;
-                    UnityEngine.PlayerPrefs.SetInt("NothingHappenedCounts", @int);
+                    int count = UnityEngine.PlayerPrefs.GetInt("NothingHappenedCounts", 0);
+                    count++;
+                    UnityEngine.PlayerPrefs.SetInt("NothingHappenedCounts", count);
                     break;
                 }
             case QuestEventResultType.eBanRemoteAttack:

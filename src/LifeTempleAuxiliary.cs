@@ -37,12 +37,12 @@ public class LifeTempleAuxiliary : TempleAuxiliaryBase
     {
         AffixBaseAttribute baseAttri = new AffixBaseAttribute();
         baseAttri.minVal = baseAttri.maxVal = val;
-        HpAffix warriorRootSkill;
-        warriorRootSkill = new HpAffix(true);
+        HpAffix affix;
+        affix = new HpAffix(true);
         // The affix is dropped when the level changes, so the buff lasts only one floor.
-        warriorRootSkill.isClearByLevel = true;
-        warriorRootSkill.SetAffixAttr(baseAttri);
-        warriorRootSkill.SetOwner(Hero.getInstance());
-        warriorRootSkill.SetTarget(Hero.getInstance());       
+        affix.isClearByLevel = true;
+        affix.SetAffixAttr(baseAttri);
+        affix.SetOwner(Hero.getInstance());
+        affix.SetTarget(Hero.getInstance());       
     }
 }

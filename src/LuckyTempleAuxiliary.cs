@@ -36,11 +36,11 @@ public class LuckyTempleAuxiliary : TempleAuxiliaryBase
     {
         AffixBaseAttribute baseAttri = new AffixBaseAttribute();
         baseAttri.minVal = baseAttri.maxVal = val;
-        MFAffix warriorRootSkill = new MFAffix(true);
+        MFAffix affix = new MFAffix(true);
         // Dropped on level change, so the bonus holds for the current floor only.
-        warriorRootSkill.isClearByLevel = true;
-        warriorRootSkill.SetAffixAttr(baseAttri);
-        warriorRootSkill.SetOwner(Hero.getInstance());
-        warriorRootSkill.SetTarget(Hero.getInstance());
+        affix.isClearByLevel = true;
+        affix.SetAffixAttr(baseAttri);
+        affix.SetOwner(Hero.getInstance());
+        affix.SetTarget(Hero.getInstance());
     }
 }

@@ -37,11 +37,11 @@ public class ManaTempleAuxiliary : TempleAuxiliaryBase
     {
         AffixBaseAttribute baseAttri = new AffixBaseAttribute();
         baseAttri.minVal = baseAttri.maxVal = val;
-        MpAffix warriorRootSkill = new MpAffix(true);
+        MpAffix affix = new MpAffix(true);
         // Dropped on level change, so the bonus holds for the current floor only.
-        warriorRootSkill.isClearByLevel = true;
-        warriorRootSkill.SetAffixAttr(baseAttri);
-        warriorRootSkill.SetOwner(Hero.getInstance());
-        warriorRootSkill.SetTarget(Hero.getInstance());
+        affix.isClearByLevel = true;
+        affix.SetAffixAttr(baseAttri);
+        affix.SetOwner(Hero.getInstance());
+        affix.SetTarget(Hero.getInstance());
     }
 }

@@ -338,7 +338,7 @@ public class MaskGrid : GridBase
 		}
 	}
 
-	protected void RealOpenGridByBindType(bool needSoundFx, bool isMon)
+	protected void RealOpenGridByBindType(bool needSoundFx, bool isRealOpen)
 	{
 		if (bindObject)
 		{
@@ -347,9 +347,9 @@ public class MaskGrid : GridBase
 			{
 				DisappearCurObject();
 			}
-			if (isMon)
+			if (isRealOpen)
 			{
-				// Scene-entry bindings also spread the opening to neighbours, but only when isMon
+				// Scene-entry bindings also spread the opening to neighbours, but only when isRealOpen
 				// is true; OnlyOpenGrid passes false.
 				if (bindType == MaskGridBindType.eMainScene || bindType == MaskGridBindType.eSubSceneArena || bindType == MaskGridBindType.eSubSceneCarnival || bindType == MaskGridBindType.eSubSceneCommon || bindType == MaskGridBindType.eSubSceneTurnOver)
 				{

@@ -38,11 +38,11 @@ public class ResistTempleAuxiliary : TempleAuxiliaryBase
     {
         AffixBaseAttribute baseAttri = new AffixBaseAttribute();
         baseAttri.minVal = baseAttri.maxVal = val;
-        ResistAllAffix warriorRootSkill = new ResistAllAffix(true);
+        ResistAllAffix affix = new ResistAllAffix(true);
         // Dropped on level change, so the resist lasts for the current floor only.
-        warriorRootSkill.isClearByLevel = true;
-        warriorRootSkill.SetAffixAttr(baseAttri);
-        warriorRootSkill.SetOwner(Hero.getInstance());
-        warriorRootSkill.SetTarget(Hero.getInstance());
+        affix.isClearByLevel = true;
+        affix.SetAffixAttr(baseAttri);
+        affix.SetOwner(Hero.getInstance());
+        affix.SetTarget(Hero.getInstance());
     }
 }

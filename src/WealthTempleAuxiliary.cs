@@ -37,10 +37,10 @@ public class WealthTempleAuxiliary : TempleAuxiliaryBase
     {
         AffixBaseAttribute baseAttri = new AffixBaseAttribute();
         baseAttri.minVal = baseAttri.maxVal = val;
-        CoinBonusAffix warriorRootSkill = new CoinBonusAffix();
-        warriorRootSkill.isClearByLevel = true;
-        warriorRootSkill.SetAffixAttr(baseAttri);
-        warriorRootSkill.SetOwner(Hero.getInstance());
-        warriorRootSkill.SetTarget(Hero.getInstance());
+        CoinBonusAffix affix = new CoinBonusAffix();
+        affix.isClearByLevel = true;
+        affix.SetAffixAttr(baseAttri);
+        affix.SetOwner(Hero.getInstance());
+        affix.SetTarget(Hero.getInstance());
     }
 }
