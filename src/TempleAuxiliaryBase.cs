@@ -42,12 +42,7 @@ public class TempleAuxiliaryBase : AuxiliaryBase
         Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH58);
     }
 
-    public virtual void ApplyTemple()
-    {
-        CheckRuneStone();
-    }
-
-    protected virtual void CheckRuneStone()
+    protected virtual void ApplyTemple()
     {
         switch (mainType)
         {
