@@ -151,7 +151,7 @@ public class BallistaAuxiliary : AuxiliaryBase
                 // The debuff is set before the damage so that each hit goes through the
                 // forced-hurt state.
                 item.ChangeDebuff(ActorDebuffState.eForceBeHurted);
-                item.BeHurt(GameData.toadTxtInfo.hp);
+                item.BeHurt(GameData.ballistaAttr.hp);
             }
         }
         StatisticsAuxiliary();

@@ -1962,7 +1962,7 @@ public class GameData
     }
 
     //弩车伤害取英雄当前属性
-    public static ActorAttribute toadTxtInfo
+    public static ActorAttribute ballistaAttr
     {
         get
         {
