@@ -54,7 +54,8 @@ public class GameData
 
     //随机任务列表
     public static List<RandomTask> mCurSceneConnectedTasks = new List<RandomTask>();
-    // Arena rules: a dying monster only leaves arenaMonsterList (no drops, no kill count), and melee reaches ranged monsters
+    // Arena rules while set (only CleanBuffers writes it, to false): a dying monster only leaves arenaMonsterList
+    // (no drops, no kill count), and melee reaches ranged monsters
     public static bool isArenaFight = false;
 
     //本关挑战的怪物，在系统为怪物代理链表；这么做主要是体验要求，怪物的攻击者其实也是熊孩子而不是怪物...
@@ -63,6 +64,8 @@ public class GameData
     public static ArrayList levelAutoWorkList = new ArrayList();
     public static List<MonsterType> arenaTypeList = new List<MonsterType>();
 
+    // The cell a transfer lands on: with isTransferFxPending the next floor start plays the transfer effect there,
+    // and opening its mask shows no smoke (nothing here sets either)
     public static Vector2 transferTargetPos;
     public static bool isTouching;
     public static Vector2 touchEndPos;
