@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// Base of everything that fights on the board: Hero, MonsterBase and Puppet.
 /// Numbers: baseAttr (own stats) + bonusAttr (affixes, buffs) = fullAttr (the maximum);
 /// curAttr holds the current hp and magic and the numbers in use. gearDamage is the current armour.
-/// X.BeAttack(Y) / X.Attack(Y): X attacks Y; Y.Defense(...) works out the hit, AtkExecuteEvent
+/// X.AttackTarget(Y) / X.Attack(Y): X attacks Y; Y.Defense(...) works out the hit, AtkExecuteEvent
 /// applies it. Callers reach many members under several names: the extra names are one-line
 /// aliases of the member that does the work.
 /// </summary>
@@ -214,7 +214,6 @@ public class Actor : GridBase
         return attr;
     }
 
-    public BaseAttribute GetActorAttribute(AttrOperateAction opType) { return GetBackupEquip(opType); }
     #endregion
 
     #region equipment and attack value
@@ -366,7 +365,7 @@ public class Actor : GridBase
         return Attack(target, true);
     }
 
-    public bool BeAttack(Actor target, bool isDecreaseHp = true)
+    public bool AttackTarget(Actor target, bool isDecreaseHp = true)
     {
         return isDecreaseHp ? AttackMon(target) : Attack(target, false);
     }
@@ -743,10 +742,6 @@ public class Actor : GridBase
         }
     }
 
-    public void Relive(float rate)
-    {
-        SetBlood(rate);
-    }
     #endregion
 
     #region mp

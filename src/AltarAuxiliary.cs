@@ -46,7 +46,7 @@ public class AltarAuxiliary : TempleAuxiliaryBase
         // A level of 0 means no relive is stored; both values are cleared so it works only once.
         if(reliveLevel>0)
         {
-            Hero.getInstance().Relive(reliveRate);
+            Hero.getInstance().SetBlood(reliveRate);
             DiabloScene.GotoLevel(reliveLevel,null);
             CommonTooltip.Instance.ShowToast("at_relive_from_aux", 3);
             reliveLevel = 0;

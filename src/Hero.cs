@@ -2381,13 +2381,13 @@ public class Hero : Actor
 
     public static void ResetLockedSkillbarSlots()
     {
-        Hero.getInstance().HandleUltmtSktSklCnt();
+        Hero.getInstance().ResetLockedSlots();
     }
 
     /// <summary>
     /// On each floor the skill bar keeps only the slots that the hero's level unlocks.
     /// </summary>
-    public void HandleUltmtSktSklCnt()
+    public void ResetLockedSlots()
     {
         for (int i = skillbarUnLockLevel.Length - 1; i >= GetUnlockSkillbarIndex(); i--)
         {

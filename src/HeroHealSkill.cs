@@ -27,7 +27,7 @@ public class HeroHealSkill : SkillBase
         {
             // Heals 10% of max blood plus twice stamina, rounded up: 200 max and 15 stamina give
             // 50.
-            int staminaVal = Mathf.CeilToInt(target.MaxHp * 0.1f + target.GetActorAttribute(AttrOperateAction.eGetAll).stamina * 2f);
+            int staminaVal = Mathf.CeilToInt(target.MaxHp * 0.1f + target.GetBackupEquip(AttrOperateAction.eGetAll).stamina * 2f);
 
             target.IncHp(staminaVal);
             SkillFxManager.ShowHealFx();

@@ -176,7 +176,7 @@ public class Monster : MonsterBase
             if (flag)
             {
                 CounterAttack(a);
-                a.BeAttack(this, true);
+                a.AttackTarget(this, true);
             }
             else if (!b)
             {
@@ -194,7 +194,7 @@ public class Monster : MonsterBase
         if (rangeMode == AttackRange.eClose || GameData.isPopupShown || b)
         {
             attackActorCount++;
-            a.BeAttack(this, true);
+            a.AttackTarget(this, true);
             flag = true;
         }
 
@@ -288,7 +288,7 @@ public class Monster : MonsterBase
        
         MonsterBase.QueueMonsterAttacks(this, false);
         
-        BeAttack(a, true);
+        AttackTarget(a, true);
         GameData.ApplyAction();
         yield return 0;
     }
@@ -333,7 +333,7 @@ public class Monster : MonsterBase
         }
         else
         {
-            BeAttack(a, true);
+            AttackTarget(a, true);
         }
 
         GameData.ApplyAction();

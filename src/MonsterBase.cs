@@ -532,7 +532,7 @@ public class MonsterBase : Actor
 		isBeAtkRoundEnd = true;
 
 		// Hero.isActionsAllOk is set again once the last monster on the board is gone.
-		// Attack clears it whenever a living monster that can be hurt is hit.
+		// Attack clears it whenever a living monster that can be hurt attacks.
 		if (GameData.visiableMonsterList.Count == 0)
 		{
 			Hero.isActionsAllOk = true;
@@ -658,14 +658,14 @@ public class MonsterBase : Actor
 		return this.level * GameData.curLvlPoint * (int)GameData.sceneMode;
 	}
 	
-	public override bool Attack(Actor atacker, bool isDecreaseHp = true)
+	public override bool Attack(Actor target, bool isDecreaseHp = true)
 	{
 		if (this.state == ActorState.eAlive && this.HasBehaviorState(ActorBehaviorState.eCanNotHurt) == false) // 如果可以受伤
 		{
 			Hero.isActionsAllOk = false;
 		}
 		
-		bool b = base.Attack(atacker, isDecreaseHp);
+		bool b = base.Attack(target, isDecreaseHp);
 		
 		if (isDecreaseHp)
 		{
@@ -1111,15 +1111,15 @@ public class MonsterBase : Actor
 	}
 	
 	/// <summary>
-	/// Shakes the monster for `strength` seconds, using newPos as the amplitude on each axis. At
+	/// Shakes the monster for `duration` seconds, using amplitude on each axis. At
 	/// the end it snaps back to its grid cell so the shake leaves no drift.
 	/// </summary>
-	protected IEnumerator Shake(float strength, Vector3 newPos)
+	protected IEnumerator Shake(float duration, Vector3 amplitude)
 	{
 		float startTime 		= Time.time;
 		Vector3 vPosAdd			= Vector3.zero;
 
-		while(Time.time - startTime < strength)
+		while(Time.time - startTime < duration)
 		{
 			if (this.isRoundEnd)
 			{
@@ -1127,8 +1127,8 @@ public class MonsterBase : Actor
 			}
 
 			vPosAdd 				= this.transform.localPosition;
-			vPosAdd.x				+= Mathf.Sin(Time.time * 50f) * newPos.x;
-			vPosAdd.y				+= Mathf.Sin(Time.time * 50f) * newPos.y;
+			vPosAdd.x				+= Mathf.Sin(Time.time * 50f) * amplitude.x;
+			vPosAdd.y				+= Mathf.Sin(Time.time * 50f) * amplitude.y;
 			this.transform.localPosition	= vPosAdd;
 
 			yield return 0;
@@ -1452,16 +1452,16 @@ public class MonsterBase : Actor
 	}
 
 	/// <summary>
-	/// Waits until setup has finished (isInit), then adds ceil(MaxArmor * fSpeed) to armour, floored at
-	/// 0, and stops. A negative fSpeed lowers armour.
+	/// Waits until setup has finished (isInit), then adds ceil(MaxArmor * rate) to armour, floored at
+	/// 0, and stops. A negative rate lowers armour.
 	/// </summary>
-	protected IEnumerator AddArmorByRateWhenReady(float fSpeed)
+	protected IEnumerator AddArmorByRateWhenReady(float rate)
 	{
 		while(true)
 		{
 			if (this.isInit)
 			{
-				this.gearDamage += Mathf.CeilToInt(this.MaxArmor * fSpeed);
+				this.gearDamage += Mathf.CeilToInt(this.MaxArmor * rate);
 				if (this.gearDamage < 0) {
 					this.gearDamage = 0;
 				}
@@ -1477,20 +1477,20 @@ public class MonsterBase : Actor
 	/// <summary>
 	/// Not started on a dead monster, because the coroutine would otherwise wait on isInit.
 	/// </summary>
-	public void AddArmorByRate(float fSpeed) {
+	public void AddArmorByRate(float rate) {
 		if (this.state != ActorState.eDied)
 		{
-			this.StartCoroutine(this.AddArmorByRateWhenReady(fSpeed));
+			this.StartCoroutine(this.AddArmorByRateWhenReady(rate));
 		}
 	}
 
-	protected IEnumerator AddArmorWhenReady(int fSpeed)
+	protected IEnumerator AddArmorWhenReady(int armor)
 	{
 		while(true)
 		{
 			if (this.isInit)
 			{
-				this.gearDamage += fSpeed;
+				this.gearDamage += armor;
 				if (this.gearDamage < 0) {
 					this.gearDamage = 0;
 				}
@@ -1503,10 +1503,10 @@ public class MonsterBase : Actor
 		}
 	}
 	
-	public void AddArmor(int fSpeed) {
+	public void AddArmor(int armor) {
 		if (this.state != ActorState.eDied)
 		{
-			this.StartCoroutine(this.AddArmorWhenReady(fSpeed));
+			this.StartCoroutine(this.AddArmorWhenReady(armor));
 		}
 	}
 

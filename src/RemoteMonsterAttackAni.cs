@@ -20,7 +20,7 @@ public class RemoteMonsterAttackAni : MonoBehaviour
 
         if (monster != null && monster.state != ActorState.eDied && hero != null && hero.state != ActorState.eDied)
         {
-            monster.BeAttack(hero, true);
+            monster.AttackTarget(hero, true);
         }
     }
 }

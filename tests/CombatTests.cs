@@ -164,24 +164,24 @@ public class CombatTests
         Monster m = Make(2);
         BaseAttribute.ExtAttribute ext = h.curAttr.extAttr;
         ext.dodgeRate = 1; ext.blkRate = 1; h.gearDamage = 3;
-        m.BeAttack(h);
+        m.AttackTarget(h);
         Assert.Equal(BeAttackStatusType.eDodge, h.beAttackState);
         ext.dodgeRate = 0;
-        m.BeAttack(h);
+        m.AttackTarget(h);
         Assert.Equal(BeAttackStatusType.eBlock, h.beAttackState);
         Assert.Equal(14, h.curAttr.hp);
         ext.blkRate = 0; m.curAttr.extAttr.criticalAtkRate = 1;
-        m.BeAttack(h);
+        m.AttackTarget(h);
         Assert.Equal(0, h.gearDamage);
         Assert.Equal(14 - (2 * 2 - 3), h.curAttr.hp);
 
         Monster lich = Make(50);   // a witch: magic
         h.gearDamage = 3;
         ext.resistRate = 1;
-        lich.BeAttack(h);
+        lich.AttackTarget(h);
         Assert.Equal(BeAttackStatusType.eImmune, h.beAttackState);
         ext.resistRate = 0;
-        lich.BeAttack(h);
+        lich.AttackTarget(h);
         Assert.Equal(3, h.gearDamage);
         Assert.Equal(13 - 3, h.curAttr.hp);
     }

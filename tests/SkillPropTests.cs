@@ -102,7 +102,7 @@ public class SkillPropTests : IDisposable
         // Heal: 10% of max hp plus twice the stamina, rounded up, on the caster.
         hero.HurtMe(10, PetBlood.ePlayer, false);
         hp = hero.curAttr.hp;
-        int heal = Mathf.CeilToInt(hero.MaxHp * 0.1f + hero.GetActorAttribute(AttrOperateAction.eGetAll).stamina * 2f);
+        int heal = Mathf.CeilToInt(hero.MaxHp * 0.1f + hero.GetBackupEquip(AttrOperateAction.eGetAll).stamina * 2f);
         TestGame.Run("click skill2");
 
         Assert.True(hp + heal < hero.MaxHp);
