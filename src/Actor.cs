@@ -568,7 +568,7 @@ public class Actor : GridBase
     /// Applies the result of a hit: eArmor takes armour, a hit takes hp (heals under eDmg2Hp).
     /// Subclasses add the effects and sounds.
     /// </summary>
-    public virtual void AtkExecuteEvent(BeAttackStatusType _type, Actor _defenseActor, Actor _attackActor, int _damage, float _mg, bool _hideFight, MagicType _magicType)
+    public virtual void AtkExecuteEvent(BeAttackStatusType _type, Actor _defenseActor, Actor _attackActor, int _damage, float armor, bool isCritical, MagicType _magicType)
     {
         beAttackState = _type;
         attackActor = _attackActor;

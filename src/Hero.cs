@@ -8,7 +8,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Player-controlled actor. One live instance is reachable through Hero.instance; Awake registers
-/// it and delInstance clears it.
+/// it and DestroyHero clears it.
 /// </summary>
 public class Hero : Actor
 {
@@ -24,7 +24,7 @@ public class Hero : Actor
     public List<int> baseEquipList = new List<int>();
 
     /// <summary>
-    /// Level cap used by GetExp. GetExp raises it to 50 whenever the game mode is not eNormal.
+    /// Level cap used by AddExp. AddExp raises it to 50 whenever the game mode is not eNormal.
     /// </summary>
     public int lvlMax = 10;
 
@@ -1181,9 +1181,9 @@ public class Hero : Actor
     /// </summary>
     public BaseAttribute CalAbility(BaseAttribute attr)
     {
-        float maxBattleCritRate = 1f;
+        float maxHitRate = 1f;
 
-        float normalMinHit = 0.85f;
+        float maxHelpHandHitRate = 0.85f;
 
         // 双持武器命中衰减
         if (this.isDualWield)
@@ -1193,8 +1193,8 @@ public class Hero : Actor
         }
 
         // Caps: main-hand hit 1, off-hand hit 0.85, resist and block 0.95, dodge 1, hp 999.
-        CommonUtils.ClampMax(ref attr.extAttr.hitRate, maxBattleCritRate);
-        CommonUtils.ClampMax(ref attr.extAttr.helpHandHitRate, normalMinHit);
+        CommonUtils.ClampMax(ref attr.extAttr.hitRate, maxHitRate);
+        CommonUtils.ClampMax(ref attr.extAttr.helpHandHitRate, maxHelpHandHitRate);
         CommonUtils.ClampMax(ref attr.extAttr.resistRate, 0.95f);
         CommonUtils.ClampMax(ref attr.extAttr.blkRate, 0.95f);
         CommonUtils.ClampMax(ref attr.extAttr.dodgeRate, 1f);
@@ -1303,9 +1303,9 @@ public class Hero : Actor
         {
             Hero.isActionsAllOk = true;
 
-            Actor hero = (Actor)GameData.puppetList[0];
+            Actor puppet = (Actor)GameData.puppetList[0];
 
-            if (hero == null)
+            if (puppet == null)
             {
                 return base.Defense(_attackActor, _slot, true);
             }
@@ -1326,11 +1326,11 @@ public class Hero : Actor
 
             if (_attackActor.attackMode == AttackMode.eMagicAttack)
             {
-                result = hero.Defense(_attackActor, 0, MagicType.eUnknow, _slot, false, true);
+                result = puppet.Defense(_attackActor, 0, MagicType.eUnknow, _slot, false, true);
             }
             else
             {
-                result = hero.Defense(_attackActor, 0, _slot, false, true);
+                result = puppet.Defense(_attackActor, 0, _slot, false, true);
             }
         }
         else
@@ -1371,14 +1371,14 @@ public class Hero : Actor
 
         if (GameData.puppetList.Count > 0)
         {
-            Actor hero = (Actor)GameData.puppetList[0];
+            Actor puppet = (Actor)GameData.puppetList[0];
 
-            if (hero == null)
+            if (puppet == null)
             {
                 return base.Defense(_attackActor, _damage, _magicType, slot, false, true);
             }
 
-            result = hero.Defense(_attackActor, _damage, _magicType, slot, false, true);
+            result = puppet.Defense(_attackActor, _damage, _magicType, slot, false, true);
         }
         else
         {
@@ -1399,14 +1399,14 @@ public class Hero : Actor
         bool result = false;
         if (GameData.puppetList.Count > 0)
         {
-            Actor hero = (Actor)GameData.puppetList[0];
+            Actor puppet = (Actor)GameData.puppetList[0];
 
-            if (hero == null)
+            if (puppet == null)
             {
                 return base.Defense(_attackActor, _damage, slot, false, true);
             }
 
-            result = hero.Defense(_attackActor, _damage, slot, false, true);
+            result = puppet.Defense(_attackActor, _damage, slot, false, true);
         }
         else
         {
@@ -1426,14 +1426,14 @@ public class Hero : Actor
     /// The base call always gets this hero as the defender, whatever is passed in. An attacker of
     /// null plays the effect for an unknown magic type.
     /// </summary>
-    public override void AtkExecuteEvent(BeAttackStatusType _type, Actor _defenseActor, Actor _attackActor, int _damage, float _mg, bool _hideFight, MagicType _magicType)
+    public override void AtkExecuteEvent(BeAttackStatusType _type, Actor _defenseActor, Actor _attackActor, int _damage, float armor, bool isCritical, MagicType _magicType)
     {
-        base.AtkExecuteEvent(_type, this, _attackActor, _damage, _mg, _hideFight, _magicType);
+        base.AtkExecuteEvent(_type, this, _attackActor, _damage, armor, isCritical, _magicType);
         switch (_type)
         {
             case BeAttackStatusType.ePhysicalHit:
 
-                DebugInfo.SetLoseInfo("Hero Lose:" + _damage + ", MG :" + _mg, true);
+                DebugInfo.SetLoseInfo("Hero Lose:" + _damage + ", MG :" + armor, true);
 
                 if (_attackActor == null)
                 {
@@ -1484,14 +1484,14 @@ public class Hero : Actor
                     // coordinates.
                     var interpos = Hero.getInstance().battleLayer3.transform.InverseTransformPoint(armorLabel.transform.parent.TransformPoint(armorLabel.transform.localPosition));
 
-                    bool isCritical = false;
+                    bool isAttackerCritical = false;
 
                     if(_attackActor != null)
                     {
-                        isCritical = _attackActor.curBattleStatus.isCritical;
+                        isAttackerCritical = _attackActor.curBattleStatus.isCritical;
                     }
 
-                    infoQueue.Enqueue(new InfoShowObject(interpos, _damage.ToString(), Color.white, false, isCritical));
+                    infoQueue.Enqueue(new InfoShowObject(interpos, _damage.ToString(), Color.white, false, isAttackerCritical));
                     Singleton2Mono<AudioManager>.GetInstance().PlayAttackShield();
                     break;
                 }
@@ -1563,7 +1563,7 @@ public class Hero : Actor
     }
 
     /// <summary>
-    /// A dex of 0 means "use the hero's own dex". useTmp selects base dex instead of current dex.
+    /// A dex of 0 means "use the hero's own dex". isUseTmpAttr selects base dex instead of current dex.
     /// </summary>
     public float CalHeroHitRate(int dex = 0, bool isUseTmpAttr = false)
     {
@@ -1692,13 +1692,13 @@ public class Hero : Actor
         this.baseAttr.extAttr.resistRate += hRate;
     }
 
-    protected override void SetEquipSlotAndHandleSpecialCase(EquipSlot _slot, bool _isOpposite = true)
+    protected override void SetEquipSlotAndHandleSpecialCase(EquipSlot _slot, bool isCheckSlot = true)
     {
-        base.SetEquipSlotAndHandleSpecialCase(_slot, _isOpposite);
+        base.SetEquipSlotAndHandleSpecialCase(_slot, isCheckSlot);
 
-        // Damage buffs apply only when the slot is set in the opposite direction. Damage never
+        // Damage buffs apply only with isCheckSlot (not to GetAttackValue's reading). Damage never
         // goes below 1.
-        if (_isOpposite)
+        if (isCheckSlot)
         {
             if (this.attackMode == AttackMode.eMagicAttack)
             {
@@ -1984,7 +1984,7 @@ public class Hero : Actor
         CommonTooltip.Instance.ShowToast(string.Format(Localization.Get("at_use_magic_bottle"), percentage, curval), 3f);
     }
 
-    public bool IsDouble()
+    public bool IsDualWielding()
     {
         EquipAttribute handEquip = equipList[(int)EquipSlot.eMainHand] as EquipAttribute;
         EquipAttribute offHandEquip = equipList[(int)EquipSlot.eHelpHand] as EquipAttribute;

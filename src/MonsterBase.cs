@@ -675,14 +675,14 @@ public class MonsterBase : Actor
 		return b;
 	}
 
-	public override void AtkExecuteEvent(BeAttackStatusType statusType, Actor target, Actor attacker, int loseHp, float loseMetal, bool isCritical, MagicType skillType)
+	public override void AtkExecuteEvent(BeAttackStatusType statusType, Actor target, Actor attacker, int loseHp, float loseArmor, bool isCritical, MagicType skillType)
 	{
-		base.AtkExecuteEvent(statusType, this, attacker, loseHp, loseMetal, isCritical, skillType);
+		base.AtkExecuteEvent(statusType, this, attacker, loseHp, loseArmor, isCritical, skillType);
 
 		switch (statusType)
 		{
 		case BeAttackStatusType.ePhysicalHit:
-			DebugInfo.SetLoseInfo("Monster Lose:" + loseHp + ", MG :" + loseMetal);
+			DebugInfo.SetLoseInfo("Monster Lose:" + loseHp + ", MG :" + loseArmor);
 			if (attacker != null && attacker.IsHero())
 			{
 				SkillFxManager.ShowCriticalHitFx(this);

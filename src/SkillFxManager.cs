@@ -190,7 +190,7 @@ public class SkillFxManager : MonoBehaviour
         else
         {
             Hero hero = Hero.getInstance();
-            if (hero.IsDouble())
+            if (hero.IsDualWielding())
             {
                 prefab = LoadSkillFx(GameData.GetMonsterFxPath("hit_normal_double"));
             }
@@ -271,7 +271,7 @@ public class SkillFxManager : MonoBehaviour
                     break;
                 case MagicType.ePoison:
                     Hero hero = Hero.getInstance();
-                    if (hero.IsDouble())
+                    if (hero.IsDualWielding())
                     {
                         magicFx = LoadSkillFx(GameData.GetMonsterFxPath("hit_normal_double"));
                     }

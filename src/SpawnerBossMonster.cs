@@ -32,7 +32,7 @@ public class SpawnerBossMonster : Monster
 
     /// <summary>
     /// Removes the cells at every GameMacro.RoundArray offset around pos from
-    /// GameData.AvailableGrid, so SpawnMonsters cannot pick them.
+    /// GameData.usableGridList, so SpawnMonsters cannot pick them.
     /// </summary>
     protected void RemoveMonsterGrid(Vector2 pos)
     {
