@@ -29,7 +29,7 @@ public class DMSystem
     protected static int hWeight(){
 		Hero player = Hero.getInstance();
 		int hWeight = DMSWeightAttribute.weightMap [DMSWeightType.eHpRate].CalculateWeight(player.hpRate);		
-		int eqWeight = DMSWeightAttribute.weightMap [DMSWeightType.eMagic].CalculateWeight(player.magic);
+		int mpWeight = DMSWeightAttribute.weightMap [DMSWeightType.eMagic].CalculateWeight(player.magic);
 		int mbWeight = DMSWeightAttribute.weightMap [DMSWeightType.eMb].CalculateWeight(MagicBltUI.GetMbLevel ());
 		int prWeight = DMSWeightAttribute.weightMap [DMSWeightType.eProp].CalculateWeight(PropUIManager.GetCurPropCount());
 		
@@ -47,7 +47,7 @@ public class DMSystem
 		
 		int equWeight = DMSWeightAttribute.weightMap [DMSWeightType.eEquip].CalculateWeight(eCnt);
 		
-		return hWeight + eqWeight + mbWeight + prWeight + equWeight;
+		return hWeight + mpWeight + mbWeight + prWeight + equWeight;
 	}
 		
     protected static int sWeight()

@@ -28,9 +28,9 @@ public class LevelManager
 				if (levelRes > hero.level) {
 					// Several levels can be gained at once, and points are given for the whole gap
 					// in one call.
-					int tempDif = levelRes - hero.level;
+					int levelsGained = levelRes - hero.level;
 					hero.level = levelRes;
-					MainPreUpLevel (hero, tempDif);
+					MainPreUpLevel (hero, levelsGained);
 					Singleton2Mono<AudioManager>.GetInstance ().PlayLvlUP ();
 					SkillUI.RefreshSkills();
 					SkillFxManager.RefreshFx();
@@ -38,12 +38,12 @@ public class LevelManager
 					hero.StartCoroutine (FxCoroutine());
 					// The bonus comes for each level gained, and an achievement for each of 10 and 12
 					// reached, also in a jump past it (9 straight to 11).
-					DataStatistics.data.extraBonus += 200 * tempDif;
-					if(levelRes >= 10 && levelRes - tempDif < 10)
+					DataStatistics.data.extraBonus += 200 * levelsGained;
+					if(levelRes >= 10 && levelRes - levelsGained < 10)
 					{
 						Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH1);
 					}
-					if(levelRes >= 12 && levelRes - tempDif < 12)
+					if(levelRes >= 12 && levelRes - levelsGained < 12)
 					{
 						Singleton2Mono<SteamWork>.GetInstance().UnlockAchievement(AchType.eACH4);
 					}

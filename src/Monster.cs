@@ -142,7 +142,7 @@ public class Monster : MonsterBase
             attackActorCount = 0;
 
             //对近战怪 或者 满足远程怪攻击条件的进行处理
-            bool flag = (rangeMode == AttackRange.eRemote) &&
+            bool isRemoteReachable = (rangeMode == AttackRange.eRemote) &&
                         (GridWork.IsNextToGround((int)matrixPos.x, (int)matrixPos.y) || player.HasRemoteWeapon());
 
             //行动优先级高于对方
@@ -151,34 +151,34 @@ public class Monster : MonsterBase
                 // With ActionSquence.eFirst the monster counterattacks before the hero's hit
                 // resolves. Otherwise the hero hits first, and the monster may already be dead
                 // before it can counter.
-                OnLeftClickWithPriority(player, flag);
+                OnLeftClickWithPriority(player, isRemoteReachable);
             }
             else
             {
-                OnLeftClickWithLow(player, flag);
+                OnLeftClickWithLow(player, isRemoteReachable);
             }
         }
     }
 
-    protected virtual void OnLeftClickWithPriority(Hero a, bool b)
+    protected virtual void OnLeftClickWithPriority(Hero hero, bool isRemoteReachable)
     {
         //是否能攻击
-        var flag = false;
+        var canAttack = false;
 
-        if (rangeMode == AttackRange.eClose || GameData.isPopupShown || b)
+        if (rangeMode == AttackRange.eClose || GameData.isPopupShown || isRemoteReachable)
         {
             attackActorCount++;
-            flag = true;
+            canAttack = true;
         }
 
         if (state != ActorState.eDied)
         {
-            if (flag)
+            if (canAttack)
             {
-                CounterAttack(a);
-                a.AttackTarget(this, true);
+                CounterAttack(hero);
+                hero.AttackTarget(this, true);
             }
-            else if (!b)
+            else if (!isRemoteReachable)
             {
                 CommonTooltip.Instance.ShowToast(Localization.Get("at_please_use_remote_weapon"), 3f);
                 Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
@@ -186,25 +186,25 @@ public class Monster : MonsterBase
         }
     }
 
-    protected virtual void OnLeftClickWithLow(Hero a, bool b)
+    protected virtual void OnLeftClickWithLow(Hero hero, bool isRemoteReachable)
     {
         //是否能攻击
-        var flag = false;
+        var canAttack = false;
 
-        if (rangeMode == AttackRange.eClose || GameData.isPopupShown || b)
+        if (rangeMode == AttackRange.eClose || GameData.isPopupShown || isRemoteReachable)
         {
             attackActorCount++;
-            a.AttackTarget(this, true);
-            flag = true;
+            hero.AttackTarget(this, true);
+            canAttack = true;
         }
 
         if (state != ActorState.eDied)
         {
-            if (flag)
+            if (canAttack)
             {
-                CounterAttack(a);
+                CounterAttack(hero);
             }
-            else if (!b)
+            else if (!isRemoteReachable)
             {
                 CommonTooltip.Instance.ShowToast(Localization.Get("at_please_use_remote_weapon"), 3f);
                 Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
@@ -243,7 +243,7 @@ public class Monster : MonsterBase
         CommonTooltip.Instance.ShowMonsterTip(!isVisiable(), this, false);
     }
 
-    public virtual void CounterAttack(Actor a)
+    public virtual void CounterAttack(Actor target)
     {
         // An inactive monster ends both round flags at once and hands QueueMonsterAttacks a null actor, so the turn
         // still advances without any attack.
@@ -260,11 +260,11 @@ public class Monster : MonsterBase
         {
             //近战
             case AttackRange.eClose:
-                StartCoroutine(CloseAttack(a));
+                StartCoroutine(CloseAttack(target));
                 break;
 
             case AttackRange.eRemote:
-                StartCoroutine(RemoteAttack(a));
+                StartCoroutine(RemoteAttack(target));
                 //怪物攻击
                 MonsterBase.QueueMonsterAttacks(this, false);
                 break;
@@ -272,7 +272,7 @@ public class Monster : MonsterBase
     }
 
     //近程怪攻击
-    public IEnumerator CloseAttack(Actor a)
+    public IEnumerator CloseAttack(Actor target)
     {
         // Both attack coroutines wait each frame until the hero's attack on this monster has
         // finished, so the two attacks never overlap.
@@ -283,18 +283,18 @@ public class Monster : MonsterBase
 
         if (!HasBehaviorState(ActorBehaviorState.eCanNotHurt))
         {
-            a.attackActorCount++;
+            target.attackActorCount++;
         }
        
         MonsterBase.QueueMonsterAttacks(this, false);
         
-        AttackTarget(a, true);
+        AttackTarget(target, true);
         GameData.ApplyAction();
         yield return 0;
     }
 
     //远程怪攻击
-    public IEnumerator RemoteAttack(Actor a)
+    public IEnumerator RemoteAttack(Actor target)
     {
         while (!isBeAtkRoundEnd)
         {
@@ -303,7 +303,7 @@ public class Monster : MonsterBase
 
         if (!HasBehaviorState(ActorBehaviorState.eCanNotHurt))
         {
-            a.attackActorCount++;
+            target.attackActorCount++;
 
             var isSpecial = false;
             for (var i = 0; i < affixList.Count; i++)
@@ -322,18 +322,18 @@ public class Monster : MonsterBase
             //如果有闪烁施法特效（闪烁吟唱时间和特效时间：0.1f），除了特殊的施法特效，还有技能自带的施法特效
             if (isSpecial)
             {
-                SkillFxManager.ShowMonsterRemoteAttackFx(this, a, true);
+                SkillFxManager.ShowMonsterRemoteAttackFx(this, target, true);
                 yield return new WaitForSeconds(0.1f);
-                SkillFxManager.ShowMonsterRemoteAttackFx(this, a, false);
+                SkillFxManager.ShowMonsterRemoteAttackFx(this, target, false);
             }
             else
             {
-                SkillFxManager.ShowMonsterRemoteAttackFx(this, a, true);
+                SkillFxManager.ShowMonsterRemoteAttackFx(this, target, true);
             }
         }
         else
         {
-            AttackTarget(a, true);
+            AttackTarget(target, true);
         }
 
         GameData.ApplyAction();

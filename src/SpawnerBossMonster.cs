@@ -76,15 +76,15 @@ public class SpawnerBossMonster : Monster
         CheckMonsterGrid();
 
         //出口光环影响
-        AffixSkillBase skill1 = new ExitGuardAffix();
-        skill1.SetOwner(this);
+        AffixSkillBase exitGuard = new ExitGuardAffix();
+        exitGuard.SetOwner(this);
 
         for (int i = 0; i < summonMonsters.Length; i++)
         {
-            List<MonsterAttrClone> tmpMonState = MonsterDatabase.GetMonsterCloneByType(summonMonsters[i]);
-            for (int j = 0; j < tmpMonState.Count; j++)
+            List<MonsterAttrClone> clones = MonsterDatabase.GetMonsterCloneByType(summonMonsters[i]);
+            for (int j = 0; j < clones.Count; j++)
             {
-                MonsterAttrClone temp = tmpMonState[j];
+                MonsterAttrClone temp = clones[j];
                 if (temp != null)
                 {
                     // Minions are always one level below the boss. SpawnMonsters sets this again
