@@ -393,11 +393,11 @@ public class Actor : GridBase
     /// <summary>
     /// After a hit: the be-attacked affixes answer the attacker (in combat only; MonsterBase also outside).
     /// </summary>
-    protected virtual void OnBeAttacked(bool isCombatAffix, Actor bauteAttacker)
+    protected virtual void OnBeAttacked(bool isCombatAffix, Actor attacker)
     {
-        if (isCombatAffix && bauteAttacker != null)
+        if (isCombatAffix && attacker != null)
         {
-            RunAffixes(combatBeAtkAffixList, bauteAttacker);
+            RunAffixes(combatBeAtkAffixList, attacker);
         }
     }
 

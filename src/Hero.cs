@@ -2028,9 +2028,7 @@ public class Hero : Actor
     {
         int radio = exp - minExp;
         int total = maxExp - minExp;
-        float per = 1f * radio / total;
-
-        return per;
+        return 1f * radio / total;
     }
 
     public bool RecoverFullyFromFloor(int floor)
@@ -2105,8 +2103,7 @@ public class Hero : Actor
 
     public override Vector3 GetBattleMidPos()
     {
-        var velocity = transform.localPosition;
-        return new Vector3(GameMacro.MIDDLE_POINT_POS_IN_LAYER2_X, GameMacro.MIDDLE_POINT_POS_IN_LAYER2_Y, velocity.z);
+        return new Vector3(GameMacro.MIDDLE_POINT_POS_IN_LAYER2_X, GameMacro.MIDDLE_POINT_POS_IN_LAYER2_Y, transform.localPosition.z);
     }
 
     /// <summary>
@@ -2269,9 +2266,7 @@ public class Hero : Actor
 
         // The full result applies the rate to base plus weapon together, and is at least 1.
         int sum = CalAttackPower(tmpDamage + handAtk, isMax, meleeAttackType);
-        int result = sum > 0 ? sum : 1;
-
-        return result;
+        return sum > 0 ? sum : 1;
     }
 
     public override void CheckAlert()

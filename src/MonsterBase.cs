@@ -665,14 +665,14 @@ public class MonsterBase : Actor
 			Hero.isActionsAllOk = false;
 		}
 		
-		bool b = base.Attack(target, isDecreaseHp);
+		bool isTargetDied = base.Attack(target, isDecreaseHp);
 		
 		if (isDecreaseHp)
 		{
 			this.CheckAlert();
 		}
 
-		return b;
+		return isTargetDied;
 	}
 
 	public override void AtkExecuteEvent(BeAttackStatusType statusType, Actor target, Actor attacker, int loseHp, float loseArmor, bool isCritical, MagicType skillType)
@@ -1096,15 +1096,15 @@ public class MonsterBase : Actor
 		}
 	}
 
-	protected override void OnBeAttacked(bool isCombatAffix, Actor bauteAttacker)
+	protected override void OnBeAttacked(bool isCombatAffix, Actor attacker)
 	{
-		base.OnBeAttacked(isCombatAffix, bauteAttacker);
+		base.OnBeAttacked(isCombatAffix, attacker);
 
-		if (isCombatAffix == false && bauteAttacker != null)
+		if (isCombatAffix == false && attacker != null)
 		{
 			foreach(AffixSkillBase skill in this.combatBeAtkAffixList)
 			{
-				skill.SetTarget(bauteAttacker);
+				skill.SetTarget(attacker);
 				skill.AutoWork();
 			}
 		}
