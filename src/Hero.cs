@@ -628,14 +628,14 @@ public class Hero : Actor
 
         foreach (GodType type in GameData.godMap.Keys)
         {
-            string javaStr = PlayerPrefs.GetString(type.ToString(), string.Empty);
+            string godStashStr = PlayerPrefs.GetString(type.ToString(), string.Empty);
 
-            if (javaStr.Length == 0)
+            if (godStashStr.Length == 0)
             {
                 continue;
             }
 
-            GodStashInfo godStashInfo = XmlWork.Convert2Obj<GodStashInfo>(javaStr);
+            GodStashInfo godStashInfo = XmlWork.Convert2Obj<GodStashInfo>(godStashStr);
 
             if (godStashInfo == null)
             {
