@@ -103,7 +103,7 @@ public class BuildWork
         GeniusDatabase.ResetGeniusPoints();
         //神
         DataFactory.EnableAllGods();
-        GodAttribute.RestAllGods2Lock();
+        GodAttribute.ResetGodLocks();
         EventAttribute.ResetEvent();
         //动态属性
         HeroAttrClonePlus.ResetHeroPlus();

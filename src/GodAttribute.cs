@@ -235,7 +235,7 @@ public class GodAttribute : DbObjectBase<GodAttribute>
     /// <summary>
     /// Locks every god but those open from the start.
     /// </summary>
-    public static void RestAllGods2Lock()
+    public static void ResetGodLocks()
     {
         Execute("UPDATE GodAttribute SET isUnlock = isOpen");
     }

@@ -24,7 +24,7 @@ class HpRestoreAffix : LevelLoadAffixBase
 
         if (target != null)
         {
-            target.StartCoroutine(Show());
+            target.StartCoroutine(HealAfterDelay());
         }
 
         UnityEngine.Debug.Log("HpRestoreAffix " + "trigger!");
@@ -32,7 +32,7 @@ class HpRestoreAffix : LevelLoadAffixBase
         return true;
     }
 
-    protected IEnumerator Show()
+    protected IEnumerator HealAfterDelay()
     {
         yield return new WaitForSeconds(0.5f);
 
