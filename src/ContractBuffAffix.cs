@@ -14,25 +14,25 @@ public class ContractBuffAffix : AttributeAffixBase
     /// </summary>
     protected override void SetEffect(float val)
     {
-        int m = 1;
+        int sign = 1;
 
         if (val < 0)
         {
-            m = -1;
+            sign = -1;
         }
 
         BaseAttribute attr = new BaseAttribute();
-        attr.strength = m * 5;
-        attr.dex = m * 5;
-        attr.intelligence = m * 5;
-        attr.stamina = m * 5;
+        attr.strength = sign * 5;
+        attr.dex = sign * 5;
+        attr.intelligence = sign * 5;
+        attr.stamina = sign * 5;
 
         target.AddAttrBase(attr, true);
 
         //set reward
         BloodItem.SetBaseVal(attr.stamina * Hero.getInstance().GetStamina2Hp());
 
-        if (m > 0)
+        if (sign > 0)
         {
             Hero.getInstance().isCanUpgrade = false;
         }

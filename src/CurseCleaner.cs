@@ -19,8 +19,8 @@ public class CurseCleaner : AuxiliaryBase
             return;
         }
         isUsed = true;
-        UISprite spr = gameObject.GetComponent<UISprite>();
-        spr.spriteName = "Saint_tomb_2";
+        UISprite sprite = gameObject.GetComponent<UISprite>();
+        sprite.spriteName = "Saint_tomb_2";
         CurseAffix.Clean();
         StatisticsAuxiliary();
         fxObj.gameObject.SetActive(true);

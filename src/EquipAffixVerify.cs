@@ -19,11 +19,11 @@ public class EquipAffixVerify
         }
         System.Threading.Interlocked.Add(ref workCount, 2);
 
-        System.Threading.Thread workMagic = new System.Threading.Thread(new System.Threading.ThreadStart(VerifyMagic));
-        workMagic.Start();
+        System.Threading.Thread magicThread = new System.Threading.Thread(new System.Threading.ThreadStart(VerifyMagic));
+        magicThread.Start();
 
-        System.Threading.Thread workRare = new System.Threading.Thread(new System.Threading.ThreadStart(VerifyRare));
-        workRare.Start();
+        System.Threading.Thread rareThread = new System.Threading.Thread(new System.Threading.ThreadStart(VerifyRare));
+        rareThread.Start();
     }
 
     protected static void VerifyMagic()
@@ -89,43 +89,43 @@ public class EquipAffixVerify
                 List<EquipPrefixAttribute> prefix = EquipDatabase.GetAllowedPrefixes(affixLvl, equip);
                 List<EquipSuffixAttribute> suffix = EquipDatabase.GetAllowedSuffixes(affixLvl, equip);
 
-                EquipAffixObject obj = new EquipAffixObject();
-                obj.equipId = equip.id;
-                obj.name = equip.name;
-                obj.affixLvl = affixLvl;
+                EquipAffixObject row = new EquipAffixObject();
+                row.equipId = equip.id;
+                row.name = equip.name;
+                row.affixLvl = affixLvl;
 
                 // A null list counts as zero entries and is recorded as 0.
                 if (prefix == null || prefix.Count < prefixCount)
                 {
-                    obj.isHasPrefix = false;
+                    row.isHasPrefix = false;
                     if (prefix == null)
                     {
-                        obj.prefixNum = 0;
+                        row.prefixNum = 0;
                     }
                     else
                     {
-                        obj.prefixNum = prefix.Count;
+                        row.prefixNum = prefix.Count;
                     }
                 }
 
                 if (suffix == null || suffix.Count < suffixCount)
                 {
-                    obj.isHasSuffix = false;
+                    row.isHasSuffix = false;
                     if (suffix == null)
                     {
-                        obj.suffixNum = 0;
+                        row.suffixNum = 0;
                     }
                     else
                     {
-                        obj.suffixNum = suffix.Count;
+                        row.suffixNum = suffix.Count;
                     }
                 }
 
                 // A level lands in the list when either side falls short; levels that pass are
                 // only logged.
-                if (!obj.isHasPrefix || !obj.isHasSuffix)
+                if (!row.isHasPrefix || !row.isHasSuffix)
                 {
-                    badList.rows.Add(obj);
+                    badList.rows.Add(row);
                 }
                 else
                 {

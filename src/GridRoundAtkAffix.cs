@@ -25,9 +25,9 @@ public class GridRoundAtkAffix : GridRoundAffixBase
         {
             // The cast assumes a grid bound as eMonster always maps to a Monster actor. A null
             // result would throw on the next line.
-            Monster mons = Actor.GetActor(GridRoundAffixBase.sMaskGridTarget.bindObject) as Monster;
+            Monster monster = Actor.GetActor(GridRoundAffixBase.sMaskGridTarget.bindObject) as Monster;
             // Damage is affectVal truncated to int, dealt as a main-hand hit from the owner.
-            mons.Defense(this.owner, (int)this.affectVal, EquipSlot.eMainHand, false, true);            
+            monster.Defense(this.owner, (int)this.affectVal, EquipSlot.eMainHand, false, true);            
         }
 
         Debug.Log("GridRoundAtkAffix trigger!");

@@ -15,17 +15,17 @@ public class RockBuffAffix : AttributeAffixBase
     /// </summary>
     protected override void SetEffect(float val)
     {
-        int m = 1;
+        int sign = 1;
 
         if (val < 0)
         {
-            m = -1;
+            sign = -1;
         }
 
         BaseAttribute incAttr = new BaseAttribute();
-        incAttr.extAttr.armor = m * 10;
-        incAttr.hp = m * 10;
-        incAttr.magic = m * -2;
+        incAttr.extAttr.armor = sign * 10;
+        incAttr.hp = sign * 10;
+        incAttr.magic = sign * -2;
 
         target.AddAttrBase(incAttr, true);
     }

@@ -35,22 +35,22 @@ public class SputterAffix : CombatAttackAffixBase
             {
                 //随机一个
                 int n = UnityEngine.Random.Range(0, monsters.Count);
-                Monster m = monsters[n];
-                if (null != m)
+                Monster monster = monsters[n];
+                if (null != monster)
                 {
-                    picked.Add(m);
-                    // Removes picked monsters from the list GetSceneMonstersList returned. Whether
-                    // that list is shared is not shown here.
-                    monsters.Remove(m);
+                    picked.Add(monster);
+                    // Removes it from the new list GetCanUseListenMonster made, so a monster is
+                    // not picked twice.
+                    monsters.Remove(monster);
                 }
             }
         }
 
         // Damage is attack times affectVal, rounded up. For example, 40 attack and 0.3 give 12.
-        int hpNum = Mathf.CeilToInt(owner.CalcAtkNum() * affectVal);
+        int damage = Mathf.CeilToInt(owner.CalcAtkNum() * affectVal);
         for (int i = 0; i < picked.Count; i++)
         {
-            Monster m = picked[i];
+            Monster monster = picked[i];
             // Set per target so each splash hit counts as a main-hand action.
             owner.OnPhysicalAtk(EquipSlot.eMainHand);
 
@@ -58,11 +58,11 @@ public class SputterAffix : CombatAttackAffixBase
             {
                 // Physical attackers deal direct damage and magic attackers deal typed magic
                 // damage. Other attack modes deal nothing.
-                m.Defense(this.owner, hpNum, EquipSlot.eMainHand, false, true);
+                monster.Defense(this.owner, damage, EquipSlot.eMainHand, false, true);
             }
             else if (AttackMode.eMagicAttack == owner.attackMode)
             {
-                m.Defense(this.owner, hpNum, owner.magicType, EquipSlot.eMainHand, false, true);
+                monster.Defense(this.owner, damage, owner.magicType, EquipSlot.eMainHand, false, true);
             }
         }
 

@@ -41,8 +41,8 @@ public class TotemAuxiliary : TempleAuxiliaryBase
     {
         // The top bound is excluded, so types 1..5 are drawn, one for each case below.
         TotemType type = (TotemType)UnityEngine.Random.Range(1, 6);
-        TotemAttribute attri = GameData.totemMap[type];
-        switch (attri.type)
+        TotemAttribute totem = GameData.totemMap[type];
+        switch (totem.type)
         {
             case TotemType.eAtkUpLockTotem:
                 rootSkill = new AtkUpLockTotemAffix();
@@ -66,13 +66,13 @@ public class TotemAuxiliary : TempleAuxiliaryBase
         }
 
         // After this, the tooltip text shows the rolled totem instead of the temple.
-        auxiliaryAttr.name = attri.name;
-        auxiliaryAttr.detail = attri.detail;
-        AffixBaseAttribute baseAttri = new AffixBaseAttribute();
+        auxiliaryAttr.name = totem.name;
+        auxiliaryAttr.detail = totem.detail;
+        AffixBaseAttribute affixAttr = new AffixBaseAttribute();
         // The strength is fixed at 0, so the totem affix has to take its real values from
         // elsewhere.
-        baseAttri.minVal = baseAttri.maxVal = 0;
-        rootSkill.SetAffixAttr(baseAttri);
+        affixAttr.minVal = affixAttr.maxVal = 0;
+        rootSkill.SetAffixAttr(affixAttr);
         rootSkill.SetOwner(Hero.getInstance());
         rootSkill.SetTarget(null);
     }
