@@ -12,7 +12,7 @@ public class EvilDebuffAffix : AffixSkillBase
     }
 
     /// <summary>
-    /// Fully heals the hero, then creates an affix named after the current god.
+    /// Fully heals the hero, then sets the current god as the hero's cause of death.
     /// </summary>
     protected override bool Init()
     {

@@ -18,7 +18,7 @@ public class GridRoundArmorAffix : GridTurnOverAffixBase
             return false;
         }
 
-        // Writes to Hero.Instance directly rather than target, so it only ever affects the hero.
+        // Writes to Hero.getInstance(), not target, so it only ever affects the hero.
         if (!isSuspend)
         {
             Hero.getInstance().SetArmorSunderPoint((int)affectVal);

@@ -13,7 +13,7 @@ public class GridRoundCoinAffix : GridTurnOverAffixBase
     }
 
     /// <summary>
-    /// Coins come out at the tile just turned over, held in the static curGrid.
+    /// Coins come out at the tile just turned over, held in the static sMaskGridTarget.
     /// </summary>
     public override bool AutoWork()
     {
