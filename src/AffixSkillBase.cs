@@ -26,7 +26,7 @@ public class AffixSkillBase : AutoWorkBase
     public virtual void SetAffixAttr(AffixBaseAttribute attr)
     {
         this.attr = attr;
-        GetAffectVal();
+        RollAffectVal();
     }
 
     /// <summary>
@@ -57,7 +57,7 @@ public class AffixSkillBase : AutoWorkBase
     /// float is rolled with both ends included, e.g. 2 to 5 can give 3.7. The roll happens once per
     /// SetAffixAttr.
     /// </summary>
-    protected void GetAffectVal()
+    protected void RollAffectVal()
     {
         if (attr == null || attr.maxVal < attr.minVal)
         {

@@ -15,12 +15,12 @@ public class SuckBloodByHitAffix : CombatAttackAffixBase
         if (this.target.isBeHited)
         {
             //吸血
-            int num = Mathf.CeilToInt(this.affectVal * target.BeEffectRatio);
-            this.owner.IncHp(num);
+            int blood = Mathf.CeilToInt(this.affectVal * target.BeEffectRatio);
+            this.owner.IncHp(blood);
             // The target also gets the same amount through IncHp.
-            this.target.IncHp(num);
+            this.target.IncHp(blood);
 
-            Debug.Log("SuckBloodByHitAffix suck blood = " + num);
+            Debug.Log("SuckBloodByHitAffix suck blood = " + blood);
         }
 
         return true;
