@@ -13,9 +13,9 @@ public class AngerAffix : CombatBeAttackAffixBase
 
         if (owner.state != ActorState.eDied && CommonUtils.RollChance(attr.triggerRate))
         {
-            BaseAttribute at = new BaseAttribute();
-            at.extAttr.atkRate = affectVal;
-            owner.AddAttrBase(at, true);
+            BaseAttribute baseAttr = new BaseAttribute();
+            baseAttr.extAttr.atkRate = affectVal;
+            owner.AddAttrBase(baseAttr, true);
         }
         return true;
     }

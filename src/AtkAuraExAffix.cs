@@ -32,9 +32,9 @@ public class AtkAuraExAffix : RoundAffixBase
         {
             if (monster != owner && monster.state != ActorState.eDied)
             {
-                BaseAttribute at = new BaseAttribute();
-                at.extAttr.atkRate = affectVal;
-                monster.AddAttrBase(at, true);
+                BaseAttribute baseAttr = new BaseAttribute();
+                baseAttr.extAttr.atkRate = affectVal;
+                monster.AddAttrBase(baseAttr, true);
             }
         }
         return true;

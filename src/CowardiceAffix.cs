@@ -43,8 +43,8 @@ public class CowardiceAffix : RoundAffixBase
 
     protected void SetEffect(float val)
     {
-        BaseAttribute at = new BaseAttribute();
-        at.extAttr.dodgeRate = val;
-        owner.SetTempAttribute(at, true);
+        BaseAttribute baseAttr = new BaseAttribute();
+        baseAttr.extAttr.dodgeRate = val;
+        owner.SetTempAttribute(baseAttr, true);
     }
 }

@@ -10,11 +10,11 @@ public class HitRateAffix : AttributeAffixBase
     {
         if (null != this.target)
         {
-            BaseAttribute at = new BaseAttribute();
+            BaseAttribute baseAttr = new BaseAttribute();
             // Only extAttr.hitRate is set on a fresh attribute, so SetTempAttribute receives just this
             // delta.
-            at.extAttr.hitRate = val;
-            this.target.SetTempAttribute(at, this.isClear);
+            baseAttr.extAttr.hitRate = val;
+            this.target.SetTempAttribute(baseAttr, this.isClear);
 
             UnityEngine.Debug.Log("HitRateAffix trigger!");
         }

@@ -12,10 +12,10 @@ public class HpAffix : AttributeAffixBase
     {
         if (null != this.target)
         {
-            BaseAttribute at = new BaseAttribute();
+            BaseAttribute baseAttr = new BaseAttribute();
             // Truncated to int, so 5.9 adds 5 max HP.
-            at.hp = (int)val;
-            this.target.SetTempAttribute(at, this.isClear);
+            baseAttr.hp = (int)val;
+            this.target.SetTempAttribute(baseAttr, this.isClear);
 
             if (this.showBuff)
             {

@@ -10,10 +10,10 @@ public class IntelligenceAffix : AttributeAffixBase
     {
         if (null != this.target)
         {
-            BaseAttribute at = new BaseAttribute();
+            BaseAttribute baseAttr = new BaseAttribute();
             // Truncated to int.
-            at.intelligence = (int)val;
-            this.target.SetTempAttribute(at, this.isClear);
+            baseAttr.intelligence = (int)val;
+            this.target.SetTempAttribute(baseAttr, this.isClear);
             UnityEngine.Debug.Log("IntelligenceAffix trigger!");
         }
     }

@@ -10,10 +10,10 @@ public class MFAffix : AttributeAffixBase
     {
         if (null != this.target)
         {
-            BaseAttribute at = new BaseAttribute();
+            BaseAttribute baseAttr = new BaseAttribute();
             // Magic find is truncated to int.
-            at.extAttr.mf = (int)val;
-            this.target.SetTempAttribute(at, this.isClear);
+            baseAttr.extAttr.mf = (int)val;
+            this.target.SetTempAttribute(baseAttr, this.isClear);
 
             if (this.showBuff)
             {

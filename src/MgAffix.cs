@@ -10,10 +10,10 @@ public class MgAffix : AttributeAffixBase
     {
         if (null != this.target)
         {
-            BaseAttribute at = new BaseAttribute();
+            BaseAttribute baseAttr = new BaseAttribute();
             // Stored as a rate, kept as a float.
-            at.extAttr.mgRate = val;
-            this.target.SetTempAttribute(at, this.isClear);
+            baseAttr.extAttr.mgRate = val;
+            this.target.SetTempAttribute(baseAttr, this.isClear);
             UnityEngine.Debug.Log("MgAffix trigger!");
         }
     }

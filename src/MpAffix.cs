@@ -10,10 +10,10 @@ public class MpAffix : AttributeAffixBase
     {
         if (null != this.target)
         {
-            BaseAttribute at = new BaseAttribute();
+            BaseAttribute baseAttr = new BaseAttribute();
             // Max MP comes from the magic field, truncated to int.
-            at.magic = (int)val;
-            this.target.SetTempAttribute(at, this.isClear);
+            baseAttr.magic = (int)val;
+            this.target.SetTempAttribute(baseAttr, this.isClear);
             UnityEngine.Debug.Log("MpAffix trigger!");
         }
     }

@@ -10,10 +10,10 @@ public class ResistAllAffix : AttributeAffixBase
     {
         if (null != this.target)
         {
-            BaseAttribute at = new BaseAttribute();
+            BaseAttribute baseAttr = new BaseAttribute();
             // ResistAll, Fire, Frost, Poison and Thunder all write the same resistRate field.
-            at.extAttr.resistRate = val;
-            this.target.SetTempAttribute(at, this.isClear);
+            baseAttr.extAttr.resistRate = val;
+            this.target.SetTempAttribute(baseAttr, this.isClear);
 
             if (this.showBuff)
             {

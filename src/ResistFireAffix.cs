@@ -10,10 +10,10 @@ public class ResistFireAffix : AttributeAffixBase
     {
         if (null != this.target)
         {
-            BaseAttribute at = new BaseAttribute();
+            BaseAttribute baseAttr = new BaseAttribute();
             // Writes the shared resistRate field, not a fire-only one.
-            at.extAttr.resistRate = val;
-            this.target.SetTempAttribute(at, this.isClear);
+            baseAttr.extAttr.resistRate = val;
+            this.target.SetTempAttribute(baseAttr, this.isClear);
 
             UnityEngine.Debug.Log("ResistFireAffix trigger!");
         }

@@ -44,8 +44,8 @@ public class ResistSunderAffix : CombatAttackAffixBase
 
     protected void SetEffect(float val)
     {
-        BaseAttribute at = new BaseAttribute();
-        at.extAttr.resistRate = val;
-        sunderTarget.SetTempAttribute(at, true);
+        BaseAttribute baseAttr = new BaseAttribute();
+        baseAttr.extAttr.resistRate = val;
+        sunderTarget.SetTempAttribute(baseAttr, true);
     }
 }

@@ -36,9 +36,9 @@ public class SkullAffix : RoundAffixBase
         {
             return;
         }
-        BaseAttribute at = new BaseAttribute();
-        at.extAttr.atkRate = val - bonus;
-        owner.SetTempAttribute(at, true);
+        BaseAttribute baseAttr = new BaseAttribute();
+        baseAttr.extAttr.atkRate = val - bonus;
+        owner.SetTempAttribute(baseAttr, true);
         bonus = val;
     }
 }

@@ -10,12 +10,12 @@ public class StaminaAffix : AttributeAffixBase
     {
         if (null != this.target)
         {
-            BaseAttribute at = new BaseAttribute();
-            at.stamina = (int)val;
-            this.target.SetTempAttribute(at, this.isClear);
+            BaseAttribute baseAttr = new BaseAttribute();
+            baseAttr.stamina = (int)val;
+            this.target.SetTempAttribute(baseAttr, this.isClear);
             // Sets the blood bar base from stamina times the hero stamina rate. The cast requires
             // target to be a Hero.
-            BloodItem.SetBaseVal(at.stamina * ((Hero)target).GetStamina2Hp());
+            BloodItem.SetBaseVal(baseAttr.stamina * ((Hero)target).GetStamina2Hp());
             UnityEngine.Debug.Log("StaminaAffix trigger!");
         }
     }

@@ -10,10 +10,10 @@ public class StrengthAffix : AttributeAffixBase
     {
         if (null != this.target)
         {
-            BaseAttribute at = new BaseAttribute();
+            BaseAttribute baseAttr = new BaseAttribute();
             // Truncated to int.
-            at.strength = (int)val;
-            this.target.SetTempAttribute(at, this.isClear);
+            baseAttr.strength = (int)val;
+            this.target.SetTempAttribute(baseAttr, this.isClear);
             UnityEngine.Debug.Log("StrengthAffix trigger!");
         }
     }
