@@ -15,11 +15,11 @@ public class ArmorSunderRateAffix : GridRoundAffixBase
 
         if (sMaskGridTarget != null && sMaskGridTarget.bindObject != null && sMaskGridTarget.bindType == MaskGridBindType.eMonster && !isSuspend)
         {
-            Monster tmpMonster = Actor.GetActor(sMaskGridTarget.bindObject) as Monster;
+            Monster monster = Actor.GetActor(sMaskGridTarget.bindObject) as Monster;
             // The negated rate is applied on every call while the grid target is a monster.
             // Nothing happens while suspended.
-            tmpMonster.AddArmorSunderRate(-1 * affectVal);
-            tmpMonster.SetDebuffState(ActorDebuffState.eArmorSunder, true);
+            monster.AddArmorSunderRate(-1 * affectVal);
+            monster.SetDebuffState(ActorDebuffState.eArmorSunder, true);
         }
 
         Debug.Log("ArmorSunderRateAffix trigger!");
