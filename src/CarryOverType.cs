@@ -1,4 +1,4 @@
-// Kinds of bonus that carry over from run to run (user_carry_over rows).
+// Kinds of bonus that carry over from run to run (UserCarryOverAttribute rows).
 public enum CarryOverType
 {
     eUnknow,
