@@ -125,7 +125,7 @@ public class GodAttribute : DbObjectBase<GodAttribute>
     /// </summary>
     protected GodBuffAttribute GetCurse(int level)
     {
-        return extraDebuffList.Find(d => d.level == level);
+        return extraDebuffList.Find(curse => curse.level == level);
     }
 
     protected static AffixSkillBase AddAffix(Hero hero, AffixSkillBase affix, GodBuffAttribute attr)

@@ -15,7 +15,7 @@ public class MagicDebuffOutAffix : AffixSkillBase
     /// </summary>
     protected override bool Init()
     {
-        SetEffectEx((int)affectVal);
+        SetEffect((int)affectVal);
 
         return true;
     }
@@ -24,10 +24,10 @@ public class MagicDebuffOutAffix : AffixSkillBase
     {
         base.UnInit();
 
-        SetEffectEx((int)(-1f * affectVal));
+        SetEffect((int)(-1f * affectVal));
     }
 
-    protected void SetEffectEx(int val)
+    protected void SetEffect(int val)
     {
         BaseAttribute badAttr = new BaseAttribute();
         badAttr.intelligence = val;
