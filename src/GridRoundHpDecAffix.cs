@@ -20,8 +20,8 @@ public class GridRoundHpDecAffix : GridRoundAffixBase
         if (null != this.target && !isSuspend)
         {
             // Shows the amount DecHp reports, which may differ from affectVal.
-            int dec = target.DecHp(affectVal);
-            this.target.ShowDmg(dec.ToString(), Color.red);
+            int lost = target.DecHp(affectVal);
+            this.target.ShowDmg(lost.ToString(), Color.red);
         }
 
         Debug.Log("GridRoundHpDecAffix trigger!");

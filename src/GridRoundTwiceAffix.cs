@@ -19,11 +19,10 @@ public class GridRoundTwiceAffix : GridRoundAffixBase
             return false;
         }
 
-        int num = this.attr.targetNum;
         List<MaskGrid> grids = new List<MaskGrid>(GameData.maskGridList);
         List<MaskGrid> picked = null;
         // With no more land grids than targetNum, every grid is turned.
-        if (grids.Count <= num)
+        if (grids.Count <= attr.targetNum)
         {
             picked = grids;
         }
@@ -32,7 +31,7 @@ public class GridRoundTwiceAffix : GridRoundAffixBase
             // Picks up to targetNum random grids without repeats.
             picked = new List<MaskGrid>();
             //随机几个数
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < attr.targetNum; i++)
             {
                 //随机一个
                 int n = UnityEngine.Random.Range(0, grids.Count);

@@ -19,11 +19,10 @@ public class SputterAffix : CombatAttackAffixBase
         {
             return false;
         }
-        int num = this.attr.targetNum;
         // The list may include the primary target, so the same monster can be hit again.
         List<Monster> monsters = GameData.GetCanUseListenMonster();
         List<Monster> picked = null;
-        if (monsters.Count <= num)
+        if (monsters.Count <= attr.targetNum)
         {
             picked = monsters;
         }
@@ -31,7 +30,7 @@ public class SputterAffix : CombatAttackAffixBase
         {
             picked = new List<Monster>();
             //随机几个数
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < attr.targetNum; i++)
             {
                 //随机一个
                 int n = UnityEngine.Random.Range(0, monsters.Count);
