@@ -125,7 +125,7 @@ public class GodAttribute : DbObjectBase<GodAttribute>
     /// </summary>
     protected GodBuffAttribute GetCurse(int level)
     {
-        return extraDebuffList.Find(d => d.level == level);
+        return extraDebuffList.Find(curse => curse.level == level);
     }
 
     protected static AffixSkillBase AddAffix(Hero hero, AffixSkillBase affix, GodBuffAttribute attr)
@@ -235,7 +235,7 @@ public class GodAttribute : DbObjectBase<GodAttribute>
     /// <summary>
     /// Locks every god but those open from the start.
     /// </summary>
-    public static void RestAllGods2Lock()
+    public static void ResetGodLocks()
     {
         Execute("UPDATE GodAttribute SET isUnlock = isOpen");
     }
