@@ -35,7 +35,7 @@ public class BackpackSkillShopPanel : MonoBehaviour
 		{
 			goods.Clear();
 			List<HeroSkillAttribute> pool = new List<HeroSkillAttribute>(HeroSkillTemplete.GetLearnableSkillList());
-			pool.RemoveAll(s => SkillUI.learnSktSkill(s.skillType));
+			pool.RemoveAll(s => SkillUI.IsSkillLearned(s.skillType));
 			while (goods.Count < goodsCount && pool.Count > 0)
 			{
 				int r = Random.Range(0, pool.Count);
@@ -65,7 +65,7 @@ public class BackpackSkillShopPanel : MonoBehaviour
 			CommonTooltip.Instance.ShowBackpackItemDetail(true, null, attr.skillType.ToString(), attr.skillName, attr.skillDetail, true, price, true, attr.mpCost);
 			return;
 		}
-		if (attr != null && GameData.userProperty.goldCoins >= price && !SkillUI.learnSktSkill(attr.skillType))
+		if (attr != null && GameData.userProperty.goldCoins >= price && !SkillUI.IsSkillLearned(attr.skillType))
 		{
 			GameData.userProperty.goldCoins -= price;
 			SkillUI.learnSktSkill(attr, true);

@@ -1952,7 +1952,7 @@ public class GameData
     {
         get
         {
-            return HeroSkillTemplete.GetLearnableSkillList().FindAll(attr => SkillUI.learnSktSkill(attr.skillType));
+            return HeroSkillTemplete.GetLearnableSkillList().FindAll(attr => SkillUI.IsSkillLearned(attr.skillType));
         }
     }
 

@@ -2726,7 +2726,7 @@ public class Hero : Actor
 			for (int i = activeList.Count - 1; i >= 0; i--) 
 			{
 				HeroSkillAttribute attr = activeList [i];
-                if (SkillUI.learnSktSkill(attr.skillType))
+                if (SkillUI.IsSkillLearned(attr.skillType))
                 {
 					activeList.Remove (attr);
 				}

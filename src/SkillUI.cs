@@ -197,7 +197,7 @@ public class SkillUI : SkillUIBase
         }
     }
 
-    public static bool learnSktSkill(SkillType type)
+    public static bool IsSkillLearned(SkillType type)
     {
         return learnedList.Exists(a => a.skillType == type);
     }
@@ -207,7 +207,7 @@ public class SkillUI : SkillUIBase
     /// </summary>
     public static void learnSktSkill(HeroSkillAttribute attr, bool needUpdate)
     {
-        if (attr == null || learnedList.Count >= SlotCount || learnSktSkill(attr.skillType))
+        if (attr == null || learnedList.Count >= SlotCount || IsSkillLearned(attr.skillType))
         {
             return;
         }

@@ -280,7 +280,7 @@ public class EquipmentTests : IDisposable
         TestGame.Run("click shop_skill_0");
 
         Assert.Equal(1000 - price, GameData.userProperty.goldCoins);
-        Assert.True(SkillUI.learnSktSkill(skill.skillType));
+        Assert.True(SkillUI.IsSkillLearned(skill.skillType));
 
         BackpackInit.Instance.Close(false);
         merchant.type = ShopType.ePropShop;
