@@ -189,8 +189,8 @@ public class BackpackItemSlot : BackpackSlot
 		{
 			// Checks the hero's item list here, not attr, because the furnace item still sits at
 			// its original inventory position.
-			EquipAttribute equipAttribute2 = hero.itemList[itemPosition] as EquipAttribute;
-			if (BackpackSlot.IsEquipExist(equipAttribute2))
+			EquipAttribute ownItem = hero.itemList[itemPosition] as EquipAttribute;
+			if (BackpackSlot.IsEquipExist(ownItem))
 			{
 				BackpackFuranceSlot backpackFuranceSlot = item as BackpackFuranceSlot;
 				// A furnace item dropped on another filled slot moves from its original position
@@ -200,18 +200,18 @@ public class BackpackItemSlot : BackpackSlot
 					int emptyPosition = FindEmptyItemPositionByHero(hero);
 					if (emptyPosition >= 0)
 					{
-						BackpackItemSlot backpackItemSlot2 = backpack.itemSlotList[emptyPosition];
-						backpackItemSlot2.attr = item.attr;
+						BackpackItemSlot emptySlot = backpack.itemSlotList[emptyPosition];
+						emptySlot.attr = item.attr;
 						item.attr = null;
-						BackpackItemSlot backpackItemSlot3 = backpack.itemSlotList[backpackFuranceSlot.originPosition];
+						BackpackItemSlot originSlot = backpack.itemSlotList[backpackFuranceSlot.originPosition];
 						hero.itemList[emptyPosition] = hero.itemList[backpackFuranceSlot.originPosition];
 						hero.itemList[backpackFuranceSlot.originPosition] = null;
 						// originPosition of -1 marks the furnace slot as not linked to any
 						// inventory slot.
 						backpackFuranceSlot.originPosition = -1;
-						backpackItemSlot3.attr = null;
-						backpackItemSlot3.RefreshSlotByEquipAttr(true);
-						backpackItemSlot2.RefreshSlotByEquipAttr(true);
+						originSlot.attr = null;
+						originSlot.RefreshSlotByEquipAttr(true);
+						emptySlot.RefreshSlotByEquipAttr(true);
 						item.RefreshSlotByEquipAttr(true);
 						// Every change to the furnace contents recalculates the furnace rate.
 						backpack.furnaceEquipPanel.CalculateFuranceRate();
@@ -228,13 +228,13 @@ public class BackpackItemSlot : BackpackSlot
 			}
 			attr = item.attr;
 			item.attr = null;
-			BackpackFuranceSlot backpackFuranceSlot2 = item as BackpackFuranceSlot;
-			BackpackItemSlot backpackItemSlot4 = backpack.itemSlotList[backpackFuranceSlot2.originPosition];
-			hero.itemList[itemPosition] = hero.itemList[backpackFuranceSlot2.originPosition];
-			hero.itemList[backpackFuranceSlot2.originPosition] = null;
-			backpackFuranceSlot2.originPosition = -1;
-			backpackItemSlot4.attr = null;
-			backpackItemSlot4.RefreshSlotByEquipAttr(true);
+			BackpackFuranceSlot furnaceSlot = item as BackpackFuranceSlot;
+			BackpackItemSlot sourceSlot = backpack.itemSlotList[furnaceSlot.originPosition];
+			hero.itemList[itemPosition] = hero.itemList[furnaceSlot.originPosition];
+			hero.itemList[furnaceSlot.originPosition] = null;
+			furnaceSlot.originPosition = -1;
+			sourceSlot.attr = null;
+			sourceSlot.RefreshSlotByEquipAttr(true);
 			RefreshSlotByEquipAttr(true);
 			item.RefreshSlotByEquipAttr(true);
 			backpack.furnaceEquipPanel.CalculateFuranceRate();
