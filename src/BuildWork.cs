@@ -49,7 +49,7 @@ public class BuildWork
             int lowVer = total % 10000;
 
             string version = mainVer.ToString() + "." + middleVer.ToString() + "." + lowVer.ToString();
-            Debug.Log("version => " + version.ToString());
+            Debug.Log("version => " + version);
             
             buildVer = version;
 
@@ -114,7 +114,7 @@ public class BuildWork
         UserCarryOverAttribute.Reset();
 
 
-        DbManager.GetCurrent().Close();
+        DbManagerEx.GetInstance().Close();
     }
 
     public static void EncryptDatabase(string path)

@@ -21,14 +21,6 @@ public class DbManager
     }
 
     /// <summary>
-    /// The run-time connection.
-    /// </summary>
-    public static DbManager GetCurrent()
-    {
-        return DbManagerEx.GetInstance();
-    }
-
-    /// <summary>
     /// Builds the database file at path from Data/schema.sql when there is none. The bundled file
     /// beside schema.sql is built again when schema.sql is newer; a player's copy never is.
     /// </summary>
