@@ -43,7 +43,7 @@ public static class BuildTools
                 break;
             case "EncryptDatabase":
                 BuildWork.EncryptDatabase(db);
-                Console.WriteLine("EncryptDatabase: " + "the key is set on " + db + " (plain SQLite takes none and no key ships: the file stays unencrypted)");
+                Console.WriteLine("EncryptDatabase: the key is set on " + db + " (plain SQLite takes none and no key ships: the file stays unencrypted)");
                 break;
             case "StartPublish":
                 BuildWork.StartPublish(project, args[2], args.Length > 3 ? args[3] : null);

@@ -71,8 +71,7 @@ public class CommonTooltipPoem : CommonTooltipPanelBase
 		// Scrolls at scrollSpeed per second; at 0.05 a full scroll takes about 20 seconds.
 		while (scroll.verticalScrollBar.value < 1)
 		{
-			float floatTemp = scrollSpeed * Time.deltaTime;
-			scroll.verticalScrollBar.value += floatTemp;
+			scroll.verticalScrollBar.value += scrollSpeed * Time.deltaTime;
 			yield return 0;
 		}
 	}
