@@ -22,7 +22,7 @@ public static class GameMacro
 	public static int totalMatrixHor = 7;
 	public static int totalMatrixVer = 9;
 
-	// Chance that a monster is magical, and of a mana drop (set per floor by DMSystem).
+	// Chance that a monster is magical, and of a mana drop (the latter set per floor by DMSystem).
 	public static float magicalMonsterProb = 0.1f;
 	public static float dropManaProb = 0.1f;
 

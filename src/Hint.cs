@@ -8,8 +8,8 @@ public class Hint : GridBase
 
 	public override void OnLeftClick()
 	{
-		// The hint is shown, then the pickup hides itself and records its cell in GameData.rj, so
-		// it is taken only once.
+		// The hint is shown and marked shown, so it is taken only once; then the pickup hides
+		// itself and its cell goes back to GameData.usableGridList.
 		CommonTooltip.Instance.ShowHintTip(true, Localization.Get("cm_tip"), GameData.hintAttr.detail, Localization.Get("cm_confirm"), null, this);
 		GameData.hintAttr.UpdateShowState(true);
 		gameObject.SetActive(false);

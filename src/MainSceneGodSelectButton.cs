@@ -17,7 +17,7 @@ public class MainSceneGodSelectButton : MonoBehaviour {
             {
 					iconSprite.spriteName = value.spriteName;
 
-                // GameData.bcq picks the Chinese text. Otherwise the English text is shown.
+                // GameData.isChinese picks the Chinese text. Otherwise the English text is shown.
                 if (GameData.isChinese)
                     detailLabel.text = value.name + "\n" + value.detail;
                 else

@@ -30,7 +30,7 @@ public class TutorialPortal : GridBase
 				CommonTooltip.Instance.ShowToast(Localization.Get("at_not_enough_key"), 3f);
 				return;
 			}
-			// SpawnPoints holds the keys; the check above keeps this from going negative.
+			// GameData.keyCount holds the keys; the check above keeps this from going negative.
 			GameData.keyCount--;
 			normalDoorAni.enabled = true;
 			lockdoorLight.SetActive(true);
