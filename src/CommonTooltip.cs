@@ -109,7 +109,7 @@ public class CommonTooltip : MonoBehaviour
 
     /// <summary>
     /// Escape opens settings only when no pop-up panel is open and the backpack is absent or
-    /// closed; the extra buttons show only while Hero.ip is set.
+    /// closed; the extra buttons show only while Hero.instance is set.
     /// </summary>
     void Update()
     {
@@ -486,11 +486,8 @@ public class CommonTooltip : MonoBehaviour
     }
 
     //调整信息框弹出位置
-    void AdjustTipPosition(Transform objTransform, float bgWidth, float bgHeight, ToolTipAlignType align, float w, float h)
+    void AdjustTipPosition(Transform objTransform, float width, float height, ToolTipAlignType align, float extraX, float extraY)
     {
-        float width = bgWidth;
-        float height = bgHeight;
-
         Vector3 mousePos = Input.mousePosition;
         objTransform.position = mInstance.uiCamera.ScreenToWorldPoint(mousePos);
         Vector3 pos = objTransform.localPosition;
@@ -608,7 +605,7 @@ public class CommonTooltip : MonoBehaviour
             default:
                 break;
         }
-        objTransform.localPosition += new Vector3(offsetX + w, offsetY + h, 0);
+        objTransform.localPosition += new Vector3(offsetX + extraX, offsetY + extraY, 0);
     }
 
 
