@@ -153,7 +153,6 @@ public class AudioManager : Singleton2Mono<AudioManager>
 	public void PlayLv50Bg() { PlayBg("50bgm"); }
 	public void PlayBattleBg2() { PlayBg("battlebg2"); }
 
-	public void PlayMonsterCry(string wave) { PlaySound(wave); }
 	public void PlayGetHintSound(float delay) { StartCoroutine(DelaySound("get_hint", delay)); }
 	public void PlayShieldBroken(float delay) { StartCoroutine(DelaySound("shield_broken", delay)); }
 

@@ -68,7 +68,7 @@ public class BackpackSkillShopPanel : MonoBehaviour
 		if (attr != null && GameData.userProperty.goldCoins >= price && !SkillUI.IsSkillLearned(attr.skillType))
 		{
 			GameData.userProperty.goldCoins -= price;
-			SkillUI.learnSktSkill(attr, true);
+			SkillUI.learnSkill(attr, true);
 			goods[index] = null;
 			Singleton2Mono<AudioManager>.GetInstance().PlayMoneySold();
 			Init();

@@ -586,7 +586,7 @@ public class Hero : Actor
     {
         if (GameData.isFromArena)
         {
-            SkillUI.initSkillbarLearnedForArena();
+            SkillUI.resetSkill();
             return;
         }
 
@@ -609,7 +609,7 @@ public class Hero : Actor
                 if (_skillTypeStr != null && _skillTypeStr.Length > 0)
                 {
                     SkillType skillType = (SkillType)Enum.Parse(typeof(SkillType), _skillTypeStr);
-                    SkillUI.learnSktSkill(HeroSkillTemplete.GetSkillByType(skillType), true);
+                    SkillUI.learnSkill(HeroSkillTemplete.GetSkillByType(skillType), true);
                 }
             }
         }
@@ -997,7 +997,7 @@ public class Hero : Actor
             this.ResetHeroPerfect();
 
             SkillUI.resetState();
-            SkillUI.refreshState();
+            SkillUI.JudgeSkillUIButtonEnabled();
             SkillFxManager.InitShowList();
             return true;
         }
@@ -2742,7 +2742,7 @@ public class Hero : Actor
 			{
 				int index = UnityEngine.Random.Range (0, activeList.Count);
 				//添加到已学习技能栏的同时，要将该技能的附属属性添加到总属性上
-				SkillUI.learnSktSkill (activeList[index],needUpadte);
+				SkillUI.learnSkill (activeList[index],needUpadte);
 				activeList.RemoveAt (index);
 
 				if (activeList.Count <= 0) 

@@ -222,7 +222,7 @@ public class MonsterBase : Actor
 		
 		if (this.wave != null)
 		{
-			Singleton2Mono<AudioManager>.GetInstance().PlayMonsterCry(this.wave);
+			Singleton2Mono<AudioManager>.GetInstance().PlaySound(this.wave);
 		}
 	
 		this.StartCoroutine(this.RebuildPanelWhenReady());

@@ -140,12 +140,6 @@ public class SkillUI : SkillUIBase
         JudgeSkillUIButtonEnabled();
     }
 
-    // Every arena fight starts with no skill.
-    public static void initSkillbarLearnedForArena()
-    {
-        resetSkill();
-    }
-
     public static void resetSkill()
     {
         learnedList.Clear();
@@ -158,11 +152,6 @@ public class SkillUI : SkillUIBase
         {
             CancelSelectedSkill();
         }
-    }
-
-    public static void refreshState()
-    {
-        JudgeSkillUIButtonEnabled();
     }
 
     /// <summary>
@@ -205,7 +194,7 @@ public class SkillUI : SkillUIBase
     /// <summary>
     /// Learns attr into the first free slot; a full bar or a known skill learns nothing.
     /// </summary>
-    public static void learnSktSkill(HeroSkillAttribute attr, bool needUpdate)
+    public static void learnSkill(HeroSkillAttribute attr, bool needUpdate)
     {
         if (attr == null || learnedList.Count >= SlotCount || IsSkillLearned(attr.skillType))
         {

@@ -132,7 +132,7 @@ public class FloorTests
         Assert.True(blocked.gameObject.activeSelf && fogged.gameObject.activeSelf);
         // The crush skill breaks one (other) blocked tile, under its dust, which settles and goes.
         MaskGrid crushed = GameData.maskGridList.First(g => g != blocked && g.gameObject.activeSelf && g.gridState == GridState.eBlock);
-        SkillUI.learnSktSkill(HeroSkillTemplete.GetSkillByType(SkillType.eCrush), false);
+        SkillUI.learnSkill(HeroSkillTemplete.GetSkillByType(SkillType.eCrush), false);
         SkillUI.RefreshSkills();
         TestGame.Run("click skill1", "frames 5");
         Assert.True(Hero.getInstance().isCrushBlockGrid);

@@ -43,7 +43,7 @@ public class SkillPropTests : IDisposable
     {
         foreach (SkillType type in types)
         {
-            SkillUI.learnSktSkill(HeroSkillTemplete.GetSkillByType(type), true);
+            SkillUI.learnSkill(HeroSkillTemplete.GetSkillByType(type), true);
         }
     }
 
