@@ -16,7 +16,7 @@ public class BackpackItemSlot : BackpackSlot
 	{
 		// An empty or null bgSpriteName falls back to slotBgName[0], which is also the frame for
 		// normal quality.
-		string text = ((!string.IsNullOrEmpty(bgSpriteName)) ? bgSpriteName : BackpackSlot.slotBgName[0]);
+		string normalBg = ((!string.IsNullOrEmpty(bgSpriteName)) ? bgSpriteName : BackpackSlot.slotBgName[0]);
 		Hero hero = Hero.getInstance();
 		// Locked slots never show an item, even when attr is set.
 		if (itemPosition < GameMacro.UnlockedItemSlotCount)
@@ -42,7 +42,7 @@ public class BackpackItemSlot : BackpackSlot
 				switch (attr.quality)
 				{
 				case EquipQuality.eNormal:
-					background.spriteName = text;
+					background.spriteName = normalBg;
 					break;
 				case EquipQuality.eMagic:
 					background.spriteName = BackpackSlot.slotBgName[1];
@@ -69,7 +69,7 @@ public class BackpackItemSlot : BackpackSlot
 			else
 			{
 				icon.gameObject.SetActive(false);
-				background.spriteName = text;
+				background.spriteName = normalBg;
 				disableSprite.gameObject.SetActive(false);
 			}
 		}
@@ -80,7 +80,7 @@ public class BackpackItemSlot : BackpackSlot
 				lockSprite.gameObject.SetActive(true);
 			}
 			icon.gameObject.SetActive(false);
-			background.spriteName = text;
+			background.spriteName = normalBg;
 			disableSprite.gameObject.SetActive(false);
 		}
 	}
@@ -131,10 +131,10 @@ public class BackpackItemSlot : BackpackSlot
 				item.attr = equipAttribute;
 				item.RefreshSlotByEquipAttr(true);
 				RefreshSlotByEquipAttr(true);
-				EquipAttribute key = hero.itemList[fromPosition] as EquipAttribute;
-				EquipAttribute value = hero.itemList[itemPosition] as EquipAttribute;
-				hero.itemList[fromPosition] = value;
-				hero.itemList[itemPosition] = key;
+				EquipAttribute fromItem = hero.itemList[fromPosition] as EquipAttribute;
+				EquipAttribute toItem = hero.itemList[itemPosition] as EquipAttribute;
+				hero.itemList[fromPosition] = toItem;
+				hero.itemList[itemPosition] = fromItem;
 				return null;
 			}
 			// Move into an empty slot: the source is cleared in both the view and hero.itemList.
