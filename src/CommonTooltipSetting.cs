@@ -40,9 +40,9 @@ public class CommonTooltipSetting : CommonTooltipPanelBase
 		availableResolutionList.Clear();
 		availableResolutionStringList.Clear();
 		
-		float radioOne = 4f/3f;
-		float radioTwo = 16f/9f;
-		float radioThree = 16f/10;
+		float ratio4x3 = 4f/3f;
+		float ratio16x9 = 16f/9f;
+		float ratio16x10 = 16f/10;
       
         Resolution[] resolutions = UnityEngine.Screen.resolutions;
 
@@ -51,8 +51,8 @@ public class CommonTooltipSetting : CommonTooltipPanelBase
             Resolution theResolution = resolutions[i];
 			// The exact float compare works because the same float division gives the same result;
 			// 1920/1080 equals 16f/9f.
-			float currentRadio = (float)theResolution.width / (float) theResolution.height; //当前分辨率比例
-			if (currentRadio == radioOne || currentRadio == radioTwo || currentRadio == radioThree)
+			float currentRatio = (float)theResolution.width / theResolution.height; //当前分辨率比例
+			if (currentRatio == ratio4x3 || currentRatio == ratio16x9 || currentRatio == ratio16x10)
 			{
 				availableResolutionList.Add(theResolution);
 				availableResolutionStringList.Add(theResolution.width + "*" + theResolution.height);
