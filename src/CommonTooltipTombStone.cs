@@ -64,21 +64,21 @@ public class CommonTooltipTombStone : CommonTooltipPanelBase
 	{
         Hero hero = Hero.getInstance();
         // Needed slots are counted the same way as in Begin, giving 0 to 2.
-        int backPackInitialNumber = 0;
+        int neededSlots = 0;
         if (BackpackSlot.IsEquipExist(mEquipAttr1))
         {
-            backPackInitialNumber++;
+            neededSlots++;
         }
         if (BackpackSlot.IsEquipExist(mEquipAttr2))
         {
-            backPackInitialNumber++;
+            neededSlots++;
         }
 
-        int maxNumber = hero.GetNullItemSlotCount();
+        int freeSlots = hero.GetNullItemSlotCount();
         
         // If the items need more backpack slots than the hero has, nothing is given and the tomb
         // stays.
-        if (backPackInitialNumber > maxNumber)
+        if (neededSlots > freeSlots)
         {
 			Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
             CommonTooltip.Instance.ShowToast(Localization.Get("at_not_enough_backpack_slot"), 3.0f);

@@ -102,8 +102,8 @@ public class MainSceneLeaderBoardPanel : MonoBehaviour {
         if (mIsRequesting) {
             mLoadingDelta += Time.deltaTime;
             // Rotates 45 degrees once per interval, e.g. 6 FPS steps every 0.1667 seconds.
-            float pertFragmentFPS = 1f / loadingFPS;
-            if (mLoadingDelta >= pertFragmentFPS) {
+            float frameInterval = 1f / loadingFPS;
+            if (mLoadingDelta >= frameInterval) {
                 mLoadingDelta = 0f;
                 loadingSprite.transform.Rotate(0, 0, 45, Space.Self);
             }
