@@ -262,14 +262,14 @@ public class CommonTooltip : MonoBehaviour
     }
 
     //按钮需要自己实现
-    public void ShowHintTip(bool show, string name, string detail, string confirmBtn, string cancelBtn, UnityEngine.Object target)
+    public void ShowHintTip(bool show, string name, string detail, string confirmText, string cancelText, UnityEngine.Object target)
     {
         if (show)
         {
             hint.mName = name;
             hint.mDetail = detail;
-            hint.mConfirmText = confirmBtn;
-            hint.mCancelText = cancelBtn;
+            hint.mConfirmText = confirmText;
+            hint.mCancelText = cancelText;
             hint.target = target;
             hint.Show();
         }
