@@ -16,7 +16,7 @@ public class BackpackItemSlot : BackpackSlot
 	{
 		// An empty or null bgSpriteName falls back to slotBgName[0], which is also the frame for
 		// normal quality.
-		string text = ((!string.IsNullOrEmpty(bgSpriteName)) ? bgSpriteName : BackpackSlot.slotBgName[0]);
+		string normalBg = ((!string.IsNullOrEmpty(bgSpriteName)) ? bgSpriteName : BackpackSlot.slotBgName[0]);
 		Hero hero = Hero.getInstance();
 		// Locked slots never show an item, even when attr is set.
 		if (itemPosition < GameMacro.UnlockedItemSlotCount)
@@ -42,7 +42,7 @@ public class BackpackItemSlot : BackpackSlot
 				switch (attr.quality)
 				{
 				case EquipQuality.eNormal:
-					background.spriteName = text;
+					background.spriteName = normalBg;
 					break;
 				case EquipQuality.eMagic:
 					background.spriteName = BackpackSlot.slotBgName[1];
@@ -69,7 +69,7 @@ public class BackpackItemSlot : BackpackSlot
 			else
 			{
 				icon.gameObject.SetActive(false);
-				background.spriteName = text;
+				background.spriteName = normalBg;
 				disableSprite.gameObject.SetActive(false);
 			}
 		}
@@ -80,7 +80,7 @@ public class BackpackItemSlot : BackpackSlot
 				lockSprite.gameObject.SetActive(true);
 			}
 			icon.gameObject.SetActive(false);
-			background.spriteName = text;
+			background.spriteName = normalBg;
 			disableSprite.gameObject.SetActive(false);
 		}
 	}
@@ -131,10 +131,10 @@ public class BackpackItemSlot : BackpackSlot
 				item.attr = equipAttribute;
 				item.RefreshSlotByEquipAttr(true);
 				RefreshSlotByEquipAttr(true);
-				EquipAttribute key = hero.itemList[fromPosition] as EquipAttribute;
-				EquipAttribute value = hero.itemList[itemPosition] as EquipAttribute;
-				hero.itemList[fromPosition] = value;
-				hero.itemList[itemPosition] = key;
+				EquipAttribute fromItem = hero.itemList[fromPosition] as EquipAttribute;
+				EquipAttribute toItem = hero.itemList[itemPosition] as EquipAttribute;
+				hero.itemList[fromPosition] = toItem;
+				hero.itemList[itemPosition] = fromItem;
 				return null;
 			}
 			// Move into an empty slot: the source is cleared in both the view and hero.itemList.
@@ -189,8 +189,8 @@ public class BackpackItemSlot : BackpackSlot
 		{
 			// Checks the hero's item list here, not attr, because the furnace item still sits at
 			// its original inventory position.
-			EquipAttribute equipAttribute2 = hero.itemList[itemPosition] as EquipAttribute;
-			if (BackpackSlot.IsEquipExist(equipAttribute2))
+			EquipAttribute ownItem = hero.itemList[itemPosition] as EquipAttribute;
+			if (BackpackSlot.IsEquipExist(ownItem))
 			{
 				BackpackFuranceSlot backpackFuranceSlot = item as BackpackFuranceSlot;
 				// A furnace item dropped on another filled slot moves from its original position
@@ -200,18 +200,18 @@ public class BackpackItemSlot : BackpackSlot
 					int emptyPosition = FindEmptyItemPositionByHero(hero);
 					if (emptyPosition >= 0)
 					{
-						BackpackItemSlot backpackItemSlot2 = backpack.itemSlotList[emptyPosition];
-						backpackItemSlot2.attr = item.attr;
+						BackpackItemSlot emptySlot = backpack.itemSlotList[emptyPosition];
+						emptySlot.attr = item.attr;
 						item.attr = null;
-						BackpackItemSlot backpackItemSlot3 = backpack.itemSlotList[backpackFuranceSlot.originPosition];
+						BackpackItemSlot originSlot = backpack.itemSlotList[backpackFuranceSlot.originPosition];
 						hero.itemList[emptyPosition] = hero.itemList[backpackFuranceSlot.originPosition];
 						hero.itemList[backpackFuranceSlot.originPosition] = null;
 						// originPosition of -1 marks the furnace slot as not linked to any
 						// inventory slot.
 						backpackFuranceSlot.originPosition = -1;
-						backpackItemSlot3.attr = null;
-						backpackItemSlot3.RefreshSlotByEquipAttr(true);
-						backpackItemSlot2.RefreshSlotByEquipAttr(true);
+						originSlot.attr = null;
+						originSlot.RefreshSlotByEquipAttr(true);
+						emptySlot.RefreshSlotByEquipAttr(true);
 						item.RefreshSlotByEquipAttr(true);
 						// Every change to the furnace contents recalculates the furnace rate.
 						backpack.furnaceEquipPanel.CalculateFuranceRate();
@@ -228,13 +228,13 @@ public class BackpackItemSlot : BackpackSlot
 			}
 			attr = item.attr;
 			item.attr = null;
-			BackpackFuranceSlot backpackFuranceSlot2 = item as BackpackFuranceSlot;
-			BackpackItemSlot backpackItemSlot4 = backpack.itemSlotList[backpackFuranceSlot2.originPosition];
-			hero.itemList[itemPosition] = hero.itemList[backpackFuranceSlot2.originPosition];
-			hero.itemList[backpackFuranceSlot2.originPosition] = null;
-			backpackFuranceSlot2.originPosition = -1;
-			backpackItemSlot4.attr = null;
-			backpackItemSlot4.RefreshSlotByEquipAttr(true);
+			BackpackFuranceSlot furnaceSlot = item as BackpackFuranceSlot;
+			BackpackItemSlot sourceSlot = backpack.itemSlotList[furnaceSlot.originPosition];
+			hero.itemList[itemPosition] = hero.itemList[furnaceSlot.originPosition];
+			hero.itemList[furnaceSlot.originPosition] = null;
+			furnaceSlot.originPosition = -1;
+			sourceSlot.attr = null;
+			sourceSlot.RefreshSlotByEquipAttr(true);
 			RefreshSlotByEquipAttr(true);
 			item.RefreshSlotByEquipAttr(true);
 			backpack.furnaceEquipPanel.CalculateFuranceRate();
