@@ -19,7 +19,7 @@ public class BloodItem : GridBase
     protected static int restoreBase = 1;
     protected override void Start()
     {
-        SkillFxManager.GenerateAuxiliaryAppearFx(transform.localPosition);
+        SkillFxManager.ShowBloodAppearFx(transform.localPosition);
         UpdateGrids(false, false, false);
     }
 

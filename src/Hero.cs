@@ -998,7 +998,7 @@ public class Hero : Actor
 
             SkillUI.resetState();
             SkillUI.refreshState();
-            SkillFxManager.InitShowList();
+            SkillFxManager.ShowReliveFx();
             return true;
         }
         else
@@ -2093,7 +2093,7 @@ public class Hero : Actor
     {
         base.DecreaseMP(_mpVal);
 
-        SkillFxManager.ActiveMPProgressDenCtrl();
+        SkillFxManager.ActiveMPProgressDecCtrl();
     }
 
     public override void IncreaseMP(int _mpVal)

@@ -33,7 +33,7 @@ public class LevelManager
 					MainPreUpLevel (hero, tempDif);
 					Singleton2Mono<AudioManager>.GetInstance ().PlayLvlUP ();
 					SkillUI.RefreshSkills();
-					SkillFxManager.RefreshFx();
+					SkillFxManager.ShowLevelUpFx();
 					//////////////////////////////////////////////////////
 					hero.StartCoroutine (FxCoroutine());
 					// The bonus comes for each level gained, and an achievement for each of 10 and 12

@@ -20,7 +20,7 @@ public class KillAllMonsterTask : RandomTask
         if ((GameData.levelKillCounts + GameData.GetOutTileNum()) == GameData.mCurLevelMonsterNums &&
                         GameData.IsInMainScene())
         {
-            SkillFxManager.OneMonsterWalkOut();
+            SkillFxManager.ShowStairUpFx();
         }
         if (GameData.levelKillCounts == GameData.mCurLevelMonsterNums)
         {

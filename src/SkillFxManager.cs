@@ -366,13 +366,13 @@ public class SkillFxManager : MonoBehaviour
         AddFx(GameData.GetParticlePath("mp_bar_inc"), Hero.getInstance().mpBar.gameObject, Vector3.zero);
     }
 
-    public static void ActiveMPProgressDenCtrl()
+    public static void ActiveMPProgressDecCtrl()
     {
         AddFx(GameData.GetParticlePath("mp_bar_dec"), Hero.getInstance().mpBar.gameObject, Vector3.zero);
     }
 
     //血瓶出现在格子上时的特效
-    public static void GenerateAuxiliaryAppearFx(Vector3 pos)
+    public static void ShowBloodAppearFx(Vector3 pos)
     {
         AddFx(GameData.GetParticlePath("blood_appear"), GameData.GetCurrentTarget("battleLayer4"), pos);
     }
@@ -603,7 +603,7 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void ShowImmunityFx(Vector3 immune)
+    public static void ShowImmunityFx(Vector3 pos)
     {
         GameObject prefab = LoadSkillFx(GameData.GetParticlePath("hit_font_IMMUNE"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
@@ -611,7 +611,7 @@ public class SkillFxManager : MonoBehaviour
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
             newObj.transform.parent = layer3.transform;
-            newObj.transform.localPosition = immune;
+            newObj.transform.localPosition = pos;
             newObj.transform.localScale = Vector3.one;
         }
     }
@@ -747,7 +747,7 @@ public class SkillFxManager : MonoBehaviour
         return null;
     }
 
-    public static void ShowSheepSmokeFx(Vector3 mirror)
+    public static void ShowSheepSmokeFx(Vector3 pos)
     {
         GameObject prefab = LoadSkillFx(GameData.GetParticlePath("sheep_smoke"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
@@ -755,12 +755,12 @@ public class SkillFxManager : MonoBehaviour
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
             newObj.transform.parent = layer3.transform;
-            newObj.transform.localPosition = mirror;
+            newObj.transform.localPosition = pos;
             newObj.transform.localScale = Vector3.one;
         }
     }
 
-    public static void RefreshFx()
+    public static void ShowLevelUpFx()
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("font_level_up"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
@@ -950,7 +950,7 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static GameObject ShowHumanHitFx(Vector3 from)
+    public static GameObject ShowOpenBoxFx(Vector3 pos)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("open_box_fx"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
@@ -958,7 +958,7 @@ public class SkillFxManager : MonoBehaviour
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
             newObj.transform.parent = layer3.transform;
-            newObj.transform.localPosition = from;
+            newObj.transform.localPosition = pos;
             newObj.transform.localScale = Vector3.one;
             return newObj;
         }
@@ -1048,7 +1048,7 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static GameObject ShowFx(Temple temple)
+    public static GameObject ShowTempleFx(Temple temple)
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("light_temple_elements"));
         GameObject layer3 = GameData.GetCurrentTarget("battleLayer4");
@@ -1258,7 +1258,7 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void ShowMissile(Actor caster, Actor target, int magicMulti, MagicType type,bool inverse)
+    public static void ShowMissile(Actor caster, Actor target, int damage, MagicType type,bool inverse)
     {
         GameObject obj = LoadSkillFx(GameData.GetMonsterFxPath("skill_mn_1"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
@@ -1275,7 +1275,7 @@ public class SkillFxManager : MonoBehaviour
             {
                 fx.Owner = caster;
                 fx.Target = target;
-                fx.damage = magicMulti;
+                fx.damage = damage;
                 fx.magicType = type;
                 fx.StartPos = newObj.transform.localPosition;
                 fx.EndPos = target.transform.localPosition;
@@ -1287,7 +1287,7 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void InitShowList()
+    public static void ShowReliveFx()
     {
         GameObject prefab = LoadSkillFx(GameData.GetMonsterFxPath("relive"));
         GameObject layer3 = Hero.getInstance().battleLayer3;
@@ -1515,19 +1515,19 @@ public class SkillFxManager : MonoBehaviour
         }
     }
 
-    public static void PlayTrapCleanFx(GameObject up)
+    public static void PlayTrapCleanFx(GameObject trapObj)
     {
         GameObject prefab = LoadSkillFx(GameData.GetPropFxPath("trap_block"));
-        if (up!=null)
+        if (trapObj!=null)
         {
             GameObject newObj = GameObject.Instantiate(prefab) as GameObject;
-            newObj.transform.parent = up.transform;
+            newObj.transform.parent = trapObj.transform;
             newObj.transform.localPosition = Vector3.zero;
             newObj.transform.localScale = Vector3.one;
         }
     }
 
-    public static void OneMonsterWalkOut()
+    public static void ShowStairUpFx()
     {
         if (GameData.stairUpFx == null)
         {

@@ -37,7 +37,7 @@ public class Temple : GridBase
         {
             sprite.spriteName = templeAttr.spriteName;
         }
-        fxObj = SkillFxManager.ShowFx(this);
+        fxObj = SkillFxManager.ShowTempleFx(this);
     }
 
     public override void OnLeftClick()

@@ -80,7 +80,7 @@ public class TreasureBoxMainGame : GridBase
             
             treasureBox = oFx;
             
-            GameObject showFxObj = SkillFxManager.ShowHumanHitFx(this.transform.localPosition);
+            GameObject showFxObj = SkillFxManager.ShowOpenBoxFx(this.transform.localPosition);
             StartCoroutine(ShowBoxContent(showFxObj));
         }
     }
