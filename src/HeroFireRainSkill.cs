@@ -152,8 +152,8 @@ public class HeroFireRainSkill : SkillBase
         // Start, end and point intermediate points; Random.Range(1, 5) gives 3 to 6 entries.
         Vector3[] path = new Vector3[point + 2];
 
-        float k = endPos.x - startPos.x;
-        float d = endPos.y - startPos.y;
+        float dx = endPos.x - startPos.x;
+        float dy = endPos.y - startPos.y;
         path[0] = startPos;
         path[path.Length - 1] = endPos;
         for (int i = 1; i < path.Length - 1; i++)
@@ -165,9 +165,9 @@ public class HeroFireRainSkill : SkillBase
             float distance = Mathf.Pow(-1, UnityEngine.Random.Range(0, 10)) * maxDistance * UnityEngine.Random.Range(0.5F, 1.5F);
 
             // 初始点
-            Vector3 p = new Vector3(startPos.x + elapsedPercentage * k, startPos.y + elapsedPercentage * d, 0);
+            Vector3 p = new Vector3(startPos.x + elapsedPercentage * dx, startPos.y + elapsedPercentage * dy, 0);
             // A level line has no finite perpendicular slope: the point bends straight up or down.
-            if (d == 0)
+            if (dy == 0)
             {
                 path[i] = new Vector3(p.x, p.y + distance, 0);
                 continue;

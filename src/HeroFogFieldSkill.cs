@@ -26,13 +26,13 @@ public class HeroFogFieldSkill : SkillBase
         if (CheckIsTrigger() && !isWorking)
         {
             isWorking = true;
-            owner.StartCoroutine(DelayMethod());
+            owner.StartCoroutine(SlowMonsters());
         }
 
         return base.DoWork();
     }
 
-    IEnumerator DelayMethod()
+    IEnumerator SlowMonsters()
     {
         List<Monster> list = GameData.GetCanUseListenMonster();
         // Count taken once; the list is this call's own copy, so monsters that leave the floor

@@ -27,9 +27,9 @@ public class HeroHealSkill : SkillBase
         {
             // Heals 10% of max blood plus twice stamina, rounded up: 200 max and 15 stamina give
             // 50.
-            int staminaVal = Mathf.CeilToInt(target.MaxHp * 0.1f + target.GetActorAttribute(AttrOperateAction.eGetAll).stamina * 2f);
+            int healVal = Mathf.CeilToInt(target.MaxHp * 0.1f + target.GetActorAttribute(AttrOperateAction.eGetAll).stamina * 2f);
 
-            target.IncHp(staminaVal);
+            target.IncHp(healVal);
             SkillFxManager.ShowHealFx();
 
             isWorking = true;

@@ -39,10 +39,10 @@ public class HeroMagicCallExSkill : SkillBase
 
         //魔力减掉
         MagicBltUI.DecreaseVal(magicVal);
-        owner.StartCoroutine(DelayMethod());
+        owner.StartCoroutine(ShowCallFx());
     }
 
-    IEnumerator DelayMethod()
+    IEnumerator ShowCallFx()
     {
         SkillFxManager.ShowMagicCallFx();
         for (int i = 0; i < 5; i++)

@@ -78,11 +78,11 @@ public class HeroMissileSkill : SkillBase
                 MagicType magicType = (MagicType)UnityEngine.Random.Range((int)MagicType.ePhysics, (int)MagicType.eWind + 1);
                 
                 // 随机横竖动画
-                bool isVertical = UnityEngine.Random.Range(0, 10) % 2 == 0;
+                bool isInverse = UnityEngine.Random.Range(0, 10) % 2 == 0;
 
                 // Fires 0.2 s after the pick, so the monster may die before impact.
                 yield return new WaitForSeconds(0.2f);
-                SkillFxManager.ShowMissile(owner, monster, damage, magicType, isVertical);
+                SkillFxManager.ShowMissile(owner, monster, damage, magicType, isInverse);
             }
         }
     }
