@@ -7,7 +7,7 @@ public class ExchangeExSkill : PropSkillBase {
     }
 
     /// <summary>
-    /// Swaps the target's base value for its extra value by shifting the difference.
+    /// Swaps the target's hp and attack by moving the difference from one to the other.
     /// </summary>
     public override bool DoWork()
     {
@@ -15,20 +15,20 @@ public class ExchangeExSkill : PropSkillBase {
         if (target!=null && target.state!= ActorState.eDied
             && !target.HasBuffState(ActorBuffState.eAllImmune))
         {
-            int heroNewVal = target.GetAttackValue(EquipSlot.eUnknow);
-            int targetAtk = target.Blood;
-            // Example: total 12 with a new value of 5 gives a difference of 7, which is removed
-            // here and stored as dmgExtra below.
-            int heroOldExAtk = targetAtk - heroNewVal;
-            if (heroOldExAtk <0)
+            int atk = target.GetAttackValue(EquipSlot.eUnknow);
+            int hp = target.Blood;
+            // Example: hp 12 and attack 5 give a difference of 7, which is taken off the hp
+            // here and added to the attack (dmgExtra) below.
+            int diff = hp - atk;
+            if (diff <0)
             {
-                target.IncHp(-heroOldExAtk);
-            }else if (heroOldExAtk > 0)
+                target.IncHp(-diff);
+            }else if (diff > 0)
             {
-                target.GetInjured(heroOldExAtk,1);
+                target.GetInjured(diff,1);
             }
             BaseAttribute attr = new BaseAttribute();
-            attr.extAttr.dmgExtra = heroOldExAtk;
+            attr.extAttr.dmgExtra = diff;
             target.AddAttrBase(attr,true);
             return true;
         }

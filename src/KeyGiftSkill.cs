@@ -10,13 +10,13 @@ public class KeyGiftSkill : PropSkillBase {
     public override bool DoWork()
     {
         base.DoWork();
-        // Local shadows the field; the cast assumes a Monster target.
-        Monster target = (Monster )this.target;
-        if (target != null && target.state != ActorState.eDied)
+        // The cast assumes a Monster target.
+        Monster monster = (Monster )this.target;
+        if (monster != null && monster.state != ActorState.eDied)
         {
             // The key is set before the kill call so the death handling can drop it.
-            target.isHasKey = true;
-            target.ChangeState(ActorState.eDied, true);
+            monster.isHasKey = true;
+            monster.ChangeState(ActorState.eDied, true);
             return true;
         }
         return false;

@@ -19,10 +19,10 @@ public class PetrochemicalSkill : PropSkillBase
             RandomTask.SendMonsterPetrochemical((MonsterBase)target);
             target.StopAllSkills();
             target.EraseAllAffixEnt();
-            Monster hurted = target as Monster;
-            if (hurted != null)
+            Monster monster = target as Monster;
+            if (monster != null)
             {
-                hurted.ShowDomainMarker(false);
+                monster.ShowDomainMarker(false);
             }
             return true;
         }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Drains HP from the target and gives the same amount to the owner's pet blood.
+/// Drains HP from the target and gives the same amount to the owner.
 /// </summary>
 public class SuckStoneSkill : PropSkillBase
 {
@@ -21,12 +21,12 @@ public class SuckStoneSkill : PropSkillBase
         base.DoWork();
         if(target != null && target.state != ActorState.eDied)
         {
-            int expectCost = target.MaxHp;
+            int drain = target.MaxHp;
             // The drain is capped at effectVal; e.g. MaxHp 30 with effectVal 20 drains 20, while
             // MaxHp 12 drains 12.
-            if(expectCost > attr.effectVal) { expectCost = (int)attr.effectVal; }
-            target.HurtMe(expectCost, PetBlood.ePlayer, true);
-            owner.IncHp(expectCost);
+            if(drain > attr.effectVal) { drain = (int)attr.effectVal; }
+            target.HurtMe(drain, PetBlood.ePlayer, true);
+            owner.IncHp(drain);
 
             return true;
         }

@@ -34,13 +34,13 @@ public class TrapCleanSkill : PropSkillBase
     public static void CleanTraps(int count)
     {
         List<MaskGrid> trapList = GridWork.GetGridListByBindType(MaskGridBindType.eTrap);
-        int num = 0;
+        int cleared = 0;
         if(CommonUtils.HasAny(trapList))
         {
             // The counter i only limits the number of passes; each pass picks its index at random.
             for(int i = trapList.Count - 1; i >= 0; i--)
             {
-                if(num >= count)
+                if(cleared >= count)
                 {
                     break;
                 }
@@ -48,9 +48,9 @@ public class TrapCleanSkill : PropSkillBase
                 int randomIndex = UnityEngine.Random.Range(0, trapList.Count);
                 MaskGrid grid = trapList[randomIndex];
                 trapList.RemoveAt(randomIndex);
-                TrapBase data = grid.bindObject.GetComponent<TrapBase>();
+                TrapBase trap = grid.bindObject.GetComponent<TrapBase>();
                 // The trap is disabled before it is shown, so revealing it does not set it off.
-                data.TrapEffective = false;
+                trap.TrapEffective = false;
                 grid.bindObject.SetActive(true);
                 grid.gameObject.SetActive(false);
                 MaskControl.instance.OpenGrid((int)grid.MatrixPos.x, (int)grid.MatrixPos.y);
@@ -58,7 +58,7 @@ public class TrapCleanSkill : PropSkillBase
                 // Logs the grid in collectionList.
                 GridWork.collectionList.Add(grid.MatrixPos);
                 grid.UpdateTrapGround();
-                num++;
+                cleared++;
             }
         }
     }

@@ -27,15 +27,15 @@ public class TrapMarkSkill : PropSkillBase
             // All traps on the floor are shown, not just the one on the target grid.
             HelpBehavior.GetInstance().ShowTraps(trapList);
 
-            GameObject obj1 = Resources.Load<GameObject>(GameData.GetBattlePath("trap_mark"));
-            GameObject obj2 = UnityEngine.Object.Instantiate(obj1) as GameObject;
+            GameObject markRes = Resources.Load<GameObject>(GameData.GetBattlePath("trap_mark"));
+            GameObject markObj = UnityEngine.Object.Instantiate(markRes);
             // Coordinates are joined with no separator, so different grids can end up with the
             // same name.
-            obj2.name = "mark_" + gridTarget.MatrixPos.x.ToString() + gridTarget.MatrixPos.y.ToString();
-            obj2.transform.parent = GameData.GetCurrentTarget("battleLayer1").transform;
-            obj2.transform.localScale = Vector3.one;
+            markObj.name = "mark_" + gridTarget.MatrixPos.x.ToString() + gridTarget.MatrixPos.y.ToString();
+            markObj.transform.parent = GameData.GetCurrentTarget("battleLayer1").transform;
+            markObj.transform.localScale = Vector3.one;
 
-            TrapMark mark = obj2.GetComponent<TrapMark>();
+            TrapMark mark = markObj.GetComponent<TrapMark>();
             mark.MatrixPos = gridTarget.MatrixPos;
             mark.FitPosition();
             // The marked grid is taken out of the free list, so nothing is later placed or

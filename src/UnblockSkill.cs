@@ -40,12 +40,12 @@ public class UnblockSkill : PropSkillBase
 
             
             //标记区块
-            GameObject obj1 = Resources.Load<GameObject>(GameData.GetBattlePath("unblock_mark"));
-            GameObject obj2 = UnityEngine.Object.Instantiate(obj1) as GameObject;
-            obj2.name = "mark_" + gridTarget.MatrixPos.x.ToString() + gridTarget.MatrixPos.y.ToString();
-            obj2.transform.parent = GameData.GetCurrentTarget("battleLayer1").transform;
-            obj2.transform.localScale = Vector3.one;
-            UnBlockMark mark = obj2.GetComponent<UnBlockMark>();
+            GameObject markRes = Resources.Load<GameObject>(GameData.GetBattlePath("unblock_mark"));
+            GameObject markObj = UnityEngine.Object.Instantiate(markRes);
+            markObj.name = "mark_" + gridTarget.MatrixPos.x.ToString() + gridTarget.MatrixPos.y.ToString();
+            markObj.transform.parent = GameData.GetCurrentTarget("battleLayer1").transform;
+            markObj.transform.localScale = Vector3.one;
+            UnBlockMark mark = markObj.GetComponent<UnBlockMark>();
             mark.MatrixPos = gridTarget.MatrixPos;
             mark.FitPosition();
             
