@@ -46,7 +46,7 @@ public class HeroMagicCallSkill : SkillBase
             puppet = null;
         }
 
-        // Picked cell is removed from blinkGrid below, so two puppets never share a cell.
+        // Picked cell is removed from usableGridList below, so two puppets never share a cell.
         int index = UnityEngine.Random.Range(0, GameData.usableGridList.Count);
         Vector2 pos = GameData.usableGridList[index];
 
@@ -89,7 +89,7 @@ public class HeroMagicCallSkill : SkillBase
         {
             puppet.gameObject.SetActive(false);
             GameData.puppetList.Remove(puppet);
-            // Returning the cell keeps blinkGrid complete for the next cast.
+            // Returning the cell keeps usableGridList complete for the next cast.
             GameData.usableGridList.Add(puppet.MatrixPos);
             puppet = null;
         }

@@ -15,7 +15,7 @@ public class MonsterMarkSkill : PropSkillBase {
         {
             HelpBehavior.GetInstance().ShowMonsters(GridWork.GetGridListByBindType(MaskGridBindType.eMonster));
             GameObject markRes = Resources.Load<GameObject>(GameData.GetBattlePath("monster_mark"));
-            GameObject go = Object.Instantiate(markRes) as GameObject;
+            GameObject go = Object.Instantiate(markRes);
             go.transform.parent = GameData.GetCurrentTarget("battleLayer1").transform;
             go.transform.localScale = Vector3.one;
             // The name joins x and y with no separator, so positions like (1,12) and (11,2) give
@@ -25,7 +25,7 @@ public class MonsterMarkSkill : PropSkillBase {
             MonsterMark mark = go.GetComponent<MonsterMark>();
             mark.MatrixPos= gridTarget.MatrixPos;
             mark.FitPosition();
-            // The marked position is removed from GameData.rj after the mark is placed.
+            // The marked position is removed from GameData.usableGridList after the mark is placed.
             GameData.usableGridList.Remove(mark.MatrixPos);
             mark.UpdateTrapGround();
         }

@@ -171,7 +171,7 @@ public class Puppet : Actor
     {
         #region 布局 背景层 
         GameObject rootRes = Resources.Load(GameData.GetBattlePath("puppet"), typeof(GameObject)) as GameObject;
-        GameObject objRoot = GameObject.Instantiate(rootRes) as GameObject;
+        GameObject objRoot = GameObject.Instantiate(rootRes);
         // A failed instantiation returns null. If the prefab's actor is not a Puppet, the cast
         // throws.
         if (!objRoot) return null;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Spawns a puppet for the hero on a random free grid from zonePropList.
+/// Spawns a puppet for the hero on a random free grid from GameData.usableGridList.
 /// </summary>
 public class SneerPuppetCallSkill : PropSkillBase 
 {
