@@ -38,7 +38,7 @@ public class MonsterSkillBase : AutoWorkBase
             return true;
         }
 
-        SkillBase skill = MonsterSkillImpBase.AddInst(type, skillClass);
+        SkillBase skill = MonsterSkillImpBase.GetInst(type, skillClass);
         if (!hero.autoworkList.Contains(skill))
         {
             skill.SetSkillAttr(attr);

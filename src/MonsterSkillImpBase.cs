@@ -13,7 +13,7 @@ public class MonsterSkillImpBase
     /// <summary>
     /// The instance for the type, made from skillClass the first time.
     /// </summary>
-    public static SkillBase AddInst(MonsterActiveSkillType type, Type skillClass)
+    public static SkillBase GetInst(MonsterActiveSkillType type, Type skillClass)
     {
         SkillBase skill;
         if (!instMap.TryGetValue(type, out skill))

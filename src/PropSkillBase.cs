@@ -57,7 +57,7 @@ public class PropSkillBase
         return monster != null && monster.state != ActorState.eDied;
     }
 
-    public List<Monster> CheckAvailableMonster()
+    public List<Monster> GetAvailableMonsters()
     {
         List<Monster> list = new List<Monster>();
         foreach (Monster monster in GameData.GetCanUseListenMonster())

@@ -119,7 +119,7 @@ public class PropUI : ObjectBase
         }
         else
         {
-            List<Monster> targetList = propSkill.CheckAvailableMonster();
+            List<Monster> targetList = propSkill.GetAvailableMonsters();
             currentSkill = this.propSkill;
             currentObj = this.gameObject;
             GameData.GetCurrentSkillLayerScript().BeginDirection(targetList, "battleLayer2", DirectionLayerSkillType.eProp);

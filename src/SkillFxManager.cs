@@ -495,9 +495,9 @@ public class SkillFxManager : MonoBehaviour
             newObj.transform.parent = layer3.transform;
             newObj.transform.localPosition = monster.transform.localPosition;
             newObj.transform.localScale = Vector3.one;
-            float ax = Mathf.Abs(heroPos.x - newObj.transform.localPosition.x);
-            float by = Mathf.Abs(heroPos.y - newObj.transform.localPosition.y); 
-            float tan = ax / by;
+            float dx = Mathf.Abs(heroPos.x - newObj.transform.localPosition.x);
+            float dy = Mathf.Abs(heroPos.y - newObj.transform.localPosition.y); 
+            float tan = dx / dy;
             float degree = 0;
             if (newObj.transform.localPosition.y < heroPos.y)
             {
@@ -544,9 +544,9 @@ public class SkillFxManager : MonoBehaviour
             newObj.transform.parent = layer3.transform;
             newObj.transform.localPosition = new Vector3(GameMacro.HeroPosX,GameMacro.HeroPosY,0);
             newObj.transform.localScale = Vector3.one;
-            float ax = Mathf.Abs(pos.x - newObj.transform.localPosition.x);
-            float by = Mathf.Abs(pos.y - newObj.transform.localPosition.y); 
-            float tan = ax / by;
+            float dx = Mathf.Abs(pos.x - newObj.transform.localPosition.x);
+            float dy = Mathf.Abs(pos.y - newObj.transform.localPosition.y); 
+            float tan = dx / dy;
             bool inverse = false;
             if (pos.y < newObj.transform.localPosition.y)
             {

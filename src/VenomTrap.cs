@@ -41,7 +41,7 @@ public class VenomTrap : TrapBase
 
             if (rootSkill == null)
             {
-                rootSkill = MonsterSkillImpBase.AddInst(MonsterActiveSkillType.ePoison, typeof(MPosionSkill)) as MPosionSkill;
+                rootSkill = MonsterSkillImpBase.GetInst(MonsterActiveSkillType.ePoison, typeof(MPosionSkill)) as MPosionSkill;
             }
 
             rootSkill.isTrap = true;
