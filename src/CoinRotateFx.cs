@@ -117,13 +117,13 @@ public class CoinRotateFx : MonoBehaviour
 		if (this.mActive && this.mSpriteNames.Count > 1 && Application.isPlaying && this.mFPS > 0f && (this.stopAtIndex < 0 || (this.stopAtIndex >= 0 && this.mIndex < this.stopAtIndex)))
 		{
 			this.mDelta += RealTime.deltaTime;
-			float num = 1f / this.mFPS;
-			if (num < this.mDelta)
+			float frameTime = 1f / this.mFPS;
+			if (frameTime < this.mDelta)
 			{
 				float remainingDelta;
-				if (num > 0f)
+				if (frameTime > 0f)
 				{
-					remainingDelta = this.mDelta - num;
+					remainingDelta = this.mDelta - frameTime;
 				}
 				else
 				{
@@ -177,10 +177,10 @@ public class CoinRotateFx : MonoBehaviour
 			int count = spriteList.Count;
 			while (i < count)
 			{
-				UISpriteData uISpriteData = spriteList[i];
-				if (string.IsNullOrEmpty(this.mPrefix) || uISpriteData.name.StartsWith(this.mPrefix))
+				UISpriteData spriteData = spriteList[i];
+				if (string.IsNullOrEmpty(this.mPrefix) || spriteData.name.StartsWith(this.mPrefix))
 				{
-					this.mSpriteNames.Add(uISpriteData.name);
+					this.mSpriteNames.Add(spriteData.name);
 				}
 				i++;
 			}

@@ -13,7 +13,7 @@ public class HelmetFx : FxWorkBase
         {
             SkillBaseAttribute skillAttr = new SkillBaseAttribute();
             skillAttr.round = 1;
-            fear.eStateFxShow = false;
+            fear.showStateFx = false;
             fear.SetSkillAttr(skillAttr);
             fear.SetOwner(Hero.getInstance());
             fear.SetTarget(Target);

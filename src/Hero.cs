@@ -1229,8 +1229,8 @@ public class Hero : Actor
             temp.mpCost = 0;
             temp.round = 3;
             HeroStunSkill stunSkill = new HeroStunSkill();
-            stunSkill.eStateFxShow = true;
-            stunSkill.eChargeFxShow = false;
+            stunSkill.showStateFx = true;
+            stunSkill.showChargeFx = false;
             stunSkill.SetSkillAttr(temp);
             stunSkill.SetOwner(this);
             stunSkill.SetTarget(_defenseActor);

@@ -5,8 +5,8 @@ using UnityEngine;
 /// </summary>
 public class HeroStunSkill : MultiTargetsSkillBase
 {
-    public bool eStateFxShow = true;    // stun light over the target while it lasts
-    public bool eChargeFxShow;          // bolt when the stun lands
+    public bool showStateFx = true;     // stun light over the target while it lasts
+    public bool showChargeFx;           // bolt when the stun lands
     protected GameObject stateFx;
 
     public HeroStunSkill()
@@ -20,9 +20,9 @@ public class HeroStunSkill : MultiTargetsSkillBase
             return false;
 
         target.SetDebuffState(ActorDebuffState.eStun, true);
-        if (eChargeFxShow)
+        if (showChargeFx)
             SkillFxManager.ShowBoltFx();
-        if (eStateFxShow && stateFx == null)
+        if (showStateFx && stateFx == null)
             stateFx = SkillFxManager.ShowStunLightFx(target.transform.localPosition);
         return true;
     }
