@@ -132,7 +132,7 @@ public class DiabloScene : SceneBase<DiabloScene>
             foreach (HeroSkillTemplete skillTemp in skilltList)
             {
                 HeroSkillAttribute skillAttr = new HeroSkillAttribute();
-                skillTemp.Set2SkillAttr(skillAttr);
+                skillTemp.CopyToSkillAttr(skillAttr);
                 heroSkillList.Add(skillAttr);
             }
         }

@@ -31,7 +31,7 @@ public class GridRoundMpAffix : GridTurnOverAffixBase
 
             if (monster == null)
             {
-                SkillFxManager.PlayRestoreMp(GridTurnOverAffixBase.sMaskGridTarget.transform.localPosition, SkillFxManager.GetPropBgTransform(Hero.getInstance()), true);
+                SkillFxManager.PlayRestoreMp(GridTurnOverAffixBase.sMaskGridTarget.transform.localPosition, SkillFxManager.GetHeroBodyPos(Hero.getInstance()), true);
             }
             else
             {

@@ -14,7 +14,7 @@ public class HeroSkillTemplete : DbObjectBase<HeroSkillTemplete>
     public float val;
     public bool isLearnable;
 
-    public void Set2SkillAttr(HeroSkillAttribute attr)
+    public void CopyToSkillAttr(HeroSkillAttribute attr)
     {
         attr.id = id;
         attr.skillType = skillType;
@@ -28,7 +28,7 @@ public class HeroSkillTemplete : DbObjectBase<HeroSkillTemplete>
     public HeroSkillAttribute ToSkillAttr()
     {
         HeroSkillAttribute attr = new HeroSkillAttribute();
-        Set2SkillAttr(attr);
+        CopyToSkillAttr(attr);
         return attr;
     }
 

@@ -1540,7 +1540,7 @@ public class MonsterBase : Actor
 	public static void FlyRestoreMp(MonsterBase monster, Transform trans) {
 		Monster m = GameData.GetHpDependMonster(monster);
 		if (m == null) {
-			SkillFxManager.PlayRestoreMp(trans.localPosition, SkillFxManager.GetPropBgTransform(Hero.getInstance()), true);
+			SkillFxManager.PlayRestoreMp(trans.localPosition, SkillFxManager.GetHeroBodyPos(Hero.getInstance()), true);
 		} else {
 			SkillFxManager.PlayRestoreMp(trans.localPosition, m.transform.localPosition, false);
 		}

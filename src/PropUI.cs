@@ -249,9 +249,9 @@ public class PropUI : ObjectBase
 			// Even odds between the two effects.
 			float randSkillID = UnityEngine.Random.Range(0.0f, 1f);
 			if (randSkillID <= 0.5f)
-                SkillFxManager.InitNextRoundMonsterAttackFx();
+                SkillFxManager.ShowNextRoundMonsterAttackFx();
 			else
-				SkillFxManager.InitBadValueFx();
+				SkillFxManager.ShowBadValueFx();
         }
     }
 

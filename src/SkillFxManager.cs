@@ -332,7 +332,7 @@ public class SkillFxManager : MonoBehaviour
         FlySoulFx(from, new Vector3(GameMacro.SoulGaugePosX, GameMacro.SoulGaugePosY, 0), 0, false);
     }
 
-    public static Vector3 GetPropBgTransform(Actor monster)
+    public static Vector3 GetHeroBodyPos(Actor hero)
     {
         return new Vector3(GameMacro.HeroBodyPosX,GameMacro.HeroBodyPosY,0);
     }
@@ -865,12 +865,12 @@ public class SkillFxManager : MonoBehaviour
     //coin 显示
 
     //随机道具效果：下回合怪物攻击、坏属性
-    public static void InitNextRoundMonsterAttackFx()
+    public static void ShowNextRoundMonsterAttackFx()
     {
         AddFx(GameData.GetParticlePath("next_round_monster_attack"), Hero.getInstance().battleLayer3, new Vector3(GameMacro.HeroPosX, GameMacro.HeroPosY, 0));
     }
 
-    public static void InitBadValueFx()
+    public static void ShowBadValueFx()
     {
         AddFx(GameData.GetParticlePath("bad_value"), Hero.getInstance().battleLayer3, new Vector3(GameMacro.HeroPosX, GameMacro.HeroPosY, 0));
     }
