@@ -159,7 +159,7 @@ public class HeroFireRainSkill : SkillBase
         for (int i = 1; i < path.Length - 1; i++)
         {
             // Dividing by the full length keeps intermediate points short of the end point.
-            float elapsedPercentage = (float)i / (float)path.Length;
+            float elapsedPercentage = (float)i / path.Length;
             // Sign is + for an even random exponent, otherwise -, choosing which side of the line
             // the point bends to.
             float distance = Mathf.Pow(-1, UnityEngine.Random.Range(0, 10)) * maxDistance * UnityEngine.Random.Range(0.5F, 1.5F);

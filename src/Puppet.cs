@@ -95,8 +95,7 @@ public class Puppet : Actor
             {
                 // 1.0f forces float division, so 30 of 120 hp gives 0.25. A fullAttr.hp
                 // of 0 yields infinity or NaN.
-                float val = 1.0f * curAttr.hp / fullAttr.hp;
-                hpBar.value = val;
+                hpBar.value = 1.0f * curAttr.hp / fullAttr.hp;
             }
             if (hpComponent)
             {

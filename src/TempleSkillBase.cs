@@ -24,8 +24,7 @@ public class TempleSkillBase : SkillBase
         isMustActive = true;
         isLimitSkill = false;
         type = attr.type;
-        TempleSkillAttribute templeAttr = new TempleSkillAttribute(attr);
-        SetSkillAttr(templeAttr);
+        SetSkillAttr(new TempleSkillAttribute(attr));
     }
     
 
