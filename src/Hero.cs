@@ -998,7 +998,7 @@ public class Hero : Actor
 
             SkillUI.resetState();
             SkillUI.JudgeSkillUIButtonEnabled();
-            SkillFxManager.InitShowList();
+            SkillFxManager.ShowReliveFx();
             return true;
         }
         else
@@ -1229,8 +1229,8 @@ public class Hero : Actor
             temp.mpCost = 0;
             temp.round = 3;
             HeroStunSkill stunSkill = new HeroStunSkill();
-            stunSkill.eStateFxShow = true;
-            stunSkill.eChargeFxShow = false;
+            stunSkill.showStateFx = true;
+            stunSkill.showChargeFx = false;
             stunSkill.SetSkillAttr(temp);
             stunSkill.SetOwner(this);
             stunSkill.SetTarget(_defenseActor);
@@ -2091,7 +2091,7 @@ public class Hero : Actor
     {
         base.DecreaseMP(_mpVal);
 
-        SkillFxManager.ActiveMPProgressDenCtrl();
+        SkillFxManager.ActiveMPProgressDecCtrl();
     }
 
     public override void IncreaseMP(int _mpVal)

@@ -95,8 +95,7 @@ public class Puppet : Actor
             {
                 // 1.0f forces float division, so 30 of 120 hp gives 0.25. A fullAttr.hp
                 // of 0 yields infinity or NaN.
-                float val = 1.0f * curAttr.hp / fullAttr.hp;
-                hpBar.value = val;
+                hpBar.value = 1.0f * curAttr.hp / fullAttr.hp;
             }
             if (hpComponent)
             {
@@ -171,7 +170,7 @@ public class Puppet : Actor
     {
         #region 布局 背景层 
         GameObject rootRes = Resources.Load(GameData.GetBattlePath("puppet"), typeof(GameObject)) as GameObject;
-        GameObject objRoot = GameObject.Instantiate(rootRes) as GameObject;
+        GameObject objRoot = GameObject.Instantiate(rootRes);
         // A failed instantiation returns null. If the prefab's actor is not a Puppet, the cast
         // throws.
         if (!objRoot) return null;
