@@ -86,7 +86,7 @@ CREATE TABLE DebuffInfoAttribute (state INTEGER PRIMARY KEY, name TEXT, detail T
 CREATE TABLE ArenaAttribute (id INTEGER PRIMARY KEY, level INTEGER, monsterNum INTEGER);
 CREATE TABLE BuildInfoAttribute (id INTEGER PRIMARY KEY, buildVer TEXT, buildTime TEXT, buildTimeSec INTEGER);
 
--- A new game: user 'cimu_001' (GameData.subScene).
+-- A new game: user 'cimu_001' (GameData.userId).
 INSERT INTO KeyValue VALUES ('died_count', 0);
 INSERT INTO UserPropertyAttribute (userId, goldCoins, tokenCoins) VALUES
 ('cimu_001', 100, 2);

@@ -80,7 +80,7 @@ public class ArenaScene : SceneBase<ArenaScene>
 
 		base.Start();
 		
-		curLvl = UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.subScene).curArenaLvl;
+		curLvl = UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.userId).curArenaLvl;
 		
 		GridWork.InitMatrixPosList();
 		GridWork.InitMatrixAlignList();
@@ -136,7 +136,7 @@ public class ArenaScene : SceneBase<ArenaScene>
 				{
 					curLvl ++;
 				}
-				UserPlayInfoAttribute.UpdateCurrentArenaLvl(GameData.subScene, curLvl);
+				UserPlayInfoAttribute.UpdateCurrentArenaLvl(GameData.userId, curLvl);
 			}
 			
 		}

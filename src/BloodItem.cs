@@ -30,7 +30,7 @@ public class BloodItem : GridBase
         {
             SetDisappear();
             gameObject.SetActive(false);
-            Monster monster = GameData.GetPetrochemicalFlaiedMonster();
+            Monster monster = GameData.GetHpRestoreLockHolder();
             if (monster == null)
             {
                 SkillFxManager.GenerateAuxiliaryFx(transform.localPosition, new Vector3(GameMacro.defaultFxTargetX, GameMacro.defaultFxTargetY, 0), true);

@@ -85,8 +85,8 @@ public class BuildWork
         //系统数值
         UserPropertyAttribute.ResetUserProperty();
         //当前等级
-        UserPlayInfoAttribute.UpdateCurrentLvl(GameData.subScene, 0);
-        UserPlayInfoAttribute.UpdateCurrentArenaLvl(GameData.subScene, 1);
+        UserPlayInfoAttribute.UpdateCurrentLvl(GameData.userId, 0);
+        UserPlayInfoAttribute.UpdateCurrentArenaLvl(GameData.userId, 1);
 
 
         //玩家数

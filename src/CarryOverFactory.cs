@@ -14,7 +14,7 @@ public class CarryOverFactory
             if (type != CarryOverType.eUnknow && !GameData.userCarryOverMap.ContainsKey(type))
             {
                 UserCarryOverAttribute attr = new UserCarryOverAttribute();
-                attr.userId = GameData.subScene;
+                attr.userId = GameData.userId;
                 attr.type = type;
                 attr.UpdateData();
                 GameData.userCarryOverMap[type] = attr;

@@ -298,13 +298,13 @@ public class DiabloScene : SceneBase<DiabloScene>
         // Floor 0 means no floor is set yet, so the saved floor for the user is used instead.
         if (GameData.curLvlPoint == 0)
         {
-            GameData.curLvlPoint = UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.subScene).curLvl;
+            GameData.curLvlPoint = UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.userId).curLvl;
         }
         else if (GameData.curLvlPoint == 1 && GameData.mode == GameMode.eDownthrow)
         {
             CommonTooltip.Instance.ShowToast(Localization.Get("at_room_caving"), 3f);
         }
-        UserPlayInfoAttribute.UpdateCurrentLvl(GameData.subScene, GameData.curLvlPoint);
+        UserPlayInfoAttribute.UpdateCurrentLvl(GameData.userId, GameData.curLvlPoint);
         GameData.curMaxLvlPoint = GameData.curLvlPoint;
 
         BackpackInit.Instance.Reset(true);

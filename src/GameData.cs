@@ -11,7 +11,7 @@ public class GameData
 
     public static bool isGLGame = true;
     public static Vector2 cartoonOffset = new Vector2();
-    public static string subScene = "cimu_001";
+    public static string userId = "cimu_001";
     public static SceneMode sceneMode = SceneMode.eNormal;
     public static SceneAttribute sceneAttr = null;
     public static SceneMonsterAttribute sceneMonsterAttr = null;
@@ -546,10 +546,10 @@ public class GameData
         terrainMap = TerrainAttribute.GetTerrainMap();
         totemMap = TotemAttribute.GetTotemMap();
 
-        // userProperty is built only once, so later calls keep the first subScene it was loaded
+        // userProperty is built only once, so later calls keep the first userId it was loaded
         // for.
         if (userProperty == null)
-            userProperty = UserPropertyAttribute.GetUserProperty(subScene);
+            userProperty = UserPropertyAttribute.GetUserProperty(userId);
 
         // The pool is initialised only when the localisation map is empty, so repeat calls skip it
         // after the first load.
@@ -1356,7 +1356,7 @@ public class GameData
         return sb.ToString();
     }
 
-    public static Monster GetPetrochemicalFlaiedMonster()
+    public static Monster GetHpRestoreLockHolder()
     {
         for (int i = 0; i < eventList.Count; i++)
         {
@@ -1374,7 +1374,7 @@ public class GameData
         return null;
     }
 
-    public static Monster GetHpDependMonster(MonsterBase exclude)
+    public static Monster GetMpRestoreLockHolder(MonsterBase exclude)
     {
         for (int i = 0; i < eventList.Count; i++)
         {
@@ -1395,7 +1395,7 @@ public class GameData
         return null;
     }
 
-    public static Monster GetMpDependMonster(MonsterBase exclude)
+    public static Monster GetMbRestoreLockHolder(MonsterBase exclude)
     {
         for (int i = 0; i < eventList.Count; i++)
         {
@@ -1506,7 +1506,7 @@ public class GameData
 
             PlayerPrefs.SetInt("GamePause", 0);
 
-            UserPlayInfoAttribute.UpdateCurrentLvl(GameData.subScene, 0);
+            UserPlayInfoAttribute.UpdateCurrentLvl(GameData.userId, 0);
         }
     }
 

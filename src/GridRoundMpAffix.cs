@@ -27,7 +27,7 @@ public class GridRoundMpAffix : GridTurnOverAffixBase
             && !isSuspend)
         {
             // When no monster is alive, the effect aims at the hero's panel instead.
-            Monster monster = GameData.GetHpDependMonster(null);
+            Monster monster = GameData.GetMpRestoreLockHolder(null);
 
             if (monster == null)
             {

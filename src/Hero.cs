@@ -237,7 +237,7 @@ public class Hero : Actor
         }
 
         //数据库加载
-        HeroDatabase.HeroAttrInit(GameData.subScene);
+        HeroDatabase.HeroAttrInit(GameData.userId);
 
         // HeroAttrInit must run before base.Awake so the base class reads this hero's attributes.
         base.Awake();
@@ -891,7 +891,7 @@ public class Hero : Actor
             DataFactory.GetAdvancedLevelGifts(5);
         }
 
-        UserPlayInfoAttribute.UpdateCurrentLvl(GameData.subScene, 0);
+        UserPlayInfoAttribute.UpdateCurrentLvl(GameData.userId, 0);
 
         //重置统计数据
         DataStatistics.Reset();

@@ -1,6 +1,6 @@
 /// <summary>
 /// 生命回复封印: healing pickups fly to the holder instead of the hero
-/// (GameData.GetPetrochemicalFlaiedMonster finds it in the event list).
+/// (GameData.GetHpRestoreLockHolder finds it in the event list).
 /// </summary>
 public class HpRestoreLockAffix : LockAffixBase<HpRestoreLockAffix>
 {

@@ -123,7 +123,7 @@ public class MagicBltUI : ObjectBase
 		}
 		else 
 		{
-			Monster monster = GameData.GetMpDependMonster(null);
+			Monster monster = GameData.GetMbRestoreLockHolder(null);
 			if (monster)
 			{
 				SkillFxManager.FlySoulFx(new Vector3(GameMacro.SoulGaugePosX, GameMacro.SoulGaugePosY, 0), monster.transform.localPosition, 0, false);

@@ -75,7 +75,7 @@ public class MainScene : ObjectBase
             DataFactory.initPool();
 		}
 		
-		GameData.userProperty = UserPropertyAttribute.GetUserProperty(GameData.subScene);
+		GameData.userProperty = UserPropertyAttribute.GetUserProperty(GameData.userId);
 		
 		HeroDatabase.InitHeroData();
         EquipDatabase.InitEquipData();
@@ -88,7 +88,7 @@ public class MainScene : ObjectBase
 		
 		if (GameData.userStarList == null || GameData.userStarList.Count == 0)
 		{
-		  	GameData.userStarList = UserStarsAttribute.GetByUserId(GameData.subScene); 
+		  	GameData.userStarList = UserStarsAttribute.GetByUserId(GameData.userId); 
 		}
 		
         if (GameData.buffInfoMap == null || GameData.buffInfoMap.Count == 0)

@@ -142,7 +142,7 @@ public class MainSceneSelectHeroPanel : MonoBehaviour
         if (displayCount == 0)
         {
             var heroAttrs = GameData.heroAttrCloneList;
-            int curHeroId = HeroDatabase.GetCurrentCareerId(GameData.subScene);
+            int curHeroId = HeroDatabase.GetCurrentCareerId(GameData.userId);
             int j = 0;
             for (int i = 0; i < heroBase.Length; ++i)
             {
@@ -186,7 +186,7 @@ public class MainSceneSelectHeroPanel : MonoBehaviour
         }
         else
         {
-            int curHeroId = HeroDatabase.GetCurrentCareerId(GameData.subScene);
+            int curHeroId = HeroDatabase.GetCurrentCareerId(GameData.userId);
             for (int k = 0; k < heroBase.Length; ++k)
             {
                 if (heroBase[k].heroAttr != null && curHeroId == heroBase[k].heroAttr.id)
@@ -209,14 +209,14 @@ public class MainSceneSelectHeroPanel : MonoBehaviour
         {
             // Picking the hero that is already current only closes the panel, without a scene
             // change.
-            if (Select.heroAttr.id == HeroDatabase.GetCurrentCareerId(GameData.subScene))
+            if (Select.heroAttr.id == HeroDatabase.GetCurrentCareerId(GameData.userId))
             {
                 gameObject.SetActive(false);
                 return;
             }
             // The career id is stored in the callback, after the scene change is under way.
             Hero.MainToHeroManageChangeScene(() => {
-                HeroDatabase.SetCurrentCareerId(GameData.subScene, Select.heroAttr.id);
+                HeroDatabase.SetCurrentCareerId(GameData.userId, Select.heroAttr.id);
             });
         }
         else

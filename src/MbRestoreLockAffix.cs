@@ -1,6 +1,6 @@
 /// <summary>
 /// 魔瓶回复封印: souls no longer fill the magic bottle, they fly to the holder
-/// (GameData.GetMpDependMonster finds it in the event list).
+/// (GameData.GetMbRestoreLockHolder finds it in the event list).
 /// </summary>
 public class MbRestoreLockAffix : LockAffixBase<MbRestoreLockAffix>
 {

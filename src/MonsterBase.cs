@@ -1525,11 +1525,11 @@ public class MonsterBase : Actor
 	}
 
 	/// <summary>
-	/// With no Monster returned by GameData.GetMpDependMonster, the effect flies to the fixed GameMacro coordinates
+	/// With no Monster returned by GameData.GetMbRestoreLockHolder, the effect flies to the fixed GameMacro coordinates
 	/// instead of to a monster.
 	/// </summary>
 	public static void FlySoul(MonsterBase monster, Transform trans, int type = 1) {
-		Monster m = GameData.GetMpDependMonster(monster);
+		Monster m = GameData.GetMbRestoreLockHolder(monster);
 		if (m == null) {
 			SkillFxManager.FlySoulFx(trans.localPosition, new Vector3(GameMacro.SoulGaugePosX, GameMacro.SoulGaugePosY, 0f), type, true);
 		} else {
@@ -1538,7 +1538,7 @@ public class MonsterBase : Actor
 	}
 
 	public static void FlyRestoreMp(MonsterBase monster, Transform trans) {
-		Monster m = GameData.GetHpDependMonster(monster);
+		Monster m = GameData.GetMpRestoreLockHolder(monster);
 		if (m == null) {
 			SkillFxManager.PlayRestoreMp(trans.localPosition, SkillFxManager.GetHeroBodyPos(Hero.getInstance()), true);
 		} else {
@@ -1551,7 +1551,7 @@ public class MonsterBase : Actor
 		base.Disappear();
 				
 		GameData.visiableMonsterList.Remove(this);
-		GameData.GetMpDependMonster(this);
+		GameData.GetMbRestoreLockHolder(this);
 		if (GameData.usableGridList.IndexOf(this.MatrixPos) == -1)
 		{
 			GameData.usableGridList.Add(this.MatrixPos);

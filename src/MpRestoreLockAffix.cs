@@ -1,6 +1,6 @@
 /// <summary>
 /// 魔力回复封印: mana from kills flies to the holder instead of the hero
-/// (GameData.GetHpDependMonster finds it in the event list).
+/// (GameData.GetMpRestoreLockHolder finds it in the event list).
 /// </summary>
 public class MpRestoreLockAffix : LockAffixBase<MpRestoreLockAffix>
 {

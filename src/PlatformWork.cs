@@ -150,9 +150,9 @@ public class PlatformWork : MonoBehaviour
             var props = DbObjectBase<PropAttribute>.ReadAll(true);
             var carryoverGroups = DbObjectBase<CarryOverGroupAttribute>.ReadAll(true);
             var userCarryovers = DbObjectBase<UserCarryOverAttribute>.ReadAll(true);
-            var tUserPlayInfo = UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.subScene);
-            var tUserProp = UserPropertyAttribute.GetUserProperty(GameData.subScene);
-            var heroId = UserActiveHeroAttribute.GetUserActiveHeroId(GameData.subScene);
+            var tUserPlayInfo = UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.userId);
+            var tUserProp = UserPropertyAttribute.GetUserProperty(GameData.userId);
+            var heroId = UserActiveHeroAttribute.GetUserActiveHeroId(GameData.userId);
             DbManagerEx.GetInstance().Close();
             Debug.Log("Write data");
             // 所有数据重置             
@@ -234,8 +234,8 @@ public class PlatformWork : MonoBehaviour
             }
             if (tUserPlayInfo != null)
             {
-                UserPlayInfoAttribute.UpdateCurrentLvl(GameData.subScene, tUserPlayInfo.curLvl);
-                UserPlayInfoAttribute.UpdateCurrentArenaLvl(GameData.subScene, tUserPlayInfo.curArenaLvl);
+                UserPlayInfoAttribute.UpdateCurrentLvl(GameData.userId, tUserPlayInfo.curLvl);
+                UserPlayInfoAttribute.UpdateCurrentArenaLvl(GameData.userId, tUserPlayInfo.curArenaLvl);
             }
             if (tUserProp != null)
             {
@@ -243,7 +243,7 @@ public class PlatformWork : MonoBehaviour
             }
             // Runs even when no active hero was read; heroId then keeps whatever the lookup
             // returned.
-            UserActiveHeroAttribute.UpdateUserActiveHero(GameData.subScene, heroId);
+            UserActiveHeroAttribute.UpdateUserActiveHero(GameData.userId, heroId);
             // 负责关闭连接
             DbManagerEx.GetInstance().Close();
             isChecked = true;

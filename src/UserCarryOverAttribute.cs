@@ -28,7 +28,7 @@ public class UserCarryOverAttribute : DbObjectBase<UserCarryOverAttribute>
     public static Dictionary<CarryOverType, UserCarryOverAttribute> GetUserCarryOverMap()
     {
         Dictionary<CarryOverType, UserCarryOverAttribute> map = new Dictionary<CarryOverType, UserCarryOverAttribute>();
-        foreach (UserCarryOverAttribute attr in Select("userId = @p0", GameData.subScene))
+        foreach (UserCarryOverAttribute attr in Select("userId = @p0", GameData.userId))
         {
             map[attr.type] = attr;
         }

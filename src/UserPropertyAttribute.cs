@@ -35,6 +35,6 @@ public class UserPropertyAttribute : DbObjectBase<UserPropertyAttribute>
 
     public static void UpdateUserProrperty(int tokenCoins, int goldCoins)
     {
-        Execute("UPDATE UserPropertyAttribute SET tokenCoins = @p0, goldCoins = @p1 WHERE userId = @p2", tokenCoins, goldCoins, GameData.subScene);
+        Execute("UPDATE UserPropertyAttribute SET tokenCoins = @p0, goldCoins = @p1 WHERE userId = @p2", tokenCoins, goldCoins, GameData.userId);
     }
 }

@@ -50,13 +50,13 @@ public class UserStarsAttribute : DbObjectBase<UserStarsAttribute>
     /// </summary>
     public static int GetAllStarNums()
     {
-        return System.Convert.ToInt32(DbManagerEx.GetInstance().Scalar("SELECT TOTAL(starNums) FROM UserStarsAttribute WHERE userId = @p0", GameData.subScene));
+        return System.Convert.ToInt32(DbManagerEx.GetInstance().Scalar("SELECT TOTAL(starNums) FROM UserStarsAttribute WHERE userId = @p0", GameData.userId));
     }
 
     public static void UpdateStarNumsEx(SceneStarType mainType, SceneStarSubType subType, int starNums)
     {
         Execute("UPDATE UserStarsAttribute SET starNums = @p0 WHERE userId = @p1 AND mainType = @p2 AND subType = @p3",
-            starNums, GameData.subScene, mainType, subType);
+            starNums, GameData.userId, mainType, subType);
     }
 
     /// <summary>
