@@ -9,7 +9,7 @@ public class AllImmuneAffix : AttributeAffixBase
 {
     public AllImmuneAffix(bool autoRefresh = false) : base()
     {
-        isClear = autoRefresh;
+        isRefresh = autoRefresh;
     }
 
     protected override bool Init()

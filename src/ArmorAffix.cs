@@ -4,7 +4,7 @@ public class ArmorAffix : AttributeAffixBase
 {
     public ArmorAffix(bool autoRefresh = false)
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -12,10 +12,10 @@ public class ArmorAffix : AttributeAffixBase
         if (target != null)
         {
             BaseAttribute baseAttr = new BaseAttribute();
-            // The value is truncated to an int, so 3.9 gives 3 armor. isClear is passed on to
+            // The value is truncated to an int, so 3.9 gives 3 armor. isRefresh is passed on to
             // SetTempAttribute.
             baseAttr.extAttr.armor = (int)val;
-            target.SetTempAttribute(baseAttr, this.isClear);
+            target.SetTempAttribute(baseAttr, this.isRefresh);
             Debug.Log("ArmorAffix trigger!");
         }
     }

@@ -4,7 +4,7 @@ public class ArmorIgnorAffix : AttributeAffixBase
 {
     public ArmorIgnorAffix(bool autoRefresh = false)
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
         isTargetSelf = true;
     }
 

@@ -4,7 +4,7 @@ public class ArmorRateAffix : AttributeAffixBase
 {
     public ArmorRateAffix(bool autoRefresh = false)
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -14,7 +14,7 @@ public class ArmorRateAffix : AttributeAffixBase
             BaseAttribute baseAttr = new BaseAttribute();
             // Kept as a float rate, unlike ArmorAffix's truncated points.
             baseAttr.extAttr.armorRate = val;
-            target.SetTempAttribute(baseAttr, this.isClear);
+            target.SetTempAttribute(baseAttr, this.isRefresh);
             Debug.Log("ArmorRateAffix trigger!");
         }
     }

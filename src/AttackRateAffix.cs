@@ -4,7 +4,7 @@ public class AttackRateAffix : AttributeAffixBase
 {
     public AttackRateAffix(bool autoRefresh = false)
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -14,7 +14,7 @@ public class AttackRateAffix : AttributeAffixBase
             BaseAttribute baseAttr = new BaseAttribute();
             // Passes the rolled value as a rate. isClear is passed on to SetTempAttribute.
             baseAttr.extAttr.atkRate = val;
-            target.SetTempAttribute(baseAttr, this.isClear);
+            target.SetTempAttribute(baseAttr, this.isRefresh);
             Debug.Log("AttackRateAffix trigger!");
         }
     }

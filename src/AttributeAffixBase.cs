@@ -8,7 +8,7 @@ using System.Collections.Generic;
 /// </summary>
 public class AttributeAffixBase : AffixSkillBase
 {
-    public bool isClear;
+    public bool isRefresh;
     public bool showBuff;
 
     public AttributeAffixBase()
@@ -43,8 +43,8 @@ public class AttributeAffixBase : AffixSkillBase
 
     protected override void UnInit()
     {
-        // Forces isClear true before the undo is passed to SetTempAttribute.
-        isClear = true;
+        // Forces isRefresh true before the undo is passed to SetTempAttribute.
+        isRefresh = true;
         SetEffect(-1 * affectVal);
         owner.attrAffixList.Remove(this);
     }

@@ -4,7 +4,7 @@ public class BlockAffix : AttributeAffixBase
 {
     public BlockAffix(bool autoRefresh = false)
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -14,7 +14,7 @@ public class BlockAffix : AttributeAffixBase
             BaseAttribute baseAttr = new BaseAttribute();
             // Passes the rolled value as block rate. isClear is passed on to SetTempAttribute.
             baseAttr.extAttr.blkRate = val;
-            target.SetTempAttribute(baseAttr, this.isClear);
+            target.SetTempAttribute(baseAttr, this.isRefresh);
             Debug.Log("BlockAffix trigger!");
         }
     }

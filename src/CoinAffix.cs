@@ -4,7 +4,7 @@ public class CoinAffix : AttributeAffixBase
 {
     public CoinAffix(bool autoRefresh = false)
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -14,7 +14,7 @@ public class CoinAffix : AttributeAffixBase
             BaseAttribute baseAttr = new BaseAttribute();
             // Passes the rolled value as coin rate. isClear is passed on to SetTempAttribute.
             baseAttr.extAttr.coinRate = val;
-            target.SetTempAttribute(baseAttr, this.isClear);
+            target.SetTempAttribute(baseAttr, this.isRefresh);
             Debug.Log("CoinAffix trigger!");
         }
     }

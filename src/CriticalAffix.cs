@@ -4,7 +4,7 @@ public class CriticalAffix : AttributeAffixBase
 {
     public CriticalAffix(bool autoRefresh = false)
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -14,7 +14,7 @@ public class CriticalAffix : AttributeAffixBase
             BaseAttribute baseAttr = new BaseAttribute();
             // Passes the rolled value as critical rate. isClear is passed on to SetTempAttribute.
             baseAttr.extAttr.criticalAtkRate = val;
-            target.SetTempAttribute(baseAttr, this.isClear);
+            target.SetTempAttribute(baseAttr, this.isRefresh);
             Debug.Log("Critical Affix trigger!");
         }
     }

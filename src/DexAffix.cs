@@ -4,7 +4,7 @@ public class DexAffix : AttributeAffixBase
 {
     public DexAffix(bool autoRefresh = false)
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -14,7 +14,7 @@ public class DexAffix : AttributeAffixBase
             BaseAttribute baseAttr = new BaseAttribute();
             // Dex is truncated to an int, so 4.7 adds 4. isClear is passed on to SetTempAttribute.
             baseAttr.dex = (int)val;
-            target.SetTempAttribute(baseAttr, this.isClear);
+            target.SetTempAttribute(baseAttr, this.isRefresh);
             Debug.Log("DexAffix trigger!");
         }
     }

@@ -5,7 +5,7 @@ public class DodgeRateIncAffix : AttributeAffixBase
 {
     public DodgeRateIncAffix(bool autoRefresh = false)
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -14,7 +14,7 @@ public class DodgeRateIncAffix : AttributeAffixBase
         {
             BaseAttribute baseAttr = new BaseAttribute();
             baseAttr.extAttr.dodgeRate = val;
-            target.SetTempAttribute(baseAttr, this.isClear);
+            target.SetTempAttribute(baseAttr, this.isRefresh);
         }
     }
 }

@@ -4,7 +4,7 @@ public class ExpAffix : AttributeAffixBase
 {
     public ExpAffix(bool autoRefresh = false)
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -12,10 +12,10 @@ public class ExpAffix : AttributeAffixBase
         if (target != null)
         {
             BaseAttribute baseAttr = new BaseAttribute();
-            // Passes the rolled value as experience rate. isClear is passed on to
+            // Passes the rolled value as experience rate. isRefresh is passed on to
             // SetTempAttribute.
             baseAttr.extAttr.expRate = val;
-            target.SetTempAttribute(baseAttr, this.isClear);
+            target.SetTempAttribute(baseAttr, this.isRefresh);
             Debug.Log("ExpAffix trigger!");
         }
     }

@@ -3,7 +3,7 @@ public class HitRateAffix : AttributeAffixBase
 {
     public HitRateAffix(bool autoRefresh = false)
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -14,7 +14,7 @@ public class HitRateAffix : AttributeAffixBase
             // Only extAttr.hitRate is set on a fresh attribute, so SetTempAttribute receives just this
             // delta.
             baseAttr.extAttr.hitRate = val;
-            this.target.SetTempAttribute(baseAttr, this.isClear);
+            this.target.SetTempAttribute(baseAttr, this.isRefresh);
 
             UnityEngine.Debug.Log("HitRateAffix trigger!");
         }

@@ -6,7 +6,7 @@ public class Hp2AtkAffix : AttributeAffixBase
 {
     public Hp2AtkAffix(bool autoRefresh = false)
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override bool Init()
@@ -26,6 +26,6 @@ public class Hp2AtkAffix : AttributeAffixBase
         BaseAttribute baseAttr = new BaseAttribute();
         baseAttr.extAttr.hpRate = -val;
         baseAttr.extAttr.atkRate = val;
-        target.SetTempAttribute(baseAttr, this.isClear);
+        target.SetTempAttribute(baseAttr, this.isRefresh);
     }
 }

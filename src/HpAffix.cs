@@ -5,7 +5,7 @@ public class HpAffix : AttributeAffixBase
 {
     public HpAffix(bool autoRefresh = false)
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -15,7 +15,7 @@ public class HpAffix : AttributeAffixBase
             BaseAttribute baseAttr = new BaseAttribute();
             // Truncated to int, so 5.9 adds 5 max HP.
             baseAttr.hp = (int)val;
-            this.target.SetTempAttribute(baseAttr, this.isClear);
+            this.target.SetTempAttribute(baseAttr, this.isRefresh);
 
             if (this.showBuff)
             {

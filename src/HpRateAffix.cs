@@ -10,7 +10,7 @@ public class HpRateAffix : AttributeAffixBase
     /// </summary>
     public HpRateAffix(bool autoRefresh = false):base()
     {
-        isClear = autoRefresh;
+        isRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -20,7 +20,7 @@ public class HpRateAffix : AttributeAffixBase
             BaseAttribute incAttr = new BaseAttribute();
             incAttr.extAttr.hpRate = val;
 
-            target.AddAttrBase(incAttr, isClear);
+            target.AddAttrBase(incAttr, isRefresh);
 
             UnityEngine.Debug.Log("HpAffix " + "trigger!");
         }

@@ -3,7 +3,7 @@ public class MFAffix : AttributeAffixBase
 {
     public MFAffix(bool autoRefresh = false)
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -13,7 +13,7 @@ public class MFAffix : AttributeAffixBase
             BaseAttribute baseAttr = new BaseAttribute();
             // Magic find is truncated to int.
             baseAttr.extAttr.mf = (int)val;
-            this.target.SetTempAttribute(baseAttr, this.isClear);
+            this.target.SetTempAttribute(baseAttr, this.isRefresh);
 
             if (this.showBuff)
             {

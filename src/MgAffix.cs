@@ -3,7 +3,7 @@ public class MgAffix : AttributeAffixBase
 {
     public MgAffix(bool autoRefresh = false)
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -13,7 +13,7 @@ public class MgAffix : AttributeAffixBase
             BaseAttribute baseAttr = new BaseAttribute();
             // Stored as a rate, kept as a float.
             baseAttr.extAttr.mgRate = val;
-            this.target.SetTempAttribute(baseAttr, this.isClear);
+            this.target.SetTempAttribute(baseAttr, this.isRefresh);
             UnityEngine.Debug.Log("MgAffix trigger!");
         }
     }

@@ -3,7 +3,7 @@ public class MpAffix : AttributeAffixBase
 {
     public MpAffix(bool autoRefresh = false)
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -13,7 +13,7 @@ public class MpAffix : AttributeAffixBase
             BaseAttribute baseAttr = new BaseAttribute();
             // Max MP comes from the magic field, truncated to int.
             baseAttr.magic = (int)val;
-            this.target.SetTempAttribute(baseAttr, this.isClear);
+            this.target.SetTempAttribute(baseAttr, this.isRefresh);
             UnityEngine.Debug.Log("MpAffix trigger!");
         }
     }

@@ -5,7 +5,7 @@ public class PoisonImmuneAffix : AttributeAffixBase
 {
     public PoisonImmuneAffix(bool autoRefresh = false) : base()
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override bool Init()

@@ -5,7 +5,7 @@ public abstract class RateImmuneAffixBase : AttributeAffixBase
 {
     protected RateImmuneAffixBase(bool autoRefresh) : base()
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override bool Init()
@@ -24,7 +24,7 @@ public abstract class RateImmuneAffixBase : AttributeAffixBase
     {
         BaseAttribute baseAttr = new BaseAttribute();
         SetRate(baseAttr.extAttr, val);
-        owner.SetTempAttribute(baseAttr, this.isClear);
+        owner.SetTempAttribute(baseAttr, this.isRefresh);
     }
 
     protected abstract void SetRate(BaseAttribute.ExtAttribute attr, float val);

@@ -3,7 +3,7 @@ public class ResistAllAffix : AttributeAffixBase
 {
     public ResistAllAffix(bool autoRefresh = false)
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -13,7 +13,7 @@ public class ResistAllAffix : AttributeAffixBase
             BaseAttribute baseAttr = new BaseAttribute();
             // ResistAll, Fire, Frost, Poison and Thunder all write the same resistRate field.
             baseAttr.extAttr.resistRate = val;
-            this.target.SetTempAttribute(baseAttr, this.isClear);
+            this.target.SetTempAttribute(baseAttr, this.isRefresh);
 
             if (this.showBuff)
             {

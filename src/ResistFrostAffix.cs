@@ -3,7 +3,7 @@ public class ResistFrostAffix : AttributeAffixBase
 {
     public ResistFrostAffix(bool autoRefresh = false)
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -13,7 +13,7 @@ public class ResistFrostAffix : AttributeAffixBase
             BaseAttribute baseAttr = new BaseAttribute();
             // Writes the shared resistRate field.
             baseAttr.extAttr.resistRate = val;
-            this.target.SetTempAttribute(baseAttr, this.isClear);
+            this.target.SetTempAttribute(baseAttr, this.isRefresh);
 
             UnityEngine.Debug.Log("ResistFrostAffix trigger!");
         }

@@ -5,7 +5,7 @@ public class ResistMAffix : AttributeAffixBase
 {
     public ResistMAffix(bool autoRefresh = false)
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -14,7 +14,7 @@ public class ResistMAffix : AttributeAffixBase
         {
             BaseAttribute baseAttr = new BaseAttribute();
             baseAttr.extAttr.resistRate = val;
-            target.SetTempAttribute(baseAttr, this.isClear);
+            target.SetTempAttribute(baseAttr, this.isRefresh);
         }
     }
 }

@@ -3,7 +3,7 @@ public class StrengthAffix : AttributeAffixBase
 {
     public StrengthAffix(bool autoRefresh = false)
     {
-        this.isClear = autoRefresh;
+        this.isRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -13,7 +13,7 @@ public class StrengthAffix : AttributeAffixBase
             BaseAttribute baseAttr = new BaseAttribute();
             // Truncated to int.
             baseAttr.strength = (int)val;
-            this.target.SetTempAttribute(baseAttr, this.isClear);
+            this.target.SetTempAttribute(baseAttr, this.isRefresh);
             UnityEngine.Debug.Log("StrengthAffix trigger!");
         }
     }
