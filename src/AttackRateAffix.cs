@@ -12,7 +12,7 @@ public class AttackRateAffix : AttributeAffixBase
         if (target != null)
         {
             BaseAttribute baseAttr = new BaseAttribute();
-            // Passes the rolled value as a rate. isClear is passed on to SetTempAttribute.
+            // Passes the rolled value as a rate. isRefresh is passed on to SetTempAttribute.
             baseAttr.extAttr.atkRate = val;
             target.SetTempAttribute(baseAttr, this.isRefresh);
             Debug.Log("AttackRateAffix trigger!");

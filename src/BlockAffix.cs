@@ -12,7 +12,7 @@ public class BlockAffix : AttributeAffixBase
         if (target != null)
         {
             BaseAttribute baseAttr = new BaseAttribute();
-            // Passes the rolled value as block rate. isClear is passed on to SetTempAttribute.
+            // Passes the rolled value as block rate. isRefresh is passed on to SetTempAttribute.
             baseAttr.extAttr.blkRate = val;
             target.SetTempAttribute(baseAttr, this.isRefresh);
             Debug.Log("BlockAffix trigger!");

@@ -12,7 +12,7 @@ public class CoinAffix : AttributeAffixBase
         if (target != null)
         {
             BaseAttribute baseAttr = new BaseAttribute();
-            // Passes the rolled value as coin rate. isClear is passed on to SetTempAttribute.
+            // Passes the rolled value as coin rate. isRefresh is passed on to SetTempAttribute.
             baseAttr.extAttr.coinRate = val;
             target.SetTempAttribute(baseAttr, this.isRefresh);
             Debug.Log("CoinAffix trigger!");

@@ -12,7 +12,7 @@ public class CriticalAffix : AttributeAffixBase
         if (target != null)
         {
             BaseAttribute baseAttr = new BaseAttribute();
-            // Passes the rolled value as critical rate. isClear is passed on to SetTempAttribute.
+            // Passes the rolled value as critical rate. isRefresh is passed on to SetTempAttribute.
             baseAttr.extAttr.criticalAtkRate = val;
             target.SetTempAttribute(baseAttr, this.isRefresh);
             Debug.Log("Critical Affix trigger!");

@@ -12,7 +12,7 @@ public class DexAffix : AttributeAffixBase
         if (target != null)
         {
             BaseAttribute baseAttr = new BaseAttribute();
-            // Dex is truncated to an int, so 4.7 adds 4. isClear is passed on to SetTempAttribute.
+            // Dex is truncated to an int, so 4.7 adds 4. isRefresh is passed on to SetTempAttribute.
             baseAttr.dex = (int)val;
             target.SetTempAttribute(baseAttr, this.isRefresh);
             Debug.Log("DexAffix trigger!");

@@ -6,7 +6,7 @@ using UnityEngine;
 public class HpRateAffix : AttributeAffixBase
 {
     /// <summary>
-    /// autoRefresh is stored in isClear and passed through to AddAttrBase.
+    /// autoRefresh is stored in isRefresh and passed through to AddAttrBase.
     /// </summary>
     public HpRateAffix(bool autoRefresh = false):base()
     {

@@ -71,7 +71,7 @@ public class BuildToolsTests
     public void RestDatabaseResetsTheProgressTablesOnly()
     {
         StartAtMenu();
-        UserPlayInfoAttribute.UpdateCurrentLvl(GameData.subScene, 7);
+        UserPlayInfoAttribute.UpdateCurrentLvl(GameData.userId, 7);
         UserPropertyAttribute.UpdateUserProrperty(9, 999);
         DataFactory.saveValue("died_count", 4);
         DbManagerEx.GetInstance().Execute("UPDATE GodAttribute SET isEnabled = 0");
@@ -80,8 +80,8 @@ public class BuildToolsTests
 
         BuildWork.RestDatabase();
 
-        Assert.Equal(0, UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.subScene).curLvl);
-        Assert.Equal(100, UserPropertyAttribute.GetUserProperty(GameData.subScene).goldCoins);
+        Assert.Equal(0, UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.userId).curLvl);
+        Assert.Equal(100, UserPropertyAttribute.GetUserProperty(GameData.userId).goldCoins);
         Assert.Equal(0, DataFactory.getValue("died_count", -1));
         Assert.Equal(0L, Value("SELECT count(*) FROM GodAttribute WHERE isEnabled = 0"));
         Assert.Equal(0L, Value("SELECT count(*) FROM MonsterAttrClone WHERE isSeen = 1"));

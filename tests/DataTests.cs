@@ -37,7 +37,7 @@ public class DataTests
         Assert.True(File.Exists(folder + "/ff"));
         Assert.Equal("0.9", PlayerPrefs.GetString("CurVersion"));
         Assert.Equal("Chinese", Localization.language);
-        Assert.Equal(100, UserPropertyAttribute.GetUserProperty(GameData.subScene).goldCoins);
+        Assert.Equal(100, UserPropertyAttribute.GetUserProperty(GameData.userId).goldCoins);
         MainSceneSelectHeroPanel panel = OpenHeroPanel();
         Assert.Equal(ReadFile(folder + "/ff", "SELECT actorName FROM HeroAttrClone WHERE id = 1"), panel.heroBase[0].nameLabel.text);
         Assert.Equal(ReadFile(folder + "/ff", "SELECT actorName FROM HeroAttrClone WHERE id = 2"), panel.heroBase[1].nameLabel.text);
@@ -45,12 +45,12 @@ public class DataTests
         Assert.Equal("5", panel.strengthLabel.text);
 
         // Progress, saved on quit; a second start finds the file and neither rebuilds nor resets it.
-        HeroDatabase.SetCurrentCareerId(GameData.subScene, 2);
+        HeroDatabase.SetCurrentCareerId(GameData.userId, 2);
         TestGame.Run("quit");
         TestGame.Start(folder);
         TestGame.Run("click enterBtn", "frames 60");
 
-        Assert.Equal(2, HeroDatabase.GetCurrentCareerId(GameData.subScene));
+        Assert.Equal(2, HeroDatabase.GetCurrentCareerId(GameData.userId));
         Assert.Equal("女巫", OpenHeroPanel().Select.heroAttr.actorName);
     }
 
@@ -102,7 +102,7 @@ public class DataTests
         TestGame.Start();
         string folder = Application.persistentDataPath;
         TestGame.Run("click enterBtn", "frames 60");
-        HeroDatabase.SetCurrentCareerId(GameData.subScene, 2);
+        HeroDatabase.SetCurrentCareerId(GameData.userId, 2);
         UserPropertyAttribute.UpdateUserProrperty(7, 321);
         GodAttribute.GetByType(GodType.eGodOfEvil).Change2Unlock(true);
         MonsterDatabase.SetMonsterSeen(1);
@@ -119,8 +119,8 @@ public class DataTests
 
             // The file is the new one, with the kept columns written back; the rest is as shipped.
             Assert.Equal("0.9", PlayerPrefs.GetString("CurVersion"));
-            Assert.Equal(2, HeroDatabase.GetCurrentCareerId(GameData.subScene));
-            Assert.Equal(321, UserPropertyAttribute.GetUserProperty(GameData.subScene).goldCoins);
+            Assert.Equal(2, HeroDatabase.GetCurrentCareerId(GameData.userId));
+            Assert.Equal(321, UserPropertyAttribute.GetUserProperty(GameData.userId).goldCoins);
             Assert.True(GodAttribute.GetGodMap()[GodType.eGodOfEvil].isUnlock);
             Assert.False(MonsterDatabase.IsMonsterSeen(1));
             Assert.Equal(0, DataFactory.getValue("died_count", -1));

@@ -189,7 +189,7 @@ public class EventTests
         SubSceneManager.deadMonsterCount = SubSceneManager.curMonsterCount;
         TestGame.Run("frames 2");
         Assert.Equal(gold + 350, GameData.userProperty.goldCoins);
-        Assert.Equal(2, UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.subScene).curArenaLvl);
+        Assert.Equal(2, UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.userId).curArenaLvl);
         Leave();
         Assert.Equal(SceneType.eMain, GameData.curSceneType);
     }

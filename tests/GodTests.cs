@@ -10,7 +10,7 @@ public class GodTests
     {
         TestGame.Start();
         TestGame.Run("click enterBtn", "frames 60");
-        GameData.userProperty = UserPropertyAttribute.GetUserProperty(GameData.subScene);
+        GameData.userProperty = UserPropertyAttribute.GetUserProperty(GameData.userId);
         GameData.godMap = GodAttribute.GetGodMap();
         GodAttribute.curGod = null;
         GodAttribute.betrayalCounts = 0;

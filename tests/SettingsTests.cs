@@ -18,7 +18,7 @@ public class SettingsTests
     {
         TestGame.Start();
         TestGame.Run("click enterBtn", "frames 60");
-        GameData.userProperty = UserPropertyAttribute.GetUserProperty(GameData.subScene);
+        GameData.userProperty = UserPropertyAttribute.GetUserProperty(GameData.userId);
         TestGame.Run("click heroBtn", "frames 60", "click heroesBtn", "click hero2", "click startButton", "frames 60",
             "click exitBtn", "frames 60", "click exitBtn", "frames 60");
         return Hero.getInstance();

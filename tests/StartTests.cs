@@ -25,7 +25,7 @@ public class StartTests : System.IDisposable
     {
         Start();
         TestGame.Run("click enterBtn", "frames 60");
-        GameData.userProperty = UserPropertyAttribute.GetUserProperty(GameData.subScene);
+        GameData.userProperty = UserPropertyAttribute.GetUserProperty(GameData.userId);
     }
 
     // Main menu -> hero screen -> the Witch -> the town.
@@ -99,7 +99,7 @@ public class StartTests : System.IDisposable
         TestGame.Run("click startButton", "frames 60");
 
         Assert.Equal("diablo_shop", Application.loadedLevelName);
-        Assert.Equal(2, HeroDatabase.GetCurrentCareerId(GameData.subScene));
+        Assert.Equal(2, HeroDatabase.GetCurrentCareerId(GameData.userId));
         Assert.Equal(HeroType.eWitch, Hero.instance.heroType);
     }
 
